@@ -1,0 +1,69 @@
+using System.Windows;
+using System.Windows.Controls;
+using System.ComponentModel;
+
+namespace Dynacom.ConfigurationFile {
+    /// <summary>
+    /// Interaction logic for ComFileConverterWaitWindow.xaml
+    /// </summary>
+    public partial class ComFileConverterWaitWindow : Window {
+        private ConfFileConverter _comFileConverter;
+        private AppConfig _appConfig;
+        private BackgroundWorker _bWorker;
+
+
+        /// <summary>
+        /// Conversion starts only in Window_Loaded, so loadSFCFile has to be called before the
+        /// window is shown.
+        /// </summary>
+        public ComFileConverterWaitWindow(Window owner, AppConfig appConfig) {
+            _appConfig = appConfig;
+            _comFileConverter = new ConfFileConverter();
+            this.Owner = owner;
+            
+            InitializeComponent();
+
+            _bWorker = new BackgroundWorker();
+            _bWorker.DoWork += new DoWorkEventHandler(_bWorker_DoWork);
+            _bWorker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(_bWorker_RunWorkerCompleted);
+
+        }
+
+        /// <summary>
+        /// Runs on the UI thread, so Close is allowed here. It runs whether or not the conversion
+        /// threw.
+        /// </summary>
+        void _bWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e) {
+            this.Close();
+        }
+
+        /// <summary>
+        /// Runs on a worker thread and must not touch any UI element.
+        /// </summary>
+        void _bWorker_DoWork(object sender, DoWorkEventArgs e) {
+
+            _comFileConverter.convertToDynacom(_appConfig);
+        }
+
+        public string errorMessage {
+            get { return _comFileConverter.errorMessage; }
+        }
+        public FlowComputer flowComputerID {
+            get { return _comFileConverter.flowComputerID; }
+        }
+
+        public bool loadSFCFile(string path) {
+            return _comFileConverter.loadSFCFile(path);
+        }
+
+        private void Window_Loaded(object sender, RoutedEventArgs e) {
+            // RunWorkerAsync throws if the worker is already busy, so this must start it only
+            // once.
+            _bWorker.RunWorkerAsync();
+        }
+
+
+
+
+    }
+}

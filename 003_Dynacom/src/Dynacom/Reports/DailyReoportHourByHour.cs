@@ -1,0 +1,275 @@
+using CFXGenerator.V5;
+using System;
+using System.Collections.Generic;
+using System.Windows.Controls;
+
+namespace Dynacom.Reports
+{
+    public class DailyReoportHourByHour
+    {
+        public class DataBasic
+        {
+            public string netTotal = "0";
+            public string DP = "0";
+            public string temperature = "0";
+            public string pressure = "0";
+            public string DP_EXP = "0";
+            public string flowTime = "0";
+            public string hourIndication = "0";
+            public string grossTotal = "0";
+
+            public DataBasic(AppConfig appConfig, int hour)
+            {
+                string registerName = RegisterNamesFC.HOUR_HOUR_DATE_01_1.ToString();
+                string registerName1 = RegisterNamesFC.HOUR_HOUR_DATE_01_1.ToString();
+                string registerName2 = RegisterNamesFC.HOUR_HOUR_DATE_01_1.ToString();
+                string registerName3 = RegisterNamesFC.HOUR_HOUR_DATE_01_1.ToString();
+                registerName = registerName.Remove(registerName.Length - 4);
+                registerName1 = registerName1.Remove(registerName1.Length - 4);
+                registerName2 = registerName2.Remove(registerName2.Length - 4);
+                registerName3 = registerName3.Remove(registerName3.Length - 4);
+                registerName = registerName + hour.ToString().PadLeft(2, '0') + "_1";
+                registerName1 = registerName1 + hour.ToString().PadLeft(2, '0') + "_2";
+                registerName2 = registerName2 + hour.ToString().PadLeft(2, '0') + "_3";
+                registerName3 = registerName3 + hour.ToString().PadLeft(2, '0') + "_4";
+                int row_1 = 0;
+                int row_2 = 0;
+                int row_3 = 0;
+                short row_4 = 0;
+
+                decimal row_4ms = 0;
+                decimal row_1ms = 0;
+                decimal row_2ms = 0;
+                decimal row_2ms_c = 0;
+                decimal row_3ms = 0;
+                decimal raw_2lsw = 0;
+                decimal row_4ls = 0;
+                decimal row_3ls = 0;
+                bool flowEqType = false;
+
+                if (Convert.ToUInt16(appConfig.modbusTableFunctions.getElement(RegisterNamesFC.FLOW_EQ_TYPE.ToString()).valueLive) == 2)
+                {
+                    flowEqType = true;
+                }
+
+                row_1 = Convert.ToInt32(appConfig.modbusTableFunctions.getElement(registerName).valueLive);
+                row_2 = Convert.ToInt32(appConfig.modbusTableFunctions.getElement(registerName1).valueLive);
+                row_3 = Convert.ToInt32(appConfig.modbusTableFunctions.getElement(registerName2).valueLive);
+                row_4 = Convert.ToInt16(appConfig.modbusTableFunctions.getElement(registerName3).valueLive);
+
+                if (flowEqType == true)
+                {
+                    row_1ms = 0;
+                    row_2ms = 0;
+                    row_3ls = (decimal)((row_3 & 0x0000ffff) >> 0);
+                }
+                else
+                {
+                    row_1ms = (decimal)((row_1 & 0x0000ffff) >> 0);
+                    row_3ls = 0;
+                }
+
+                //Net
+                row_2ms = (decimal)((row_1 & 0xffff0000) >> 16);
+
+                //Pressure
+                raw_2lsw = (decimal)((row_2 & 0x0000ffff) >> 0);
+
+                //Temperature
+                row_2ms_c = (decimal)((row_2 & 0xffff0000) >> 16);
+                row_2ms_c = checkIsNegativ(row_2ms_c);
+
+                row_3ms = (decimal)row_3; //DP_EXP
+
+                row_4ms = (decimal)((row_4 & 0xff00) >> 8);
+                row_4ls = (decimal)((row_4 & 0x00ff) >> 0);
+
+                this.netTotal = (row_2ms / 10).ToString();
+                this.DP = (row_1ms / 10).ToString();
+                this.temperature = (row_2ms_c / 10).ToString();
+                if (Convert.ToUInt16(appConfig.modbusTableFunctions.getElement(RegisterNamesFC.US_OR_METRIC.ToString()).valueLive) == 0)
+                {
+                    this.pressure = (raw_2lsw / 10).ToString();
+                }
+                else
+                {
+                    ushort pressureUnits = Convert.ToUInt16(appConfig.modbusTableFunctions.getElement(RegisterNamesFC.PRESSURE_UNITS.ToString()).valueLive);
+                    if (pressureUnits == 2)
+                    {
+                        this.pressure = raw_2lsw.ToString();
+                    }
+                    else
+                    {
+                        this.pressure = (raw_2lsw / 100).ToString();
+                    }
+                }
+                this.DP_EXP = (row_3ms / 10000).ToString();
+                this.grossTotal = (row_3ls / 10).ToString();
+                this.flowTime = (row_4ms / 100).ToString();
+                this.hourIndication = row_4ls.ToString().PadLeft(2, '0');
+            }
+
+            /// <summary>
+            /// Checks if the temperature data is negative and fix it if it is.
+            /// This method is used only for the temperature variable T.
+            /// </summary>
+            /// <param name="temperature">Raw Temperature from FC.</param>
+            /// <returns>Corrected Temperature (fixed if is negative value.)</returns>
+            private decimal checkIsNegativ(decimal temperature)
+            {
+                decimal FF0000 = -65536;
+                decimal temp = temperature;
+
+                if ((Convert.ToInt32(temperature) & 32768) == 32768)
+                {
+                    temp = Convert.ToInt32(FF0000) | Convert.ToInt32(temperature);
+                }
+                return temp;
+            }
+        }
+
+        public void setDateAndStartHour()
+        {
+            MBusTable.ModBusTableElement dateElement = _appConfig.modbusTableFunctions.getElement(RegisterNamesFC.HOUR_HOUR_DATE.ToString());
+            int dateInteger = Convert.ToInt32(dateElement.valueLive);
+
+            decimal DD = (decimal)((dateInteger & 0xffffff00) >> 8);
+            decimal HH = (decimal)((dateInteger & 0x000000ff) >> 0);
+
+
+            string tempDate = String.Format("{0:000000}", DD);
+
+            date = tempDate.Substring(0, 2) + "/" + tempDate.Substring(2, 2) + "/20" + tempDate.Substring(4, 2);
+            startHour = HH.ToString().PadLeft(2, '0');
+
+            //mm/dd/yyyy
+        }
+
+        AppConfig _appConfig;
+
+        int additionalHours;
+        List<DataBasic> _reportData = new List<DataBasic>();
+        string date = "01.01.2000";
+        string startHour = "00";
+
+        public DailyReoportHourByHour(AppConfig appConfig)
+        {
+            this._appConfig = appConfig;
+        }
+
+        public int genarateFirstPartOfDay() //hours from 1-24
+        {
+            for (int i = 1; i < 18; i++) //hours 1-17
+            {
+                _reportData.Add(new DataBasic(this._appConfig, i));
+            }
+
+            additionalHours = Convert.ToInt16(_appConfig.modbusTableFunctions.getElement(RegisterNamesFC.HOUR_HOUR_ADDITIONAL.ToString()).valueLive) & 0xFF;
+
+            return additionalHours;
+        }
+
+        public void generateSecondPartOfDay() //hours 18-23 + (0 or 1 additional hour)
+        {
+            for (int i = 1; i < 8 + additionalHours; i++)//hours 1-7 or 1-8
+            {
+                _reportData.Add(new DataBasic(this._appConfig, i));
+            }
+        }
+
+        public void getHtml(ref string htmlTable, ref CFXGenerator.V5.CFXV5 _cfx, ref CFXGenerator.V8.CFXV8 _cfxV8)
+        {
+            bool datePartResolver = true; //true hours 1 - 24
+            string tempDate = string.Empty;
+
+            _reportData.Reverse();
+
+            foreach (DataBasic data in _reportData)
+            {
+                if ((data.hourIndication != "23") && (datePartResolver != false))
+                {
+                    tempDate = addDay(date);
+                }
+                else
+                {
+                    datePartResolver = false;
+                    tempDate = date;
+                }
+
+                htmlTable = htmlTable + "<tr>\n";
+                htmlTable = htmlTable + "<td width=\"50\"><div align=\"center\">" + tempDate + "</div></td>\n"; //time
+                htmlTable = htmlTable + "<td width=\"50\"><div align=\"center\">" + data.hourIndication + "</div></td>\n"; //hourIndication
+                htmlTable = htmlTable + "<td width=\"50\"><div align=\"right\">" + data.flowTime + "</div></td>\n"; //FLOWTIME
+                htmlTable = htmlTable + "<td width=\"50\"><div align=\"right\">" + data.netTotal + "</div></td>\n"; //NET
+                htmlTable = htmlTable + "<td width=\"50\"><div align=\"right\">" + data.DP + "</div></td>\n"; //DP
+                htmlTable = htmlTable + "<td width=\"50\"><div align=\"right\">" + data.temperature + "</div></td>\n"; //T
+                htmlTable = htmlTable + "<td width=\"50\"><div align=\"right\">" + data.pressure + "</div></td>\n"; //PF
+
+                if (Convert.ToUInt16(_appConfig.modbusTableFunctions.getElement(RegisterNamesFC.FLOW_EQ_TYPE.ToString()).valueLive) == 2)
+                {//Volume or Mass Type
+                    htmlTable = htmlTable + "<td width=\"50\"><div align=\"right\">" + data.grossTotal + "</div></td>\n"; //GROSS
+                }
+                else
+                {
+                    htmlTable = htmlTable + "<td width=\"50\"><div align=\"right\">" + data.DP_EXP + "</div></td>\n"; //DP - gross not used, repaced with DP
+                }
+
+                htmlTable = htmlTable + "</tr>\n";
+
+                if (_appConfig.appParameters.historicalReports.cfxFormat == true)
+                {
+                    CFXV5HistoryType1 novi = new CFXV5HistoryType1();
+                    novi.when = CFXGenerator.CFXHelper.ConvertToCFXDate(date, data.hourIndication + ":00:00");
+                    novi.flowTime = Convert.ToSingle(data.flowTime);
+                    novi.avgDiffOrPuls = Convert.ToSingle(data.DP);
+                    novi.avgPressure = Convert.ToSingle(data.pressure) + Convert.ToSingle(_appConfig.modbusTableFunctions.getElement(RegisterNamesFC.MH_ATPRESS.ToString()).valueStringLive);
+                    novi.avgTemperature = Convert.ToSingle(data.temperature);
+                    if (Convert.ToUInt16(_appConfig.modbusTableFunctions.getElement(RegisterNamesFC.FLOW_EQ_TYPE.ToString()).valueLive) == 2)
+                    {//Volume or Mass Type
+                        novi.avgExtension = Convert.ToSingle(data.grossTotal);
+                    }
+                    else
+                    {
+                        novi.avgExtension = Convert.ToSingle(data.DP_EXP);
+                    }
+                    novi.totalVolume = Convert.ToSingle(data.netTotal);
+                    _cfx.AddHistory(novi);
+                }
+
+                if (_appConfig.appParameters.historicalReports.cfxV8Format == true)
+                {
+                    CFXGenerator.V8.CFXV8HistoryType1 noviV8 = new CFXGenerator.V8.CFXV8HistoryType1();
+                    noviV8.TimeStamp = CFXGenerator.CFXHelper.ConvertToCFXDate(date, data.hourIndication + ":00:00");
+                    noviV8.FlowTime = Convert.ToInt32(Convert.ToDecimal(data.flowTime));
+                    noviV8.DifferentialPressurePulses = Convert.ToSingle(data.DP);
+                    noviV8.Pressure = Convert.ToSingle(data.pressure) + Convert.ToSingle(_appConfig.modbusTableFunctions.getElement(RegisterNamesFC.MH_ATPRESS.ToString()).valueStringLive);
+                    noviV8.Temperature = Convert.ToSingle(data.temperature);
+                    if (Convert.ToUInt16(_appConfig.modbusTableFunctions.getElement(RegisterNamesFC.FLOW_EQ_TYPE.ToString()).valueLive) == 2)
+                    {//Volume or Mass Type
+                        noviV8.ExtensionRawVolumeRawMass = Convert.ToSingle(data.grossTotal);
+                    }
+                    else
+                    {
+                        noviV8.ExtensionRawVolumeRawMass = Convert.ToSingle(data.DP_EXP);
+                    }
+                    noviV8.Volume = Convert.ToSingle(data.netTotal);
+                    _cfxV8.AddHistory(noviV8);
+                }
+            }
+        }
+
+        private string addDay(string date)
+        {
+            try
+            {
+                DateTime a = Convert.ToDateTime(date);
+                a = a.AddDays(1);
+                return a.ToString("MM/dd/yyyy");
+            }
+            catch (Exception)
+            {
+                return date;
+            }
+        }
+    }
+}

@@ -1,0 +1,18 @@
+using System.Windows;
+using System.Windows.Controls;
+using Dynacom.WiringDrawings.Flow_Pro.New;
+using Dynacom.WiringDrawings.Components;
+
+namespace Dynacom.WiringDrawings.ELite
+{
+    /// <summary>
+    /// Interaction logic for MainSerialPortRS232.xaml
+    /// </summary>
+    public partial class MainSerialPortRS232 : WiringBase
+    {
+        public MainSerialPortRS232()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,33 @@
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Media;
+using Tordezo.Language;
+namespace Tordezo.Configure_Device.Meter_Configuration.MeterDrawings
+{
+	/// <summary>
+	/// Interaction logic for TestRequestButton.xaml
+	/// </summary>
+	public partial class TestRequestButton : UserControl
+	{
+		public TestRequestButton()
+		{
+			InitializeComponent();
+		}
+		private void refresh(ref AppConfig appConfig)
+		{
+			// Only zero takes the first branch; any nonzero value shows the second state.
+			if (appConfig.getUInt16(RegisterNamesFC.TEST_REQUEST) == 0)
+			{
+				ellispseButton.Fill = (RadialGradientBrush)FindResource("testStartBrush");
+				textBlockContent.Text = "STOP TEST";
+			}
+			else
+			{
+				// This matches the XAML defaults, so the button looks the same before and after a
+				// nonzero refresh.
+				ellispseButton.Fill = (RadialGradientBrush)FindResource("testStopBrush");
+				textBlockContent.Text = "TEST REQUEST";
+			}
+		}
+	}
+}

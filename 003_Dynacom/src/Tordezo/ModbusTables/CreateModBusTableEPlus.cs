@@ -1,0 +1,15 @@
+using System.Collections;
+using Tordezo.ModBusDriver;
+
+namespace Tordezo.ModbusTables
+{
+    public partial class CreateModBusTableEPlus : MBusTable
+    {
+        /// <summary>
+        /// Passes the caller's list by ref so the base receives that same ArrayList.
+        /// </summary>
+        public CreateModBusTableEPlus(ref ArrayList modbusTable)
+            : base(ref modbusTable)
+        {}
+    }
+}

@@ -1,0 +1,21 @@
+using System.Collections;
+using Tordezo.Tordezo.code.Classes;
+using Tordezo.ModbusTables.Tables;
+
+namespace Tordezo.ModbusTables
+{
+	public partial class CreateModBusTableFlowPro : MBusTable
+	{
+		#region Constructors
+	
+		/// <summary>
+		/// Passes the shared register list by reference to MBusTable; the constructor adds nothing
+		/// itself.
+		/// </summary>
+		public CreateModBusTableFlowPro(ref ArrayList modbusTable) : base(ref modbusTable) 
+		{}
+
+		#endregion
+		
+	}
+}

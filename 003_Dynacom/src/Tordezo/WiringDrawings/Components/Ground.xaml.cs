@@ -1,0 +1,13 @@
+namespace Tordezo.WiringDrawings.Components
+{
+    public partial class Ground
+    {
+        /// <summary>
+        /// Ground is nested inside sheathwire, so changes here alter every sheathed wire.
+        /// </summary>
+        public Ground()
+        {
+            InitializeComponent();
+        }
+    }
+}

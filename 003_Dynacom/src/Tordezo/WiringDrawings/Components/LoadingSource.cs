@@ -1,0 +1,18 @@
+using System.Windows.Controls;
+
+namespace Tordezo.WiringDrawings.Components
+{
+	/// <summary>
+	/// Interaction logic for LoadingSource.xaml
+	/// Represents a loading source, depicted with an ellipse and bars.
+	/// </summary>
+	public partial class LoadingSource : UserControl
+	{
+		public LoadingSource()
+		{
+			// Builds the ellipse and three bars declared in the markup; it must run before any
+			// named element is used.
+			this.InitializeComponent();
+		}
+	}
+}

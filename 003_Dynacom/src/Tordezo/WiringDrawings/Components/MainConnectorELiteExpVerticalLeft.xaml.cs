@@ -1,0 +1,17 @@
+using System.Windows;
+using System.Windows.Controls;
+
+namespace Tordezo.WiringDrawings.Components
+{
+    /// <summary>
+    /// Interaction logic for MainConnectorELiteExpVerticalLeft.xaml
+    /// </summary>
+    public partial class MainConnectorELiteExpVerticalLeft : UserControl
+    {
+        public MainConnectorELiteExpVerticalLeft()
+        {
+            // Loads the XAML markup; it must run before any element it defines is used.
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,16 @@
+using System.Windows.Controls;
+
+namespace Tordezo.WiringDrawings.Components
+{
+    /// <summary>
+    /// Interaction logic for MainConnectorFlowProHorizontalBottom.xaml
+    /// </summary>
+    public partial class MainConnectorFlowProHorizontalBottom : UserControl
+    {
+        public MainConnectorFlowProHorizontalBottom()
+        {
+            // Loads the connector markup; without it the control renders empty.
+            InitializeComponent();
+        }
+    }
+}

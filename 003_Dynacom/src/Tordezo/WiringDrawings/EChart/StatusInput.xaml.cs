@@ -1,0 +1,19 @@
+using Tordezo.WiringDrawings.Components;
+
+namespace Tordezo.WiringDrawings.EChart
+{
+    /// <summary>
+    /// Interaction logic for StatusInput.xaml
+    /// </summary>
+    public partial class StatusInput : WiringBase
+    {
+        /// <summary>
+        /// Nothing drawn in the XAML, including the source and switch, exists before
+        /// InitializeComponent runs.
+        /// </summary>
+        public StatusInput()
+        {
+            InitializeComponent();
+        }
+    }
+}

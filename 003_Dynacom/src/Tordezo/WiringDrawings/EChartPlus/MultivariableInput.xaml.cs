@@ -1,0 +1,18 @@
+using System.Windows;
+using System.Windows.Controls;
+using Tordezo.WiringDrawings.Components;
+
+namespace Tordezo.WiringDrawings.EChartPlus
+{
+    /// <summary>
+    /// Interaction logic for MultivariableInput.xaml
+    /// </summary>
+    public partial class MultivariableInput : WiringBase
+    {
+        public MultivariableInput()
+        {
+            // Loads the XAML markup; named elements stay null until this returns.
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,19 @@
+using System.Windows.Controls;
+
+namespace Tordezo.WiringDrawings.EChartPlus
+{
+    /// <summary>
+    /// Interaction logic for Terminals.xaml
+    /// </summary>
+    public partial class Terminals : WiringBase
+    {
+        public Terminals()
+        {
+            InitializeComponent();
+
+            // Marks this view as having a panel, drawn by pathFCPanel in the XAML.
+            _hasPanel = true;
+        }
+
+    }
+}

@@ -1,0 +1,23 @@
+using Tordezo.LanguageManagement;
+using Tordezo.WiringDrawings.BulletinBoards;
+using Tordezo.WiringDrawings;
+using System.Windows;
+using System.Windows.Controls;
+using Tordezo.WiringDrawings.Components;
+using Tordezo.WiringDrawings.Enums;
+
+namespace Tordezo.WiringDrawings.ELiteExp
+{
+    public partial class RelayOutput : WiringBase
+    {        
+        /// <summary>
+        /// Wiring view for an expansion-module relay output; layout comes from the XAML, behaviour
+        /// from WiringBase.
+        /// </summary>
+        public RelayOutput()
+        {
+            // Builds the XAML-defined drawing; without it the page stays empty.
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,17 @@
+using Tordezo.WiringDrawings.Components;
+using Tordezo.WiringDrawings.FlowPro.ViewModel;
+
+namespace Tordezo.WiringDrawings.FlowPro
+{
+    /// <summary>
+    /// Interaction logic for StatusInput.xaml
+    /// </summary>
+    public partial class StatusInput : WiringBase
+    {
+        public StatusInput()
+        {
+            // Named parts such as source1 and switch1 stay null until this call runs.
+            InitializeComponent();
+        }
+    }
+}

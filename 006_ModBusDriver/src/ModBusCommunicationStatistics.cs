@@ -1,0 +1,169 @@
+using System.ComponentModel;
+
+namespace ModBusDriver
+{
+    public class ModBusCommunicationStatistics : INotifyPropertyChanged
+    {
+        private uint _requestSent;
+        private uint _responseRecived;
+        private uint _timeOuts;
+        private uint _badMessages;
+        private string _failures = "0";
+        private bool _reseting;
+
+ 
+        public ModBusCommunicationStatistics()
+        {
+            _reseting = false;
+            _requestSent = 0;
+            _responseRecived = 0;
+            _timeOuts = 0;
+            _badMessages = 0;
+            _failures = "0";
+        }
+
+        public ModBusCommunicationStatistics(uint requestSent, uint respondRecived, uint timeOuts, uint badMessages, string failures)
+        {
+            _requestSent = requestSent;
+            _responseRecived = respondRecived;
+            _timeOuts = timeOuts;
+            _badMessages = badMessages;
+            _failures = failures;
+        }
+
+        public uint RequestSent
+        {
+            get { return _requestSent;}
+            set
+                {
+                    _requestSent = value;
+                    // Clears the reset hold so later counter writes are stored again; this setter
+                    // never recomputes Failures itself.
+                    _reseting = false;
+                    OnPropertyChanged("RequestSent");
+                }
+        }
+
+        public uint ResponseRecived
+        {
+            get { return _responseRecived; }
+            set
+                {
+                    // Skipped while a reset is pending, but bindings are still told to reread the
+                    // zeroed value.
+                    if (!_reseting)
+                    {
+                        _responseRecived = value;
+                        // Recomputed after the field is stored so the percentage uses the new
+                        // count.
+                        Failures = getFailor();
+                    }
+                    OnPropertyChanged("ResponseRecived");
+                }
+        }
+
+        public uint TimeOuts
+        {
+            get { return _timeOuts; }
+            set
+                {
+                    if (!_reseting)
+                    {
+                        _timeOuts = value;
+                        Failures = getFailor();
+                    }
+                    OnPropertyChanged("TimeOuts");
+                }
+        }
+
+        public uint BadMessages
+        {
+            get { return _badMessages; }
+            set
+                {
+                    if (!_reseting)
+                    {
+                        _badMessages = value;
+                        Failures = getFailor();
+                    }
+                    OnPropertyChanged("BadMessages");
+                }
+        }
+
+        public string Failures
+        {
+            get { return _failures; }
+            set
+                {
+                    if (!_reseting)
+                    {
+                        _failures = value;
+                    }
+                    OnPropertyChanged("Failures");
+                }
+        }
+
+        #region INotifyPropertyChanged Members
+
+        /// <summary>
+        /// Occurs when a Property value is changed
+        /// </summary>
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        /// <summary>
+        /// Called whena property has been changed
+        /// </summary>
+        /// <param name="propertyName">String</param>
+        private void OnPropertyChanged(string propertyName)
+        {
+            if (PropertyChanged != null)
+            {
+                PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
+            }
+        }
+
+        #endregion
+
+        /// <summary>
+        /// Calculate failors on the communication
+        /// </summary>
+        private string getFailor()
+        {
+            decimal _returnVal = 0;
+            // With no requests the result stays 0, which avoids dividing by zero.
+            if (_requestSent > 0) 
+            {
+                // Share of requests with no response, e.g. 200 sent and 150 received gives 50 *
+                // 100 / 200 = 25.00%.
+                _returnVal = (_requestSent - _responseRecived) * 100;
+                _returnVal = _returnVal / _requestSent;
+            }
+
+            return string.Format(@"{0:0.00}%", _returnVal);
+        }
+
+        public void resetCounters()
+        {
+            // While this flag is set, writes to ResponseRecived, TimeOuts, BadMessages and
+            // Failures are dropped but still raise notifications; only a write to RequestSent
+            // clears it.
+            _reseting = true;
+            _requestSent = 0;
+            _responseRecived = 0;
+            _timeOuts = 0;
+            _badMessages = 0;
+            // Same text getFailor produces for zero requests, unlike the "0" the default
+            // constructor sets.
+            _failures = "0.00%";
+            // Notifications are raised only after every field is zeroed, so any handler reading
+            // another property sees the reset state.
+            OnPropertyChanged("ResponseRecived");
+            OnPropertyChanged("TimeOuts");
+            OnPropertyChanged("Failures");
+            OnPropertyChanged("BadMessages");
+            OnPropertyChanged("RequestSent");
+        }
+
+
+    }
+}
