@@ -61,7 +61,7 @@ namespace MBusTable
         READ,
         WRITE,
         READ_WRITE,
-
+        NONE
     }
     public class ModBusTableElement
     {
