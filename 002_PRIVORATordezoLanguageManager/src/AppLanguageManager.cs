@@ -1,10 +1,10 @@
-namespace PRIVORA.Tordezo.LanguageManager
+namespace PRIVORA.Dynacom.LanguageManager
 {
     using System.Collections.ObjectModel;
     using System.Configuration;
     using System.Linq;
     using System.Windows;
-    using PRIVORA.Tordezo.Common;
+    using PRIVORA.Dynacom.Common;
 
     /// <summary>
     /// LanguageChangedDelegate.

@@ -1,9 +1,9 @@
-namespace PRIVORA.Tordezo.LanguageManager
+namespace PRIVORA.Dynacom.LanguageManager
 {
     using System.Configuration;
     using System.Windows;
     using System.Windows.Input;
-    using PRIVORA.Tordezo.Common;
+    using PRIVORA.Dynacom.Common;
 
     /// <summary>
     /// Language element.

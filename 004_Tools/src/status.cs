@@ -7,7 +7,14 @@ namespace Tools
     {
         ERROR,
         ABORT,
-        SUCCESS
+        SUCCESS,
+        MESSAGE,
+        INCREASE,
+        START_TIME,
+        END_TIME,
+        ENABLE_CANCEL,
+        DISABLE_CANCEL,
+        SECURITY_FORM
     }
 
 }

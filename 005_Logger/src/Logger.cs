@@ -84,7 +84,7 @@ namespace Logger
             toWrite += parameters.protocol.ToString() + "; ";
 
             // Only RTU and ASCII log serial settings; any other protocol logs IP address and port.
-            if (parameters.protocol == Protocol.RTU || parameters.protocol == Protocol.ASCII)
+            if (parameters.protocol == Protocol.SerialRTU || parameters.protocol == Protocol.SerialASCII)
             {
                 toWrite += parameters.comPortName + "; ";
                 toWrite += parameters.baudRate + "; ";

@@ -101,12 +101,12 @@ namespace Tools_WPF
                         //set dataBits per protocol
                         if (k == 0)
                         {
-                            _tempModbusParameter.protocol = Protocol.ASCII;
+                            _tempModbusParameter.protocol = Protocol.SerialASCII;
                             _tempModbusParameter.dataBits = 8;
                         }
                         else
                         {
-                            _tempModbusParameter.protocol = Protocol.RTU;
+                            _tempModbusParameter.protocol = Protocol.SerialRTU;
                             _tempModbusParameter.dataBits = 7;
                         }
                         // set baudRate
@@ -144,9 +144,9 @@ namespace Tools_WPF
                         }
 
                         // start scan
-                        if (_tempModbusParameter.protocol == Protocol.ASCII && _tempModbusParameter.parity == Parity.None ||
-(_tempModbusParameter.protocol == Protocol.RTU && _tempModbusParameter.parity == Parity.Even) ||
-(_tempModbusParameter.protocol == Protocol.RTU && _tempModbusParameter.parity == Parity.Odd))
+                        if (_tempModbusParameter.protocol == Protocol.SerialASCII && _tempModbusParameter.parity == Parity.None ||
+(_tempModbusParameter.protocol == Protocol.SerialRTU && _tempModbusParameter.parity == Parity.Even) ||
+(_tempModbusParameter.protocol == Protocol.SerialRTU && _tempModbusParameter.parity == Parity.Odd))
                         {
                             // Only ASCII with no parity and RTU with even or odd parity reach the
                             // device. The other combinations set above are skipped and do not

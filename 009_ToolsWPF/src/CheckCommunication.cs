@@ -114,13 +114,13 @@ namespace Tools_WPF
                         // Parameters for RTU.
                         if (protocolIndex == 0)
                         {
-                            tempModbusParameter.protocol = Protocol.RTU;
+                            tempModbusParameter.protocol = Protocol.SerialRTU;
                             tempModbusParameter.dataBits = 8;
                         }
                         // Parameters for ASCII.
                         else
                         {
-                            tempModbusParameter.protocol = Protocol.ASCII;
+                            tempModbusParameter.protocol = Protocol.SerialASCII;
                             tempModbusParameter.dataBits = 7;
                         }
                         tempModbusParameter.baudRate = (BaudRate)System.Convert.ToInt32(ModBusParameter.baudRates[baudRateIndex]);
@@ -153,9 +153,9 @@ namespace Tools_WPF
 
                         // ASCII: C'est aue le mode Rtu que l'on tombe sur None, en mode Ascii , c'est qu'accepte que <b>Even / Odd</b>.<br />
                         //        Ce test evite de tomber des fois sur des valeurs fausses
-                        if (tempModbusParameter.protocol == Protocol.RTU && tempModbusParameter.parity == Parity.None ||
-                            (tempModbusParameter.protocol == Protocol.ASCII && tempModbusParameter.parity == Parity.Even ||
-                            tempModbusParameter.protocol == Protocol.ASCII && tempModbusParameter.parity == Parity.Odd))
+                        if (tempModbusParameter.protocol == Protocol.SerialRTU && tempModbusParameter.parity == Parity.None ||
+                            (tempModbusParameter.protocol == Protocol.SerialASCII && tempModbusParameter.parity == Parity.Even ||
+                            tempModbusParameter.protocol == Protocol.SerialASCII && tempModbusParameter.parity == Parity.Odd))
                         {
                             // Si la communication repond..., je sauvegare les parametres
                             if ((tempModbusParameter.unitID = read(tempModbusParameter)) > 0)

@@ -10,6 +10,7 @@ using System.Threading;
 using ModBusDriver;
 using Logger;
 using System.ComponentModel;
+using Tools;
 
 namespace Tools_WPF
 {
@@ -171,7 +172,7 @@ namespace Tools_WPF
             parameters.dataBits = par.dataBits;
             parameters.numberOfRetry = par.numberOfRetry;
             parameters.parity = System.IO.Ports.Parity.None;
-            parameters.protocol = Protocol.RTU;
+            parameters.protocol = Protocol.SerialRTU;
             parameters.stopBits = System.IO.Ports.StopBits.Two;
             parameters.timeout = 400;
             parameters.unitID = par.unitID;
@@ -693,7 +694,7 @@ namespace Tools_WPF
                     return false;
                 }
 
-                _parameters.baudRate = BaudRate.BR_38400;
+                _parameters.baudRate = BaudRate.BDR_38400;
 
                 if (downloadModeValue == 2)
                 {

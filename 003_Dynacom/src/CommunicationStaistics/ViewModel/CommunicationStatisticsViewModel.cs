@@ -1,5 +1,5 @@
 using System.Windows.Input;
-using Dynacom.BasicClasses;
+using PRIVORA.Dynacom.Common;
 using ModBusDriver;
 
 namespace CommunicationStaistics.ViewModel

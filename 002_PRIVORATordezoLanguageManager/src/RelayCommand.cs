@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Input;
 
-namespace Dynacom.BasicClasses
+namespace PRIVORA.Dynacom.Common
 {
   public class RelayCommand : ICommand
   {
