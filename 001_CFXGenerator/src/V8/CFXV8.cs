@@ -29,7 +29,7 @@ namespace CFXGenerator.V8
       : base(8)
     {
       this.MeterConfiguration  = new CFXV8MeterConfiguration();
-      this.Event               = new CFXEvent();
+      this.Event               = new CFXV8Event();
       this.History             = new CFXV8History();
       this.Terminator          = new CFXV8Terminator();
     }
