@@ -76,7 +76,7 @@ namespace CFXGenerator
             try
             {
                 // Write the head
-                cfxFile.Write(_descriptiveText, 0, _descriptiveText.Length);
+                cfxFile.Write(_descriptiveText, 0, Math.Min(_descriptiveText.Length, _headerSize));
                 for (int i = 0; i < _headerSize - _descriptiveText.Length; i++)
                     cfxFile.WriteByte(0x00);
 

@@ -61,5 +61,17 @@ namespace Dynacom.Tests
             Buffer.BlockCopy(f, 882, terminator, 0, 32);
             Assert.Equal(new[] { 1, 725, 1, 750, 1, 762, When, When }, terminator);
         }
+
+        [Fact]
+        public void SaveCFXFile_LongMeterNameKeepsTheHeaderAt77Bytes()
+        {
+            var cfx = new CFXV5();
+            cfx.Header.MeterName = new string('N', 60);
+
+            var f = Save(cfx);
+
+            Assert.Equal(79 + 646 + 68, f.Length);
+            Assert.Equal(new byte[] { (byte)'N', 26, 5 }, f[76..79]);
+        }
     }
 }
