@@ -51,9 +51,9 @@ namespace ProgramVariablesParser
 
             // The chosen validator assigns a new messages list, which then holds only syntax
             // messages.
-            return isBooleanStatement 
+            return !(isBooleanStatement 
                        ? ValidateBooleanStatementSyntax(tokenizedProgLines, out messages) 
-                       : ValidateProgramVariableStatementSyntax(tokenizedProgLines, out messages);
+                       : ValidateProgramVariableStatementSyntax(tokenizedProgLines, out messages));
         }
 
         /// <summary>
@@ -596,7 +596,6 @@ namespace ProgramVariablesParser
                                     continue;
                                 }                                
                             }
-                            if (!error)
                             {
                                 
                                 if (tokEnum.Current.Token == Tokens.NUMBER)
@@ -608,7 +607,7 @@ namespace ProgramVariablesParser
                                         {
                                             if (IsValidReadWriteRegisterFormat(regOne) && IsValidBooleanStatementsWriteAddress(regOne))
                                             {
-                                                if (tokEnum.MoveNext())
+                                                if (tokEnum.MoveNext() && (tokEnum.Current.Token == Tokens.NOT || tokEnum.Current.Token == Tokens.NUMBER))
                                                 {
                                                     // The right side may be negated, but only one
                                                     // register is allowed after "=", with no further
@@ -695,7 +694,7 @@ namespace ProgramVariablesParser
                                             // the write ranges.
                                             if (IsValidReadWriteRegisterFormat(regOne) && IsValidBooleanStatementsReadAddress(regOne))
                                             {
-                                                if (tokEnum.MoveNext())
+                                                if (tokEnum.MoveNext() && (tokEnum.Current.Token == Tokens.NOT || tokEnum.Current.Token == Tokens.NUMBER))
                                                 {
                                                     if (tokEnum.Current.Token == Tokens.NOT)
                                                     {
