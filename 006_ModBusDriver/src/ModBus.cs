@@ -51,9 +51,8 @@ namespace ModBusDriver
         {
             get { return _modBusParameter; }
             set { _modBusParameter = value;
-                    // Only the serial transport receives the new parameters; the TCP transport
-                    // keeps the object given to the constructor.
                     _serialModBus.protocolParameter = value;
+                    _TCPModbus = new ModBusOverTCP(value);
             }
         }
 
@@ -635,9 +634,9 @@ namespace ModBusDriver
                     return retValue;
                 case Protocol.TCP:
                 case Protocol.TCP_RTU:
-                    _TCPModbus.expectedSize = setExpectedSize(StartRegister, numberOfRegisters);
                     for (int intent = 0; intent <= _modBusParameter.numberOfRetry; intent++) //+ 1 para qque el reintento sea otro mensaje
                     {
+                        _TCPModbus.expectedSize = setExpectedSize(StartRegister, numberOfRegisters);
                         if (!_TCPModbus.sendMessage(data))
                         {
                             _errorMessage = _TCPModbus.errorMessage;

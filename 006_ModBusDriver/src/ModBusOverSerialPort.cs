@@ -248,9 +248,9 @@ namespace ModBusDriver
  
             try
             {
-                // After a timeout, a 5-byte reply is still accepted. A Modbus exception response
-                // is 5 bytes long.
-                if (!_timerElapsed || _serialPort.BytesToRead == 5)
+                // After a timeout, an exception reply is still accepted: 5 bytes in RTU, 11
+                // characters in ASCII.
+                if (!_timerElapsed || _serialPort.BytesToRead == ((_moBusParameter.protocol == Protocol.SerialASCII) ? 11 : 5))
                 {
                     if (!_cancel)
                     {
@@ -417,6 +417,7 @@ namespace ModBusDriver
             byte asciiChar = 0x00;
             int remainder;
             int offset = 0;
+            byte LRC = 0;
 
             //Check if the start of character is ":" (0x3A) 
             if (_receivedMessage[0] != 0x3A)
@@ -424,8 +425,8 @@ namespace ModBusDriver
                 _modbusError = "Wrong slave address (Unit ID)";
                 return false;
             }
-            if ( (_receivedMessage[_receivedMessageLength - 1] == 0x0D) && 
-                 (_receivedMessage[_receivedMessageLength] == 0x0A) )
+            if ( (_receivedMessage[_receivedMessageLength - 2] != 0x0D) || 
+                 (_receivedMessage[_receivedMessageLength - 1] != 0x0A) )
             {
                 _modbusError = "Wrong modbus message";
                 return false;
@@ -447,8 +448,15 @@ namespace ModBusDriver
                         return false;
                     }
                     _receivedMessageBinary[i] = asciiChar;
+                    LRC += asciiChar;
                 }
                 _receivedMessageBinaryLength = i;
+                //The bytes and their LRC sum to zero
+                if (LRC != 0)
+                {
+                    _modbusError = "LRC Error";
+                    return false;
+                }
             }
             else
             {

@@ -79,8 +79,7 @@ namespace ModBusDriver
                     TCPMessage = new byte[messagePDU.Length + 7];
                     createTCPMessage(messagePDU, ref TCPMessage);
                     // Adds the transaction and protocol identifier words to the size set by the
-                    // caller. The field is not reset here, so each TCP call grows it by 4 unless
-                    // the caller sets expectedSize again before every send.
+                    // caller, which sets expectedSize again before every send.
                     _expectedSize = _expectedSize + 2 + 2; //Add transmitce TCP ID information
                     break;
                 case Protocol.TCP_RTU:
@@ -95,6 +94,7 @@ namespace ModBusDriver
             transmittedBufferLenghttoShow = TCPMessage.Length;
 
             txSignal = true;
+            _parameters.statistic.RequestSent++;
             //Send the message over TCP
             try
             {
@@ -139,23 +139,26 @@ namespace ModBusDriver
             _timer.Stop();
 
             // After a timeout the connection is rebuilt so that late bytes from this exchange
-            // cannot be read as the next response.
+            // cannot be read as the next response. A Modbus exception reply (9 bytes over TCP,
+            // 5 over TCP_RTU) is shorter than the expected reply: it is decoded after the timeout.
             if (_timerElapsed)
             {
                 //Closing an reopening TCP socket
                 disconnect();
                 connect(_parameters.ipAddress, _parameters.ipPort);
-                return false;
+                if (index != ((_parameters.protocol == Protocol.TCP) ? 9 : 5))
+                {
+                    errorMessage = "No response, timeout";
+                    _parameters.statistic.TimeOuts++;
+                    return false;
+                }
             }
 
             //Remove RTU header and CRC if the protocol is TCPRTU
             if (_parameters.protocol == Protocol.TCP_RTU)
             {
-                // Byte 2 of an RTU read response is the byte count; adding address, function,
-                // count and 2 CRC bytes gives the frame size. For example, a count of 4 gives 9
-                // bytes.
-                int length = Convert.ToUInt16(message[2]);
-                length = length + 5;
+                // The frame is the bytes received: the expected reply, or a 5-byte exception.
+                int length = index;
                 if (length > message.Length)
                 {
                     errorMessage = ("Received data buffer is too big");
@@ -168,20 +171,25 @@ namespace ModBusDriver
                     receivedBufferLenghtToShow = _modbusSerial.receivedMessageLength;
 
                     receivedBufferToShow = _modbusSerial.receivedMessage;
+                    _parameters.statistic.ResponseRecived++;
                     return true;
                 }
                 else
                 {
                     errorMessage = _modbusSerial.modBussError;
+                    _parameters.statistic.BadMessages++;
                     return false;
                 }
             }
             else
             {
                 if (checkreceviedMessage(message))
+                {
+                    _parameters.statistic.ResponseRecived++;
                     return true;
-                else
-                    return false;
+                }
+                _parameters.statistic.BadMessages++;
+                return false;
             }
         }
 
