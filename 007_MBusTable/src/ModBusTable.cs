@@ -17,7 +17,7 @@ namespace MBusTable
     /// </summary>
     public class ModBusTable
     {
-        private ModBusParameter _modbusParameter;
+        private ModBusParameter _modbusParameter { get { return _modBus.modbusParameter; } }
         private ModBus _modBus;
         private ArrayList _modBusTableArray = new ArrayList();
         private string _errorMessage;
@@ -44,8 +44,7 @@ namespace MBusTable
         /// </summary>
         public ModBusTable( ModBusParameter modbusParameter, ArrayList modbusTable)
         {
-           _modbusParameter = modbusParameter;
-           _modBus = new ModBus(_modbusParameter);
+           _modBus = new ModBus(modbusParameter);
             _modBusTableArray = modbusTable;
             liveReading = false;
         }
@@ -309,6 +308,7 @@ namespace MBusTable
         /// <returns>True if read is successful, false otherwise.</returns>
         public bool readPacketData(ushort address)
         {
+            _modBus.fourBytesRegister = false;
             return parseGroup(address,1);
         }
 
@@ -316,7 +316,7 @@ namespace MBusTable
         {
             bool status;
             bool hiLoOld = _modbusParameter.floatHiLoOrder;
-            
+            _modBus.fourBytesRegister = false;
             // For packet 703 floats are decoded in fully reversed byte order, and the previous
             // setting is put back afterwards. If parseGroup throws, that setting is not restored.
             if(address == 703)
@@ -402,7 +402,8 @@ namespace MBusTable
             byte[] recBuffer = _modBus.readForGroup(startRegister, numberOfReg);
             // The address and count are remapped after the read has already used the original
             // values. Only registerAddress, which drives the element lookups below, uses the
-            // remapped start. fourBytesRegister is also reset to false here.
+            // remapped start. fourBytesRegister is also reset to false here, after the read:
+            // readPacketData resets it before.
             setRegistersPacketData(ref registerAddress, ref numberOfReg, type);
 
             if (recBuffer == null)
@@ -561,6 +562,7 @@ namespace MBusTable
                         if(element.valueType == ModbusValueType.FLOAT)
                         {
                             isFloat = true;
+                            _modBus.fourBytesRegister = _modbusParameter.floatFourByteRegister;
                             if (first)
                             {
                                 first = false;
@@ -576,7 +578,6 @@ namespace MBusTable
                                
 
                                 position += element.numberOfBytes;
-                                _modBus.fourBytesRegister = _modbusParameter.floatFourByteRegister;
                             }
                         }
                         else

@@ -73,7 +73,7 @@ namespace Dynacom.Tests
             listener.Start();
             Device.Start(() =>
             {
-                TcpClient lost = listener.AcceptTcpClient();
+                using TcpClient lost = listener.AcceptTcpClient();
                 lost.GetStream().ReadAtLeast(new byte[12], 8);
                 FlowComputerHost.Device.Serve(listener.AcceptTcpClient().GetStream(), protocol == Protocol.TCP ? Framing.Mbap : Framing.Rtu);
             });
