@@ -73,9 +73,16 @@ namespace Dynacom.Tests
             listener.Start();
             Device.Start(() =>
             {
-                using TcpClient lost = listener.AcceptTcpClient();
-                lost.GetStream().ReadAtLeast(new byte[12], 8);
-                FlowComputerHost.Device.Serve(listener.AcceptTcpClient().GetStream(), protocol == Protocol.TCP ? Framing.Mbap : Framing.Rtu);
+                try
+                {
+                    using TcpClient lost = listener.AcceptTcpClient();
+                    lost.GetStream().ReadAtLeast(new byte[12], 8);
+                    FlowComputerHost.Device.Serve(listener.AcceptTcpClient().GetStream(), protocol == Protocol.TCP ? Framing.Mbap : Framing.Rtu);
+                }
+                catch (Exception)
+                {
+                    // The listener was stopped.
+                }
             });
             parameter = FlowComputerHost.Tcp(protocol);
             parameter.ipPort = ((IPEndPoint)listener.LocalEndpoint).Port;
