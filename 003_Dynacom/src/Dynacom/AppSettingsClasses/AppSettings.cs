@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using System.Windows.Controls;
 using Dynacom.Reports;
 using PRIVORA.Dynacom;
-using Tools.HelpDocument;
 using PRIVORA.Dynacom.LanguageManager;
 namespace Dynacom.AppSettingsClasses
 {

@@ -1,5 +1,3 @@
-using Dynacom.ConfigurationFile.File_v1;
-using ModBusTable;
 using System;
 using System.Collections.Generic;
 using System.Collections;

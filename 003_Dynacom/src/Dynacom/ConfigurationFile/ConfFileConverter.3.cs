@@ -1,7 +1,5 @@
 using System.Security.Cryptography;
 using System.Windows;
-using Dynacom.Configurations;
-using Dynacom.ProgVariables;
 
 namespace Dynacom.ConfigurationFile
 {

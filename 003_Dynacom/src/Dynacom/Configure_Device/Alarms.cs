@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using ModbusTable;
 
 namespace Dynacom.Configure_Device
 {

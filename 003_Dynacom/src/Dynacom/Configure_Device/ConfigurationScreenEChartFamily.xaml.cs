@@ -10,7 +10,6 @@ using Dynacom.BasicComponents;
 using Dynacom.Configure_Device.Meter_Configuration.MeterDrawings;
 using Dynacom.Configure_Device.Meter_Configuration.DensityCalculationTypes;
 using Dynacom.Configure_Device.AdditionalOptions;
-using Dynacom.Alarms;
 using Dynacom.Overrides;
 using Dynacom.Calibration;
 using Dynacom;

@@ -2,7 +2,6 @@
 
 using System.Collections;
 using System.Windows;
-using CFXGenerator.Class;
 using ModBusDriver;
 using MBusTable;
 

@@ -1,9 +1,7 @@
 using CFXGenerator;
 using PRIVORA.Dynacom.LanguageManager;
-using Dynacom.Classes;
 using Logger;
 using Microsoft.Win32;
-using ModbusDriver;
 using PdfSharp.Drawing;
 using PdfSharp.Pdf;
 using System;

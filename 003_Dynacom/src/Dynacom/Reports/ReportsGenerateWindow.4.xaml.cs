@@ -8,14 +8,11 @@ using Dynacom.AppSettingsClasses;
 using Dynacom.BasicClasses;
 using ModBusDriver;
 using System.IO;
-using Dynacom.Tables;
 using CFXGenerator;
 using CFXGenerator.V5;
 using CFXGenerator.V8;
-using Dynacom.AuditTrail;
 using ProgramVariablesParser;
 using Dynacom.CFX_PRIRONOR;
-using Dynacom.API.Controller.Reports;
 
 namespace Dynacom.Reports
 {

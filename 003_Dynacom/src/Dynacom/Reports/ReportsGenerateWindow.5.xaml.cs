@@ -7,13 +7,7 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Ink;
 using System.Windows.Media.Animation;
-using ModbusTable;
-using Modbus.BasicClasses;
-using Modbus.Tools;
 using Dynacom.BasicClasses;
-using Dynacom.ModBus;
-using Dynacom.UserControls;
-using Modbus.Messages;
 using Dynacom.Settings;
 using System.IO;
 using System.Xml.Serialization;
@@ -21,9 +15,7 @@ using CFXGenerator.V5;
 using CFXGenerator;
 using System.Reflection;
 using Dynacom.AppSettingsClasses;
-using Dynacom.Tools;
 using Logger;
-using PDFConverterClass;
 
 
 namespace Dynacom.Reports

@@ -10,14 +10,12 @@ using System.Reflection;
 using System.Data.OleDb;
 using Microsoft.Win32;
 
-using Dynacom.AppSettingsClasses.ParserClasses;
 using Dynacom.AppSettingsClasses;
 using Dynacom.BasicClasses;
 using CFXGenerator;
 using CFXGenerator.V5;
 using CFXGenerator.V8;
 using Dynacom.CFX_PRIRONOR;
-using Dynacom.GenerateReportWindow;
 
 namespace Dynacom.Reports
 {

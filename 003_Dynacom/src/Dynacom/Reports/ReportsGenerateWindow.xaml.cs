@@ -7,10 +7,8 @@ using System.Windows.Controls;
 using CFXGenerator;
 using CFXGenerator.V5;
 using CFXGenerator.V8;
-using Dynacom.GeneralOutputClasses;
 using System.Reflection;
 using Dynacom.CFX_PRIRONOR;
-using Tools_WPF.Enums;
 
 namespace Dynacom.Reports
 {

@@ -1,5 +1,4 @@
 using System;
-using Microsoft.Windows.Controls;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;

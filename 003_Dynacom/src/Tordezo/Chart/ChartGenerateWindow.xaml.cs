@@ -15,7 +15,6 @@ using System.Windows.Documents;
 using Tordezo.MyControls;
 using System.IO.Ports;
 using Tordezo.BasicClasses;
-using Tordezo.DynaFCPlusGUI;
 
 namespace Tordezo.Chart
 {

@@ -1,8 +1,6 @@
 using System;
 using System.IO;
 using System.Windows;
-using Tordezo.Common;
-using Tordezo.DrivingInterface;
 
 namespace Tordezo.ConfigurationFile
 {

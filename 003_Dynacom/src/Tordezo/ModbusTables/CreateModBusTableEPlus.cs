@@ -1,5 +1,4 @@
 using System.Collections;
-using Tordezo.ModBusDriver;
 
 namespace Tordezo.ModbusTables
 {

@@ -1,6 +1,4 @@
 using System.Collections;
-using Tordezo.Tordezo.code.Classes;
-using Tordezo.ModbusTables.Tables;
 
 namespace Tordezo.ModbusTables
 {

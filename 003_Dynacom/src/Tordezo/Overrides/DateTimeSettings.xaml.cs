@@ -7,9 +7,6 @@ using System.Windows.Input;
 
 using Logger;
 using ProgramVariablesParser;
-using Tordezo.Alarms;
-using Tordezo.NotificationSystem;
-using ModbusTableDriver;
 
 namespace Tordezo.Overrides
 {

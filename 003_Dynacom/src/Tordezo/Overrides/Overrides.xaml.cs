@@ -1,8 +1,6 @@
-using Tordezo.Alarms;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using ModbusTableDriver;
 using ProgramVariablesParser;
 
 

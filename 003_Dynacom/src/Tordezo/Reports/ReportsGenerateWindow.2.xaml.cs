@@ -6,11 +6,9 @@ using System.Text;
 using System.Windows;
 using System.IO.Ports;
 using Tordezo.BasicClasses;
-using Tordezo.Languages;
 using CFXGenerator.V5;
 using CFXGenerator.V8;
 using Tordezo.CFX_PRIRONOR;
-using Tordezo.mySettingsPakage;
 
 namespace Tordezo.Reports
 {

@@ -6,7 +6,6 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Input;
 using System.Reflection;
-using ModBusTable;
 using Logger;
 using Tordezo.AppSettingsClasses;
 using System.Diagnostics;

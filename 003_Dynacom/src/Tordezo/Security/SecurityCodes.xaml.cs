@@ -1,5 +1,3 @@
-using Tordezo.IECCommunication;
-using Tordezo.Reports.Downloads;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;

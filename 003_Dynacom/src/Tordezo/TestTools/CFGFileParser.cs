@@ -2,7 +2,6 @@ using System.Collections;
 using System.IO;
 using System;
 using System.Linq;
-using LanguageParser;
 
 namespace Tordezo.TestTools
 {

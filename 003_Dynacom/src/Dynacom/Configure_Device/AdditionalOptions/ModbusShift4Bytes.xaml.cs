@@ -7,8 +7,6 @@ using Dynacom.BasicComponents;
 using Dynacom.BasicClasses;
 using ModBusDriver;
 
-using Dynacom.ConfigurationFile.Constants;
-using Dynacom.BasicModbusTable;
 using Dynacom.MyControls;
 
 namespace Dynacom.Configure_Device.AdditionalOptions

@@ -9,8 +9,6 @@ using Dynacom.BasicClasses;
 using Logger;
 using Dynacom.MyControls;
 using Tools_WPF;
-using ModBusTable;
-using Dynacom.MyDialogs;
 using ProgramVariablesParser;
 
 namespace Dynacom.Configure_Device.AdditionalOptions

@@ -1,6 +1,3 @@
-using DynaComIO;
-using DynaComIO.IOData;
-using DynaComIO.Points;
 using System;
 using System.Collections.Generic;
 

@@ -6,7 +6,6 @@ using System.Windows.Documents;
 using Dynacom.MyControls;
 using Dynacom.BasicClasses;
 using Dynacom.BasicComponents;
-using Dynacom.GenericClasses;
 namespace Dynacom.Configure_Device.Meter_Configuration
 {
   public partial class AssignmentsWindow : WindowBase

@@ -2,9 +2,7 @@ using Dynacom.BasicClasses;
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using Dynacom.CommonClasses;
 using ModBusDriver;
-using ModBusTable;
 using Dynacom.MyControls;
 
 using PRIVORA.Dynacom.LanguageManager;

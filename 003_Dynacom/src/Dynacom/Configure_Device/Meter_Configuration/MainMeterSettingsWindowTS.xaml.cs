@@ -1,15 +1,11 @@
 using System;
-using Dynacom.Comets;
 using System.Windows;
 using System.Windows.Input;
-using Dynacom.Languages;
 using System.IO.Packaging;
 using System.Windows.Documents;
 using System.Windows.Documents.Serialization;
 using System.Windows.Controls;
 using System.Collections.Generic;
-using Dynacom.Configure_Device.ComputerManager;
-using ModbusTable;
 using System.Windows.Threading;
 
 namespace Dynacom.Configure_Device.Meter_Configuration

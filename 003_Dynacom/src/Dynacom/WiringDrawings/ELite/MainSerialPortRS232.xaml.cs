@@ -1,6 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using Dynacom.WiringDrawings.Flow_Pro.New;
 using Dynacom.WiringDrawings.Components;
 
 namespace Dynacom.WiringDrawings.ELite

@@ -6,7 +6,6 @@ using System.Windows.Controls;
 using Tordezo.BasicClasses;
 using Tordezo.BasicComponents;
 
-using Tordezo.CommonClasses.Communication;
 
 namespace Tordezo.Configure_Device.AdditionalOptions
 {

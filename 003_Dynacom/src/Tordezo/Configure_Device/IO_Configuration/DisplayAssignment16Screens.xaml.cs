@@ -4,7 +4,6 @@ using System.Windows.Controls;
 using Tordezo.BasicClasses;
 using System.Collections.Generic;
 using Tordezo.MyControls;
-using PRIVORARep;
 using System.Windows.Input;
 using System.Windows.Controls.Primitives;
 

@@ -4,7 +4,6 @@ using Tools_WPF;
 using Logger;
 using Tordezo.BasicClasses;
 using System.Windows.Threading;
-using Tordezo.LanguageDictionary;
 
 namespace Tordezo.Configure_Device.Meter_Configuration
 {

@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using Tordezo.BasicClasses;
-using Tordezo.FCDataBase;
 using Tordezo.Configure_Device.Meter_Configuration.MeterDrawings;
 
 namespace Tordezo.Configure_Device.Meter_Configuration

@@ -3,7 +3,6 @@ using System.Windows;
 using System.Windows.Controls;
 
 using ModBusDriver;
-using ModBusTable;
 using Tordezo.BasicClasses;
 using Tordezo.BasicComponents;
 using Logger;

@@ -6,7 +6,6 @@ using System.Windows.Controls;
 using Tordezo;
 using Tordezo.BasicComponents;
 using Tordezo.BasicClasses;
-using Tordezo.DataTables;
 
 namespace Tordezo.Configure_Device.Meter_Configuration
 {

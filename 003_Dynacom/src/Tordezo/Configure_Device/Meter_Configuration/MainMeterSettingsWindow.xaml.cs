@@ -7,9 +7,7 @@ using Tordezo.MyControls;
 using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Media.Animation;
-using ModbusTable.ClassHelpers;
 using Tordezo.BasicClasses;
-using Tordezo.ProgramWindow.MenuItems.ExpansionModules.AssignmentsClasses;
 
 namespace Tordezo.Configure_Device.Meter_Configuration
 {

@@ -6,9 +6,7 @@ using System.Windows.Controls.Primitives;
 using System.Windows.Documents;
 using Tordezo.BasicClasses;
 using ModBusDriver;
-using ModBusTable;
 using Tordezo.BasicComponents;
-using Tordezo.BasicFunctions;
 using System.Windows.Threading;
 
 namespace Tordezo.Configure_Device.Meter_Configuration

@@ -1,4 +1,3 @@
-using Tordezo.WiringDrawings.ELiteExp.ViewModel;
 
 namespace Tordezo.WiringDrawings.ELiteExp
 {

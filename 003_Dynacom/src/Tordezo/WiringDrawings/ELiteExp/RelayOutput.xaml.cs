@@ -1,10 +1,7 @@
-using Tordezo.LanguageManagement;
-using Tordezo.WiringDrawings.BulletinBoards;
 using Tordezo.WiringDrawings;
 using System.Windows;
 using System.Windows.Controls;
 using Tordezo.WiringDrawings.Components;
-using Tordezo.WiringDrawings.Enums;
 
 namespace Tordezo.WiringDrawings.ELiteExp
 {

@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using CFXGenerator;
-using CFXGenerator.Locals;
 namespace Tordezo.WiringDrawings.FlowPro
 {
     /// <summary>

@@ -1,5 +1,4 @@
 using Tordezo.WiringDrawings.Components;
-using Tordezo.WiringDrawings.FlowPro.ViewModel;
 
 namespace Tordezo.WiringDrawings.FlowPro
 {

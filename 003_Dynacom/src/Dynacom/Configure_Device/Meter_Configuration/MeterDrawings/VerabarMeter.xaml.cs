@@ -4,7 +4,6 @@ using System.Windows;
 using System.Windows.Controls;
 
 using Dynacom;
-using Dynacom.Auxilliaries;
 using Dynacom.BasicClasses;
 
 

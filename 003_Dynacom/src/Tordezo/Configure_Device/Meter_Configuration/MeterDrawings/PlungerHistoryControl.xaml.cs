@@ -1,6 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using Tordezo.Language;
 namespace Tordezo.Configure_Device.Meter_Configuration.MeterDrawings
 {
 	/// <summary>

@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
-using Tordezo.Language;
 namespace Tordezo.Configure_Device.Meter_Configuration.MeterDrawings
 {
 	/// <summary>
