@@ -5,10 +5,10 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Threading;
 using System.ComponentModel;
-using Tordezo.Security;
+using Dynacom.Security;
 
 
-namespace Tordezo
+namespace Dynacom
 {
     /// <summary>
     /// Interaction logic for DialogButtons.xaml

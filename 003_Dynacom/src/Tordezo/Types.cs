@@ -1,4 +1,4 @@
-namespace Tordezo
+namespace Dynacom
 {
 	/// <summary>
 	/// Values are explicit model numbers rather than positions, so casting an integer that matches

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-namespace Tordezo
+namespace Dynacom
 {
     public class Units
     {

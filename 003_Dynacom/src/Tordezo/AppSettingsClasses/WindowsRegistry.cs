@@ -4,7 +4,7 @@ using System;
 using System.IO.Ports;
 using System.Net;
 
-namespace Tordezo.AppSettingsClasses
+namespace Dynacom.AppSettingsClasses
 {
     /// <summary>
     /// class WindowsRegistry

@@ -1,8 +1,8 @@
 using System.Windows.Controls;
-using Tordezo.BasicComponents;
+using Dynacom.BasicComponents;
 
 
-namespace Tordezo.BasicClasses
+namespace Dynacom.BasicClasses
 {
     /// <summary>
     /// Contains all elements which are on the tab

@@ -1,7 +1,7 @@
 using System.Windows;
 using System.Windows.Controls;
 
-namespace Tordezo.BasicComponents
+namespace Dynacom.BasicComponents
 {
     /// <summary>
     /// The component represents an un-defined meter type. It is used when no valid meter found.

@@ -1,4 +1,4 @@
-namespace Tordezo.BasicComponents
+namespace Dynacom.BasicComponents
 {
     using System;
     using System.Windows;

@@ -2,10 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using System.IO;
-using Tordezo;
+using Dynacom;
 using System.Windows;
 
-namespace Tordezo.CFX_PRIRONOR
+namespace Dynacom.CFX_PRIRONOR
 {
     /// <summary>
     /// Collects report rows in memory and writes them as comma-separated text files for the gas

@@ -1,6 +1,6 @@
 using System;
 
-namespace Tordezo.CFX_PRIRONOR
+namespace Dynacom.CFX_PRIRONOR
 {
     public class PRIRONORAlarm
     {

@@ -1,6 +1,6 @@
 using System;
 
-namespace Tordezo.CFX_PRIRONOR
+namespace Dynacom.CFX_PRIRONOR
 {
     /// <summary>
     /// Every field starts as an empty string, so an unset field becomes an empty column rather than

@@ -2,12 +2,12 @@ using System;
 using System.Windows;
 using System.Windows.Input;
 using System.Threading;
-using Tordezo.BasicClasses;
+using Dynacom.BasicClasses;
 using System.Windows.Controls;
-using Tordezo.Configure_Device;
+using Dynacom.Configure_Device;
 using System.ComponentModel;
 
-namespace Tordezo.Calibration
+namespace Dynacom.Calibration
 {
     /// <summary>
     /// Interaction logic for OffsetCalibration.xaml
@@ -28,7 +28,7 @@ namespace Tordezo.Calibration
         /// </summary>
         Boolean _isCanceled = true;
 
-        Tordezo.Configure_Device.CalibrationTarget _calibrationType;
+        Dynacom.Configure_Device.CalibrationTarget _calibrationType;
         Boolean _busy; 
         String _helpID = "Analog Inputs, Multivariable and RTD Calibration.htm";
         int _rtdUnits;
@@ -38,7 +38,7 @@ namespace Tordezo.Calibration
         /// The live-reading worker starts inside the constructor, so device reads begin before the
         /// window is shown.
         /// </summary>
-        public OffsetCalibration(ref AppConfig appConfig, Tordezo.Configure_Device.CalibrationTarget calibrationType, int rtdUnits)
+        public OffsetCalibration(ref AppConfig appConfig, Dynacom.Configure_Device.CalibrationTarget calibrationType, int rtdUnits)
         {
             InitializeComponent();
             _appConfig = appConfig;
@@ -88,20 +88,20 @@ namespace Tordezo.Calibration
     
             switch (_calibrationType)
             {
-                case Tordezo.Configure_Device.CalibrationTarget.ANALOG_INPUT_1:
+                case Dynacom.Configure_Device.CalibrationTarget.ANALOG_INPUT_1:
                     // ELITE gets the plain title, with no input number.
                     if (_appConfig.flowComputerID != FlowComputer.ELITE)
                         this.Title = "Offset Calibration - Analog Input 1";
                     else
                         this.Title = "Offset Calibration - Analog Input";
                     break;
-                case Tordezo.Configure_Device.CalibrationTarget.ANALOG_INPUT_2:
+                case Dynacom.Configure_Device.CalibrationTarget.ANALOG_INPUT_2:
                     this.Title = "Offset Calibration - Analog Input 2";
                     break;
-                case Tordezo.Configure_Device.CalibrationTarget.ANALOG_INPUT_3:
+                case Dynacom.Configure_Device.CalibrationTarget.ANALOG_INPUT_3:
                     this.Title = "Offset Calibration - Analog Input 3";
                     break;
-                case Tordezo.Configure_Device.CalibrationTarget.ANALOG_INPUT_4:
+                case Dynacom.Configure_Device.CalibrationTarget.ANALOG_INPUT_4:
                     // On FLOW_PRO, analog input 4 is the 1-5V input, and it also writes to a
                     // different calibration index register.
                     if (_appConfig.flowComputerID == FlowComputer.FLOW_PRO)
@@ -109,28 +109,28 @@ namespace Tordezo.Calibration
                     else
                         this.Title = "Offset Calibration - Analog Input 4";
                     break;
-                case Tordezo.Configure_Device.CalibrationTarget.ANALOG_INPUT_5:
+                case Dynacom.Configure_Device.CalibrationTarget.ANALOG_INPUT_5:
                     this.Title = "Offset Calibration - Analog Input 5";
                     break;
-                case Tordezo.Configure_Device.CalibrationTarget.ANALOG_INPUT_6:
+                case Dynacom.Configure_Device.CalibrationTarget.ANALOG_INPUT_6:
                     this.Title = "Offset Calibration - Analog Input 6";
                     break;
-                case Tordezo.Configure_Device.CalibrationTarget.ENCLOSURE_TEMPERATURE:
+                case Dynacom.Configure_Device.CalibrationTarget.ENCLOSURE_TEMPERATURE:
                     this.Title = "Offset Calibration - Enclosure Temperature";
                     // Only enclosure temperature changes the F1 help topic. F1 uses _helpID at the
                     // moment it is pressed, so this assignment after addHelp still takes effect.
                     _helpID = "Enclosure Temperature Calibration";
                     break;
-                case Tordezo.Configure_Device.CalibrationTarget.MULTIVARIABLE_DP:
+                case Dynacom.Configure_Device.CalibrationTarget.MULTIVARIABLE_DP:
                     this.Title = "Offset Calibration - Multivariable DP";
                     break;
-                case Tordezo.Configure_Device.CalibrationTarget.MULTIVARIABLE_PF:
+                case Dynacom.Configure_Device.CalibrationTarget.MULTIVARIABLE_PF:
                     this.Title = "Offset Calibration - Multivariable Pressure";
                     break;
-                case Tordezo.Configure_Device.CalibrationTarget.MULTIVARIABLE_TF:
+                case Dynacom.Configure_Device.CalibrationTarget.MULTIVARIABLE_TF:
                     this.Title = "Offset Calibration - Multivariable Temperature";
                     break;
-                case Tordezo.Configure_Device.CalibrationTarget.RTD:
+                case Dynacom.Configure_Device.CalibrationTarget.RTD:
                     this.Title = "Offset Calibration - RTD Input";
                     break;
                 default:
@@ -183,25 +183,25 @@ namespace Tordezo.Calibration
                     case LiveReadingBWOffsetCalibrationState.LIVE_READING:
                         switch (_calibrationType)
                         {
-                            case Tordezo.Configure_Device.CalibrationTarget.ANALOG_INPUT_1:
+                            case Dynacom.Configure_Device.CalibrationTarget.ANALOG_INPUT_1:
                                 _liveValue = readFromRegister(RegisterNamesFC.ANALOG_IN1_MA);
                                 break;
-                            case Tordezo.Configure_Device.CalibrationTarget.ANALOG_INPUT_2:
+                            case Dynacom.Configure_Device.CalibrationTarget.ANALOG_INPUT_2:
                                 _liveValue = readFromRegister(RegisterNamesFC.ANALOG_IN2_MA);
                                 break;
-                            case Tordezo.Configure_Device.CalibrationTarget.ANALOG_INPUT_3:
+                            case Dynacom.Configure_Device.CalibrationTarget.ANALOG_INPUT_3:
                                 _liveValue = readFromRegister(RegisterNamesFC.ANALOG_IN3_MA);
                                 break;
-                            case Tordezo.Configure_Device.CalibrationTarget.ANALOG_INPUT_4:
+                            case Dynacom.Configure_Device.CalibrationTarget.ANALOG_INPUT_4:
                                 _liveValue = readFromRegister(RegisterNamesFC.ANALOG_IN4_MA);
                                 break;
-                            case Tordezo.Configure_Device.CalibrationTarget.ANALOG_INPUT_5:
+                            case Dynacom.Configure_Device.CalibrationTarget.ANALOG_INPUT_5:
                                 _liveValue = readFromRegister(RegisterNamesFC.ANALOG_IN5_MA);
                                 break;
-                            case Tordezo.Configure_Device.CalibrationTarget.ANALOG_INPUT_6:
+                            case Dynacom.Configure_Device.CalibrationTarget.ANALOG_INPUT_6:
                                 _liveValue = readFromRegister(RegisterNamesFC.ANALOG_IN6_MA);
                                 break;
-                            case Tordezo.Configure_Device.CalibrationTarget.ENCLOSURE_TEMPERATURE:
+                            case Dynacom.Configure_Device.CalibrationTarget.ENCLOSURE_TEMPERATURE:
                                 _liveValue = readFromRegister(RegisterNamesFC.ANALOG_TF_ENCLO);
                                 if (_appConfig.flowComputerID == FlowComputer.EPLUS_TS)
                                     _liveValue += " °F";
@@ -217,16 +217,16 @@ namespace Tordezo.Calibration
                                         _liveValue += " °C";
                                 }
                                 break;
-                            case Tordezo.Configure_Device.CalibrationTarget.MULTIVARIABLE_DP:
+                            case Dynacom.Configure_Device.CalibrationTarget.MULTIVARIABLE_DP:
                                 _liveValue = readFromRegister(RegisterNamesFC.MV_DP_LIVE);
                                 break;
-                            case Tordezo.Configure_Device.CalibrationTarget.MULTIVARIABLE_PF:
+                            case Dynacom.Configure_Device.CalibrationTarget.MULTIVARIABLE_PF:
                                 _liveValue = readFromRegister(RegisterNamesFC.MV_PF_LIVE);
                                 break;
-                            case Tordezo.Configure_Device.CalibrationTarget.MULTIVARIABLE_TF:
+                            case Dynacom.Configure_Device.CalibrationTarget.MULTIVARIABLE_TF:
                                 _liveValue = readFromRegister(RegisterNamesFC.MV_TF_LIVE);
                                 break;
-                            case Tordezo.Configure_Device.CalibrationTarget.RTD:
+                            case Dynacom.Configure_Device.CalibrationTarget.RTD:
                                 _liveValue = readFromRegister(RegisterNamesFC.ANALOG_RTD_OHM);
                                 // _rtdUnits 0 shows raw ohms, 1 converts to °F and 2 converts to
                                 // °C. The second Converter argument is 1 for °F and 0 for °C, and
@@ -282,7 +282,7 @@ namespace Tordezo.Calibration
 
             switch (_calibrationType)
             {
-                case Tordezo.Configure_Device.CalibrationTarget.ANALOG_INPUT_1:
+                case Dynacom.Configure_Device.CalibrationTarget.ANALOG_INPUT_1:
                     // Each target takes two writes: the reference value first, then the target's
                     // calibration index register with code 5. The value is written first, and the
                     // non-short-circuit & means the index write is still attempted even if the
@@ -290,15 +290,15 @@ namespace Tordezo.Calibration
                     state = state & writeToRegister(RegisterNamesFC.CALIBRATION_VALUE, _inputValue);
                     state = state & writeToRegister(RegisterNamesFC.CALIBRATION_INDEX_ANALOG_INPUT_1, 5);
                     break;
-                case Tordezo.Configure_Device.CalibrationTarget.ANALOG_INPUT_2:
+                case Dynacom.Configure_Device.CalibrationTarget.ANALOG_INPUT_2:
                     state = state & writeToRegister(RegisterNamesFC.CALIBRATION_VALUE, _inputValue);
                     state = state & writeToRegister(RegisterNamesFC.CALIBRATION_INDEX_ANALOG_INPUT_2, 5);
                     break;
-                case Tordezo.Configure_Device.CalibrationTarget.ANALOG_INPUT_3:
+                case Dynacom.Configure_Device.CalibrationTarget.ANALOG_INPUT_3:
                     state = state & writeToRegister(RegisterNamesFC.CALIBRATION_VALUE, _inputValue);
                     state = state & writeToRegister(RegisterNamesFC.CALIBRATION_INDEX_ANALOG_INPUT_3, 5);
                     break;
-                case Tordezo.Configure_Device.CalibrationTarget.ANALOG_INPUT_4:
+                case Dynacom.Configure_Device.CalibrationTarget.ANALOG_INPUT_4:
                     if (_appConfig.flowComputerID == FlowComputer.FLOW_PRO)
                     {
                         state = state & writeToRegister(RegisterNamesFC.CALIBRATION_VALUE, _inputValue);
@@ -310,15 +310,15 @@ namespace Tordezo.Calibration
                         state = state & writeToRegister(RegisterNamesFC.CALIBRATION_INDEX_ANALOG_INPUT_4, 5);
                     }
                     break;
-                case Tordezo.Configure_Device.CalibrationTarget.ANALOG_INPUT_5:
+                case Dynacom.Configure_Device.CalibrationTarget.ANALOG_INPUT_5:
                     state = state & writeToRegister(RegisterNamesFC.CALIBRATION_VALUE, _inputValue);
                     state = state & writeToRegister(RegisterNamesFC.CALIBRATION_INDEX_ANALOG_INPUT_5, 5);
                     break;
-                case Tordezo.Configure_Device.CalibrationTarget.ANALOG_INPUT_6:
+                case Dynacom.Configure_Device.CalibrationTarget.ANALOG_INPUT_6:
                     state = state & writeToRegister(RegisterNamesFC.CALIBRATION_VALUE, _inputValue);
                     state = state & writeToRegister(RegisterNamesFC.CALIBRATION_INDEX_ANALOG_INPUT_6, 5);
                     break;
-                case Tordezo.Configure_Device.CalibrationTarget.ENCLOSURE_TEMPERATURE:
+                case Dynacom.Configure_Device.CalibrationTarget.ENCLOSURE_TEMPERATURE:
                     // On FLOW_PRO the enclosure temperature uses the second value register and
                     // index code 1 instead of 5.
                     if (_appConfig.flowComputerID == FlowComputer.FLOW_PRO)
@@ -332,19 +332,19 @@ namespace Tordezo.Calibration
                         state = state & writeToRegister(RegisterNamesFC.CALIBRATION_INDEX_TF, 5);
                     }
                     break;
-                case Tordezo.Configure_Device.CalibrationTarget.MULTIVARIABLE_DP:
+                case Dynacom.Configure_Device.CalibrationTarget.MULTIVARIABLE_DP:
                     state = state & writeToRegister(RegisterNamesFC.CALIBRATION_MV_DP, _inputValue);
                     state = state & writeToRegister(RegisterNamesFC.MULTIVARIABLE_DP_CALIBRATION_INDEX, 5);
                     break;
-                case Tordezo.Configure_Device.CalibrationTarget.MULTIVARIABLE_PF:
+                case Dynacom.Configure_Device.CalibrationTarget.MULTIVARIABLE_PF:
                     state = state & writeToRegister(RegisterNamesFC.CALIBRATION_MV_PF, _inputValue);
                     state = state & writeToRegister(RegisterNamesFC.MULTIVARIABLE_PF_CALIBRATION_INDEX, 5);
                     break;
-                case Tordezo.Configure_Device.CalibrationTarget.MULTIVARIABLE_TF:
+                case Dynacom.Configure_Device.CalibrationTarget.MULTIVARIABLE_TF:
                     state = state & writeToRegister(RegisterNamesFC.CALIBRATION_MV_TF, _inputValue);
                     state = state & writeToRegister(RegisterNamesFC.MULTIVARIABLE_TF_CALIBRATION_INDEX, 5);
                     break;
-                case Tordezo.Configure_Device.CalibrationTarget.RTD:
+                case Dynacom.Configure_Device.CalibrationTarget.RTD:
                     switch (_rtdUnits)
                     {
                         case 1:
@@ -390,31 +390,31 @@ namespace Tordezo.Calibration
 
             switch (_calibrationType)
             {
-                case Tordezo.Configure_Device.CalibrationTarget.ANALOG_INPUT_1:
+                case Dynacom.Configure_Device.CalibrationTarget.ANALOG_INPUT_1:
                     state = state & writeToRegister(RegisterNamesFC.CALIBRATION_VALUE, _inputValue);
                     state = state & writeToRegister(RegisterNamesFC.CALIBRATION_INDEX_ANALOG_INPUT_1, 5);
                     break;
-                case Tordezo.Configure_Device.CalibrationTarget.ANALOG_INPUT_2:
+                case Dynacom.Configure_Device.CalibrationTarget.ANALOG_INPUT_2:
                     state = state & writeToRegister(RegisterNamesFC.CALIBRATION_VALUE_2, _inputValue);
                     state = state & writeToRegister(RegisterNamesFC.CALIBRATION_INDEX_ANALOG_INPUT_2, 5);
                     break;
-                case Tordezo.Configure_Device.CalibrationTarget.ANALOG_INPUT_3:
+                case Dynacom.Configure_Device.CalibrationTarget.ANALOG_INPUT_3:
                     state = state & writeToRegister(RegisterNamesFC.CALIBRATION_VALUE_3, _inputValue);
                     state = state & writeToRegister(RegisterNamesFC.CALIBRATION_INDEX_ANALOG_INPUT_3, 5);
                     break;
-                case Tordezo.Configure_Device.CalibrationTarget.ENCLOSURE_TEMPERATURE:
+                case Dynacom.Configure_Device.CalibrationTarget.ENCLOSURE_TEMPERATURE:
                     state = state & writeToRegister(RegisterNamesFC.CALIBRATION_VALUE_5, _inputValue);
                     state = state & writeToRegister(RegisterNamesFC.CALIBRATION_INDEX_TF, 1);
                     break;
-                case Tordezo.Configure_Device.CalibrationTarget.MULTIVARIABLE_DP:
+                case Dynacom.Configure_Device.CalibrationTarget.MULTIVARIABLE_DP:
                     state = state & writeToRegister(RegisterNamesFC.CALIBRATION_MV_DP, _inputValue);
                     state = state & writeToRegister(RegisterNamesFC.MULTIVARIABLE_DP_CALIBRATION_INDEX, 5);
                     break;
-                case Tordezo.Configure_Device.CalibrationTarget.MULTIVARIABLE_PF:
+                case Dynacom.Configure_Device.CalibrationTarget.MULTIVARIABLE_PF:
                     state = state & writeToRegister(RegisterNamesFC.CALIBRATION_MV_PF, _inputValue);
                     state = state & writeToRegister(RegisterNamesFC.MULTIVARIABLE_PF_CALIBRATION_INDEX, 5);
                     break;
-                case Tordezo.Configure_Device.CalibrationTarget.MULTIVARIABLE_TF:
+                case Dynacom.Configure_Device.CalibrationTarget.MULTIVARIABLE_TF:
                     state = state & writeToRegister(RegisterNamesFC.CALIBRATION_MV_TF, _inputValue);
                     // Short pause between the value write and the index write, used only for the
                     // multivariable temperature on this model.

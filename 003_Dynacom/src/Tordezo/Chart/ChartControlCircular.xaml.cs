@@ -6,7 +6,7 @@ using System.Windows.Controls;
 using System.Windows.Media;
 using System.Windows.Shapes;
 
-namespace Tordezo.Chart
+namespace Dynacom.Chart
 {
     /// <summary>
     /// Interaction logic for ChartControlCircular.xaml

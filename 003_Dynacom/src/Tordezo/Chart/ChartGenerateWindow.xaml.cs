@@ -8,15 +8,15 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using Logger;
 using PdfSharp.Pdf;
-using Tordezo.AppSettingsClasses;
+using Dynacom.AppSettingsClasses;
 using System.ComponentModel;
 using System.Threading;
 using System.Windows.Documents;
-using Tordezo.MyControls;
+using Dynacom.MyControls;
 using System.IO.Ports;
-using Tordezo.BasicClasses;
+using Dynacom.BasicClasses;
 
-namespace Tordezo.Chart
+namespace Dynacom.Chart
 {
     public partial class ChartGenerateWindow : Window
     {
@@ -450,7 +450,7 @@ namespace Tordezo.Chart
             Boolean weekCharts = false;
             Boolean monthCharts = false;
 
-            foreach (Tordezo.AppSettingsClasses.Chart chart in _appConfig.appParameters.graphicalCharts.charts)
+            foreach (Dynacom.AppSettingsClasses.Chart chart in _appConfig.appParameters.graphicalCharts.charts)
             {
                 switch (chart.name)
                 {

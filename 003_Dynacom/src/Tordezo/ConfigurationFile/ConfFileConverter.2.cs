@@ -1,7 +1,7 @@
 using System;
 using System.IO;
 
-namespace Tordezo.ConfigurationFile
+namespace Dynacom.ConfigurationFile
 {
   partial class ConfFileConverter
   {

@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using System.Windows;
 
-namespace Tordezo.ConfigurationFile
+namespace Dynacom.ConfigurationFile
 {
     internal partial class ConfFileConverter
     {

@@ -2,7 +2,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;
 
-namespace Tordezo.ConfigurationFile
+namespace Dynacom.ConfigurationFile
 {
     partial class ConfFileConverter
     {

@@ -1,8 +1,8 @@
 using System;
 using System.Windows.Controls;
-using Tordezo;
+using Dynacom;
 
-namespace Tordezo.Configure_Device
+namespace Dynacom.Configure_Device
 {
     /// <summary>
     /// Maps between the GUI meter types and the equation codes each flow computer model stores, and

@@ -1,4 +1,4 @@
-namespace Tordezo.Configure_Device
+namespace Dynacom.Configure_Device
 {
     /// <summary>
     /// Unit selection that goes with one meter type.

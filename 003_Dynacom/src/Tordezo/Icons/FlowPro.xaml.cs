@@ -1,7 +1,7 @@
 using System.Windows;
 using System.Windows.Controls;
 
-namespace Tordezo.Icons
+namespace Dynacom.Icons
 {
 	/// <summary>
 	/// Interaction logic for FlowPro.xaml

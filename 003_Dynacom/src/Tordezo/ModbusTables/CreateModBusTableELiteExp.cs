@@ -1,7 +1,7 @@
 using System.Collections;
 using System.Windows;
 
-namespace Tordezo.ModbusTables
+namespace Dynacom.ModbusTables
 {
     internal partial class CreateModBusTableELiteExp: MBusTable  
    {

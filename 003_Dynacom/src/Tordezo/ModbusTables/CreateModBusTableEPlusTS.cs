@@ -1,4 +1,4 @@
-namespace Tordezo.ModbusTables
+namespace Dynacom.ModbusTables
 {
     using System.Collections;
 

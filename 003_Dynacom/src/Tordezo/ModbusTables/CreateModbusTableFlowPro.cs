@@ -1,6 +1,6 @@
 using System.Collections;
 
-namespace Tordezo.ModbusTables
+namespace Dynacom.ModbusTables
 {
 	public partial class CreateModBusTableFlowPro : MBusTable
 	{

@@ -5,7 +5,7 @@ using System.Windows.Media.Animation;
 using System.Windows.Controls.Primitives;
 using MBusTable;
 
-namespace Tordezo.MyControls
+namespace Dynacom.MyControls
 {
     /// <summary>
     /// Interaction logic for TimePicker.xaml

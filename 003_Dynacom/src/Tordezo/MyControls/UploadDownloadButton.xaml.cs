@@ -1,7 +1,7 @@
 using System.Windows;
 using System.Windows.Controls;
 
-namespace Tordezo.MyControls
+namespace Dynacom.MyControls
 {
     public partial class UploadDownloadButton : UserControl
     {

@@ -8,7 +8,7 @@ using System.Windows.Input;
 using Logger;
 using ProgramVariablesParser;
 
-namespace Tordezo.Overrides
+namespace Dynacom.Overrides
 {
     /// <summary>
     /// Interaction logic for DateTimeSettings.xaml

@@ -4,7 +4,7 @@ using System.Windows.Input;
 using ProgramVariablesParser;
 
 
-namespace Tordezo.Overrides
+namespace Dynacom.Overrides
 {
     /// <summary>
     /// Interaction logic for Overrides.xaml

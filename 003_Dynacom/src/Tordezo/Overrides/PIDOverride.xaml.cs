@@ -1,7 +1,7 @@
-namespace Tordezo.Overrides
+namespace Dynacom.Overrides
 {
-    using Tordezo.BasicClasses;
-    using Tordezo.BasicComponents;
+    using Dynacom.BasicClasses;
+    using Dynacom.BasicComponents;
     using System;
     using System.Windows;
     using System.Windows.Controls;

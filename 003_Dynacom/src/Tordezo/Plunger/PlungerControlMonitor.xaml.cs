@@ -3,10 +3,10 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
-using Tordezo.Configure_Device.AdditionalOptions;
+using Dynacom.Configure_Device.AdditionalOptions;
 using System.Windows.Ink;
 
-namespace Tordezo.Plunger
+namespace Dynacom.Plunger
 {
     /// <summary>
     /// Interaction logic for PlungerControlMonitor.xaml

@@ -1,6 +1,6 @@
-using Tordezo.BasicClasses;
+using Dynacom.BasicClasses;
 
-namespace Tordezo.Reports
+namespace Dynacom.Reports
 {
     public class HistoricalReportsSwitcher
     {

@@ -1,6 +1,6 @@
-using Tordezo.BasicClasses;
+using Dynacom.BasicClasses;
 
-namespace Tordezo.Reports
+namespace Dynacom.Reports
 {
     /// <summary>
     /// Per-model report size limits, held in static fields so every reader sees the values set by

@@ -5,7 +5,7 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
 
-namespace Tordezo.Reports
+namespace Dynacom.Reports
 {
     /// <summary>
     /// Interaction logic for PRIRONORSettings.xaml

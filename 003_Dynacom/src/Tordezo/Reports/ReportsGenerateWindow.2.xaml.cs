@@ -5,12 +5,12 @@ using System.Linq;
 using System.Text;
 using System.Windows;
 using System.IO.Ports;
-using Tordezo.BasicClasses;
+using Dynacom.BasicClasses;
 using CFXGenerator.V5;
 using CFXGenerator.V8;
-using Tordezo.CFX_PRIRONOR;
+using Dynacom.CFX_PRIRONOR;
 
-namespace Tordezo.Reports
+namespace Dynacom.Reports
 {
     /// <summary>
     /// Interaction logic for ReportsGenerateWindow.xaml
@@ -286,7 +286,7 @@ namespace Tordezo.Reports
         /// embedded "report missing" page rather than null. Null means a read failed or the user
         /// cancelled.
         /// </summary>
-        private String generateSnapshotReport(Tordezo.AppSettingsClasses.Report report)
+        private String generateSnapshotReport(Dynacom.AppSettingsClasses.Report report)
         {
             Logger.Logger.Info("Generate Snapshot Report:", "Generate Reports");
 
@@ -309,7 +309,7 @@ namespace Tordezo.Reports
             catch (Exception exp)
             {
                 Logger.Logger.Info("Generate Snapshot Report: " + exp.Message, "GenerateReports");
-                System.IO.Stream stream = System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("Tordezo.HTMLTemplates.HTMLReportMissing.htm");
+                System.IO.Stream stream = System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("Dynacom.HTMLTemplates.HTMLReportMissing.htm");
                 System.IO.StreamReader streamReader = new System.IO.StreamReader(stream);
                 return streamReader.ReadToEnd().Replace("^Report","Snapshot");
             }
@@ -338,7 +338,7 @@ namespace Tordezo.Reports
         /// table that replaces the template's &lt;pre id="custom"&gt;&lt;/pre&gt; marker. Without
         /// that exact marker the table does not appear.
         /// </summary>
-        private String generateCustomReport(Tordezo.AppSettingsClasses.Report report)
+        private String generateCustomReport(Dynacom.AppSettingsClasses.Report report)
         {
             StringBuilder constructString = new StringBuilder();
 
@@ -362,7 +362,7 @@ namespace Tordezo.Reports
             }
             catch (Exception)
             {
-                System.IO.Stream stream = System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("Tordezo.HTMLTemplates.HTMLReportMissing.htm");
+                System.IO.Stream stream = System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("Dynacom.HTMLTemplates.HTMLReportMissing.htm");
                 System.IO.StreamReader streamReader = new System.IO.StreamReader(stream);
                 return streamReader.ReadToEnd().Replace("^Report", "Custom");
             }
@@ -540,7 +540,7 @@ namespace Tordezo.Reports
         /// Asks the flow computer to capture numberOfReports well tests, waits, then reads the
         /// groups the template references.
         /// </summary>
-        private String generateWellReport(Tordezo.AppSettingsClasses.Report report)
+        private String generateWellReport(Dynacom.AppSettingsClasses.Report report)
         {
             Logger.Logger.Info("Generate Well Report:  Start from: " + report.startFrom + "   Reports: " + report.numberOfReports, "Generate Reports");
 
@@ -563,7 +563,7 @@ namespace Tordezo.Reports
             catch (Exception exp)
             {
                 Logger.Logger.Info("Generate Well Report: " + exp.Message, "Generate Reports");
-                System.IO.Stream stream = System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("Tordezo.HTMLTemplates.HTMLReportMissing.htm");
+                System.IO.Stream stream = System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("Dynacom.HTMLTemplates.HTMLReportMissing.htm");
                 System.IO.StreamReader streamReader = new System.IO.StreamReader(stream);
                 return streamReader.ReadToEnd().Replace("^Report","Well");
             }

@@ -7,22 +7,22 @@ using System.Windows;
 using System.Windows.Input;
 using System.Reflection;
 using Logger;
-using Tordezo.AppSettingsClasses;
+using Dynacom.AppSettingsClasses;
 using System.Diagnostics;
 using System.Runtime.InteropServices;
 using PdfSharp;
 using PdfSharp.Pdf;
 using System.Threading;
 using System.Windows.Controls;
-using Tordezo.BasicClasses;
+using Dynacom.BasicClasses;
 using NReco.PdfGenerator;
 using CFXGenerator;
 using CFXGenerator.V5;
 using CFXGenerator.V8;
-using Tordezo.CFX_PRIRONOR;
+using Dynacom.CFX_PRIRONOR;
 
 
-namespace Tordezo.Reports
+namespace Dynacom.Reports
 {
     /// <summary>
     /// Interaction logic for ReportsGenerateWindow.xaml
@@ -1047,7 +1047,7 @@ namespace Tordezo.Reports
                 Logger.Logger.Info("Generate Alarm Report: " + ex.Message, "Generate Reports");
                 // A missing or unreadable template is replaced by an embedded placeholder page
                 // with "Alarm" put into it, so the run carries on.
-                Stream missingTemplateStream = Assembly.GetExecutingAssembly().GetManifestResourceStream("Tordezo.HTMLTemplates.HTMLReportMissing.htm");
+                Stream missingTemplateStream = Assembly.GetExecutingAssembly().GetManifestResourceStream("Dynacom.HTMLTemplates.HTMLReportMissing.htm");
                 StreamReader missingTemplateReader = new StreamReader(missingTemplateStream);
                 return missingTemplateReader.ReadToEnd().Replace("^Report", "Alarm");
             }

@@ -3,7 +3,7 @@ using System.Windows.Controls;
 
 using System.IO;
 
-namespace Tordezo.Reports
+namespace Dynacom.Reports
 {
     public partial class TemplatePathsWindow : UserControl
     {

@@ -1,4 +1,4 @@
-namespace Tordezo.Security
+namespace Dynacom.Security
 {
     /// <summary>
     /// Login flags for the five protected areas, shared through AppConfig so every window sees the

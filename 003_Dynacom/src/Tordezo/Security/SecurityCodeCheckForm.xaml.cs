@@ -2,7 +2,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 
-namespace Tordezo.Security
+namespace Dynacom.Security
 {
     public partial class SecurityCodeCheckForm : Window
     {

@@ -5,7 +5,7 @@ using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Shapes;
 
-namespace Tordezo.Skins
+namespace Dynacom.Skins
 {
     /// <summary>
     /// Interaction logic for SkinManipulatingWindow.xaml
@@ -71,7 +71,7 @@ namespace Tordezo.Skins
 
         public void commandHelpExecuted(object sender, ExecutedRoutedEventArgs e)
         {
-            Tordezo.Help.ShowHelp(ref _appConfig, "Set The Color Of The Skin.htm", this.Owner);
+            Dynacom.Help.ShowHelp(ref _appConfig, "Set The Color Of The Skin.htm", this.Owner);
         }
 
         public void commandHelpCanExecute(object sender, CanExecuteRoutedEventArgs e)

@@ -5,11 +5,11 @@ using System.Reflection;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Navigation;
-using Tordezo.BasicClasses;
+using Dynacom.BasicClasses;
 using Logger;
-using Tordezo.Configure_Device;
+using Dynacom.Configure_Device;
 
-namespace Tordezo.SnapshotScreen
+namespace Dynacom.SnapshotScreen
 {
     /// <summary>
     /// Raised on a recognised page link, with the already-cancelled navigation arguments, so the
@@ -43,7 +43,7 @@ namespace Tordezo.SnapshotScreen
         private Boolean _showRegister;
         private bool _canceled;
 
-        private Tordezo.Calibration.CalibrationMode _calibrationMode;
+        private Dynacom.Calibration.CalibrationMode _calibrationMode;
         private Alarms _alarms;
 
         /// <summary>
@@ -59,7 +59,7 @@ namespace Tordezo.SnapshotScreen
             // as this class.
             _htmlParse = new HTMLParser(ref _appConfig);
             _eventType = RawDataEventType.CALIBRATION_MODE;
-            _calibrationMode = new Tordezo.Calibration.CalibrationMode(ref _appConfig, owner);
+            _calibrationMode = new Dynacom.Calibration.CalibrationMode(ref _appConfig, owner);
             _alarms = new Alarms(_appConfig);
         }
         /// <summary>
@@ -108,32 +108,32 @@ namespace Tordezo.SnapshotScreen
                 {
                     case FlowComputer.ECHART_PLUS:
                         {
-                            templateStream = Assembly.GetExecutingAssembly().GetManifestResourceStream("Tordezo.HTMLTemplates.HTMLRawDataEPlus.htm");
+                            templateStream = Assembly.GetExecutingAssembly().GetManifestResourceStream("Dynacom.HTMLTemplates.HTMLRawDataEPlus.htm");
                             break;
                         }
                     case FlowComputer.FLOW_PRO:
                         {
-                            templateStream = Assembly.GetExecutingAssembly().GetManifestResourceStream("Tordezo.HTMLTemplates.HTMLRawDataFlowPro.htm");
+                            templateStream = Assembly.GetExecutingAssembly().GetManifestResourceStream("Dynacom.HTMLTemplates.HTMLRawDataFlowPro.htm");
                             break;
                         }
                     case FlowComputer.ECHART:
                         {
-                            templateStream = Assembly.GetExecutingAssembly().GetManifestResourceStream("Tordezo.HTMLTemplates.HTMLRawDataEChart.htm");
+                            templateStream = Assembly.GetExecutingAssembly().GetManifestResourceStream("Dynacom.HTMLTemplates.HTMLRawDataEChart.htm");
                             break;
                         }
                     case FlowComputer.ELITE:
                         {
-                            templateStream = Assembly.GetExecutingAssembly().GetManifestResourceStream("Tordezo.HTMLTemplates.HTMLRawDataELite.htm");
+                            templateStream = Assembly.GetExecutingAssembly().GetManifestResourceStream("Dynacom.HTMLTemplates.HTMLRawDataELite.htm");
                             break;
                         }
                     case FlowComputer.ELITE_EXP:
                         {
-                            templateStream = Assembly.GetExecutingAssembly().GetManifestResourceStream("Tordezo.HTMLTemplates.HTMLRawDataELiteExp.htm");
+                            templateStream = Assembly.GetExecutingAssembly().GetManifestResourceStream("Dynacom.HTMLTemplates.HTMLRawDataELiteExp.htm");
                             break;
                         }
                     case FlowComputer.EPLUS_TS:
                         {
-                            templateStream = Assembly.GetExecutingAssembly().GetManifestResourceStream("Tordezo.HTMLTemplates.HTMLRawDataEPlusTS.htm");
+                            templateStream = Assembly.GetExecutingAssembly().GetManifestResourceStream("Dynacom.HTMLTemplates.HTMLRawDataEPlusTS.htm");
                             break;
                         }
 
@@ -499,7 +499,7 @@ namespace Tordezo.SnapshotScreen
                         }
                     case RawDataEventType.DATA_VERIFICATION:
                         {
-                            Tordezo.Calibration.DataVerification dataVer = new Tordezo.Calibration.DataVerification(ref _appConfig);
+                            Dynacom.Calibration.DataVerification dataVer = new Dynacom.Calibration.DataVerification(ref _appConfig);
                             dataVer.ShowDialog();
                             break;
                         }

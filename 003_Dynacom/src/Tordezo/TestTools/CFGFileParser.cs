@@ -3,7 +3,7 @@ using System.IO;
 using System;
 using System.Linq;
 
-namespace Tordezo.TestTools
+namespace Dynacom.TestTools
 {
     /// <summary>
     /// Parses configuration macro files. #define lines give either the current macro name or

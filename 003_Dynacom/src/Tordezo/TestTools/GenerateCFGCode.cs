@@ -4,7 +4,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 
-namespace Tordezo.TestTools
+namespace Dynacom.TestTools
 {
     /// <summary>
     /// Builds the source text of a load method that reads a configuration file field by field in
@@ -54,7 +54,7 @@ namespace Tordezo.TestTools
 
 
             _sb.AppendLine("");
-            _sb.AppendLine("namespace Tordezo.ConfigurationFile");
+            _sb.AppendLine("namespace Dynacom.ConfigurationFile");
             _sb.AppendLine("{");
             _sb.AppendLine("    partial class ConfFileConverter");
             _sb.AppendLine("    {");

@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.IO;
 
-namespace Tordezo.TestTools
+namespace Dynacom.TestTools
 {
     /// <summary>
     /// Reads an old firmware register table and keeps only the MBUS_CFG and MBUS_PVL entries, one

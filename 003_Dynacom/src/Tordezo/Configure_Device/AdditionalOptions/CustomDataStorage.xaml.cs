@@ -3,11 +3,11 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
 
-using Tordezo.BasicClasses;
-using Tordezo.BasicComponents;
+using Dynacom.BasicClasses;
+using Dynacom.BasicComponents;
 
 
-namespace Tordezo.Configure_Device.AdditionalOptions
+namespace Dynacom.Configure_Device.AdditionalOptions
 {
     public partial class CustomDataStorage : WindowBase
     {

@@ -1,10 +1,10 @@
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Input;
-using Tordezo.BasicClasses;
-using Tordezo.MyControls;
+using Dynacom.BasicClasses;
+using Dynacom.MyControls;
 
-namespace Tordezo.Configure_Device.AdditionalOptions
+namespace Dynacom.Configure_Device.AdditionalOptions
 {
 	public partial class DaylightSavingTime : WindowBase
 	{

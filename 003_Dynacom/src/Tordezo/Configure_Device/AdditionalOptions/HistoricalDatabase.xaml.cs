@@ -1,8 +1,8 @@
 using System.Collections.Generic;
 using System.Windows;
-using Tordezo.BasicClasses;
+using Dynacom.BasicClasses;
 
-namespace Tordezo.Configure_Device.AdditionalOptions
+namespace Dynacom.Configure_Device.AdditionalOptions
 {
     /// <summary>
     /// Interaction logic for HistoricalDatabase.xaml

@@ -1,10 +1,10 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using Tordezo.BasicClasses;
-using Tordezo.BasicComponents;
+using Dynacom.BasicClasses;
+using Dynacom.BasicComponents;
 
-namespace Tordezo.Configure_Device.AdditionalOptions
+namespace Dynacom.Configure_Device.AdditionalOptions
 {
 	public partial class ModbusShift2Bytes : WindowBase
 	{

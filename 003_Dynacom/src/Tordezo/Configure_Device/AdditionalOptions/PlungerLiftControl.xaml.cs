@@ -1,7 +1,7 @@
-namespace Tordezo.Configure_Device.AdditionalOptions
+namespace Dynacom.Configure_Device.AdditionalOptions
 {
-    using Tordezo.BasicClasses;
-    using Tordezo.MyControls;
+    using Dynacom.BasicClasses;
+    using Dynacom.MyControls;
     using System;
     using System.Collections.Generic;
     using System.Windows;

@@ -1,7 +1,7 @@
-using Tordezo.BasicComponents;
+using Dynacom.BasicComponents;
 using System.Windows.Controls;
 
-namespace Tordezo.Configure_Device.AdditionalOptions
+namespace Dynacom.Configure_Device.AdditionalOptions
 {
     /// <summary>
     /// Interaction logic for ProgramVariableTags.xaml

@@ -1,13 +1,13 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using Tordezo.BasicClasses;
+using Dynacom.BasicClasses;
 using System.Collections.Generic;
-using Tordezo.MyControls;
+using Dynacom.MyControls;
 using System.Windows.Input;
 using System.Windows.Controls.Primitives;
 
-namespace Tordezo.Configure_Device.IO_Configuration
+namespace Dynacom.Configure_Device.IO_Configuration
 {
     public partial class DisplayAssignment16Screens : WindowBase
     {

@@ -2,10 +2,10 @@ using System.Windows;
 using System.Windows.Controls;
 using Tools_WPF;
 using Logger;
-using Tordezo.BasicClasses;
+using Dynacom.BasicClasses;
 using System.Windows.Threading;
 
-namespace Tordezo.Configure_Device.Meter_Configuration
+namespace Dynacom.Configure_Device.Meter_Configuration
 {
     /// <summary>
     /// Interaction logic for AssignmentsWindow.xaml

@@ -5,11 +5,11 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
-using Tordezo.BasicClasses;
-using Tordezo.MyControls;
+using Dynacom.BasicClasses;
+using Dynacom.MyControls;
 using Logger;
 
-namespace Tordezo.Configure_Device.Meter_Configuration
+namespace Dynacom.Configure_Device.Meter_Configuration
 {
     public partial class AssignmentsWindow : WindowBase
     {

@@ -1,9 +1,9 @@
 using System.Windows;
 using System.Windows.Controls;
-using Tordezo.BasicClasses;
-using Tordezo.Configure_Device.Meter_Configuration.MeterDrawings;
+using Dynacom.BasicClasses;
+using Dynacom.Configure_Device.Meter_Configuration.MeterDrawings;
 
-namespace Tordezo.Configure_Device.Meter_Configuration
+namespace Dynacom.Configure_Device.Meter_Configuration
 {
     /// <summary>
     /// Interaction logic for AssignmentsWindow.xaml

@@ -3,12 +3,12 @@ using System.Windows;
 using System.Windows.Controls;
 
 using ModBusDriver;
-using Tordezo.BasicClasses;
-using Tordezo.BasicComponents;
+using Dynacom.BasicClasses;
+using Dynacom.BasicComponents;
 using Logger;
 
 
-namespace Tordezo.Configure_Device.Meter_Configuration {
+namespace Dynacom.Configure_Device.Meter_Configuration {
     /// <summary>
     /// Interaction logic for ExceptionTask.xaml
     /// </summary>

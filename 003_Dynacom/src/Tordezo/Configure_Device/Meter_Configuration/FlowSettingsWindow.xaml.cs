@@ -1,13 +1,13 @@
-using Tordezo.MyControls;
+using Dynacom.MyControls;
 using System;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
-using Tordezo;
-using Tordezo.BasicComponents;
-using Tordezo.BasicClasses;
+using Dynacom;
+using Dynacom.BasicComponents;
+using Dynacom.BasicClasses;
 
-namespace Tordezo.Configure_Device.Meter_Configuration
+namespace Dynacom.Configure_Device.Meter_Configuration
 {
     /// <summary>
     /// Interaction logic for FlowSettingsWindow.xaml

@@ -1,6 +1,6 @@
-using Tordezo.BasicClasses;
+using Dynacom.BasicClasses;
 
-namespace Tordezo.Configure_Device.Meter_Configuration
+namespace Dynacom.Configure_Device.Meter_Configuration
 {
     public partial class LiquidMeterSettings : WindowBase
     {

@@ -3,13 +3,13 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using Tordezo.MyControls;
+using Dynacom.MyControls;
 using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Media.Animation;
-using Tordezo.BasicClasses;
+using Dynacom.BasicClasses;
 
-namespace Tordezo.Configure_Device.Meter_Configuration
+namespace Dynacom.Configure_Device.Meter_Configuration
 {
     /// <summary>
     /// Interaction logic for MainMeterSettingsWindow.xaml

@@ -4,12 +4,12 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Documents;
-using Tordezo.BasicClasses;
+using Dynacom.BasicClasses;
 using ModBusDriver;
-using Tordezo.BasicComponents;
+using Dynacom.BasicComponents;
 using System.Windows.Threading;
 
-namespace Tordezo.Configure_Device.Meter_Configuration
+namespace Dynacom.Configure_Device.Meter_Configuration
 {
     /// <summary>
     /// Interaction logic for ProductsEPlusTS.xaml

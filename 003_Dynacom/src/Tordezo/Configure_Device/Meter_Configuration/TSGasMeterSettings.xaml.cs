@@ -1,16 +1,16 @@
-using Tordezo.Configure_Device.Meter_Configuration.DensityCalculationTypes;
+using Dynacom.Configure_Device.Meter_Configuration.DensityCalculationTypes;
 using System;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 
-namespace Tordezo.Configure_Device.Meter_Configuration
+namespace Dynacom.Configure_Device.Meter_Configuration
 {
     /// <summary>
     /// Interaction logic for TSGasMeterSettings.xaml
     /// </summary>
-    public partial class TSGasMeterSettings : Tordezo.BasicClasses.WindowBase
+    public partial class TSGasMeterSettings : Dynacom.BasicClasses.WindowBase
     {
         private TSWellMeterType _tSWellMeterType;
 
@@ -168,7 +168,7 @@ namespace Tordezo.Configure_Device.Meter_Configuration
         {
             // Each valid tab value from 1 to 8 replaces this placeholder box. Only an out-of-range
             // tab would leave it in use, and its text is then checked instead.
-            Tordezo.BasicComponents.TextBoxFC textBoxFC = new BasicComponents.TextBoxFC();
+            Dynacom.BasicComponents.TextBoxFC textBoxFC = new BasicComponents.TextBoxFC();
             switch (tab)
             {
                 case 1: textBoxFC = textBoxHeatingValueWell1; break;

@@ -1,6 +1,6 @@
 using System.Windows;
 
-namespace Tordezo.Configure_Device.Meter_Configuration
+namespace Dynacom.Configure_Device.Meter_Configuration
 {
     public partial class TSOilMeterSettings : BasicClasses.WindowBase
     {

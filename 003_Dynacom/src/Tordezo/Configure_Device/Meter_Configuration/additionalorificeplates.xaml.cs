@@ -1,7 +1,7 @@
 using System.Windows;
-using Tordezo.BasicClasses;
+using Dynacom.BasicClasses;
 
-namespace Tordezo.Configure_Device.Meter_Configuration
+namespace Dynacom.Configure_Device.Meter_Configuration
 {
     public partial class AdditionalOrificePlates : WindowBase
     {

@@ -1,4 +1,4 @@
-namespace Tordezo.WiringDrawings.Components
+namespace Dynacom.WiringDrawings.Components
 {
     using System.Windows;
     using System.Windows.Controls;

@@ -1,4 +1,4 @@
-namespace Tordezo.WiringDrawings.Components
+namespace Dynacom.WiringDrawings.Components
 {
     public partial class Ground
     {

@@ -1,6 +1,6 @@
 using System.Windows.Controls;
 
-namespace Tordezo.WiringDrawings.Components
+namespace Dynacom.WiringDrawings.Components
 {
 	/// <summary>
 	/// Interaction logic for LeftLabel.xaml

@@ -1,7 +1,7 @@
 using System.Windows;
 using System.Windows.Controls;
 
-namespace Tordezo.WiringDrawings.Components
+namespace Dynacom.WiringDrawings.Components
 {
     /// <summary>
     /// Interaction logic for Switch.xaml

@@ -1,4 +1,4 @@
-namespace Tordezo.WiringDrawings.Components
+namespace Dynacom.WiringDrawings.Components
 {
     /// <summary>
     /// Interaction logic for Transmiter.xaml

@@ -1,8 +1,8 @@
-namespace Tordezo.WiringDrawings.EChart
+namespace Dynacom.WiringDrawings.EChart
 {
     using System.Windows;
     using System.Windows.Controls;
-    using Tordezo.WiringDrawings.Components;
+    using Dynacom.WiringDrawings.Components;
 
     /// <summary>
     /// Interaction logic for AnalogOutput.xaml

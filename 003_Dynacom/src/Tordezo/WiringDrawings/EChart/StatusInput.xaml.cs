@@ -1,6 +1,6 @@
-using Tordezo.WiringDrawings.Components;
+using Dynacom.WiringDrawings.Components;
 
-namespace Tordezo.WiringDrawings.EChart
+namespace Dynacom.WiringDrawings.EChart
 {
     /// <summary>
     /// Interaction logic for StatusInput.xaml

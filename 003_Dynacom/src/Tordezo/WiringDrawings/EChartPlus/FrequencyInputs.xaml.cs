@@ -1,4 +1,4 @@
-namespace Tordezo.WiringDrawings.EChartPlus
+namespace Dynacom.WiringDrawings.EChartPlus
 {
     /// <summary>
     /// Interaction logic for FrequencyInputs.xaml

@@ -1,8 +1,8 @@
-using Tordezo.WiringDrawings.Components;
+using Dynacom.WiringDrawings.Components;
 using System.Windows;
 using System.Windows.Controls;
 
-namespace Tordezo.WiringDrawings.EChartPlus
+namespace Dynacom.WiringDrawings.EChartPlus
 {
     /// <summary>
     /// Interaction logic for MainSerialPortRS232.xaml

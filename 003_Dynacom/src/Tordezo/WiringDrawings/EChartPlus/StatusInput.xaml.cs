@@ -1,7 +1,7 @@
 using System.Windows;
 using System.Windows.Controls;
 
-namespace Tordezo.WiringDrawings.EChartPlus
+namespace Dynacom.WiringDrawings.EChartPlus
 {
     /// <summary>
     /// Interaction logic for StatusInput.xaml

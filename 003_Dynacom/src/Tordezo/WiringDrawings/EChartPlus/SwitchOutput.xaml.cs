@@ -1,8 +1,8 @@
 using System.Windows;
 using System.Windows.Controls;
-using Tordezo.WiringDrawings.Components;
+using Dynacom.WiringDrawings.Components;
 
-namespace Tordezo.WiringDrawings.EChartPlus
+namespace Dynacom.WiringDrawings.EChartPlus
 {
     /// <summary>
     /// Interaction logic for SwitchOutput.xaml

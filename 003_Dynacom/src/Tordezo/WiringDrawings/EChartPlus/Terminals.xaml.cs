@@ -1,6 +1,6 @@
 using System.Windows.Controls;
 
-namespace Tordezo.WiringDrawings.EChartPlus
+namespace Dynacom.WiringDrawings.EChartPlus
 {
     /// <summary>
     /// Interaction logic for Terminals.xaml

@@ -1,4 +1,4 @@
-namespace Tordezo.WiringDrawings.ELite
+namespace Dynacom.WiringDrawings.ELite
 {
     using System.Windows;
     using System.Windows.Controls;

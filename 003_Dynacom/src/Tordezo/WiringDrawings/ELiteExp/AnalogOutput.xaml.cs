@@ -1,5 +1,5 @@
 
-namespace Tordezo.WiringDrawings.ELiteExp
+namespace Dynacom.WiringDrawings.ELiteExp
 {
     /// <summary>
     /// Interaction logic for AnalogOutput.xaml

@@ -1,4 +1,4 @@
-namespace Tordezo.WiringDrawings.ELiteExp
+namespace Dynacom.WiringDrawings.ELiteExp
 {
     using System.Windows;
     using System.Windows.Controls;

@@ -1,4 +1,4 @@
-namespace Tordezo.WiringDrawings.ELiteExp
+namespace Dynacom.WiringDrawings.ELiteExp
 {
     /// <summary>
     /// Interaction logic for RTD.xaml

@@ -1,9 +1,9 @@
-using Tordezo.WiringDrawings;
+using Dynacom.WiringDrawings;
 using System.Windows;
 using System.Windows.Controls;
-using Tordezo.WiringDrawings.Components;
+using Dynacom.WiringDrawings.Components;
 
-namespace Tordezo.WiringDrawings.ELiteExp
+namespace Dynacom.WiringDrawings.ELiteExp
 {
     public partial class RelayOutput : WiringBase
     {        

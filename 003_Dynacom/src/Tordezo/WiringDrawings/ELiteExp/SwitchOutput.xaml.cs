@@ -1,7 +1,7 @@
 using System.Windows;
 using System.Windows.Controls;
 
-namespace Tordezo.WiringDrawings.ELiteExp
+namespace Dynacom.WiringDrawings.ELiteExp
 {
     /// <summary>
     /// Interaction logic for SwitchOutput.xaml

@@ -1,7 +1,7 @@
 using System.Windows.Controls;
 using System.Windows;
 
-namespace Tordezo.WiringDrawings.ELiteExp
+namespace Dynacom.WiringDrawings.ELiteExp
 {
     /// <summary>
     /// Interaction logic for Terminals.xaml

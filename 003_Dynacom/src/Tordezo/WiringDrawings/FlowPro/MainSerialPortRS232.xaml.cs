@@ -1,7 +1,7 @@
 using System.Windows;
 using System.Windows.Controls;
 using CFXGenerator;
-namespace Tordezo.WiringDrawings.FlowPro
+namespace Dynacom.WiringDrawings.FlowPro
 {
     /// <summary>
     /// Interaction logic for MainSerialPortRS232.xaml

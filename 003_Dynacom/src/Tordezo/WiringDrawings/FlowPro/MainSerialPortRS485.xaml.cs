@@ -1,4 +1,4 @@
-namespace Tordezo.WiringDrawings.FlowPro
+namespace Dynacom.WiringDrawings.FlowPro
 {
     /// <summary>
     /// Interaction logic for MainSerialPortRS485.xaml

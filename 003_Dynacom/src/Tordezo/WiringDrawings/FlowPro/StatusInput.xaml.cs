@@ -1,6 +1,6 @@
-using Tordezo.WiringDrawings.Components;
+using Dynacom.WiringDrawings.Components;
 
-namespace Tordezo.WiringDrawings.FlowPro
+namespace Dynacom.WiringDrawings.FlowPro
 {
     /// <summary>
     /// Interaction logic for StatusInput.xaml

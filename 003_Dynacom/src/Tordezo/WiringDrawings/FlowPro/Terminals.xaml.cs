@@ -1,6 +1,6 @@
 using System.Windows.Controls;
 
-namespace Tordezo.WiringDrawings.FlowPro
+namespace Dynacom.WiringDrawings.FlowPro
 {
     /// <summary>
     /// Interaction logic for Terminals.xaml

@@ -1,6 +1,6 @@
-namespace Tordezo.Configure_Device.Meter_Configuration.DensityCalculationTypes
+namespace Dynacom.Configure_Device.Meter_Configuration.DensityCalculationTypes
 {
-    using Tordezo.BasicClasses;
+    using Dynacom.BasicClasses;
     using System.Windows;
 
     /// <summary>

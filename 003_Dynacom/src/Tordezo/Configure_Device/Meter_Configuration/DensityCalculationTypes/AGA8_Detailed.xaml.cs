@@ -3,9 +3,9 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
-using Tordezo.BasicClasses;
+using Dynacom.BasicClasses;
 
-namespace Tordezo.Configure_Device.Meter_Configuration.DensityCalculationTypes
+namespace Dynacom.Configure_Device.Meter_Configuration.DensityCalculationTypes
 {
     /// <summary>
     /// Interaction logic for AGA8_Detailed.xaml
@@ -445,7 +445,7 @@ namespace Tordezo.Configure_Device.Meter_Configuration.DensityCalculationTypes
         private void setTotalPercantage()
         {
             double percentage = 0;
-            foreach (Tordezo.BasicComponents.TextBoxFC loopTextbox in new System.Collections.ArrayList()
+            foreach (Dynacom.BasicComponents.TextBoxFC loopTextbox in new System.Collections.ArrayList()
                                         {
                                             textBoxMethane, textBoxNitrogen, textBoxCarbonDioxide, textBoxEthane,
                                             textBoxPropane, textBoxWater, textBoxHydrogeneSulfide, textBoxHydrogene,

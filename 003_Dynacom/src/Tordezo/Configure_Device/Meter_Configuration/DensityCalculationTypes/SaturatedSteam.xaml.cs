@@ -1,12 +1,12 @@
 using System.Windows;
 using System.Windows.Controls;
 
-namespace Tordezo.Configure_Device.Meter_Configuration.DensityCalculationTypes
+namespace Dynacom.Configure_Device.Meter_Configuration.DensityCalculationTypes
 {
 	/// <summary>
 	/// Interaction logic for SaturatedSteam.xaml
 	/// </summary>
-	public partial class SaturatedSteam : Tordezo.BasicClasses.WindowBase
+	public partial class SaturatedSteam : Dynacom.BasicClasses.WindowBase
 	{
 		public SaturatedSteam(ref AppConfig appConfig, Window owner)
 			: base(ref appConfig, owner)

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
 
-namespace Tordezo.Configure_Device.Meter_Configuration.MeterDrawings
+namespace Dynacom.Configure_Device.Meter_Configuration.MeterDrawings
 {
 	public partial class AuxiliaryMeter : UserControl
 	{

@@ -2,9 +2,9 @@ using System;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using Tordezo.MyControls;
+using Dynacom.MyControls;
 
-namespace Tordezo.Configure_Device.Meter_Configuration.MeterDrawings
+namespace Dynacom.Configure_Device.Meter_Configuration.MeterDrawings
 {
     /// <summary>
     /// Interaction logic for Calendar.xaml

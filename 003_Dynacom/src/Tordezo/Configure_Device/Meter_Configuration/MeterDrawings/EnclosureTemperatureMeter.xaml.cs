@@ -1,4 +1,4 @@
-namespace Tordezo.Configure_Device.Meter_Configuration.MeterDrawings
+namespace Dynacom.Configure_Device.Meter_Configuration.MeterDrawings
 {
     using System.Windows;
     using System.Windows.Controls;

@@ -2,7 +2,7 @@ using System;
 using System.Windows.Controls;
 using System.Windows;
 
-namespace Tordezo.Configure_Device.Meter_Configuration.MeterDrawings
+namespace Dynacom.Configure_Device.Meter_Configuration.MeterDrawings
 {
     /// <summary>
     /// Interaction logic for MainMeterDP.xaml

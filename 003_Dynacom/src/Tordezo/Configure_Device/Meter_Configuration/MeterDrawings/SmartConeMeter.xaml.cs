@@ -2,10 +2,10 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 
-using Tordezo.BasicClasses;
-using Tordezo.BasicComponents;
+using Dynacom.BasicClasses;
+using Dynacom.BasicComponents;
 
-namespace Tordezo.Configure_Device.Meter_Configuration.MeterDrawings
+namespace Dynacom.Configure_Device.Meter_Configuration.MeterDrawings
 {
     /// <summary>
     /// Interaction logic for SmartConeMeter.xaml

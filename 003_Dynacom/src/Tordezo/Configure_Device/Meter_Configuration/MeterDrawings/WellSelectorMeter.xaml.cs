@@ -3,10 +3,10 @@ using System.Windows;
 using System.Windows.Controls;
 
 using System.Timers;
-using PRIVORA.Tordezo.LanguageManager;
+using PRIVORA.Dynacom.LanguageManager;
 using System.Windows.Resources;
 
-namespace Tordezo.Configure_Device.Meter_Configuration.MeterDrawings
+namespace Dynacom.Configure_Device.Meter_Configuration.MeterDrawings
 {
     /// <summary>
     /// Interaction logic for WellSelectorMeter.xaml

@@ -1,6 +1,6 @@
 using System.Windows.Controls;
 
-namespace Tordezo.Configure_Device.Meter_Configuration.MeterDrawings
+namespace Dynacom.Configure_Device.Meter_Configuration.MeterDrawings
 {
     public partial class SeparatorTank : UserControl
     {

@@ -1,8 +1,8 @@
-using Tordezo;
+using Dynacom;
 using System.Windows.Controls;
 using System.Windows.Media.Animation;
 
-namespace Tordezo.Configure_Device.Meter_Configuration.MeterDrawings
+namespace Dynacom.Configure_Device.Meter_Configuration.MeterDrawings
 {
     public partial class SolarVoltageMeter : UserControl
     {

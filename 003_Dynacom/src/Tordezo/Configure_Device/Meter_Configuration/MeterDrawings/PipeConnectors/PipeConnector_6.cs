@@ -3,7 +3,7 @@ using System.Windows.Controls;
 using System.Windows.Ink;
 using System.Windows.Media.Animation;
 
-namespace Tordezo.Configure_Device.Meter_Configuration.MeterDrawings.PipeConnectors
+namespace Dynacom.Configure_Device.Meter_Configuration.MeterDrawings.PipeConnectors
 {
     /// <summary>
     /// Interaction logic for PipeConnector_6.xaml
