@@ -136,8 +136,8 @@ namespace Dynacom.AppSettingsClasses
         public void defaultValues()
         {
 
-            _defaultDirForReports = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\" + PRIVORA.Dynacom.Information.getCompanyName() + "\\" + PRIVORA.Dynacom.Information.getProductName() + "\\Reports";
-            _defaultDirForConfiguration = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\" + PRIVORA.Dynacom.Information.getCompanyName() + "\\" + PRIVORA.Dynacom.Information.getProductName();
+            _defaultDirForReports = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\" + Information.getCompanyName() + "\\" + Information.getProductName() + "\\Reports";
+            _defaultDirForConfiguration = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\" + Information.getCompanyName() + "\\" + Information.getProductName();
         }
 
         /// <summary>
@@ -551,7 +551,7 @@ namespace Dynacom.AppSettingsClasses
         /// </summary>
         private void defaultValues()
         {
-            _chartsPath = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\" + PRIVORA.Dynacom.Information.getCompanyName() + "\\" + PRIVORA.Dynacom.Information.getProductName();
+            _chartsPath = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\" + Information.getCompanyName() + "\\" + Information.getProductName();
             Chart ch;
             // The list is filled in the constructor, so anything that populates it afterwards,
             // such as a deserializer appending items, will add to these entries instead of
@@ -1038,7 +1038,7 @@ namespace Dynacom.AppSettingsClasses
         /// </summary>
         public CreateLog()
         {
-            _createLogFolder = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\" + PRIVORA.Dynacom.Information.getCompanyName() + "\\" + PRIVORA.Dynacom.Information.getProductName() + "\\LogTmp";
+            _createLogFolder = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\" + Information.getCompanyName() + "\\" + Information.getProductName() + "\\LogTmp";
             _createLogUserName = "";
             _createLogMail = "";
             _createLogTelephone = "";
@@ -1409,8 +1409,8 @@ namespace Dynacom.AppSettingsClasses
         {
             showNotificationsInHelp = true;
             isCustomNotesVisible = true;
-            customNotesPath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\" + PRIVORA.Dynacom.Information.getCompanyName() + "\\" + PRIVORA.Dynacom.Information.getProductName() + "\\CustomNotes.cn";
-            customHelpPagesPath = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\" + PRIVORA.Dynacom.Information.getCompanyName() + "\\" + PRIVORA.Dynacom.Information.getProductName();
+            customNotesPath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\" + Information.getCompanyName() + "\\" + Information.getProductName() + "\\CustomNotes.cn";
+            customHelpPagesPath = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\" + Information.getCompanyName() + "\\" + Information.getProductName();
 
         }
     }
@@ -1436,7 +1436,7 @@ namespace Dynacom.AppSettingsClasses
         private void defaultValues()
         {
             currentSkin = "Default"; ;
-            skinPath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\" + PRIVORA.Dynacom.Information.getCompanyName() + "\\" + PRIVORA.Dynacom.Information.getProductName() + "\\Skins";
+            skinPath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\" + Information.getCompanyName() + "\\" + Information.getProductName() + "\\Skins";
 
         }
         

@@ -146,7 +146,7 @@ namespace Dynacom.BasicClasses
 
         public void commandHelpExecuted(object sender, ExecutedRoutedEventArgs e)
         {
-            BasicClasses.Help.ShowHelp(ref _appConfig, this._helpID, this.Owner);
+            Help.ShowHelp(ref _appConfig, this._helpID, this.Owner);
         }
 
         public void commandHelpCanExecute(object sender, CanExecuteRoutedEventArgs e)
@@ -443,7 +443,7 @@ namespace Dynacom.BasicClasses
 
         void dialogButtons_helpButtonPressed(object sender, EventArgs e)
         {
-            BasicClasses.Help.ShowHelp(ref _appConfig, this._helpID, this.Owner);
+            Help.ShowHelp(ref _appConfig, this._helpID, this.Owner);
         }
         #endregion
 

@@ -17,7 +17,7 @@ namespace Dynacom.Chart
     /// </summary>
     public class ChartViewModel 
     {
-        private AppSettingsClasses.AppConfig _appConfig;
+        private AppConfig _appConfig;
         private List<KeyValuePair<DateTime, double>> _chartDataValues = new List<KeyValuePair<DateTime, double>>();
         private AppSettingsClasses.ChartName _chartName;
         private string _chartTitle = string.Empty;

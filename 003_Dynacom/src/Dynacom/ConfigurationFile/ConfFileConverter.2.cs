@@ -10,7 +10,6 @@ namespace Dynacom.ConfigurationFile
         public string errorMessage { get; private set; }
         public FlowComputer flowComputerID { get; private set; }
         private List<FileTypeData> _fileTypeDataList = new List<FileTypeData>();
-        private uint _fileType;
         private ArrayList _stream = new ArrayList();
 
         public ConfFileConverter()

@@ -7,7 +7,7 @@ namespace Dynacom.ConfigurationFile
 	/// Holds per-file-type layout data: the file's size, the position of its tag, a type code and
 	/// the flow computer the file belongs to.
 	/// </summary>
-	class ConfFileConverter
+	partial class ConfFileConverter
 	{
 		struct FileTypeData
 		{

@@ -38,7 +38,7 @@ namespace Dynacom.Configure_Device
         private AppConfig _appConfig;
         private Window _owner;
         private bool _isEnabled;
-        private Alarms.Alarms _alarms;
+        private Alarms _alarms;
 
         private bool _CFGMessageEnabled;
 
@@ -94,7 +94,7 @@ namespace Dynacom.Configure_Device
             _appConfig = appConfig;
             _appConfig.live = false;
             _owner = owner;
-            _alarms = new Alarms.Alarms(_appConfig);
+            _alarms = new Alarms(_appConfig);
 
             MainGrid.Visibility = System.Windows.Visibility.Visible;
 

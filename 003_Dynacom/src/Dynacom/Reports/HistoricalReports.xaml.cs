@@ -11,10 +11,6 @@ using System.Windows.Documents;
 
 namespace Dynacom.Reports
 {
-    #region  delegates
-    public delegate void startAutopllReports(Object sender, EventArgs e);
-    public delegate void generateReportsEvent(Object sender, EventArgs e);
-    #endregion
 
     /// <summary>
     /// Interaction logic for HistoricalReports.xaml

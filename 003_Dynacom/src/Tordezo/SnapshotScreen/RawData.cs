@@ -12,16 +12,14 @@ using Dynacom.Configure_Device;
 namespace Dynacom.SnapshotScreen
 {
     /// <summary>
-    /// Raised on a recognised page link, with the already-cancelled navigation arguments, so the
-    /// owner can stop its reading thread.
-    /// </summary>
-    public delegate void stopThreadEvent(Object sender, NavigatingCancelEventArgs e);
-
-    /// <summary>
     /// Class to process HTML template and Handle HTML events
     /// </summary>
     public class RawData
     {
+        /// <summary>
+        /// Raised on a recognised page link, with the already-cancelled navigation arguments, so the
+        /// owner can stop its reading thread.
+        /// </summary>
         public event stopThreadEvent stopThread;
 
         private string _htmlDocString = string.Empty;

@@ -10,7 +10,7 @@ namespace Dynacom.WiringDrawings.EChart
     /// <summary>
     /// Interaction logic for MainSerialPortRS485.xaml
     /// </summary>
-    public partial class MainSerialPortRS485 : WiringDrawings.WiringBase {
+    public partial class MainSerialPortRS485 : global::Dynacom.WiringDrawings.WiringBase {
         
         public MainSerialPortRS485() {
             // Loads connector, labels and wires from XAML; named fields are null before.

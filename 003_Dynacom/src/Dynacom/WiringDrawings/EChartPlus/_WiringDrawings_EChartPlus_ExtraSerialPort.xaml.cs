@@ -10,7 +10,7 @@ namespace Dynacom.WiringDrawings.EChartPlus
     /// <summary>
     /// Interaction logic for ExtraSerialPort.xaml
     /// </summary>
-    public partial class ExtraSerialPort : WiringDrawings.WiringBase {
+    public partial class ExtraSerialPort : global::Dynacom.WiringDrawings.WiringBase {
         
         public ExtraSerialPort() {
             this.InitializeComponent();

@@ -10,7 +10,7 @@ namespace Dynacom.WiringDrawings.FlowPro
     /// <summary>
     /// Interaction logic for AnalogOutput.xaml
     /// </summary>
-    public partial class AnalogOutput : WiringDrawings.WiringBase {
+    public partial class AnalogOutput : global::Dynacom.WiringDrawings.WiringBase {
         
         public AnalogOutput() {
             // Builds the drawing from XAML; named parts stay null until this runs.

@@ -35,14 +35,14 @@ namespace Dynacom.Configure_Device.Meter_Configuration
         {
             // The eight well groups must stay in step with the eight tabs and the WELL1..WELL8
             // registers set in initializeForm.
-            addGroup(BasicClasses.GroupsFC.WELL1_DATA_A);
-            addGroup(BasicClasses.GroupsFC.WELL2_DATA_A);
-            addGroup(BasicClasses.GroupsFC.WELL3_DATA_A);
-            addGroup(BasicClasses.GroupsFC.WELL4_DATA_A);
-            addGroup(BasicClasses.GroupsFC.WELL5_DATA_A);
-            addGroup(BasicClasses.GroupsFC.WELL6_DATA_A);
-            addGroup(BasicClasses.GroupsFC.WELL7_DATA_A);
-            addGroup(BasicClasses.GroupsFC.WELL8_DATA_A);
+            addGroup(GroupsFC.WELL1_DATA_A);
+            addGroup(GroupsFC.WELL2_DATA_A);
+            addGroup(GroupsFC.WELL3_DATA_A);
+            addGroup(GroupsFC.WELL4_DATA_A);
+            addGroup(GroupsFC.WELL5_DATA_A);
+            addGroup(GroupsFC.WELL6_DATA_A);
+            addGroup(GroupsFC.WELL7_DATA_A);
+            addGroup(GroupsFC.WELL8_DATA_A);
             // WELL_NUMBER is transferred so that chooseTab can restore the tab and
             // setUserDefinedValues can record it.
             addRegister(RegisterNamesFC.WELL_NUMBER);

@@ -20,7 +20,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration.MeterDrawings
         //----------------------------------------
         // Event defintion
         //----------------------------------------
-        public event Dynacom.BasicClasses.stopThreadEvent myEvent;
+        public event Dynacom.stopThreadEvent myEvent;
 
 
         //----------------------------------------
@@ -96,7 +96,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration.MeterDrawings
         //              which should be read in order to show the information
         //              needed in Switch Output Meter
         //-------------------------------------------
-        public void groupsForReading(ref List<string> groupsStatic, ref List<string> groupsLive, Dynacom.BasicClasses.FlowComputer flowComputerID)
+        public void groupsForReading(ref List<string> groupsStatic, ref List<string> groupsLive, FlowComputer flowComputerID)
         {
             // Static groups hold the switch assignments and live groups hold the diagnostic mode
             // and switch states. ELITE_EXP keeps its assignments in a different group.
