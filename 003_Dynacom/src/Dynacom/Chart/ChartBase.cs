@@ -79,7 +79,7 @@ namespace Dynacom.Chart
                     // Relies on the encoder having written the BMP into outStream just above. The
                     // stream must stay open while the image is used, which is why this is inside
                     // the using block.
-                    XImage xImage = XImage.FromGdiPlusImage(System.Drawing.Image.FromStream(outStream));
+                    XImage xImage = XImage.FromStream(outStream);
 
                     int delta = 12;
 
