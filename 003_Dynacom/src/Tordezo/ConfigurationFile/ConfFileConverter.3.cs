@@ -1,10 +1,8 @@
 using System;
 using System.IO;
 using System.Windows;
-using Tordezo.Common;
-using Tordezo.DrivingInterface;
 
-namespace Tordezo.ConfigurationFile
+namespace Dynacom.ConfigurationFile
 {
     internal partial class ConfFileConverter
     {

@@ -1,7 +1,6 @@
 using System.Collections;
-using Tordezo.ModBusDriver;
 
-namespace Tordezo.ModbusTables
+namespace Dynacom.ModbusTables
 {
     public partial class CreateModBusTableEPlus : MBusTable
     {

@@ -1,8 +1,6 @@
 using System.Collections;
-using Tordezo.Tordezo.code.Classes;
-using Tordezo.ModbusTables.Tables;
 
-namespace Tordezo.ModbusTables
+namespace Dynacom.ModbusTables
 {
 	public partial class CreateModBusTableFlowPro : MBusTable
 	{

@@ -2,11 +2,10 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Animation;
-using Tordezo.Tools;
 using System.Windows.Controls.Primitives;
 using MBusTable;
 
-namespace Tordezo.MyControls
+namespace Dynacom.MyControls
 {
     /// <summary>
     /// Interaction logic for TimePicker.xaml

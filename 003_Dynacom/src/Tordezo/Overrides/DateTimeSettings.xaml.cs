@@ -7,11 +7,8 @@ using System.Windows.Input;
 
 using Logger;
 using ProgramVariablesParser;
-using Tordezo.Alarms;
-using Tordezo.NotificationSystem;
-using ModbusTableDriver;
 
-namespace Tordezo.Overrides
+namespace Dynacom.Overrides
 {
     /// <summary>
     /// Interaction logic for DateTimeSettings.xaml

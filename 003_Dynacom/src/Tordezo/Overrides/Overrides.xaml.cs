@@ -1,12 +1,10 @@
-using Tordezo.Alarms;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using ModbusTableDriver;
 using ProgramVariablesParser;
 
 
-namespace Tordezo.Overrides
+namespace Dynacom.Overrides
 {
     /// <summary>
     /// Interaction logic for Overrides.xaml

@@ -1,11 +1,9 @@
-using Tordezo.IECCommunication;
-using Tordezo.Reports.Downloads;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 
-namespace Tordezo.Security
+namespace Dynacom.Security
 {
     public partial class SecurityCodes : Window
     {

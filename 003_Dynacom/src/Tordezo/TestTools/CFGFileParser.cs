@@ -2,9 +2,8 @@ using System.Collections;
 using System.IO;
 using System;
 using System.Linq;
-using LanguageParser;
 
-namespace Tordezo.TestTools
+namespace Dynacom.TestTools
 {
     /// <summary>
     /// Parses configuration macro files. #define lines give either the current macro name or

@@ -1,9 +1,8 @@
 using System;
 using System.Collections;
 using System.IO;
-using LanguageParser;
 
-namespace Tordezo.TestTools
+namespace Dynacom.TestTools
 {
     /// <summary>
     /// Reads an old firmware register table and keeps only the MBUS_CFG and MBUS_PVL entries, one

@@ -4,14 +4,12 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Documents;
-using Tordezo.BasicClasses;
+using Dynacom.BasicClasses;
 using ModBusDriver;
-using ModBusTable;
-using Tordezo.BasicComponents;
-using Tordezo.BasicFunctions;
+using Dynacom.BasicComponents;
 using System.Windows.Threading;
 
-namespace Tordezo.Configure_Device.Meter_Configuration
+namespace Dynacom.Configure_Device.Meter_Configuration
 {
     /// <summary>
     /// Interaction logic for ProductsEPlusTS.xaml

@@ -1,6 +1,5 @@
-using Tordezo.WiringDrawings.ELiteExp.ViewModel;
 
-namespace Tordezo.WiringDrawings.ELiteExp
+namespace Dynacom.WiringDrawings.ELiteExp
 {
     /// <summary>
     /// Interaction logic for AnalogOutput.xaml

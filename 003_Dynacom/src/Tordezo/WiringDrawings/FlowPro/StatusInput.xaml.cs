@@ -1,7 +1,6 @@
-using Tordezo.WiringDrawings.Components;
-using Tordezo.WiringDrawings.FlowPro.ViewModel;
+using Dynacom.WiringDrawings.Components;
 
-namespace Tordezo.WiringDrawings.FlowPro
+namespace Dynacom.WiringDrawings.FlowPro
 {
     /// <summary>
     /// Interaction logic for StatusInput.xaml

@@ -1,8 +1,7 @@
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
-using Tordezo.Language;
-namespace Tordezo.Configure_Device.Meter_Configuration.MeterDrawings
+namespace Dynacom.Configure_Device.Meter_Configuration.MeterDrawings
 {
 	/// <summary>
 	/// Interaction logic for TestRequestButton.xaml
