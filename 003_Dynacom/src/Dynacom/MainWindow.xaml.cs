@@ -2369,8 +2369,8 @@ namespace Dynacom
 
             // The probe is done only for serial ASCII/RTU. Other protocols go straight to the
             // worker, which checks the tag itself.
-            if (_appConfig.modbusTableFunctions.modbus.modbusParameter.protocol == Protocol.ASCII ||
-                _appConfig.modbusTableFunctions.modbus.modbusParameter.protocol == Protocol.RTU)
+            if (_appConfig.modbusTableFunctions.modbus.modbusParameter.protocol == Protocol.SerialASCII ||
+                _appConfig.modbusTableFunctions.modbus.modbusParameter.protocol == Protocol.SerialRTU)
             {
                 ModBusParameter parameter = _appConfig.modbusTableFunctions.modbus.modbusParameter;
                 int unitId = _appConfig.modbusTableFunctions.modbus.modbusParameter.unitID;

@@ -280,19 +280,19 @@ namespace Dynacom
             switch (baudRate)
             {
                 case 0:
-                    _appConfig.modbusTableFunctions.modbus.modbusParameter.baudRate = BaudRate.BR_1200;
+                    _appConfig.modbusTableFunctions.modbus.modbusParameter.baudRate = BaudRate.BDR_1200;
                     break;
                 case 1:
-                    _appConfig.modbusTableFunctions.modbus.modbusParameter.baudRate = BaudRate.BR_2400;
+                    _appConfig.modbusTableFunctions.modbus.modbusParameter.baudRate = BaudRate.BDR_2400;
                     break;
                 case 2:
-                    _appConfig.modbusTableFunctions.modbus.modbusParameter.baudRate = BaudRate.BR_4800;
+                    _appConfig.modbusTableFunctions.modbus.modbusParameter.baudRate = BaudRate.BDR_4800;
                     break;
                 case 4:
-                    _appConfig.modbusTableFunctions.modbus.modbusParameter.baudRate = BaudRate.BR_19200;
+                    _appConfig.modbusTableFunctions.modbus.modbusParameter.baudRate = BaudRate.BDR_19200;
                     break;
                 default:
-                    _appConfig.modbusTableFunctions.modbus.modbusParameter.baudRate = BaudRate.BR_9600;
+                    _appConfig.modbusTableFunctions.modbus.modbusParameter.baudRate = BaudRate.BDR_9600;
                     break;
             }
             UInt16 parity = Convert.ToUInt16(_appConfig.modbusTableFunctions.getElement(RegisterNamesFC.PORT_MAIN_PARITY.ToString()).valueCFG);
@@ -310,7 +310,7 @@ namespace Dynacom
             }
 
             // Any protocol other than RTU gets the ASCII framing of 7 data bits.
-            if (_appConfig.modbusTableFunctions.modbus.modbusParameter.protocol == Protocol.RTU) // RTU
+            if (_appConfig.modbusTableFunctions.modbus.modbusParameter.protocol == Protocol.SerialRTU) // RTU
             {
                 //StopBits, DataBits
                 _appConfig.modbusTableFunctions.modbus.modbusParameter.dataBits = 8;

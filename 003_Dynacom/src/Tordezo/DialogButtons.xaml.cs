@@ -405,11 +405,11 @@ namespace Dynacom
             // gives 4800 and 4 gives 19200. Code 3 and any unlisted code fall back to 9600.
             switch (baudrate)
             {
-                case 0: _appConf.modbusTableFunctions.modbus.modbusParameter.baudRate = ModBusDriver.BaudRate.BAUDRATE_1200; break;
-                case 1: _appConf.modbusTableFunctions.modbus.modbusParameter.baudRate = ModBusDriver.BaudRate.BAUDRATE_2400; break;
-                case 2: _appConf.modbusTableFunctions.modbus.modbusParameter.baudRate = ModBusDriver.BaudRate.BAUDRATE_4800; break;
-                case 4: _appConf.modbusTableFunctions.modbus.modbusParameter.baudRate = ModBusDriver.BaudRate.BAUDRATE_19200; break;
-                default: _appConf.modbusTableFunctions.modbus.modbusParameter.baudRate = ModBusDriver.BaudRate.BAUDRATE_9600; break;
+                case 0: _appConf.modbusTableFunctions.modbus.modbusParameter.baudRate = ModBusDriver.BaudRate.BDR_1200; break;
+                case 1: _appConf.modbusTableFunctions.modbus.modbusParameter.baudRate = ModBusDriver.BaudRate.BDR_2400; break;
+                case 2: _appConf.modbusTableFunctions.modbus.modbusParameter.baudRate = ModBusDriver.BaudRate.BDR_4800; break;
+                case 4: _appConf.modbusTableFunctions.modbus.modbusParameter.baudRate = ModBusDriver.BaudRate.BDR_19200; break;
+                default: _appConf.modbusTableFunctions.modbus.modbusParameter.baudRate = ModBusDriver.BaudRate.BDR_9600; break;
             }
 
             // Parity code 1 means Odd and 2 means Even. Anything else means None.
@@ -422,7 +422,7 @@ namespace Dynacom
 
             // RTU always uses 8 data bits and 1 stop bit. Any other protocol uses 7 data bits,
             // with 2 stop bits only when parity is Odd.
-            if (_appConf.modbusTableFunctions.modbus.modbusParameter.protocol == ModBusDriver.Protocol.RTU)
+            if (_appConf.modbusTableFunctions.modbus.modbusParameter.protocol == ModBusDriver.Protocol.SerialRTU)
             {
                 _appConf.modbusTableFunctions.modbus.modbusParameter.dataBits = 8;
                 _appConf.modbusTableFunctions.modbus.modbusParameter.stopBits = System.IO.Ports.StopBits.One;

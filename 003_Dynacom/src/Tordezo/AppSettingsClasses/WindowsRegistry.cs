@@ -66,14 +66,14 @@ namespace Dynacom.AppSettingsClasses
             int tempValue;
             string[] recentlyFilesArray;
 
-            // The stored protocol code maps 1 to ASCII, 2 to TCP and 3 to UDP. Any other number,
-            // including a missing value, gives RTU.
-            int prt = (int)_regKeySub.GetValue("Protocol", (int)Protocol.RTU);
+            // The stored protocol code maps 1 to SerialASCII, 2 to TCP and 3 to TCP_RTU. Any other number,
+            // including a missing value, gives SerialRTU.
+            int prt = (int)_regKeySub.GetValue("Protocol", (int)Protocol.SerialRTU);
 
             switch (prt)
             {
                 case 1:
-                    _appParameters.modbusParameters.protocol = Protocol.ASCII;
+                    _appParameters.modbusParameters.protocol = Protocol.SerialASCII;
                     break;
 
                 case 2:
@@ -81,36 +81,36 @@ namespace Dynacom.AppSettingsClasses
                     break;
 
                 case 3:
-                    _appParameters.modbusParameters.protocol = Protocol.UDP;
+                    _appParameters.modbusParameters.protocol = Protocol.TCP_RTU;
                     break;
                 default:
-                    _appParameters.modbusParameters.protocol = Protocol.RTU;
+                    _appParameters.modbusParameters.protocol = Protocol.SerialRTU;
                     break;
             }
 
             // This value is matched against literal baud rates such as 1200 and 19200. Any rate
-            // not listed, including 9600 itself, falls through to BR9600.
+            // not listed, including 9600 itself, falls through to BDR_9600.
             int br = (int)_regKeySub.GetValue("BaudRate", 9600);
 
             switch (br)
             {
                 case 1200:
-                    _appParameters.modbusParameters.baudRate = BaudRate.BR1200;
+                    _appParameters.modbusParameters.baudRate = BaudRate.BDR_1200;
                     break;
                 case 2400:
-                    _appParameters.modbusParameters.baudRate = BaudRate.BR2400;
+                    _appParameters.modbusParameters.baudRate = BaudRate.BDR_2400;
                     break;
                 case 4800:
-                    _appParameters.modbusParameters.baudRate = BaudRate.BR4800;
+                    _appParameters.modbusParameters.baudRate = BaudRate.BDR_4800;
                     break;
                 case 19200:
-                    _appParameters.modbusParameters.baudRate = BaudRate.BR19200;
+                    _appParameters.modbusParameters.baudRate = BaudRate.BDR_19200;
                     break;
                 case 38400:
-                    _appParameters.modbusParameters.baudRate = BaudRate.BR38400;
+                    _appParameters.modbusParameters.baudRate = BaudRate.BDR_38400;
                     break;
                 default:
-                    _appParameters.modbusParameters.baudRate = BaudRate.BR9600;
+                    _appParameters.modbusParameters.baudRate = BaudRate.BDR_9600;
                     break;
             }
 

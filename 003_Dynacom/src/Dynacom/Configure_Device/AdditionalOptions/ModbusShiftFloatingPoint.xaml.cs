@@ -25,9 +25,9 @@ namespace Dynacom.Configure_Device.AdditionalOptions
         internal override void setUploadDownloadFC()
         {
             // This group and the two update registers are what this dialog uploads and downloads.
-            this.addGroup((byte)GroupsFC.MODBUS_SHIFT_FLOATING_POINT);
-            this.addRegister((byte)RegisterNamesFC.MODBUS_SHIFT_UPDATE);
-            this.addRegister((byte)RegisterNamesFC.MODBUS_SHIFT_UPDATE_F3);
+            this.addGroup(GroupsFC.MODBUS_SHIFT_FLOATING_POINT);
+            this.addRegister(RegisterNamesFC.MODBUS_SHIFT_UPDATE);
+            this.addRegister(RegisterNamesFC.MODBUS_SHIFT_UPDATE_F3);
         }
         internal override void setUserDefinedValues()
         {
