@@ -290,4 +290,24 @@ namespace Dynacom.Configure_Device
 
 
     }
+    /// <summary>
+    /// The FLOW_EQ_TYPE codes in the numbering all models but E-Chart share (getEquationTypeValue's
+    /// last table).
+    /// </summary>
+    public enum Equation_Type
+    {
+        API_14_3 = 0,
+        ISO5167_1991_EPRD = 1,
+        LINEAR = 2,
+        SMART_CONE = 3,
+        SLOTTED_DP = 4,
+        ANNUBAR = 5,
+        VERABAR = 6,
+        VENTURI = 7,
+        GAS_AGA3_92_EPRD_2003 = 8,
+        VEN_CONE = 9,
+        CHOKE = 10,
+        GE_RHM80 = 11,
+        ACCELABAR = 12
+    }
 }
