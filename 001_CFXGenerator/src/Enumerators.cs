@@ -16,13 +16,14 @@ namespace CFXGenerator
     public enum CalculationMethodV5
     {
         /// <summary>
-        /// No explicit values are given, so the members take 0 to 3 in declaration order.
+        /// No explicit values are given, so the members take 0 to 4 in declaration order.
         /// Reordering them changes the stored codes.
         /// </summary>
         AGA_3_1985_0,
         AGA_3_1992_1,
         AGA_5_5,
-        AGA_7_7
+        AGA_7_7,
+        V_Cone_V
     }
 
     /// <summary>
@@ -56,7 +57,8 @@ namespace CFXGenerator
     public enum ChartOrEFMIndicator
     {
         Chart_C = 0,
-        EFM_E = 1
+        EFM_E = 1,
+        Both_B = 2
     }
 
     /// <summary>
@@ -140,7 +142,8 @@ namespace CFXGenerator
     {
         Senior_S = 0,
         Junior_J = 1,
-        Simplex_X = 2
+        Simplex_X = 2,
+        Flange_F = 3
     }
 
     /// <summary>
@@ -151,7 +154,9 @@ namespace CFXGenerator
         NX_19_N = 0,
         AGA_8_DETAIL_D = 1,
         AGA8_GROSS_1_1 = 2,
-        AGA8_GROSS_2_2 = 3
+        AGA8_GROSS_2_2 = 3,
+        KJARSTAD_1993_K = 4,
+        SGERG_88_S = 5
     }
 
     /// <summary>

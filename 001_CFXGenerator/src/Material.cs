@@ -1,7 +1,7 @@
 namespace CFXGenerator
 {
     /// <summary>
-    /// Implicit values 0, 1, 2; reordering changes any stored integers.
+    /// Implicit values 0 to 3; reordering changes any stored integers.
     /// </summary>
-    public enum Material {StainlessSteel_S, CarbonSteel_C, Monel_M};
+    public enum Material {StainlessSteel_S, CarbonSteel_C, Monel_M, Copper_O};
 }

@@ -5,6 +5,6 @@ namespace CFXGenerator
     /// </summary>
     public enum MeterTypeV5
     {
-        Orifice_O, Positive_P, Turbine_T, Ultrasonic_U, Liquids_L, Dummy_D
+        Orifice_O, Positive_P, Turbine_T, Ultrasonic_U, Liquids_L, Dummy_D, Cone_V
     }
 }
