@@ -25,16 +25,16 @@ namespace Dynacom.Reports
             snapshot.meterNumber = appConfig.modbusTableFunctions.getElement(RegisterNamesFC.METER_NAME.ToString()).valueStringLive;
             snapshot.meterName = appConfig.modbusTableFunctions.getElement(RegisterNamesFC.COMPANY_NAME.ToString()).valueStringLive;
             snapshot.meterSerialNumber = appConfig.modbusTableFunctions.getElement(RegisterNamesFC.UNIT_ID.ToString()).valueStringLive;
-            snapshot.hourlyRecordSpan = DataSpan.FORTYEIGHT;
-            snapshot.powerSource = PowerSources.BATTERY; // Hard coded to battery
-            snapshot.fittingType = FittingType.FLANGE;
-            snapshot.btuBase = BtuBase.METHANE_60_F_AT_14_7_PSI_DRY;
+            snapshot.hourlyRecordSpan = DataSpan.Trailing_T;
+            snapshot.powerSource = PowerSources.Battery_B; // Hard coded to battery
+            snapshot.fittingType = FittingType.Flange_F;
+            snapshot.btuBase = BtuBase.Dry_D;
             // Fixed flag strings, one character per flag, kept consistent with the V8 Live* and
             // Factor*InAGA_3 booleans set in the other method.
             snapshot.liveInput = "NNNY";
             snapshot.factors = "NNNYNNNY";
-            snapshot.pipeMaterial = Material.STAINLESS;
-            snapshot.plateMaterial = Material.COPPER;
+            snapshot.pipeMaterial = Material.StainlessSteel_S;
+            snapshot.plateMaterial = Material.Copper_O;
             // -32000 fills numeric fields the device does not provide; the same value is used for
             // every such field in both records.
             snapshot.latitude = -32000;
@@ -53,8 +53,8 @@ namespace Dynacom.Reports
                 // and meter factor.
                 case (int)FlowEquationFC.VCONE_API1922:
                     {
-                        snapshot.meterType = MeterTypeV5.VCONE;
-                        snapshot.calculationMethod = CalculationMethodV5.EN1433;
+                        snapshot.meterType = MeterTypeV5.Cone_V;
+                        snapshot.calculationMethod = CalculationMethodV5.V_Cone_V;
                         snapshot.kFactor = Convert.ToSingle(appConfig.modbusTableFunctions.getElement(RegisterNamesFC.K_FACTOR.ToString()).valueLive);
                         snapshot.meterFactor = Convert.ToSingle(appConfig.modbusTableFunctions.getElement(RegisterNamesFC.MTR_FACTOR.ToString()).valueLive);
                         break;
@@ -63,8 +63,8 @@ namespace Dynacom.Reports
                 case (int)FlowEquationFC.ORIFICE_ISO_5167:
                 default:
                     {
-                        snapshot.meterType = MeterTypeV5.ORIFICE;
-                        snapshot.calculationMethod = CalculationMethodV5.AGA_3MASTER;
+                        snapshot.meterType = MeterTypeV5.Orifice_O;
+                        snapshot.calculationMethod = CalculationMethodV5.AGA_3_1992_1;
                         // In the orifice case the V5 kFactor and meterFactor fields carry the
                         // orifice bore and its reference temperature, because the V5 snapshot has
                         // no separate plate diameter fields. The V8 record stores these as
@@ -80,17 +80,17 @@ namespace Dynacom.Reports
             {
                 case (int)DensityEquationFC.KJARSTAD_1993:
                     {
-                        snapshot.fpvMethod = FpvMethod.KJARSTAD;
+                        snapshot.fpvMethod = FpvMethod.KJARSTAD_1993_K;
                         break;
                     }
                 case (int)DensityEquationFC.SGERG_1988:
                     {
-                        snapshot.fpvMethod = FpvMethod.SGERG_1988;
+                        snapshot.fpvMethod = FpvMethod.SGERG_88_S;
                         break;
                     }
                 default:
                     {
-                        snapshot.fpvMethod = FpvMethod.AGA_8;
+                        snapshot.fpvMethod = FpvMethod.AGA_8_DETAIL_D;
                         break;
                     }
             }
@@ -100,9 +100,9 @@ namespace Dynacom.Reports
             snapshot.lowFlowCutOff = Convert.ToSingle(appConfig.modbusTableFunctions.getElement(RegisterNamesFC.DP_CUTOFF.ToString()).valueLive);
             snapshot.atmosPress = Convert.ToSingle(appConfig.modbusTableFunctions.getElement(RegisterNamesFC.MH_ATPRESS.ToString()).valueLive);
             snapshot.ratioSpecHeats = Convert.ToSingle(appConfig.modbusTableFunctions.getElement(RegisterNamesFC.ISENTROPIC_EXP.ToString()).valueLive);
-            snapshot.meterTaps = MeterTaps.FLANGE;
-            snapshot.staticPressureTap = StaticPressureTap.UPSTREAM;
-            snapshot.staticPressureType = StaticPressureType.ABSOLUTE;
+            snapshot.meterTaps = MeterTaps.Flange_F;
+            snapshot.staticPressureTap = StaticPressureTap.Upstream_U;
+            snapshot.staticPressureType = StaticPressureType.Absolute_A;
             snapshot.dpCalRageHi = -32000;
             snapshot.dpTransRangeHI = -32000;
             snapshot.spCalibHi = -32000;
@@ -128,7 +128,7 @@ namespace Dynacom.Reports
             // The device time is converted to the V5 date encoding. It falls back to the PC clock
             // when the device clock cannot be read.
             snapshot.sampleDate = CFXGenerator.CFXHelper.ConvertToCFXDate(GetCurrentDateFromFC(appConfig));
-            snapshot.sampleType = SampleType.SPOT;
+            snapshot.sampleType = SampleType.Spot_S;
             snapshot.heatingValue = Convert.ToSingle(appConfig.modbusTableFunctions.getElement(RegisterNamesFC.RPT_HEATING_VALUE.ToString()).valueLive);
             snapshot.SG = Convert.ToSingle(appConfig.modbusTableFunctions.getElement(RegisterNamesFC.CURRENT_SG.ToString()).valueLive);
             snapshot.viscosity = Convert.ToSingle(appConfig.modbusTableFunctions.getElement(RegisterNamesFC.VISCOSITY.ToString()).valueLive);
@@ -161,7 +161,7 @@ namespace Dynacom.Reports
             // Fixed V5 fields with no device source.
             snapshot.extensionUsed = 99;
             snapshot.rotation = 0;
-            snapshot.charOrEFMIndicatir = ChartOrEFMIndicator.BOTH;
+            snapshot.charOrEFMIndicatir = ChartOrEFMIndicator.Both_B;
         }
 
         /// <summary>
@@ -178,8 +178,8 @@ namespace Dynacom.Reports
             {
                 case (int)FlowEquationFC.VCONE_API1922:
                     {
-                        meterConfig.MeterType = MeterTypeV8.VCONE;
-                        meterConfig.CalculationMethod = CalculationMethodV8.EN_NORM_10976;
+                        meterConfig.MeterType = MeterTypeV8.Cone_V;
+                        meterConfig.CalculationMethod = CalculationMethodV8.V_Cone_V;
                         meterConfig.KFactor = Convert.ToSingle(appConfig.modbusTableFunctions.getElement(RegisterNamesFC.K_FACTOR.ToString()).valueLive);
                         meterConfig.MeterFactor = Convert.ToSingle(appConfig.modbusTableFunctions.getElement(RegisterNamesFC.MTR_FACTOR.ToString()).valueLive);
                         break;
@@ -190,13 +190,13 @@ namespace Dynacom.Reports
                 // mapping.
                 default:
                     {
-                        meterConfig.MeterType = MeterTypeV8.ORIFICE;
-                        meterConfig.CalculationMethod = CalculationMethodV8.AGA_3;
+                        meterConfig.MeterType = MeterTypeV8.Orifice_O;
+                        meterConfig.CalculationMethod = CalculationMethodV8.AGA_3_1992_1;
                         break;
                     }
             }
-            meterConfig.DataSpan = DataSpan.FORTYEIGHT;
-            meterConfig.StaticPressureType = StaticPressureType.ABSOLUTE;
+            meterConfig.DataSpan = DataSpan.Trailing_T;
+            meterConfig.StaticPressureType = StaticPressureType.Absolute_A;
             meterConfig.GasPressureBase = Convert.ToSingle(appConfig.modbusTableFunctions.getElement(RegisterNamesFC.MH_BPRESS.ToString()).valueLive);
             meterConfig.GasTemperatureBase = Convert.ToSingle(appConfig.modbusTableFunctions.getElement(RegisterNamesFC.MH_BTEMP.ToString()).valueLive);
             meterConfig.AtmosphericPressure = Convert.ToSingle(appConfig.modbusTableFunctions.getElement(RegisterNamesFC.MH_ATPRESS.ToString()).valueLive);
@@ -207,38 +207,38 @@ namespace Dynacom.Reports
             {
                 case (int)DensityEquationFC.KJARSTAD_1993:
                     {
-                        meterConfig.FpvMethod = FpvMethod.KJARSTAD;
+                        meterConfig.FpvMethod = FpvMethod.KJARSTAD_1993_K;
                         break;
                     }
                 case (int)DensityEquationFC.SGERG_1988:
                     {
-                        meterConfig.FpvMethod = FpvMethod.SGERG_1988;
+                        meterConfig.FpvMethod = FpvMethod.SGERG_88_S;
                         break;
                     }
                 default:
                     {
-                        meterConfig.FpvMethod = FpvMethod.AGA_8;
+                        meterConfig.FpvMethod = FpvMethod.AGA_8_DETAIL_D;
                         break;
                     }
             }
 
             meterConfig.FixedFactor = -32000;
-            meterConfig.EFMRelativeDensitySaturationCondition = BtuBase.METHANE_60_F_AT_14_7_PSI_DRY;
-            meterConfig.EFMHeatingValueSaturationCondition = BtuBase.METHANE_60_F_AT_14_7_PSI_DRY;
-            meterConfig.AlternateDataSpan = DataSpan.FORTYEIGHT;
+            meterConfig.EFMRelativeDensitySaturationCondition = BtuBase.Dry_D;
+            meterConfig.EFMHeatingValueSaturationCondition = BtuBase.Dry_D;
+            meterConfig.AlternateDataSpan = DataSpan.Trailing_T;
             meterConfig.HasDefaultTemperature = false;
             meterConfig.DefaultTemperature = -32000;
             meterConfig.PipeDiameter = Convert.ToSingle(appConfig.modbusTableFunctions.getElement(RegisterNamesFC.PIPE_ID.ToString()).valueLive);
             meterConfig.PipeRefTemp = Convert.ToSingle(appConfig.modbusTableFunctions.getElement(RegisterNamesFC.PIPE_REF_T.ToString()).valueLive);
-            meterConfig.PipeMaterial = Material.STAINLESS;
+            meterConfig.PipeMaterial = Material.StainlessSteel_S;
             // For cone meters this still reads the orifice bore registers, so those registers feed
             // the plate/cone fields whatever the meter type.
             meterConfig.PlateConeDiameter = Convert.ToSingle(appConfig.modbusTableFunctions.getElement(RegisterNamesFC.ORIFICE_ID.ToString()).valueLive);
             meterConfig.PlateConeRefTemp = Convert.ToSingle(appConfig.modbusTableFunctions.getElement(RegisterNamesFC.ORIF_REF_T.ToString()).valueLive);
-            meterConfig.PlateConeMaterial = Material.COPPER;
-            meterConfig.MeterTaps = MeterTaps.FLANGE;
-            meterConfig.StaticPressureTap = StaticPressureTap.UPSTREAM;
-            meterConfig.StaticPressureAverage = StaticPressureTap.UPSTREAM;
+            meterConfig.PlateConeMaterial = Material.Copper_O;
+            meterConfig.MeterTaps = MeterTaps.Flange_F;
+            meterConfig.StaticPressureTap = StaticPressureTap.Upstream_U;
+            meterConfig.StaticPressureAverage = StaticPressureTap.Upstream_U;
             meterConfig.FactorFaInAGA_3 = false;
             meterConfig.FactorFbInAGA_3 = false;
             meterConfig.FactorFgInAGA_3 = false;
@@ -274,12 +274,12 @@ namespace Dynacom.Reports
             meterConfig.TmpTransducerRangeHigh = -32000;
 
             meterConfig.MeterSerialNumber = appConfig.modbusTableFunctions.getElement(RegisterNamesFC.UNIT_ID.ToString()).valueStringLive;
-            meterConfig.PowerSources = PowerSources.BATTERY;  // Hard coded to battery
+            meterConfig.PowerSources = PowerSources.Battery_B;  // Hard coded to battery
             meterConfig.LiveAnalysis = false;
             meterConfig.LiveHeatingValue = false;
             meterConfig.LiveGravity = false;
             meterConfig.LiveTemperature = true;
-            meterConfig.FittingType = FittingType.FLANGE;
+            meterConfig.FittingType = FittingType.Flange_F;
             meterConfig.ContractHour = Convert.ToInt16(appConfig.modbusTableFunctions.getElement(RegisterNamesFC.DAY_START_HOUR.ToString()).valueLive);
             meterConfig.ContractDay = (short)1;
             // 1970-01-01 stands for "not provided" in the V8 date fields, in place of the zero
@@ -288,11 +288,11 @@ namespace Dynacom.Reports
             meterConfig.ColdStartDate = new DateTime(1970, 1, 1);
             meterConfig.WarmStartDate = new DateTime(1970, 1, 1);
             meterConfig.Rotation = (short)0;
-            meterConfig.ChartOrEFMIndicator = ChartOrEFMIndicator.BOTH;
+            meterConfig.ChartOrEFMIndicator = ChartOrEFMIndicator.Both_B;
             // Here the sample time stays a DateTime; the V8 writer does the date conversion, not
             // this code.
             meterConfig.SampleDate = GetCurrentDateFromFC(appConfig);
-            meterConfig.SampleType = SampleType.SPOT;
+            meterConfig.SampleType = SampleType.Spot_S;
             meterConfig.HeatingValue = Convert.ToSingle(appConfig.modbusTableFunctions.getElement(RegisterNamesFC.RPT_HEATING_VALUE.ToString()).valueLive);
             meterConfig.GasRelativeDensity = Convert.ToSingle(appConfig.modbusTableFunctions.getElement(RegisterNamesFC.CURRENT_SG.ToString()).valueLive);
             meterConfig.Viscosity = Convert.ToSingle(appConfig.modbusTableFunctions.getElement(RegisterNamesFC.VISCOSITY.ToString()).valueLive);
