@@ -335,7 +335,7 @@ namespace Dynacom.Reports
                     if (_appConfig.appParameters.historicalReports.cfxFormat)
                     {
                         CFXV5HistoryType1 cfxHistoryLine = new CFXV5HistoryType1();
-                        cfxHistoryLine.when = CFXHelper.ConvertToCFXDate(dateString, hour.ToString().PadLeft(2, '0') + ":00:00");
+                        cfxHistoryLine.when = CFXGenerator.CFXHelper.ConvertToCFXDate(dateString, hour.ToString().PadLeft(2, '0') + ":00:00");
                         cfxHistoryLine.flowTime = Convert.ToSingle(flowString);
                         cfxHistoryLine.avgDiffOrPuls = Convert.ToSingle(dpString);
                         // CFX pressure is the hourly pressure plus the atmospheric pressure
@@ -352,7 +352,7 @@ namespace Dynacom.Reports
                     {
                         CFXV8HistoryType1 cfxHistoryLine = new CFXV8HistoryType1
                         {
-                            TimeStamp = CFXHelper.ConvertToCFXDate(dateString, hour.ToString().PadLeft(2, '0') + ":00:00"),
+                            TimeStamp = CFXGenerator.CFXHelper.ConvertToCFXDate(dateString, hour.ToString().PadLeft(2, '0') + ":00:00"),
                             FlowTime = Convert.ToInt32(Convert.ToDecimal(flowString)),
                             DifferentialPressurePulses = Convert.ToSingle(dpString),
                             Pressure = Convert.ToSingle(p_factorString) + Convert.ToSingle(_appConfig.modbusTableFunctions.getElement(RegisterNamesFC.MH_ATPRESS.ToString()).valueStringLive),

@@ -508,7 +508,7 @@ namespace Dynacom.Reports
                 {
 
                     CFXV5HistoryType1 historyCFX = new CFXV5HistoryType1();
-                    historyCFX.when = CFXHelper.ConvertToCFXDate(dateForCFX, (startHour.ToString() + ":00:00").ToString().PadLeft(8, '0'));
+                    historyCFX.when = CFXGenerator.CFXHelper.ConvertToCFXDate(dateForCFX, (startHour.ToString() + ":00:00").ToString().PadLeft(8, '0'));
                     historyCFX.flowTime = Convert.ToSingle(avgFlow / 100);
                     historyCFX.avgDiffOrPuls = Convert.ToSingle(avgDif / 10);
                     // The stored pressure is added to the value of MH_ATPRESS; the parse can throw

@@ -427,7 +427,7 @@ namespace Dynacom.Reports
 
                     // "days" was already decremented for this row, so days + 1 is the row's own
                     // day. Inserting at index 3 turns "MM/20YY" into "MM/DD/20YY".
-                    ht.when = CFXHelper.ConvertToCFXDate(date.Insert(3, (days + 1) + "/"), "00:00:00");
+                    ht.when = CFXGenerator.CFXHelper.ConvertToCFXDate(date.Insert(3, (days + 1) + "/"), "00:00:00");
                     ht.flowTime = Convert.ToSingle(time);
                     ht.avgDiffOrPuls = Convert.ToSingle(avgDiffOrPuls);
                     // The device pressure is gauge pressure, so adding the MH_ATPRESS value yields
@@ -446,7 +446,7 @@ namespace Dynacom.Reports
                 {
                     CFXV8HistoryType1 ht = new CFXV8HistoryType1();
 
-                    ht.TimeStamp = CFXHelper.ConvertToCFXDate(date.Insert(3, (days + 1) + "/"), "00:00:00");
+                    ht.TimeStamp = CFXGenerator.CFXHelper.ConvertToCFXDate(date.Insert(3, (days + 1) + "/"), "00:00:00");
                     ht.FlowTime = Convert.ToInt32(Convert.ToDecimal(time));
                     ht.DifferentialPressurePulses = Convert.ToSingle(avgDiffOrPuls);
                     ht.Pressure = Convert.ToSingle(pressure) + Convert.ToSingle(_appConfig.modbusTableFunctions.getElement(RegisterNamesFC.MH_ATPRESS.ToString()).valueStringLive);
