@@ -36,6 +36,13 @@ namespace Dynacom.BasicComponents
             get { return textBoxFC.Text; }
             set { textBoxFC.Text = value; }
         }
+        // Set in XAML (AGA8_Detailed.xaml); the bound element's type and limits decide the check.
+        public string myWidth { get; set; }
+        public bool myIsNumber { get; set; }
+        public double myMaximum { get; set; }
+        public double myMinimum { get; set; }
+        public bool myIsDecimalPoint { get; set; }
+        public bool myAcceptZero { get; set; }
         public MBusTable.ModBusTableElement element
         {
             get { return _element; }

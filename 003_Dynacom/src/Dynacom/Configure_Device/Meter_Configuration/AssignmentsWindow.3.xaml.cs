@@ -38,7 +38,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration
                 ushort assignment = Convert.ToUInt16(myComboBoxAssignments.SelectedValue);
                 // Analog-type meters only. Frequency-type meters are handled in the second block
                 // further down.
-                if (_meterType == MeterTypeForAssignment.BSW | _meterType == MeterTypeForAssignment.MAIN_METER_DP | _meterType == MeterTypeForAssignment.NONE | _meterType == MeterTypeForAssignment.SPARE1 | _meterType == MeterTypeForAssignment.SPARE2 | _meterType == MeterTypeForAssignment.SPARE3 | _meterType == MeterTypeForAssignment.SPARE4 | _meterType == MeterTypeForAssignment.TEMPERATURE)
+                if (_meterType == MeterTypeForAssignment.BSW | _meterType == MeterTypeForAssignment.MAIN_METER_DP | _meterType == MeterTypeForAssignment.PRESSURE | _meterType == MeterTypeForAssignment.SPARE1 | _meterType == MeterTypeForAssignment.SPARE2 | _meterType == MeterTypeForAssignment.SPARE3 | _meterType == MeterTypeForAssignment.SPARE4 | _meterType == MeterTypeForAssignment.TEMPERATURE)
                 {
                     // On ECHART_PLUS, analog inputs 1 to 3 can also be in Status mode, so that
                     // conflict is resolved first.

@@ -51,7 +51,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration.MeterDrawings
         /// </summary>
         private void refreshFlowOrientation()
         {
-            if (_flowOrientation == FlowOrientation.Forward)
+            if (_flowOrientation == FlowOrientation.LEFT)
             {
                 pathFlowOrientation.Data = Geometry.Parse("M0.5,25 L17.655085,0.5 L17.655085,5.4 L199.5,5.4 L199.5,44.6 L17.655085,44.6 L17.655085,49.5 z");
             }

@@ -128,7 +128,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration.MeterDrawings
             string textBlockTemp = string.Empty;
             ushort assign = 0;
 
-            if (_meterType == MeterTypeDP.DP_METER_1)
+            if (_meterType == MeterTypeDP.METER1)
             {
                 assign = _appConfig.getUInt16(RegisterNamesFC.M1_DP_ASSIGN);
                 // The live value is shown with up to four decimals, trailing zeros dropped.
