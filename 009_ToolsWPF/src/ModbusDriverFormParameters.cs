@@ -13,9 +13,10 @@ namespace Tools_WPF
 
     /// <summary>
     /// The Modbus driver window's last entries and its address ranges per register type; the
-    /// program keeps them in the registry.
+    /// program keeps them in the registry. A class, so that the window's edits reach the caller's
+    /// variable, which the program stores back after the window closes.
     /// </summary>
-    public struct ModbusDriverFormParameters
+    public class ModbusDriverFormParameters
     {
         public ushort singleRegister;
         public ushort startRegister;
@@ -28,5 +29,31 @@ namespace Tools_WPF
         public ushort to32;
         public ushort fromfloat;
         public ushort toFloat;
+
+        /// <summary>
+        /// The type a register is read and written as: the chosen type, or with AUTO the range
+        /// that holds the address; AUTO again when no range holds it. The float range is looked
+        /// up first because the default one lies inside the 32-bit range.
+        /// </summary>
+        public registerTyp typeOf(ushort register)
+        {
+            if (registerType != registerTyp.AUTO)
+            {
+                return registerType;
+            }
+            if (register >= fromfloat && register <= toFloat)
+            {
+                return registerTyp.FLOAT;
+            }
+            if (register >= from16 && register <= to16)
+            {
+                return registerTyp.INT16;
+            }
+            if (register >= from32 && register <= to32)
+            {
+                return registerTyp.INT32;
+            }
+            return registerTyp.AUTO;
+        }
     }
 }

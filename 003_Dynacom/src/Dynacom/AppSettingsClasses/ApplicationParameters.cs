@@ -19,7 +19,7 @@ namespace Dynacom.AppSettingsClasses
         public HelpParameters helpParameters = new HelpParameters();
         public SkinParameters skinParameters = new SkinParameters();
         public CreateLog createLog = new CreateLog();
-        public ModbusDriverFormParameters modbusDriverFormParameters;
+        public ModbusDriverFormParameters modbusDriverFormParameters = new ModbusDriverFormParameters();
         public HistoricalReports historicalReports = new HistoricalReports();
         public GraphicalCharts graphicalCharts = new GraphicalCharts();
         public TemplateParameters reportTemplates = new TemplateParameters();
