@@ -1,0 +1,13 @@
+namespace Dynacom.WiringDrawings.EChartPlus
+{
+    /// <summary>
+    /// Interaction logic for MainSerialPortRS485.xaml
+    /// </summary>
+    public partial class MainSerialPortRS485 : WiringBase
+    {
+        public MainSerialPortRS485()
+        {
+            InitializeComponent();
+        }
+    }
+}

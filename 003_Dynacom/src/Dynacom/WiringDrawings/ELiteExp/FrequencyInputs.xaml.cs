@@ -1,0 +1,13 @@
+namespace Dynacom.WiringDrawings.ELiteExp
+{
+    /// <summary>
+    /// Interaction logic for FrequencyInputs.xaml
+    /// </summary>
+    public partial class FrequencyInputs : WiringBase
+    {
+        public FrequencyInputs()
+        {
+            InitializeComponent();
+        }
+    }
+}
