@@ -246,6 +246,23 @@ namespace Dynacom
                 public enum activeSwitch  { SWITCH_1, SWITCH_2};
                 public enum TurbineType { OIL, WATER };
                 public enum TurbineFlow { LEFT, RIGHT };
+                /// <summary>
+                /// Input codes of the *_ASSIGN registers as the drawings read them: analog inputs 1 to 6,
+                /// and 10 for the multivariable sensor.
+                /// </summary>
+                public enum Assigned { ANALOG_IN_1 = 1, ANALOG_IN_2 = 2, ANALOG_IN_3 = 3, ANALOG_IN_4 = 4, ANALOG_IN_5 = 5, ANALOG_IN_6 = 6, MULTIVAR = 10 };
+                /// <summary>
+                /// US_OR_METRIC codes: 0 is US customary, 1 metric.
+                /// </summary>
+                public enum MeasurementSystem { US_CUSTOMARY, METRIC };
+                /// <summary>
+                /// Metric DP_UNITS codes.
+                /// </summary>
+                public enum DPUnits { MBAR, KPA };
+                /// <summary>
+                /// ANALOG_INn_MODE codes: 0 is 1 to 5 Volts, 1 is 4 to 20 mA.
+                /// </summary>
+                public enum Mode { VOLTAGE, CURRENT };
                
             }
 

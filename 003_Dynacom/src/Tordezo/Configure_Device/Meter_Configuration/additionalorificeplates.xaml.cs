@@ -17,11 +17,11 @@ namespace Dynacom.Configure_Device.Meter_Configuration
         }
 
         /// <summary>
-        /// Any UnitsType other than US gets the millimetre labels.
+        /// Any unit system other than US customary gets the millimetre labels.
         /// </summary>
         private void WindowBase_Loaded(object sender, RoutedEventArgs e)
         {
-            if (this._meterUnits.USMetric == UnitsType.US)
+            if (this._meterUnits.USMetric == (ushort)MeterDrawings.MeasurementSystem.US_CUSTOMARY)
             {
                 this.myLabelOrificeID1.Content = "Orifice ID 1 (Inches)";
                 this.myLabelOrificeID2.Content = "Orifice ID 2 (Inches)";

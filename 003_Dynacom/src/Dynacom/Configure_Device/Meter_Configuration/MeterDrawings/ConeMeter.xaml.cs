@@ -52,8 +52,8 @@ namespace Dynacom.Configure_Device.Meter_Configuration.MeterDrawings
                 textBlockConeOD.Text = appConfig.getFloat(RegisterNamesFC.ORIFICE_ID).ToString("0.00");
             }
 
-            // Any unit value other than USU is labelled as millimetres.
-            if (appConfig.getUInt16(RegisterNamesFC.US_OR_METRIC) == (UInt16)UnitType.USU)
+            // Any unit value other than US customary is labelled as millimetres.
+            if (appConfig.getUInt16(RegisterNamesFC.US_OR_METRIC) == (UInt16)MeasurementSystem.US_CUSTOMARY)
             {
                 textBlockUnits.Text = "[Inches]";
             }

@@ -37,7 +37,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration.MeterDrawings
             }
 
             // US or Metric
-            if (appConfig.getUInt16(RegisterNamesFC.US_OR_METRIC) == (ushort)ConfigMeasureSelect.US)
+            if (appConfig.getUInt16(RegisterNamesFC.US_OR_METRIC) == (ushort)MeasurementSystem.US_CUSTOMARY)
                 textBlockUnits.Text = "[Inches]";
             else
                 textBlockUnits.Text = "[Milimeters]";
