@@ -12,6 +12,7 @@ namespace mshtml
     /// only the members declared here can be called.
     /// </summary>
     [ComImport, Guid("3050f1FF-98B5-11CF-BB82-00AA00BDCE0B"), TypeIdentifier]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public interface IHTMLElement
     {
         string innerHTML
@@ -32,6 +33,7 @@ namespace mshtml
     /// live document to succeed.
     /// </summary>
     [ComImport, Guid("332C4425-26CB-11D0-B483-00C04FD90119"), TypeIdentifier]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public interface IHTMLDocument2 : IHTMLDocument
     {
         IHTMLElement body
@@ -62,4 +64,29 @@ namespace mshtml
         bool execCommand([In, MarshalAs(UnmanagedType.BStr)] string cmdID, [In, Optional, DefaultParameterValue(false)] bool showUI, [MarshalAs(UnmanagedType.Struct), In, Optional] object value);
 
 	}
+
+    /// <summary>
+    /// The base interface of IHTMLDocument2; none of its members are called.
+    /// </summary>
+    [ComImport, Guid("626FC520-A41E-11CF-A731-00A0C9082637"), TypeIdentifier]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public interface IHTMLDocument
+    {
+    }
+
+    /// <summary>
+    /// "new HTMLDocument()" creates the MSHTML document object (HTMLDocumentClass) off screen;
+    /// callers cast it to IHTMLDocument2. The members are reached through IDispatch by their
+    /// DispIds, since these interfaces declare only the members called, not the full vtables.
+    /// </summary>
+    [ComImport, Guid("3050F55F-98B5-11CF-BB82-00AA00BDCE0B"), CoClass(typeof(HTMLDocumentClass))]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public interface HTMLDocument : IHTMLDocument2
+    {
+    }
+
+    [ComImport, Guid("25336920-03F9-11CF-8FD0-00AA00686F13"), ClassInterface(ClassInterfaceType.None)]
+    public class HTMLDocumentClass
+    {
+    }
 }

@@ -1,0 +1,104 @@
+using System;
+using System.Collections.Generic;
+using System.Text.RegularExpressions;
+using MBusTable;
+
+namespace Dynacom
+{
+    /// <summary>
+    /// Fills the report, snapshot and raw data HTML templates with values from the register table.
+    /// A placeholder is "^" followed by a register address (e.g. ^3529), by a register name
+    /// (e.g. ^METER_NAME), or by a four-digit unit code up to 200 (e.g. ^0101 for the net volume
+    /// unit, the unitName values), which is replaced by the unit text.
+    /// </summary>
+    public class HTMLParser
+    {
+        private static readonly Regex _placeholder = new Regex(@"\^(\d+|[A-Z][A-Z0-9_]*)");
+        private AppConfig _appConfig;
+        private Units _units;
+
+        public HTMLParser(ref AppConfig appConfig)
+        {
+            _appConfig = appConfig;
+        }
+
+        /// <summary>
+        /// Adds to the lists, once each, the addresses of the placeholders the table knows (unit
+        /// codes included) and the groups holding those registers, so the caller can read them.
+        /// Placeholders the table does not know are left out and stay in the page as written.
+        /// </summary>
+        public void findRegisters(string html, ref List<string> groups, ref List<ushort> registers)
+        {
+            foreach (Match match in _placeholder.Matches(html))
+            {
+                ushort register;
+                if (!tryGetRegister(match.Groups[1].Value, out register))
+                    continue;
+                if (!registers.Contains(register))
+                    registers.Add(register);
+                if (register <= 200)
+                    continue;
+                string group = _appConfig.modbusTableFunctions.getGroup(register);
+                if (group != null && !groups.Contains(group))
+                    groups.Add(group);
+            }
+        }
+
+        /// <summary>
+        /// Returns the page with each placeholder of the listed registers replaced by the register's
+        /// live value, or by its unit text for a unit code.
+        /// </summary>
+        public string replaceRegWithValues(string html, List<ushort> registers)
+        {
+            bool unitsUpdated = false;
+            return _placeholder.Replace(html, match =>
+            {
+                ushort register;
+                if (!tryGetRegister(match.Groups[1].Value, out register) || !registers.Contains(register))
+                    return match.Value;
+                if (register > 200)
+                    return _appConfig.modbusTableFunctions.getElement(register).valueStringLive ?? string.Empty;
+                // Unit texts follow the unit registers just read, so they are worked out again
+                // once per page.
+                if (!unitsUpdated)
+                {
+                    units().updateValues();
+                    unitsUpdated = true;
+                }
+                return _units.getUnit(register);
+            });
+        }
+
+        /// <summary>
+        /// The unit text for a unit code (a unitName value), "N/A" when the code is unknown.
+        /// </summary>
+        public string getUnit(ushort register)
+        {
+            return units().getUnit(register);
+        }
+
+        private Units units()
+        {
+            if (_units == null)
+                _units = new Units(ref _appConfig);
+            return _units;
+        }
+
+        /// <summary>
+        /// A number up to 200 is a unit code; a larger number or a name must be a register of the
+        /// table.
+        /// </summary>
+        private bool tryGetRegister(string token, out ushort register)
+        {
+            if (Char.IsDigit(token[0]))
+            {
+                if (!UInt16.TryParse(token, out register))
+                    return false;
+                return register <= 200 || _appConfig.modbusTableFunctions.getElement(register) != null;
+            }
+            ModBusTableElement element = _appConfig.modbusTableFunctions.getElement(token);
+            register = element == null ? (ushort)0 : element.address;
+            return element != null && register > 200;
+        }
+    }
+}
