@@ -386,7 +386,7 @@ namespace Dynacom.Reports
                     htmlconver = htmlconver.Replace("³", "&sup3;");
 
                     HtmlToPdfConverter htmlToPdfConverter = new HtmlToPdfConverter();
-                    htmlToPdfConverter.Size = PageSize.A4;
+                    htmlToPdfConverter.Size = NReco.PdfGenerator.PageSize.A4;
                     var pdfBytes = htmlToPdfConverter.GeneratePdf(htmlconver);
                     string filePath = _appConfig.appParameters.reportTemplates.defaultDirForReports + "\\" + _reportName + ".pdf";
 
