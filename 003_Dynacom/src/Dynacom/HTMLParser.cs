@@ -32,15 +32,13 @@ namespace Dynacom
             foreach (Match match in _placeholder.Matches(html))
             {
                 ushort register;
-                if (!tryGetRegister(match.Groups[1].Value, out register))
+                ModBusTableElement element;
+                if (!tryGetRegister(match.Groups[1].Value, out register, out element))
                     continue;
                 if (!registers.Contains(register))
                     registers.Add(register);
-                if (register <= 200)
-                    continue;
-                string group = _appConfig.modbusTableFunctions.getGroup(register);
-                if (group != null && !groups.Contains(group))
-                    groups.Add(group);
+                if (element != null && element.group != null && !groups.Contains(element.group))
+                    groups.Add(element.group);
             }
         }
 
@@ -54,10 +52,11 @@ namespace Dynacom
             return _placeholder.Replace(html, match =>
             {
                 ushort register;
-                if (!tryGetRegister(match.Groups[1].Value, out register) || !registers.Contains(register))
+                ModBusTableElement element;
+                if (!tryGetRegister(match.Groups[1].Value, out register, out element) || !registers.Contains(register))
                     return match.Value;
-                if (register > 200)
-                    return _appConfig.modbusTableFunctions.getElement(register).valueStringLive ?? string.Empty;
+                if (element != null)
+                    return element.valueStringLive ?? string.Empty;
                 // Unit texts follow the unit registers just read, so they are worked out again
                 // once per page.
                 if (!unitsUpdated)
@@ -85,19 +84,25 @@ namespace Dynacom
         }
 
         /// <summary>
-        /// A number up to 200 is a unit code; a larger number or a name must be a register of the
-        /// table.
+        /// A number up to 200 is a unit code (no element); a larger number or a name must be a
+        /// register of the table, found by address or by name.
         /// </summary>
-        private bool tryGetRegister(string token, out ushort register)
+        private bool tryGetRegister(string token, out ushort register, out ModBusTableElement element)
         {
+            element = null;
             if (Char.IsDigit(token[0]))
             {
                 if (!UInt16.TryParse(token, out register))
                     return false;
-                return register <= 200 || _appConfig.modbusTableFunctions.getElement(register) != null;
+                if (register <= 200)
+                    return true;
+                element = _appConfig.modbusTableFunctions.getElement(register);
             }
-            ModBusTableElement element = _appConfig.modbusTableFunctions.getElement(token);
-            register = element == null ? (ushort)0 : element.address;
+            else
+            {
+                element = _appConfig.modbusTableFunctions.getElement(token);
+                register = element == null ? (ushort)0 : element.address;
+            }
             return element != null && register > 200;
         }
     }
