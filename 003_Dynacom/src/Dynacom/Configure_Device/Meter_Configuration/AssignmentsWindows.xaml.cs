@@ -6,13 +6,10 @@ using System.Windows.Documents;
 using PdfSharp.Pdf;
 using PdfSharp.Pdf.IO;
 using PdfSharp.Drawing;
-using NReco.PdfGenerator;
 using Dynacom.BasicClasses;
 using Dynacom.MyControls;
-using Xceed.Wpf.Toolkit;
 using System.Windows.Forms;
 using MessageBox = System.Windows.MessageBox;
-using Ionic.Zip;
 
 namespace Dynacom.Configure_Device.Meter_Configuration 
 {
