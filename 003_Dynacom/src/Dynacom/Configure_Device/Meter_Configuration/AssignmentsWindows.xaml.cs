@@ -6,7 +6,6 @@ using System.Windows.Documents;
 using PdfSharp.Pdf;
 using PdfSharp.Pdf.IO;
 using PdfSharp.Drawing;
-using NReco.PdfGenerator;
 using Dynacom.BasicClasses;
 using Dynacom.MyControls;
 using System.Windows.Forms;
