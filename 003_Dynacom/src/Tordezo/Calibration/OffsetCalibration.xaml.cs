@@ -119,7 +119,7 @@ namespace Dynacom.Calibration
                     this.Title = "Offset Calibration - Enclosure Temperature";
                     // Only enclosure temperature changes the F1 help topic. F1 uses _helpID at the
                     // moment it is pressed, so this assignment after addHelp still takes effect.
-                    _helpID = "Enclosure Temperature Calibration";
+                    _helpID = "Enclosure Temperature Calibration.htm";
                     break;
                 case Dynacom.Configure_Device.CalibrationTarget.MULTIVARIABLE_DP:
                     this.Title = "Offset Calibration - Multivariable DP";
