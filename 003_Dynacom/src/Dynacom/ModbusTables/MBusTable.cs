@@ -1081,6 +1081,280 @@ namespace Dynacom.ModbusTables
         }
 
         /// <summary>
+        /// The ANALOG_FAIL_CODE group as the E-Chart+ and E-Plus TS maps have it.
+        /// </summary>
+        protected void addAnalogFailCodeRegisters() {
+            const global::MBusTable.ModbusValueType U16 = global::MBusTable.ModbusValueType.UINT16;
+            const global::MBusTable.Permission RW = global::MBusTable.Permission.READ_WRITE;
+            addElement(RegisterNamesFC.ANALOG_IN1_FAIL_CODE, 3790, 2, U16, RW, GroupsFC.ANALOG_FAIL_CODE, 0, true);
+            addElement(RegisterNamesFC.ANALOG_IN2_FAIL_CODE, 3791, 2, U16, RW, GroupsFC.ANALOG_FAIL_CODE, 0, true);
+            addElement(RegisterNamesFC.ANALOG_IN3_FAIL_CODE, 3792, 2, U16, RW, GroupsFC.ANALOG_FAIL_CODE, 0, true);
+            addElement(RegisterNamesFC.ANALOG_IN4_FAIL_CODE, 3793, 2, U16, RW, GroupsFC.ANALOG_FAIL_CODE, 0, true);
+            addElement(RegisterNamesFC.ANALOG_IN6_FAIL_CODE, 3794, 2, U16, RW, GroupsFC.ANALOG_FAIL_CODE, 0, true);
+            addElement(RegisterNamesFC.ANALOG_RTD_FAIL_CODE, 3795, 2, U16, RW, GroupsFC.ANALOG_FAIL_CODE, 0, true);
+        }
+
+        /// <summary>
+        /// The ANALOG_IN_CONF group as the E-Chart+, E-Plus TS and FlowPro maps have it.
+        /// </summary>
+        protected void addAnalogInConfRegisters() {
+            const global::MBusTable.ModbusValueType FLT = global::MBusTable.ModbusValueType.FLOAT;
+            const global::MBusTable.Permission RW = global::MBusTable.Permission.READ_WRITE;
+            addElement(RegisterNamesFC.ANALOG_IN1_4MA, 7164, 4, FLT, RW, GroupsFC.ANALOG_IN_CONF, 0, true);
+            addElement(RegisterNamesFC.ANALOG_IN1_20MA, 7165, 4, FLT, RW, GroupsFC.ANALOG_IN_CONF, 0, true);
+            addElement(RegisterNamesFC.ANALOG_IN1_LO, 7166, 4, FLT, RW, GroupsFC.ANALOG_IN_CONF, 0, true);
+            addElement(RegisterNamesFC.ANALOG_IN1_HI, 7167, 4, FLT, RW, GroupsFC.ANALOG_IN_CONF, 0, true);
+            addElement(RegisterNamesFC.ANALOG_IN1_MAINTAINS, 7168, 4, FLT, RW, GroupsFC.ANALOG_IN_CONF, 0, true);
+            addElement(RegisterNamesFC.ANALOG_IN2_4MA, 7169, 4, FLT, RW, GroupsFC.ANALOG_IN_CONF, 0, true);
+            addElement(RegisterNamesFC.ANALOG_IN2_20MA, 7170, 4, FLT, RW, GroupsFC.ANALOG_IN_CONF, 0, true);
+            addElement(RegisterNamesFC.ANALOG_IN2_LO, 7171, 4, FLT, RW, GroupsFC.ANALOG_IN_CONF, 0, true);
+            addElement(RegisterNamesFC.ANALOG_IN2_HI, 7172, 4, FLT, RW, GroupsFC.ANALOG_IN_CONF, 0, true);
+            addElement(RegisterNamesFC.ANALOG_IN2_MAINTAINS, 7173, 4, FLT, RW, GroupsFC.ANALOG_IN_CONF, 0, true);
+            addElement(RegisterNamesFC.ANALOG_IN3_4MA, 7174, 4, FLT, RW, GroupsFC.ANALOG_IN_CONF, 0, true);
+            addElement(RegisterNamesFC.ANALOG_IN3_20MA, 7175, 4, FLT, RW, GroupsFC.ANALOG_IN_CONF, 0, true);
+            addElement(RegisterNamesFC.ANALOG_IN3_LO, 7176, 4, FLT, RW, GroupsFC.ANALOG_IN_CONF, 0, true);
+            addElement(RegisterNamesFC.ANALOG_IN3_HI, 7177, 4, FLT, RW, GroupsFC.ANALOG_IN_CONF, 0, true);
+            addElement(RegisterNamesFC.ANALOG_IN3_MAINTAINS, 7178, 4, FLT, RW, GroupsFC.ANALOG_IN_CONF, 0, true);
+            addElement(RegisterNamesFC.ANALOG_RTD_LO, 7179, 4, FLT, RW, GroupsFC.ANALOG_IN_CONF, 0, true);
+            addElement(RegisterNamesFC.ANALOG_RTD_HI, 7180, 4, FLT, RW, GroupsFC.ANALOG_IN_CONF, 0, true);
+            addElement(RegisterNamesFC.ANALOG_RTD_MAINTAINS, 7181, 4, FLT, RW, GroupsFC.ANALOG_IN_CONF, 0, true);
+            addElement(RegisterNamesFC.ANALOG_IN4_4MA, 7182, 4, FLT, RW, GroupsFC.ANALOG_IN_CONF, 0, true);
+            addElement(RegisterNamesFC.ANALOG_IN4_20MA, 7183, 4, FLT, RW, GroupsFC.ANALOG_IN_CONF, 0, true);
+            addElement(RegisterNamesFC.ANALOG_IN4_LO, 7184, 4, FLT, RW, GroupsFC.ANALOG_IN_CONF, 0, true);
+            addElement(RegisterNamesFC.ANALOG_IN4_HI, 7185, 4, FLT, RW, GroupsFC.ANALOG_IN_CONF, 0, true);
+            addElement(RegisterNamesFC.ANALOG_IN4_MAINTAINS, 7186, 4, FLT, RW, GroupsFC.ANALOG_IN_CONF, 0, true);
+            addElement(RegisterNamesFC.ANALOG_IN6_4MA, 7187, 4, FLT, RW, GroupsFC.ANALOG_IN_CONF, 0, true);
+            addElement(RegisterNamesFC.ANALOG_IN6_20MA, 7188, 4, FLT, RW, GroupsFC.ANALOG_IN_CONF, 0, true);
+            addElement(RegisterNamesFC.ANALOG_IN6_LO, 7189, 4, FLT, RW, GroupsFC.ANALOG_IN_CONF, 0, true);
+            addElement(RegisterNamesFC.ANALOG_IN6_HI, 7190, 4, FLT, RW, GroupsFC.ANALOG_IN_CONF, 0, true);
+            addElement(RegisterNamesFC.ANALOG_IN6_MAINTAINS, 7191, 4, FLT, RW, GroupsFC.ANALOG_IN_CONF, 0, true);
+        }
+
+        /// <summary>
+        /// The ANALOG_IN_MODE group as the E-Chart+ and FlowPro maps have it.
+        /// </summary>
+        protected void addAnalogInModeRegisters() {
+            const global::MBusTable.ModbusValueType U16 = global::MBusTable.ModbusValueType.UINT16;
+            const global::MBusTable.Permission RW = global::MBusTable.Permission.READ_WRITE;
+            addElement(RegisterNamesFC.ANALOG_IN1_MODE, 3824, 2, U16, RW, GroupsFC.ANALOG_IN_MODE, 0, true);
+            addElement(RegisterNamesFC.ANALOG_IN2_MODE, 3825, 2, U16, RW, GroupsFC.ANALOG_IN_MODE, 0, true);
+            addElement(RegisterNamesFC.ANALOG_IN3_MODE, 3826, 2, U16, RW, GroupsFC.ANALOG_IN_MODE, 0, true);
+            addElement(RegisterNamesFC.ANALOG_IN4_MODE, 3827, 2, U16, RW, GroupsFC.ANALOG_IN_MODE, 0, true);
+            addElement(RegisterNamesFC.ANALOG_IN5_MODE, 3828, 2, U16, RW, GroupsFC.ANALOG_IN_MODE, 0, true);
+            addElement(RegisterNamesFC.ANALOG_IN6_MODE, 3829, 2, U16, RW, GroupsFC.ANALOG_IN_MODE, 0, true);
+            addElement(RegisterNamesFC.AO_1_MODE, 3830, 2, U16, RW, GroupsFC.ANALOG_IN_MODE, 0, true);
+        }
+
+        /// <summary>
+        /// The ASSIGNS group as the E-Chart+ and FlowPro maps have it.
+        /// </summary>
+        protected void addAssignsRegisters() {
+            const global::MBusTable.ModbusValueType U16 = global::MBusTable.ModbusValueType.UINT16;
+            const global::MBusTable.Permission RW = global::MBusTable.Permission.READ_WRITE;
+            addElement(RegisterNamesFC.BSW_ASSIGN, 3831, 2, U16, RW, GroupsFC.ASSIGNS, 0, true);
+            addElement(RegisterNamesFC.DP_ASSIGN, 3832, 2, U16, RW, GroupsFC.ASSIGNS, 0, true);
+            addElement(RegisterNamesFC.TF_ASSIGN, 3833, 2, U16, RW, GroupsFC.ASSIGNS, 0, true);
+            addElement(RegisterNamesFC.SPARE1_ASSIGN, 3834, 2, U16, RW, GroupsFC.ASSIGNS, 0, true);
+            addElement(RegisterNamesFC.SPARE2_ASSIGN, 3835, 2, U16, RW, GroupsFC.ASSIGNS, 0, true);
+            addElement(RegisterNamesFC.PULSE_WIDTH, 3836, 2, U16, RW, GroupsFC.ASSIGNS, 0, true);
+            addElement(RegisterNamesFC.PF_ASSIGN, 3837, 2, U16, RW, GroupsFC.ASSIGNS, 0, true);
+            addElement(RegisterNamesFC.SPARE3_ASSIGN, 3838, 2, U16, RW, GroupsFC.ASSIGNS, 0, true);
+            addElement(RegisterNamesFC.SPARE4_ASSIGN, 3839, 2, U16, RW, GroupsFC.ASSIGNS, 0, true);
+            addElement(RegisterNamesFC.RTD_OR_ANALOG_IN, 3840, 2, U16, RW, GroupsFC.ASSIGNS, 0, true);
+            addElement(RegisterNamesFC.STATUS_ASSIGN, 3841, 2, U16, RW, GroupsFC.ASSIGNS, 0, true);
+            addElement(RegisterNamesFC.STATUS2_ASSIGN, 3842, 2, U16, RW, GroupsFC.ASSIGNS, 0, true);
+            addElement(RegisterNamesFC.STATUS3_ASSIGN, 3843, 2, U16, RW, GroupsFC.ASSIGNS, 0, true);
+            addElement(RegisterNamesFC.STATUS4_ASSIGN, 3844, 2, U16, RW, GroupsFC.ASSIGNS, 0, true);
+            addElement(RegisterNamesFC.SWITCH1_ASSIGN, 3845, 2, U16, RW, GroupsFC.ASSIGNS, 0, true);
+            addElement(RegisterNamesFC.SWITCH2_ASSIGN, 3846, 2, U16, RW, GroupsFC.ASSIGNS, 0, true);
+            addElement(RegisterNamesFC.ANALOG_OUT_ASSIGN, 3847, 2, U16, RW, GroupsFC.ASSIGNS, 0, true);
+            addElement(RegisterNamesFC.AGA7_FREQ_IO, 3848, 2, U16, RW, GroupsFC.ASSIGNS, 0, true);
+            addElement(RegisterNamesFC.AUX1_FREQ_IO, 3849, 2, U16, RW, GroupsFC.ASSIGNS, 0, true);
+            addElement(RegisterNamesFC.AUX2_FREQ_IO, 3850, 2, U16, RW, GroupsFC.ASSIGNS, 0, true);
+        }
+
+        /// <summary>
+        /// The PID_CONTROL group in its seven-register form (auto and the flow and pressure loop
+        /// settings) as the E-Lite and FlowPro maps have it.
+        /// </summary>
+        protected void addPidControlLoopRegisters() {
+            const global::MBusTable.ModbusValueType U16 = global::MBusTable.ModbusValueType.UINT16;
+            const global::MBusTable.Permission RW = global::MBusTable.Permission.READ_WRITE;
+            addElement(RegisterNamesFC.PID_AUTO, 2943, 2, U16, RW, GroupsFC.PID_CONTROL, 0, true);
+            addElement(RegisterNamesFC.PID_FLOW_LOOP_USED, 2944, 2, U16, RW, GroupsFC.PID_CONTROL, 0, true);
+            addElement(RegisterNamesFC.PID_FLOW_ACTING, 2945, 2, U16, RW, GroupsFC.PID_CONTROL, 0, true);
+            addElement(RegisterNamesFC.PID_PRESSURE_LOOP_USED, 2946, 2, U16, RW, GroupsFC.PID_CONTROL, 0, true);
+            addElement(RegisterNamesFC.PID_PRESSURE_ACTING, 2947, 2, U16, RW, GroupsFC.PID_CONTROL, 0, true);
+            addElement(RegisterNamesFC.PID_FLOW_SERVICE, 2948, 2, U16, RW, GroupsFC.PID_CONTROL, 0, true);
+            addElement(RegisterNamesFC.PID_PRESSURE_SERVICE, 2949, 2, U16, RW, GroupsFC.PID_CONTROL, 0, true);
+        }
+
+        /// <summary>
+        /// The PID_CONTROL group in its eleven-register form (through PID_FLOW_INPUT) as the
+        /// E-Chart+ and E-Lite EXP maps have it: the seven-register form, then four more.
+        /// </summary>
+        protected void addPidControlRegisters() {
+            const global::MBusTable.ModbusValueType U16 = global::MBusTable.ModbusValueType.UINT16;
+            const global::MBusTable.Permission RW = global::MBusTable.Permission.READ_WRITE;
+            addPidControlLoopRegisters();
+            addElement(RegisterNamesFC.PID_SIGNAL, 2950, 2, U16, RW, GroupsFC.PID_CONTROL, 0, true);
+            addElement(RegisterNamesFC.PID_FLOW_BASE, 2951, 2, U16, RW, GroupsFC.PID_CONTROL, 0, true);
+            addElement(RegisterNamesFC.PID_PRESSURE_BASE, 2952, 2, U16, RW, GroupsFC.PID_CONTROL, 0, true);
+            addElement(RegisterNamesFC.PID_FLOW_INPUT, 2953, 2, U16, RW, GroupsFC.PID_CONTROL, 0, true);
+        }
+
+        /// <summary>
+        /// The PACKET_DAY_HOUR group as the E-Chart, E-Chart+, E-Lite and E-Lite EXP maps have it.
+        /// </summary>
+        protected void addPacketDayHourRegisters() {
+            const global::MBusTable.ModbusValueType U16 = global::MBusTable.ModbusValueType.UINT16;
+            const global::MBusTable.ModbusValueType U32 = global::MBusTable.ModbusValueType.UINT32;
+            const global::MBusTable.Permission R = global::MBusTable.Permission.READ;
+            addElement(RegisterNamesFC.PK3_DATE_HR, 46000, 4, U32, R, GroupsFC.PACKET_DAY_HOUR, 0, false);
+            addElement(RegisterNamesFC.PK3_0_0, 46002, 4, U32, R, GroupsFC.PACKET_DAY_HOUR, 0, false);
+            addElement(RegisterNamesFC.PK3_1_0, 46004, 4, U32, R, GroupsFC.PACKET_DAY_HOUR, 0, false);
+            addElement(RegisterNamesFC.PK3_2_0, 46006, 2, U16, R, GroupsFC.PACKET_DAY_HOUR, 0, false);
+            addElement(RegisterNamesFC.PK3_0_1, 46007, 4, U32, R, GroupsFC.PACKET_DAY_HOUR, 0, false);
+            addElement(RegisterNamesFC.PK3_1_1, 46009, 4, U32, R, GroupsFC.PACKET_DAY_HOUR, 0, false);
+            addElement(RegisterNamesFC.PK3_2_1, 46011, 2, U16, R, GroupsFC.PACKET_DAY_HOUR, 0, false);
+            addElement(RegisterNamesFC.PK3_0_2, 46012, 4, U32, R, GroupsFC.PACKET_DAY_HOUR, 0, false);
+            addElement(RegisterNamesFC.PK3_1_2, 46014, 4, U32, R, GroupsFC.PACKET_DAY_HOUR, 0, false);
+            addElement(RegisterNamesFC.PK3_2_2, 46016, 2, U16, R, GroupsFC.PACKET_DAY_HOUR, 0, false);
+            addElement(RegisterNamesFC.PK3_0_3, 46017, 4, U32, R, GroupsFC.PACKET_DAY_HOUR, 0, false);
+            addElement(RegisterNamesFC.PK3_1_3, 46019, 4, U32, R, GroupsFC.PACKET_DAY_HOUR, 0, false);
+            addElement(RegisterNamesFC.PK3_2_3, 46021, 2, U16, R, GroupsFC.PACKET_DAY_HOUR, 0, false);
+            addElement(RegisterNamesFC.PK3_0_4, 46022, 4, U32, R, GroupsFC.PACKET_DAY_HOUR, 0, false);
+            addElement(RegisterNamesFC.PK3_1_4, 46024, 4, U32, R, GroupsFC.PACKET_DAY_HOUR, 0, false);
+            addElement(RegisterNamesFC.PK3_2_4, 46026, 2, U16, R, GroupsFC.PACKET_DAY_HOUR, 0, false);
+            addElement(RegisterNamesFC.PK3_0_5, 46027, 4, U32, R, GroupsFC.PACKET_DAY_HOUR, 0, false);
+            addElement(RegisterNamesFC.PK3_1_5, 46029, 4, U32, R, GroupsFC.PACKET_DAY_HOUR, 0, false);
+            addElement(RegisterNamesFC.PK3_2_5, 46031, 2, U16, R, GroupsFC.PACKET_DAY_HOUR, 0, false);
+            addElement(RegisterNamesFC.PK3_0_6, 46032, 4, U32, R, GroupsFC.PACKET_DAY_HOUR, 0, false);
+            addElement(RegisterNamesFC.PK3_1_6, 46034, 4, U32, R, GroupsFC.PACKET_DAY_HOUR, 0, false);
+            addElement(RegisterNamesFC.PK3_2_6, 46036, 2, U16, R, GroupsFC.PACKET_DAY_HOUR, 0, false);
+            addElement(RegisterNamesFC.PK3_0_7, 46037, 4, U32, R, GroupsFC.PACKET_DAY_HOUR, 0, false);
+            addElement(RegisterNamesFC.PK3_1_7, 46039, 4, U32, R, GroupsFC.PACKET_DAY_HOUR, 0, false);
+            addElement(RegisterNamesFC.PK3_2_7, 46041, 2, U16, R, GroupsFC.PACKET_DAY_HOUR, 0, false);
+            addElement(RegisterNamesFC.PK3_0_8, 46042, 4, U32, R, GroupsFC.PACKET_DAY_HOUR, 0, false);
+            addElement(RegisterNamesFC.PK3_1_8, 46044, 4, U32, R, GroupsFC.PACKET_DAY_HOUR, 0, false);
+            addElement(RegisterNamesFC.PK3_2_8, 46046, 2, U16, R, GroupsFC.PACKET_DAY_HOUR, 0, false);
+            addElement(RegisterNamesFC.PK3_0_9, 46047, 4, U32, R, GroupsFC.PACKET_DAY_HOUR, 0, false);
+            addElement(RegisterNamesFC.PK3_1_9, 46049, 4, U32, R, GroupsFC.PACKET_DAY_HOUR, 0, false);
+            addElement(RegisterNamesFC.PK3_2_9, 46051, 2, U16, R, GroupsFC.PACKET_DAY_HOUR, 0, false);
+            addElement(RegisterNamesFC.PK3_0_10, 46052, 4, U32, R, GroupsFC.PACKET_DAY_HOUR, 0, false);
+            addElement(RegisterNamesFC.PK3_1_10, 46054, 4, U32, R, GroupsFC.PACKET_DAY_HOUR, 0, false);
+            addElement(RegisterNamesFC.PK3_2_10, 46056, 2, U16, R, GroupsFC.PACKET_DAY_HOUR, 0, false);
+            addElement(RegisterNamesFC.PK3_0_11, 46057, 4, U32, R, GroupsFC.PACKET_DAY_HOUR, 0, false);
+            addElement(RegisterNamesFC.PK3_1_11, 46059, 4, U32, R, GroupsFC.PACKET_DAY_HOUR, 0, false);
+            addElement(RegisterNamesFC.PK3_2_11, 46061, 2, U16, R, GroupsFC.PACKET_DAY_HOUR, 0, false);
+            addElement(RegisterNamesFC.PK3_0_12, 46062, 4, U32, R, GroupsFC.PACKET_DAY_HOUR, 0, false);
+            addElement(RegisterNamesFC.PK3_1_12, 46064, 4, U32, R, GroupsFC.PACKET_DAY_HOUR, 0, false);
+            addElement(RegisterNamesFC.PK3_2_12, 46066, 2, U16, R, GroupsFC.PACKET_DAY_HOUR, 0, false);
+            addElement(RegisterNamesFC.PK3_0_13, 46067, 4, U32, R, GroupsFC.PACKET_DAY_HOUR, 0, false);
+            addElement(RegisterNamesFC.PK3_1_13, 46069, 4, U32, R, GroupsFC.PACKET_DAY_HOUR, 0, false);
+            addElement(RegisterNamesFC.PK3_2_13, 46071, 2, U16, R, GroupsFC.PACKET_DAY_HOUR, 0, false);
+            addElement(RegisterNamesFC.PK3_0_14, 46072, 4, U32, R, GroupsFC.PACKET_DAY_HOUR, 0, false);
+            addElement(RegisterNamesFC.PK3_1_14, 46074, 4, U32, R, GroupsFC.PACKET_DAY_HOUR, 0, false);
+            addElement(RegisterNamesFC.PK3_2_14, 46076, 2, U16, R, GroupsFC.PACKET_DAY_HOUR, 0, false);
+            addElement(RegisterNamesFC.PK3_0_15, 46077, 4, U32, R, GroupsFC.PACKET_DAY_HOUR, 0, false);
+            addElement(RegisterNamesFC.PK3_1_15, 46079, 4, U32, R, GroupsFC.PACKET_DAY_HOUR, 0, false);
+            addElement(RegisterNamesFC.PK3_2_15, 46081, 2, U16, R, GroupsFC.PACKET_DAY_HOUR, 0, false);
+            addElement(RegisterNamesFC.PK3_0_16, 46082, 4, U32, R, GroupsFC.PACKET_DAY_HOUR, 0, false);
+            addElement(RegisterNamesFC.PK3_1_16, 46084, 4, U32, R, GroupsFC.PACKET_DAY_HOUR, 0, false);
+            addElement(RegisterNamesFC.PK3_2_16, 46086, 2, U16, R, GroupsFC.PACKET_DAY_HOUR, 0, false);
+            addElement(RegisterNamesFC.PK3_0_17, 46087, 4, U32, R, GroupsFC.PACKET_DAY_HOUR, 0, false);
+            addElement(RegisterNamesFC.PK3_1_17, 46089, 4, U32, R, GroupsFC.PACKET_DAY_HOUR, 0, false);
+            addElement(RegisterNamesFC.PK3_2_17, 46091, 2, U16, R, GroupsFC.PACKET_DAY_HOUR, 0, false);
+            addElement(RegisterNamesFC.PK3_0_18, 46092, 4, U32, R, GroupsFC.PACKET_DAY_HOUR, 0, false);
+            addElement(RegisterNamesFC.PK3_1_18, 46094, 4, U32, R, GroupsFC.PACKET_DAY_HOUR, 0, false);
+            addElement(RegisterNamesFC.PK3_2_18, 46096, 2, U16, R, GroupsFC.PACKET_DAY_HOUR, 0, false);
+            addElement(RegisterNamesFC.PK3_0_19, 46097, 4, U32, R, GroupsFC.PACKET_DAY_HOUR, 0, false);
+            addElement(RegisterNamesFC.PK3_1_19, 46099, 4, U32, R, GroupsFC.PACKET_DAY_HOUR, 0, false);
+            addElement(RegisterNamesFC.PK3_2_19, 46101, 2, U16, R, GroupsFC.PACKET_DAY_HOUR, 0, false);
+            addElement(RegisterNamesFC.PK3_0_20, 46102, 4, U32, R, GroupsFC.PACKET_DAY_HOUR, 0, false);
+            addElement(RegisterNamesFC.PK3_1_20, 46104, 4, U32, R, GroupsFC.PACKET_DAY_HOUR, 0, false);
+            addElement(RegisterNamesFC.PK3_2_20, 46106, 2, U16, R, GroupsFC.PACKET_DAY_HOUR, 0, false);
+            addElement(RegisterNamesFC.PK3_0_21, 46107, 4, U32, R, GroupsFC.PACKET_DAY_HOUR, 0, false);
+            addElement(RegisterNamesFC.PK3_1_21, 46109, 4, U32, R, GroupsFC.PACKET_DAY_HOUR, 0, false);
+            addElement(RegisterNamesFC.PK3_2_21, 46111, 2, U16, R, GroupsFC.PACKET_DAY_HOUR, 0, false);
+            addElement(RegisterNamesFC.PK3_0_22, 46112, 4, U32, R, GroupsFC.PACKET_DAY_HOUR, 0, false);
+            addElement(RegisterNamesFC.PK3_1_22, 46114, 4, U32, R, GroupsFC.PACKET_DAY_HOUR, 0, false);
+            addElement(RegisterNamesFC.PK3_2_22, 46116, 2, U16, R, GroupsFC.PACKET_DAY_HOUR, 0, false);
+            addElement(RegisterNamesFC.PK3_0_23, 46117, 4, U32, R, GroupsFC.PACKET_DAY_HOUR, 0, false);
+            addElement(RegisterNamesFC.PK3_1_23, 46119, 4, U32, R, GroupsFC.PACKET_DAY_HOUR, 0, false);
+            addElement(RegisterNamesFC.PK3_2_23, 46121, 2, U16, R, GroupsFC.PACKET_DAY_HOUR, 0, false);
+        }
+
+        /// <summary>
+        /// The CHART_DATA group as the E-Chart, E-Chart+ and E-Lite EXP maps have it.
+        /// </summary>
+        protected void addChartDataRegisters() {
+            const global::MBusTable.ModbusValueType U32 = global::MBusTable.ModbusValueType.UINT32;
+            const global::MBusTable.Permission R = global::MBusTable.Permission.READ;
+            addElement(RegisterNamesFC.CHART_00, 48000, 4, U32, R, GroupsFC.CHART_DATA, 0, false);
+            addElement(RegisterNamesFC.CHART_01, 48002, 4, U32, R, GroupsFC.CHART_DATA, 0, false);
+            addElement(RegisterNamesFC.CHART_02, 48004, 4, U32, R, GroupsFC.CHART_DATA, 0, false);
+            addElement(RegisterNamesFC.CHART_03, 48006, 4, U32, R, GroupsFC.CHART_DATA, 0, false);
+            addElement(RegisterNamesFC.CHART_04, 48008, 4, U32, R, GroupsFC.CHART_DATA, 0, false);
+            addElement(RegisterNamesFC.CHART_05, 48010, 4, U32, R, GroupsFC.CHART_DATA, 0, false);
+            addElement(RegisterNamesFC.CHART_06, 48012, 4, U32, R, GroupsFC.CHART_DATA, 0, false);
+            addElement(RegisterNamesFC.CHART_07, 48014, 4, U32, R, GroupsFC.CHART_DATA, 0, false);
+            addElement(RegisterNamesFC.CHART_08, 48016, 4, U32, R, GroupsFC.CHART_DATA, 0, false);
+            addElement(RegisterNamesFC.CHART_09, 48018, 4, U32, R, GroupsFC.CHART_DATA, 0, false);
+            addElement(RegisterNamesFC.CHART_10, 48020, 4, U32, R, GroupsFC.CHART_DATA, 0, false);
+            addElement(RegisterNamesFC.CHART_11, 48022, 4, U32, R, GroupsFC.CHART_DATA, 0, false);
+            addElement(RegisterNamesFC.CHART_12, 48024, 4, U32, R, GroupsFC.CHART_DATA, 0, false);
+            addElement(RegisterNamesFC.CHART_13, 48026, 4, U32, R, GroupsFC.CHART_DATA, 0, false);
+            addElement(RegisterNamesFC.CHART_14, 48028, 4, U32, R, GroupsFC.CHART_DATA, 0, false);
+            addElement(RegisterNamesFC.CHART_15, 48030, 4, U32, R, GroupsFC.CHART_DATA, 0, false);
+            addElement(RegisterNamesFC.CHART_16, 48032, 4, U32, R, GroupsFC.CHART_DATA, 0, false);
+            addElement(RegisterNamesFC.CHART_17, 48034, 4, U32, R, GroupsFC.CHART_DATA, 0, false);
+            addElement(RegisterNamesFC.CHART_18, 48036, 4, U32, R, GroupsFC.CHART_DATA, 0, false);
+            addElement(RegisterNamesFC.CHART_19, 48038, 4, U32, R, GroupsFC.CHART_DATA, 0, false);
+            addElement(RegisterNamesFC.CHART_20, 48040, 4, U32, R, GroupsFC.CHART_DATA, 0, false);
+            addElement(RegisterNamesFC.CHART_21, 48042, 4, U32, R, GroupsFC.CHART_DATA, 0, false);
+            addElement(RegisterNamesFC.CHART_22, 48044, 4, U32, R, GroupsFC.CHART_DATA, 0, false);
+            addElement(RegisterNamesFC.CHART_23, 48046, 4, U32, R, GroupsFC.CHART_DATA, 0, false);
+            addElement(RegisterNamesFC.CHART_24, 48048, 4, U32, R, GroupsFC.CHART_DATA, 0, false);
+            addElement(RegisterNamesFC.CHART_25, 48050, 4, U32, R, GroupsFC.CHART_DATA, 0, false);
+            addElement(RegisterNamesFC.CHART_26, 48052, 4, U32, R, GroupsFC.CHART_DATA, 0, false);
+            addElement(RegisterNamesFC.CHART_27, 48054, 4, U32, R, GroupsFC.CHART_DATA, 0, false);
+            addElement(RegisterNamesFC.CHART_28, 48056, 4, U32, R, GroupsFC.CHART_DATA, 0, false);
+            addElement(RegisterNamesFC.CHART_29, 48058, 4, U32, R, GroupsFC.CHART_DATA, 0, false);
+            addElement(RegisterNamesFC.CHART_30, 48060, 4, U32, R, GroupsFC.CHART_DATA, 0, false);
+            addElement(RegisterNamesFC.CHART_31, 48062, 4, U32, R, GroupsFC.CHART_DATA, 0, false);
+            addElement(RegisterNamesFC.CHART_32, 48064, 4, U32, R, GroupsFC.CHART_DATA, 0, false);
+            addElement(RegisterNamesFC.CHART_33, 48066, 4, U32, R, GroupsFC.CHART_DATA, 0, false);
+            addElement(RegisterNamesFC.CHART_34, 48068, 4, U32, R, GroupsFC.CHART_DATA, 0, false);
+            addElement(RegisterNamesFC.CHART_35, 48070, 4, U32, R, GroupsFC.CHART_DATA, 0, false);
+            addElement(RegisterNamesFC.CHART_36, 48072, 4, U32, R, GroupsFC.CHART_DATA, 0, false);
+            addElement(RegisterNamesFC.CHART_37, 48074, 4, U32, R, GroupsFC.CHART_DATA, 0, false);
+            addElement(RegisterNamesFC.CHART_38, 48076, 4, U32, R, GroupsFC.CHART_DATA, 0, false);
+            addElement(RegisterNamesFC.CHART_39, 48078, 4, U32, R, GroupsFC.CHART_DATA, 0, false);
+            addElement(RegisterNamesFC.CHART_40, 48080, 4, U32, R, GroupsFC.CHART_DATA, 0, false);
+            addElement(RegisterNamesFC.CHART_41, 48082, 4, U32, R, GroupsFC.CHART_DATA, 0, false);
+            addElement(RegisterNamesFC.CHART_42, 48084, 4, U32, R, GroupsFC.CHART_DATA, 0, false);
+            addElement(RegisterNamesFC.CHART_43, 48086, 4, U32, R, GroupsFC.CHART_DATA, 0, false);
+            addElement(RegisterNamesFC.CHART_44, 48088, 4, U32, R, GroupsFC.CHART_DATA, 0, false);
+            addElement(RegisterNamesFC.CHART_45, 48090, 4, U32, R, GroupsFC.CHART_DATA, 0, false);
+            addElement(RegisterNamesFC.CHART_46, 48092, 4, U32, R, GroupsFC.CHART_DATA, 0, false);
+            addElement(RegisterNamesFC.CHART_47, 48094, 4, U32, R, GroupsFC.CHART_DATA, 0, false);
+            addElement(RegisterNamesFC.CHART_48, 48096, 4, U32, R, GroupsFC.CHART_DATA, 0, false);
+            addElement(RegisterNamesFC.CHART_49, 48098, 4, U32, R, GroupsFC.CHART_DATA, 0, false);
+            addElement(RegisterNamesFC.CHART_50, 48100, 4, U32, R, GroupsFC.CHART_DATA, 0, false);
+            addElement(RegisterNamesFC.CHART_51, 48102, 4, U32, R, GroupsFC.CHART_DATA, 0, false);
+            addElement(RegisterNamesFC.CHART_52, 48104, 4, U32, R, GroupsFC.CHART_DATA, 0, false);
+            addElement(RegisterNamesFC.CHART_53, 48106, 4, U32, R, GroupsFC.CHART_DATA, 0, false);
+            addElement(RegisterNamesFC.CHART_54, 48108, 4, U32, R, GroupsFC.CHART_DATA, 0, false);
+            addElement(RegisterNamesFC.CHART_55, 48110, 4, U32, R, GroupsFC.CHART_DATA, 0, false);
+            addElement(RegisterNamesFC.CHART_56, 48112, 4, U32, R, GroupsFC.CHART_DATA, 0, false);
+            addElement(RegisterNamesFC.CHART_57, 48114, 4, U32, R, GroupsFC.CHART_DATA, 0, false);
+            addElement(RegisterNamesFC.CHART_58, 48116, 4, U32, R, GroupsFC.CHART_DATA, 0, false);
+            addElement(RegisterNamesFC.CHART_59, 48118, 4, U32, R, GroupsFC.CHART_DATA, 0, false);
+            addElement(RegisterNamesFC.CHART_60, 48120, 4, U32, R, GroupsFC.CHART_DATA, 0, false);
+        }
+
+        /// <summary>
         /// Left empty here; subclasses must not rely on their own fields, which are not yet
         /// initialized when this runs.
         /// </summary>
