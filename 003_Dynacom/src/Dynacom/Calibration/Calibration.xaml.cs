@@ -332,6 +332,32 @@ namespace Dynacom.Calibration
 
     public static class CalibrationAdditionals
     {
+        /// <summary>
+        /// Asks for confirmation, writes 0 to the calibration index register, and on success
+        /// re-reads the groups for that target. A failed write leaves 0 in the local table but
+        /// shows the error message.
+        /// </summary>
+        public static void resetCalibration(AppConfig appConfig, RegisterNamesFC registerName, string message, CalibrationTarget calibrationTarget)
+        {
+            if (MessageBox.Show("This will reset calibration settings for " + message + "!\r\nDo you want to continue?",
+                "QUESTION", MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.Yes)
+            {
+                appConfig.modbusTableFunctions.setElementValue(registerName.ToString(), 0);
+
+                if (appConfig.modbusTableFunctions.writeRegister(registerName.ToString()) == false)
+                {
+                    Logger.Logger.Error("Reset calibration type: " + calibrationTarget.ToString() + "  ERROR: " + appConfig.modbusTableFunctions.errorMessage, "Calibration");
+                    MessageBox.Show(appConfig.modbusTableFunctions.errorMessage, "ERROR", MessageBoxButton.OK, MessageBoxImage.Hand);
+                }
+                else
+                {
+                    Logger.Logger.Info("Calibration Reset on " + message + " Successful.", "Calibration");
+                    MessageBox.Show("Calibration Reset on " + message + " Successful.", "INFORMATION", MessageBoxButton.OK, MessageBoxImage.Asterisk);
+                    CalibrationAdditionals.readGrops(appConfig, calibrationTarget.ToString());
+                }
+            }
+        }
+
 
         /// <summary>
         /// Read factor and offset calibration values from flow computer

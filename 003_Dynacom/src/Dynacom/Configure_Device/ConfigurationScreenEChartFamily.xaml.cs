@@ -2078,23 +2078,7 @@ namespace Dynacom.Configure_Device
         /// </summary>
         private void DoResetCalibration(RegisterNamesFC registerName, String message, CalibrationTarget calibrationTarget)
         {
-            if (MessageBox.Show("This will reset calibration settings for " + message + "!\r\nDo you want to continue?",
-                "QUESTION", MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.Yes)
-            {
-                _appConfig.modbusTableFunctions.setElementValue(registerName.ToString(), 0);
-
-                if (_appConfig.modbusTableFunctions.writeRegister(registerName.ToString()) == false)
-                {
-                    Logger.Logger.Error("Reset calibration type: " + calibrationTarget.ToString() + "  ERROR: " + _appConfig.modbusTableFunctions.errorMessage, "Calibration");
-                    MessageBox.Show(_appConfig.modbusTableFunctions.errorMessage, "ERROR", MessageBoxButton.OK, MessageBoxImage.Hand);
-                }
-                else
-                {
-                    Logger.Logger.Info("Calibration Reset on " + message + " Successful.", "Calibration");
-                    MessageBox.Show("Calibration Reset on " + message + " Successful.", "INFORMATION", MessageBoxButton.OK, MessageBoxImage.Asterisk);
-                    CalibrationAdditionals.readGrops(_appConfig, calibrationTarget.ToString());
-                }
-            }
+            CalibrationAdditionals.resetCalibration(_appConfig, registerName, message, calibrationTarget);
         }
 
         private void offsetCalibration()

@@ -590,47 +590,26 @@ namespace Dynacom.Configure_Device
             switch (calibrationTarget)
             {
                 case CalibrationTarget.ANALOG_INPUT_1:
-                    DoResetCalibration(RegisterNamesFC.CALIBRATION_INDEX_ANALOG_INPUT_1, "Analog Input 1", calibrationTarget);
+                    CalibrationAdditionals.resetCalibration(_appConfig, RegisterNamesFC.CALIBRATION_INDEX_ANALOG_INPUT_1, "Analog Input 1", calibrationTarget);
                     break;
                 case CalibrationTarget.ANALOG_INPUT_2:
-                    DoResetCalibration(RegisterNamesFC.CALIBRATION_INDEX_ANALOG_INPUT_2, "Analog Input 2", calibrationTarget);
+                    CalibrationAdditionals.resetCalibration(_appConfig, RegisterNamesFC.CALIBRATION_INDEX_ANALOG_INPUT_2, "Analog Input 2", calibrationTarget);
                     break;
                 case CalibrationTarget.ANALOG_INPUT_3:
-                    DoResetCalibration(RegisterNamesFC.CALIBRATION_INDEX_ANALOG_INPUT_3, "Analog Input 3", calibrationTarget);
+                    CalibrationAdditionals.resetCalibration(_appConfig, RegisterNamesFC.CALIBRATION_INDEX_ANALOG_INPUT_3, "Analog Input 3", calibrationTarget);
                     break;
                 case CalibrationTarget.ENCLOSURE_TEMPERATURE:
-                    DoResetCalibration(RegisterNamesFC.CALIBRATION_INDEX_TF, "Enclosure Temperature", calibrationTarget);
+                    CalibrationAdditionals.resetCalibration(_appConfig, RegisterNamesFC.CALIBRATION_INDEX_TF, "Enclosure Temperature", calibrationTarget);
                     break;
                 case CalibrationTarget.MULTIVARIABLE_DP:
-                    DoResetCalibration(RegisterNamesFC.MULTIVARIABLE_DP_CALIBRATION_INDEX, "Multivariable DP", calibrationTarget);
+                    CalibrationAdditionals.resetCalibration(_appConfig, RegisterNamesFC.MULTIVARIABLE_DP_CALIBRATION_INDEX, "Multivariable DP", calibrationTarget);
                     break;
                 case CalibrationTarget.MULTIVARIABLE_PF:
-                    DoResetCalibration(RegisterNamesFC.MULTIVARIABLE_PF_CALIBRATION_INDEX, "Multivariable Pressure", calibrationTarget);
+                    CalibrationAdditionals.resetCalibration(_appConfig, RegisterNamesFC.MULTIVARIABLE_PF_CALIBRATION_INDEX, "Multivariable Pressure", calibrationTarget);
                     break;
                 case CalibrationTarget.MULTIVARIABLE_TF:
-                    DoResetCalibration(RegisterNamesFC.MULTIVARIABLE_TF_CALIBRATION_INDEX, "Multivariable Temperature", calibrationTarget);
+                    CalibrationAdditionals.resetCalibration(_appConfig, RegisterNamesFC.MULTIVARIABLE_TF_CALIBRATION_INDEX, "Multivariable Temperature", calibrationTarget);
                     break;
-            }
-        }
-
-        private void DoResetCalibration(RegisterNamesFC registerName, String message, CalibrationTarget calibrationTarget)
-        {
-            if (MessageBox.Show("This will reset calibration settings for " + message + "!\r\nDo you want to continue?",
-                "QUESTION", MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.Yes)
-            {
-                _appConfig.modbusTableFunctions.setElementValue(registerName.ToString(), 0);
-
-                if (_appConfig.modbusTableFunctions.writeRegister(registerName.ToString()) == false)
-                {
-                    Logger.Logger.Error("Reset calibration type: " + calibrationTarget.ToString() + "  ERROR: " + _appConfig.modbusTableFunctions.errorMessage, "Calibration");
-                    MessageBox.Show(_appConfig.modbusTableFunctions.errorMessage, "ERROR", MessageBoxButton.OK, MessageBoxImage.Hand);
-                }
-                else
-                {
-                    Logger.Logger.Info("Calibration Reset on " + message + " Successful.", "Calibration");
-                    MessageBox.Show("Calibration Reset on " + message + " Successful.", "INFORMATION", MessageBoxButton.OK, MessageBoxImage.Asterisk);
-                    CalibrationAdditionals.readGrops(_appConfig, calibrationTarget.ToString());
-                }
             }
         }
 
