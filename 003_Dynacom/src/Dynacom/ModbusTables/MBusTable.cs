@@ -290,8 +290,6 @@ namespace Dynacom.ModbusTables
             addElement(RegisterNamesFC.SECURITY_CONFIGURATION, 2228, 2, U16, R, GroupsFC.SECURITY, 0, false);
             addElement(RegisterNamesFC.SECURITY_OVERRIDE, 2229, 2, U16, R, GroupsFC.SECURITY, 0, false);
             addElement(RegisterNamesFC.SECURITY_CALIBRATION, 2230, 2, U16, R, GroupsFC.SECURITY, 0, false);
-            addElement(RegisterNamesFC.SECURITY_DOWNLOAD, 2231, 2, U16, R, GroupsFC.SECURITY, 0, false);
-            addElement(RegisterNamesFC.SECURITY_MASTER, 2232, 2, U16, R, GroupsFC.SECURITY, 0, false);
             addElement(RegisterNamesFC.HA_DATE1, 2233, 4, DAT, R, GroupsFC.HISTORICAL_ALARM, 0, false);
             addElement(RegisterNamesFC.HA_TIME1, 2235, 4, TIM, R, GroupsFC.HISTORICAL_ALARM, 0, false);
             addElement(RegisterNamesFC.HA_ID1, 2237, 2, U16, R, GroupsFC.HISTORICAL_ALARM, 0, false);
@@ -325,8 +323,9 @@ namespace Dynacom.ModbusTables
             addElement(RegisterNamesFC.RPT_REQUEST_PTR, 2283, 2, U16, RW, GroupsFC.RPT_REQUEST_PTR, 0, false);
             addElement(RegisterNamesFC.CALIBRATION_MODE, 2284, 2, U16, RW, GroupsFC.CALIBRATION_MODE, 0, false);
             addElement(RegisterNamesFC.CALIBRATION_MODE_TIME, 2285, 2, U16, RW, GroupsFC.CALIBRATION_MODE, 0, false);
-            addElement(RegisterNamesFC.VERS_MAJOR, 7018, 4, FLT, R, GroupsFC.VERSION1, 0, false);
-            addElement(RegisterNamesFC.VERS_MINOR, 7019, 4, FLT, R, GroupsFC.VERSION1, 0, false);
+            // 16-bit: MainWindow reads them before it learns the float layout.
+            addElement(RegisterNamesFC.VERS_MAJOR, 2954, 2, U16, R, GroupsFC.VERSION1, 0, false);
+            addElement(RegisterNamesFC.VERS_MINOR, 2955, 2, U16, R, GroupsFC.VERSION1, 0, false);
             addElement(RegisterNamesFC.DISPLAY_CONTRAST, 7020, 4, FLT, RW, GroupsFC.DISPLAY_CONTRAST, 0, false);
             addElement(RegisterNamesFC.MODBUS_SHIFT_UPDATE_F3, 2286, 2, U16, RW, GroupsFC.SHIFT_UPDATE, 0, false);
             addElement(RegisterNamesFC.MODBUS_SHIFT_UPDATE, 2287, 2, U16, RW, GroupsFC.SHIFT_UPDATE, 0, false);
@@ -359,6 +358,9 @@ namespace Dynacom.ModbusTables
             const global::MBusTable.ModbusValueType S20 = global::MBusTable.ModbusValueType.STRING20;
             const global::MBusTable.Permission R = global::MBusTable.Permission.READ;
             const global::MBusTable.Permission RW = global::MBusTable.Permission.READ_WRITE;
+            // The download and master codes where the downloader reads them (32-bit, SecurityDownload).
+            addElement(RegisterNamesFC.SECURITY_DOWNLOAD, 5017, 4, global::MBusTable.ModbusValueType.INT32, RW, GroupsFC.SECURITY, 0, false);
+            addElement(RegisterNamesFC.SECURITY_MASTER, 5019, 4, global::MBusTable.ModbusValueType.INT32, RW, GroupsFC.SECURITY, 0, false);
             addElement(RegisterNamesFC.FLOW_EQ_TYPE, 2302, 2, U16, RW, GroupsFC.CFG_1, 0, true);
             addElement(RegisterNamesFC.DENS_EQ_TYPE, 2303, 2, U16, RW, GroupsFC.CFG_1, 0, true);
             addElement(RegisterNamesFC.MAIN_METER_TYPE, 2304, 2, U16, RW, GroupsFC.CFG_1, 0, true);

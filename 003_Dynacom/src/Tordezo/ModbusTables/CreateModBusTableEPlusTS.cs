@@ -30,6 +30,9 @@ namespace Dynacom.ModbusTables
             const global::MBusTable.ModbusValueType S20 = global::MBusTable.ModbusValueType.STRING20;
             const global::MBusTable.Permission R = global::MBusTable.Permission.READ;
             const global::MBusTable.Permission RW = global::MBusTable.Permission.READ_WRITE;
+            // The master and download codes where the downloader reads them (32-bit, SecurityDownload).
+            addElement(RegisterNamesFC.SECURITY_MASTER, 5007, 4, global::MBusTable.ModbusValueType.INT32, RW, GroupsFC.SECURITY, 0, false);
+            addElement(RegisterNamesFC.SECURITY_DOWNLOAD, 5009, 4, global::MBusTable.ModbusValueType.INT32, RW, GroupsFC.SECURITY, 0, false);
             addAnalogFailCodeRegisters();
             addElement(RegisterNamesFC.ANALOG_IN1_TAG, 3796, 8, S8, RW, GroupsFC.ANALOG_TAGS, "", true);
             addElement(RegisterNamesFC.ANALOG_IN2_TAG, 3800, 8, S8, RW, GroupsFC.ANALOG_TAGS, "", true);
