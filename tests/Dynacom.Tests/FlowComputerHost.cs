@@ -9,8 +9,8 @@ using ModBusDriver;
 namespace Dynacom.Tests
 {
     /// <summary>
-    /// The stand-in flow computer, started in-process: registers 0-3999 are served (preset to
-    /// 0), others answer exception 02.
+    /// The stand-in flow computer, started in-process, registers 0-3999 preset to 0: it holds
+    /// 0-59999, and 60000 and up answer exception 02.
     /// </summary>
     static class FlowComputerHost
     {

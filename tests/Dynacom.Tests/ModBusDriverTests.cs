@@ -60,7 +60,7 @@ namespace Dynacom.Tests
             ModBusParameter parameter = FlowComputerHost.Tcp(protocol);
             var modbus = new ModBus(parameter);
             Assert.True(modbus.openModBusCommunication(), modbus.errorMessage);
-            Assert.False(modbus.readRegInt16(5000, ref value));
+            Assert.False(modbus.readRegInt16(60000, ref value));
             Assert.Equal("ModBus exception:  Illegal data address", modbus.errorMessage);
             parameter.unitID = 7; // no device answers unit 7
             Assert.False(modbus.readRegInt16(3000, ref value));
@@ -117,7 +117,7 @@ namespace Dynacom.Tests
             Assert.True(modbus.writeFloat((ushort)(r + 1), -7.5f), modbus.errorMessage);
             Assert.True(modbus.readFloat((ushort)(r + 1), ref value), modbus.errorMessage);
             Assert.Equal(-7.5f, value);
-            Assert.False(modbus.readRegInt16(5000, ref int16));
+            Assert.False(modbus.readRegInt16(60000, ref int16));
             Assert.Equal("ModBus exception:  Illegal data address", modbus.errorMessage);
 
             ModBusCommunicationStatistics statistic = parameter.statistic;
