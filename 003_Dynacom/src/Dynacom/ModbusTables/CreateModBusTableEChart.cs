@@ -23,6 +23,7 @@ namespace Dynacom.ModbusTables
         public override void modBusTableInitialization()
         {
             addCommonRegisters();
+            addVerificationRegisters(0, false);
             addEChartFamilyRegisters();
             const global::MBusTable.ModbusValueType U16 = global::MBusTable.ModbusValueType.UINT16;
             const global::MBusTable.ModbusValueType FLT = global::MBusTable.ModbusValueType.FLOAT;
@@ -62,11 +63,13 @@ namespace Dynacom.ModbusTables
             addElement(RegisterNamesFC.ANALOG_IN3_MA, 7179, 4, FLT, R, GroupsFC.ANALOG_DIAGNOSTIC, 0, false);
             addElement(RegisterNamesFC.ANALOG_IN4_MA, 7180, 4, FLT, R, GroupsFC.ANALOG_DIAGNOSTIC, 0, false);
             addElement(RegisterNamesFC.ANALOG_RTD_OHM, 7181, 4, FLT, R, GroupsFC.ANALOG_DIAGNOSTIC, 0, false);
-            addElement(RegisterNamesFC.ANALOG_IN5_MA, 7182, 4, FLT, R, GroupsFC.ANALOG_DIAGNOSTIC2, 0, false);
-            addElement(RegisterNamesFC.ANALOG_IN6_MA, 7183, 4, FLT, R, GroupsFC.ANALOG_DIAGNOSTIC2, 0, false);
-            addElement(RegisterNamesFC.MV_DP_LIVE, 7184, 4, FLT, R, GroupsFC.MULTI_VAR_LIVE, 0, false);
-            addElement(RegisterNamesFC.MV_PF_LIVE, 7185, 4, FLT, R, GroupsFC.MULTI_VAR_LIVE, 0, false);
-            addElement(RegisterNamesFC.MV_TF_LIVE, 7186, 4, FLT, R, GroupsFC.MULTI_VAR_LIVE, 0, false);
+            addElement(RegisterNamesFC.ANALOG_OUT_MA, 7182, 4, FLT, R, GroupsFC.ANALOG_DIAGNOSTIC, 0, false);
+            addElement(RegisterNamesFC.ANALOG_IN5_MA, 7701, 4, FLT, R, GroupsFC.ANALOG_DIAGNOSTIC2, 0, false);
+            addElement(RegisterNamesFC.ANALOG_IN6_MA, 7702, 4, FLT, R, GroupsFC.ANALOG_DIAGNOSTIC2, 0, false);
+            addElement(RegisterNamesFC.MV_DP_LIVE, 7711, 4, FLT, R, GroupsFC.MULTI_VAR_LIVE, 0, false);
+            addElement(RegisterNamesFC.MV_PF_LIVE, 7712, 4, FLT, R, GroupsFC.MULTI_VAR_LIVE, 0, false);
+            addElement(RegisterNamesFC.MV_TF_LIVE, 7713, 4, FLT, R, GroupsFC.MULTI_VAR_LIVE, 0, false);
+            addElement(RegisterNamesFC.MV_STATUS, 7714, 4, FLT, R, GroupsFC.MULTI_VAR_LIVE, 0, false);
             addElement(RegisterNamesFC.BSW_ASSIGN, 3816, 2, U16, RW, GroupsFC.ASSIGNS, 0, true);
             addElement(RegisterNamesFC.DP_ASSIGN, 3817, 2, U16, RW, GroupsFC.ASSIGNS, 0, true);
             addElement(RegisterNamesFC.TF_ASSIGN, 3818, 2, U16, RW, GroupsFC.ASSIGNS, 0, true);

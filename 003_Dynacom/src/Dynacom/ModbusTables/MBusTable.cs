@@ -697,7 +697,12 @@ namespace Dynacom.ModbusTables
             addElement(RegisterNamesFC.PLUNGER_1_TR_TIME_03, 3502, 4, U32, R, GroupsFC.CURRENT_VIEW4, 0, false);
             addElement(RegisterNamesFC.PLUNGER_1_TR_TIME_02, 3504, 4, U32, R, GroupsFC.CURRENT_VIEW4, 0, false);
             addElement(RegisterNamesFC.PLUNGER_1_TR_TIME_01, 3506, 4, U32, R, GroupsFC.CURRENT_VIEW4, 0, false);
-            addElement(RegisterNamesFC.FIXED_VALUES_R, 3508, 2, U16, R, GroupsFC.UNITS_R, 0, false);
+            addElement(RegisterNamesFC.FIXED_VALUES_R, 6611, 2, U16, R, GroupsFC.UNITS_R, 0, false);
+            addElement(RegisterNamesFC.US_OR_METRIC_R, 6612, 2, U16, R, GroupsFC.UNITS_R, 0, false);
+            addElement(RegisterNamesFC.FLOW_UNITS_R, 6613, 2, U16, R, GroupsFC.UNITS_R, 0, false);
+            addElement(RegisterNamesFC.DP_UNITS_R, 6614, 2, U16, R, GroupsFC.UNITS_R, 0, false);
+            addElement(RegisterNamesFC.PF_UNITS_R, 6615, 2, U16, R, GroupsFC.UNITS_R, 0, false);
+            addElement(RegisterNamesFC.GAUGE_OR_ABS_R, 6616, 2, U16, R, GroupsFC.UNITS_R, 0, false);
             addElement(RegisterNamesFC.COMPANY_NAME, 3509, 20, S20, RW, GroupsFC.COMPANY_INFO, "", true);
             addElement(RegisterNamesFC.METER_LOCATION, 3519, 20, S20, RW, GroupsFC.COMPANY_INFO, "", true);
             addElement(RegisterNamesFC.METER_NAME, 3529, 8, S8, RW, GroupsFC.COMPANY_INFO, "", true);
@@ -1283,6 +1288,32 @@ namespace Dynacom.ModbusTables
             addElement(RegisterNamesFC.PK3_0_23, 46117, 4, U32, R, GroupsFC.PACKET_DAY_HOUR, 0, false);
             addElement(RegisterNamesFC.PK3_1_23, 46119, 4, U32, R, GroupsFC.PACKET_DAY_HOUR, 0, false);
             addElement(RegisterNamesFC.PK3_2_23, 46121, 2, U16, R, GroupsFC.PACKET_DAY_HOUR, 0, false);
+        }
+
+        /// <summary>
+        /// The data-verification registers every model has: the tester values (VERIFICATION_VALUE
+        /// group) and the verify flags (VERIFY group) of the multivariable inputs, then of the
+        /// model's analog inputs and its RTD, the inputs DataVerification offers.
+        /// </summary>
+        protected void addVerificationRegisters(int analogInputs, bool rtd) {
+            const global::MBusTable.ModbusValueType U16 = global::MBusTable.ModbusValueType.UINT16;
+            const global::MBusTable.ModbusValueType FLT = global::MBusTable.ModbusValueType.FLOAT;
+            const global::MBusTable.Permission RW = global::MBusTable.Permission.READ_WRITE;
+            addElement(RegisterNamesFC.VERIFICATION_VALUE, 7721, 4, FLT, RW, GroupsFC.VERIFICATION_VALUE, 0, false);
+            addElement(RegisterNamesFC.VERIFY_VALUE_MB_DP, 7722, 4, FLT, RW, GroupsFC.VERIFICATION_VALUE, 0, false);
+            addElement(RegisterNamesFC.VERIFY_VALUE_MB_PF, 7723, 4, FLT, RW, GroupsFC.VERIFICATION_VALUE, 0, false);
+            addElement(RegisterNamesFC.VERIFY_VALUE_MB_TF, 7724, 4, FLT, RW, GroupsFC.VERIFICATION_VALUE, 0, false);
+            addElement(RegisterNamesFC.VERIFY_MB_DP, 6621, 2, U16, RW, GroupsFC.VERIFY, 0, false);
+            addElement(RegisterNamesFC.VERIFY_MB_PF, 6622, 2, U16, RW, GroupsFC.VERIFY, 0, false);
+            addElement(RegisterNamesFC.VERIFY_MB_TF, 6623, 2, U16, RW, GroupsFC.VERIFY, 0, false);
+            for (int i = 0; i < analogInputs; i++)
+            {
+                addElement(RegisterNamesFC.AI1_VERIFY + i, (ushort)(6624 + i), 2, U16, RW, GroupsFC.VERIFY, 0, false);
+            }
+            if (rtd)
+            {
+                addElement(RegisterNamesFC.RTD_VERIFY, (ushort)(6624 + analogInputs), 2, U16, RW, GroupsFC.VERIFY, 0, false);
+            }
         }
 
         /// <summary>

@@ -16,6 +16,7 @@ namespace Dynacom.ModbusTables
         public override void modBusTableInitialization()
         {
             addCommonRegisters();
+            addVerificationRegisters(1, true);
             addEChartFamilyRegisters();
             const global::MBusTable.ModbusValueType U16 = global::MBusTable.ModbusValueType.UINT16;
             const global::MBusTable.ModbusValueType FLT = global::MBusTable.ModbusValueType.FLOAT;
@@ -68,8 +69,10 @@ namespace Dynacom.ModbusTables
             addElement(RegisterNamesFC.ANALOG_IN4_MA, 7189, 4, FLT, R, GroupsFC.ANALOG_DIAGNOSTIC, 0, false);
             addElement(RegisterNamesFC.ANALOG_RTD_OHM, 7190, 4, FLT, R, GroupsFC.ANALOG_DIAGNOSTIC, 0, false);
             addElement(RegisterNamesFC.ANALOG_RTD_LIVE, 7191, 4, FLT, R, GroupsFC.ANALOG_DIAGNOSTIC, 0, false);
-            addElement(RegisterNamesFC.ANALOG_IN5_MA, 7192, 4, FLT, R, GroupsFC.ANALOG_DIAGNOSTIC2, 0, false);
-            addElement(RegisterNamesFC.ANALOG_IN6_MA, 7193, 4, FLT, R, GroupsFC.ANALOG_DIAGNOSTIC2, 0, false);
+            addElement(RegisterNamesFC.ANALOG_OUT_MA, 7192, 4, FLT, R, GroupsFC.ANALOG_DIAGNOSTIC, 0, false);
+            addElement(RegisterNamesFC.ANALOG_BAT_VOLTAGE, 7731, 4, FLT, R, GroupsFC.ANALOG_BAT_VOLTAGE_LIVE, 0, false);
+            addElement(RegisterNamesFC.ANALOG_IN5_MA, 7701, 4, FLT, R, GroupsFC.ANALOG_DIAGNOSTIC2, 0, false);
+            addElement(RegisterNamesFC.ANALOG_IN6_MA, 7702, 4, FLT, R, GroupsFC.ANALOG_DIAGNOSTIC2, 0, false);
             addElement(RegisterNamesFC.BSW_ASSIGN, 3825, 2, U16, RW, GroupsFC.ASSIGNS, 0, true);
             addElement(RegisterNamesFC.DP_ASSIGN, 3826, 2, U16, RW, GroupsFC.ASSIGNS, 0, true);
             addElement(RegisterNamesFC.TF_ASSIGN, 3827, 2, U16, RW, GroupsFC.ASSIGNS, 0, true);
@@ -148,16 +151,17 @@ namespace Dynacom.ModbusTables
             addElement(RegisterNamesFC.PORT_MAIN_PARITY, 3881, 2, U16, RW, GroupsFC.PORTS, 0, true);
             addElement(RegisterNamesFC.PORT_MAIN_BAUDRATE, 3882, 2, U16, RW, GroupsFC.PORTS, 3, true);
             addElement(RegisterNamesFC.PORT_MAIN_RTS_DELAY, 3883, 2, U16, RW, GroupsFC.PORTS, 0, true);
-            addElement(RegisterNamesFC.ANALOG_TF_ENCLO, 7233, 4, FLT, R, GroupsFC.CURRENT_VIEW1, 0, false);
-            addElement(RegisterNamesFC.ANALOG_SOLAR_BAT_VOLTAGE, 7234, 4, FLT, R, GroupsFC.CURRENT_VIEW1, 0, false);
-            addElement(RegisterNamesFC.MV_DP_LIVE, 7235, 4, FLT, R, GroupsFC.CURRENT_VIEW1, 0, false);
-            addElement(RegisterNamesFC.MV_PF_LIVE, 7236, 4, FLT, R, GroupsFC.CURRENT_VIEW1, 0, false);
-            addElement(RegisterNamesFC.MV_TF_LIVE, 7237, 4, FLT, R, GroupsFC.CURRENT_VIEW1, 0, false);
-            addElement(RegisterNamesFC.CURRENT_BSW, 7238, 4, FLT, R, GroupsFC.CURRENT_VIEW1, 0, false);
-            addElement(RegisterNamesFC.CURRENT_DP, 7239, 4, FLT, R, GroupsFC.CURRENT_VIEW1, 0, false);
-            addElement(RegisterNamesFC.CURRENT_TF, 7240, 4, FLT, R, GroupsFC.CURRENT_VIEW1, 0, false);
-            addElement(RegisterNamesFC.CURRENT_PF, 7241, 4, FLT, R, GroupsFC.CURRENT_VIEW1, 0, false);
-            addElement(RegisterNamesFC.CURRENT_SG, 7242, 4, FLT, R, GroupsFC.CURRENT_VIEW1, 0, false);
+            addElement(RegisterNamesFC.ANALOG_TF_ENCLO, 7741, 4, FLT, R, GroupsFC.CURRENT_VIEW1, 0, false);
+            addElement(RegisterNamesFC.ANALOG_SOLAR_BAT_VOLTAGE, 7742, 4, FLT, R, GroupsFC.CURRENT_VIEW1, 0, false);
+            addElement(RegisterNamesFC.MV_DP_LIVE, 7743, 4, FLT, R, GroupsFC.CURRENT_VIEW1, 0, false);
+            addElement(RegisterNamesFC.MV_PF_LIVE, 7744, 4, FLT, R, GroupsFC.CURRENT_VIEW1, 0, false);
+            addElement(RegisterNamesFC.MV_TF_LIVE, 7745, 4, FLT, R, GroupsFC.CURRENT_VIEW1, 0, false);
+            addElement(RegisterNamesFC.CURRENT_BSW, 7746, 4, FLT, R, GroupsFC.CURRENT_VIEW1, 0, false);
+            addElement(RegisterNamesFC.CURRENT_DP, 7747, 4, FLT, R, GroupsFC.CURRENT_VIEW1, 0, false);
+            addElement(RegisterNamesFC.CURRENT_TF, 7748, 4, FLT, R, GroupsFC.CURRENT_VIEW1, 0, false);
+            addElement(RegisterNamesFC.CURRENT_PF, 7749, 4, FLT, R, GroupsFC.CURRENT_VIEW1, 0, false);
+            addElement(RegisterNamesFC.CURRENT_SG, 7750, 4, FLT, R, GroupsFC.CURRENT_VIEW1, 0, false);
+            addElement(RegisterNamesFC.MV_STATUS, 7751, 4, FLT, R, GroupsFC.CURRENT_VIEW1, 0, false);
             addElement(RegisterNamesFC.RPT_GROSS, 7243, 4, FLT, R, GroupsFC.CURRENT_VIEW2, 0, false);
             addElement(RegisterNamesFC.RPT_NET, 7244, 4, FLT, R, GroupsFC.CURRENT_VIEW2, 0, false);
             addElement(RegisterNamesFC.RPT_MASS, 7245, 4, FLT, R, GroupsFC.CURRENT_VIEW2, 0, false);

@@ -19,6 +19,7 @@ namespace Dynacom.ModbusTables
         public override void modBusTableInitialization()
         {
             addCommonRegisters();
+            addVerificationRegisters(6, true);
             addEChartFamilyRegisters();
             const global::MBusTable.ModbusValueType U16 = global::MBusTable.ModbusValueType.UINT16;
             const global::MBusTable.ModbusValueType FLT = global::MBusTable.ModbusValueType.FLOAT;
@@ -87,10 +88,12 @@ namespace Dynacom.ModbusTables
             addElement(RegisterNamesFC.ANALOG_IN4_LIVE, 7204, 4, FLT, R, GroupsFC.ANALOG_DIAGNOSTIC, 0, false);
             addElement(RegisterNamesFC.ANALOG_RTD_OHM, 7205, 4, FLT, R, GroupsFC.ANALOG_DIAGNOSTIC, 0, false);
             addElement(RegisterNamesFC.ANALOG_RTD_LIVE, 7206, 4, FLT, R, GroupsFC.ANALOG_DIAGNOSTIC, 0, false);
-            addElement(RegisterNamesFC.ANALOG_IN5_MA, 7207, 4, FLT, R, GroupsFC.ANALOG_DIAGNOSTIC2, 0, false);
-            addElement(RegisterNamesFC.ANALOG_IN5_LIVE, 7208, 4, FLT, R, GroupsFC.ANALOG_DIAGNOSTIC2, 0, false);
-            addElement(RegisterNamesFC.ANALOG_IN6_MA, 7209, 4, FLT, R, GroupsFC.ANALOG_DIAGNOSTIC2, 0, false);
-            addElement(RegisterNamesFC.ANALOG_IN6_LIVE, 7210, 4, FLT, R, GroupsFC.ANALOG_DIAGNOSTIC2, 0, false);
+            addElement(RegisterNamesFC.ANALOG_OUT_MA, 7207, 4, FLT, R, GroupsFC.ANALOG_DIAGNOSTIC, 0, false);
+            addElement(RegisterNamesFC.ANALOG_BAT_VOLTAGE, 7731, 4, FLT, R, GroupsFC.ANALOG_BAT_VOLTAGE_LIVE, 0, false);
+            addElement(RegisterNamesFC.ANALOG_IN5_MA, 7701, 4, FLT, R, GroupsFC.ANALOG_DIAGNOSTIC2, 0, false);
+            addElement(RegisterNamesFC.ANALOG_IN5_LIVE, 7702, 4, FLT, R, GroupsFC.ANALOG_DIAGNOSTIC2, 0, false);
+            addElement(RegisterNamesFC.ANALOG_IN6_MA, 7703, 4, FLT, R, GroupsFC.ANALOG_DIAGNOSTIC2, 0, false);
+            addElement(RegisterNamesFC.ANALOG_IN6_LIVE, 7704, 4, FLT, R, GroupsFC.ANALOG_DIAGNOSTIC2, 0, false);
             addElement(RegisterNamesFC.BSW_ASSIGN, 3832, 2, U16, RW, GroupsFC.ASSIGNS, 0, true);
             addElement(RegisterNamesFC.DP_ASSIGN, 3833, 2, U16, RW, GroupsFC.ASSIGNS, 0, true);
             addElement(RegisterNamesFC.TF_ASSIGN, 3834, 2, U16, RW, GroupsFC.ASSIGNS, 0, true);
@@ -186,16 +189,17 @@ namespace Dynacom.ModbusTables
             addElement(RegisterNamesFC.PORT_MAIN_NULLS, 3897, 2, U16, RW, GroupsFC.PORTS, 0, true);
             addElement(RegisterNamesFC.PORT_RS232_485, 3898, 2, U16, RW, GroupsFC.PORTS, 0, true);
             addElement(RegisterNamesFC.ENRON_EVENT_MODE, 3899, 2, U16, RW, GroupsFC.PORTS, 0, true);
-            addElement(RegisterNamesFC.ANALOG_TF_ENCLO, 7258, 4, FLT, R, GroupsFC.CURRENT_VIEW1, 0, false);
-            addElement(RegisterNamesFC.ANALOG_SOLAR_BAT_VOLTAGE, 7259, 4, FLT, R, GroupsFC.CURRENT_VIEW1, 0, false);
-            addElement(RegisterNamesFC.MV_DP_LIVE, 7260, 4, FLT, R, GroupsFC.CURRENT_VIEW1, 0, false);
-            addElement(RegisterNamesFC.MV_PF_LIVE, 7261, 4, FLT, R, GroupsFC.CURRENT_VIEW1, 0, false);
-            addElement(RegisterNamesFC.MV_TF_LIVE, 7262, 4, FLT, R, GroupsFC.CURRENT_VIEW1, 0, false);
-            addElement(RegisterNamesFC.CURRENT_BSW, 7263, 4, FLT, R, GroupsFC.CURRENT_VIEW1, 0, false);
-            addElement(RegisterNamesFC.CURRENT_DP, 7264, 4, FLT, R, GroupsFC.CURRENT_VIEW1, 0, false);
-            addElement(RegisterNamesFC.CURRENT_TF, 7265, 4, FLT, R, GroupsFC.CURRENT_VIEW1, 0, false);
-            addElement(RegisterNamesFC.CURRENT_PF, 7266, 4, FLT, R, GroupsFC.CURRENT_VIEW1, 0, false);
-            addElement(RegisterNamesFC.CURRENT_SG, 7267, 4, FLT, R, GroupsFC.CURRENT_VIEW1, 0, false);
+            addElement(RegisterNamesFC.ANALOG_TF_ENCLO, 7741, 4, FLT, R, GroupsFC.CURRENT_VIEW1, 0, false);
+            addElement(RegisterNamesFC.ANALOG_SOLAR_BAT_VOLTAGE, 7742, 4, FLT, R, GroupsFC.CURRENT_VIEW1, 0, false);
+            addElement(RegisterNamesFC.MV_DP_LIVE, 7743, 4, FLT, R, GroupsFC.CURRENT_VIEW1, 0, false);
+            addElement(RegisterNamesFC.MV_PF_LIVE, 7744, 4, FLT, R, GroupsFC.CURRENT_VIEW1, 0, false);
+            addElement(RegisterNamesFC.MV_TF_LIVE, 7745, 4, FLT, R, GroupsFC.CURRENT_VIEW1, 0, false);
+            addElement(RegisterNamesFC.CURRENT_BSW, 7746, 4, FLT, R, GroupsFC.CURRENT_VIEW1, 0, false);
+            addElement(RegisterNamesFC.CURRENT_DP, 7747, 4, FLT, R, GroupsFC.CURRENT_VIEW1, 0, false);
+            addElement(RegisterNamesFC.CURRENT_TF, 7748, 4, FLT, R, GroupsFC.CURRENT_VIEW1, 0, false);
+            addElement(RegisterNamesFC.CURRENT_PF, 7749, 4, FLT, R, GroupsFC.CURRENT_VIEW1, 0, false);
+            addElement(RegisterNamesFC.CURRENT_SG, 7750, 4, FLT, R, GroupsFC.CURRENT_VIEW1, 0, false);
+            addElement(RegisterNamesFC.MV_STATUS, 7751, 4, FLT, R, GroupsFC.CURRENT_VIEW1, 0, false);
             addElement(RegisterNamesFC.RPT_GROSS, 7268, 4, FLT, R, GroupsFC.CURRENT_VIEW2, 0, false);
             addElement(RegisterNamesFC.RPT_NET, 7269, 4, FLT, R, GroupsFC.CURRENT_VIEW2, 0, false);
             addElement(RegisterNamesFC.RPT_MASS, 7270, 4, FLT, R, GroupsFC.CURRENT_VIEW2, 0, false);

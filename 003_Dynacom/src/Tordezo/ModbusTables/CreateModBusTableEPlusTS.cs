@@ -19,6 +19,7 @@ namespace Dynacom.ModbusTables
         public override void modBusTableInitialization()
         {
             addCommonRegisters();
+            addVerificationRegisters(3, false);
             const global::MBusTable.ModbusValueType U16 = global::MBusTable.ModbusValueType.UINT16;
             const global::MBusTable.ModbusValueType I16 = global::MBusTable.ModbusValueType.INT16;
             const global::MBusTable.ModbusValueType U32 = global::MBusTable.ModbusValueType.UINT32;
@@ -52,8 +53,9 @@ namespace Dynacom.ModbusTables
             addElement(RegisterNamesFC.ANALOG_IN3_LIVE, 7197, 4, FLT, R, GroupsFC.ANALOG_DIAGNOSTIC, 0, false);
             addElement(RegisterNamesFC.ANALOG_IN4_MA, 7198, 4, FLT, R, GroupsFC.ANALOG_DIAGNOSTIC, 0, false);
             addElement(RegisterNamesFC.ANALOG_RTD_OHM, 7199, 4, FLT, R, GroupsFC.ANALOG_DIAGNOSTIC, 0, false);
-            addElement(RegisterNamesFC.ANALOG_IN5_MA, 7200, 4, FLT, R, GroupsFC.ANALOG_DIAGNOSTIC2, 0, false);
-            addElement(RegisterNamesFC.ANALOG_IN6_MA, 7201, 4, FLT, R, GroupsFC.ANALOG_DIAGNOSTIC2, 0, false);
+            addElement(RegisterNamesFC.ANALOG_OUT_MA, 7200, 4, FLT, R, GroupsFC.ANALOG_DIAGNOSTIC, 0, false);
+            addElement(RegisterNamesFC.ANALOG_IN5_MA, 7701, 4, FLT, R, GroupsFC.ANALOG_DIAGNOSTIC2, 0, false);
+            addElement(RegisterNamesFC.ANALOG_IN6_MA, 7702, 4, FLT, R, GroupsFC.ANALOG_DIAGNOSTIC2, 0, false);
             addElement(RegisterNamesFC.ANALOG_OUT_ASSIGN, 3826, 2, U16, RW, GroupsFC.ANALOG_OUT, 0, true);
             addElement(RegisterNamesFC.ANALOG_OUT_TAG, 3827, 8, S8, RW, GroupsFC.ANALOG_OUT, "", true);
             addElement(RegisterNamesFC.AO_1_MODE, 3831, 2, U16, RW, GroupsFC.ANALOG_OUT, 0, true);
@@ -70,15 +72,15 @@ namespace Dynacom.ModbusTables
             addElement(RegisterNamesFC.SPARE3_ASSIGN, 3839, 2, U16, RW, GroupsFC.ASSIGNS, 0, true);
             addElement(RegisterNamesFC.SPARE4_ASSIGN, 3840, 2, U16, RW, GroupsFC.ASSIGNS, 0, true);
             addElement(RegisterNamesFC.RTD_OR_ANALOG_IN, 3841, 2, U16, RW, GroupsFC.ASSIGNS, 0, true);
-            addElement(RegisterNamesFC.STATUS_ASSIGN, 3842, 2, U16, RW, GroupsFC.ASSIGNS, 0, true);
-            addElement(RegisterNamesFC.STATUS2_ASSIGN, 3843, 2, U16, RW, GroupsFC.ASSIGNS, 0, true);
-            addElement(RegisterNamesFC.STATUS3_ASSIGN, 3844, 2, U16, RW, GroupsFC.ASSIGNS, 0, true);
-            addElement(RegisterNamesFC.STATUS4_ASSIGN, 3845, 2, U16, RW, GroupsFC.ASSIGNS, 0, true);
-            addElement(RegisterNamesFC.SWITCH1_ASSIGN, 3846, 2, U16, RW, GroupsFC.ASSIGNS, 0, true);
-            addElement(RegisterNamesFC.SWITCH2_ASSIGN, 3847, 2, U16, RW, GroupsFC.ASSIGNS, 0, true);
-            addElement(RegisterNamesFC.AGA7_FREQ_IO, 3848, 2, U16, RW, GroupsFC.ASSIGNS, 0, true);
-            addElement(RegisterNamesFC.AUX1_FREQ_IO, 3849, 2, U16, RW, GroupsFC.ASSIGNS, 0, true);
-            addElement(RegisterNamesFC.AUX2_FREQ_IO, 3850, 2, U16, RW, GroupsFC.ASSIGNS, 0, true);
+            addElement(RegisterNamesFC.SWITCH1_ASSIGN, 3842, 2, U16, RW, GroupsFC.ASSIGNS, 0, true);
+            addElement(RegisterNamesFC.SWITCH2_ASSIGN, 3843, 2, U16, RW, GroupsFC.ASSIGNS, 0, true);
+            addElement(RegisterNamesFC.AGA7_FREQ_IO, 3844, 2, U16, RW, GroupsFC.ASSIGNS, 0, true);
+            addElement(RegisterNamesFC.AUX1_FREQ_IO, 3845, 2, U16, RW, GroupsFC.ASSIGNS, 0, true);
+            addElement(RegisterNamesFC.AUX2_FREQ_IO, 3846, 2, U16, RW, GroupsFC.ASSIGNS, 0, true);
+            addElement(RegisterNamesFC.STATUS_ASSIGN, 6501, 2, U16, RW, GroupsFC.STATUS_ASS, 0, true);
+            addElement(RegisterNamesFC.STATUS2_ASSIGN, 6502, 2, U16, RW, GroupsFC.STATUS_ASS, 0, true);
+            addElement(RegisterNamesFC.STATUS3_ASSIGN, 6503, 2, U16, RW, GroupsFC.STATUS_ASS, 0, true);
+            addElement(RegisterNamesFC.STATUS4_ASSIGN, 6504, 2, U16, RW, GroupsFC.STATUS_ASS, 0, true);
             addElement(RegisterNamesFC.M1_DP_ASSIGN, 7205, 4, FLT, RW, GroupsFC.M1_ASSIGNS, 0, true);
             addElement(RegisterNamesFC.M1_TF_ASSIGN, 7206, 4, FLT, RW, GroupsFC.M1_ASSIGNS, 0, true);
             addElement(RegisterNamesFC.M1_PF_ASSIGN, 7207, 4, FLT, RW, GroupsFC.M1_ASSIGNS, 0, true);
@@ -90,19 +92,22 @@ namespace Dynacom.ModbusTables
             addElement(RegisterNamesFC.M3_PF_ASSIGN, 7213, 4, FLT, RW, GroupsFC.M3_ASSIGNS, 0, true);
             addElement(RegisterNamesFC.M4_TF_ASSIGN, 7214, 4, FLT, RW, GroupsFC.M4_ASSIGNS, 0, true);
             addElement(RegisterNamesFC.M4_PF_ASSIGN, 7215, 4, FLT, RW, GroupsFC.M4_ASSIGNS, 0, true);
-            addElement(RegisterNamesFC.SWITCH_1, 3851, 2, U16, RW, GroupsFC.SWITCH_STATUS, 0, false);
-            addElement(RegisterNamesFC.SWITCH_2, 3852, 2, U16, RW, GroupsFC.SWITCH_STATUS, 0, false);
+            addElement(RegisterNamesFC.STATUS_1, 6505, 2, U16, R, GroupsFC.SWITCH_STATUS, 0, false);
+            addElement(RegisterNamesFC.SWITCH_1, 6506, 2, U16, RW, GroupsFC.SWITCH_STATUS, 0, false);
+            addElement(RegisterNamesFC.SWITCH_2, 6507, 2, U16, RW, GroupsFC.SWITCH_STATUS, 0, false);
             addElement(RegisterNamesFC.FLOW_EQ_TYPE, 3853, 2, U16, RW, GroupsFC.CFG_1, 0, true);
             addElement(RegisterNamesFC.MAIN_METER_TYPE, 3854, 2, U16, RW, GroupsFC.CFG_1, 0, true);
             addElement(RegisterNamesFC.CURR_M4_FREQUENCY, 7216, 4, FLT, R, GroupsFC.FREQUENCY, 0, false);
             addElement(RegisterNamesFC.AUX_MTR_K_FACTOR, 7217, 4, FLT, RW, GroupsFC.K_FACTORS, 0, true);
             addElement(RegisterNamesFC.AUX_2_K_FACTOR, 7218, 4, FLT, RW, GroupsFC.K_FACTORS, 0, true);
-            addElement(RegisterNamesFC.US_OR_METRIC, 3855, 2, U16, RW, GroupsFC.UNITS, 0, true);
-            addElement(RegisterNamesFC.PRESSURE_UNITS, 3856, 2, U16, RW, GroupsFC.UNITS, 0, true);
-            addElement(RegisterNamesFC.FLOW_UNITS, 3857, 2, U16, RW, GroupsFC.UNITS, 0, true);
-            addElement(RegisterNamesFC.DP_UNITS, 3858, 2, U16, RW, GroupsFC.UNITS, 0, true);
-            addElement(RegisterNamesFC.DISABLE_ALARMS, 3859, 2, U16, RW, GroupsFC.UNITS, 0, true);
-            addElement(RegisterNamesFC.OIL_WATER_UNITS, 3860, 2, U16, RW, GroupsFC.UNITS, 0, true);
+            addElement(RegisterNamesFC.US_OR_METRIC, 6601, 2, U16, RW, GroupsFC.UNITS, 0, true);
+            addElement(RegisterNamesFC.PRESSURE_UNITS, 6602, 2, U16, RW, GroupsFC.UNITS, 0, true);
+            addElement(RegisterNamesFC.FLOW_UNITS, 6603, 2, U16, RW, GroupsFC.UNITS, 0, true);
+            addElement(RegisterNamesFC.DP_UNITS, 6604, 2, U16, RW, GroupsFC.UNITS, 0, true);
+            addElement(RegisterNamesFC.DISABLE_ALARMS, 6605, 2, U16, RW, GroupsFC.UNITS, 0, true);
+            addElement(RegisterNamesFC.OIL_WATER_UNITS, 6606, 2, U16, RW, GroupsFC.UNITS, 0, true);
+            addElement(RegisterNamesFC.FLOWRATE_DISPLAY, 6607, 2, U16, RW, GroupsFC.UNITS, 0, true);
+            addElement(RegisterNamesFC.GAS_OR_LIQUID, 6608, 2, U16, RW, GroupsFC.UNITS, 0, true);
             addElement(RegisterNamesFC.DAY_START_HOUR, 3861, 2, I16, RW, GroupsFC.DAYLIGHT, 0, true);
             addElement(RegisterNamesFC.CFG_7_PULSE_1, 7219, 4, FLT, RW, GroupsFC.CFG_7, 0, true);
             addElement(RegisterNamesFC.CFG_7_PULSE_2, 7220, 4, FLT, RW, GroupsFC.CFG_7, 0, true);
@@ -119,8 +124,10 @@ namespace Dynacom.ModbusTables
             addElement(RegisterNamesFC.BLUETOOTH_ID, 3872, 8, S8, RW, GroupsFC.BLUETOOTH_2, "", true);
             addElement(RegisterNamesFC.RPT_PIPE_ID, 7221, 4, FLT, R, GroupsFC.CURRENT_VIEW2, 0, false);
             addElement(RegisterNamesFC.RPT_ORIFICE_ID, 7222, 4, FLT, R, GroupsFC.CURRENT_VIEW2, 0, false);
-            addElement(RegisterNamesFC.COMPANY_NAME, 3876, 20, S20, RW, GroupsFC.COMPANY_INFO, "", true);
-            addElement(RegisterNamesFC.METER_NAME, 3886, 8, S8, RW, GroupsFC.COMPANY_INFO, "", true);
+            addElement(RegisterNamesFC.COMPANY_NAME, 6508, 20, S20, RW, GroupsFC.COMPANY_INFO, "", true);
+            addElement(RegisterNamesFC.METER_NAME, 6518, 8, S8, RW, GroupsFC.COMPANY_INFO, "", true);
+            addElement(RegisterNamesFC.METER_LOCATION, 6522, 20, S20, RW, GroupsFC.COMPANY_INFO, "", true);
+            addElement(RegisterNamesFC.COMPANY_NAME_R, 6532, 20, S20, R, GroupsFC.COMPANY_INFO, "", false);
             addElement(RegisterNamesFC.OVERRIDE_FPV, 7223, 4, FLT, RW, GroupsFC.OVERRIDE_2, 0, false);
             addElement(RegisterNamesFC.OVERRIDE_2_TEMPERATURE, 7224, 4, FLT, RW, GroupsFC.OVERRIDE_2, 0, false);
             addElement(RegisterNamesFC.OVERRIDE_2_PRESSURE, 7225, 4, FLT, RW, GroupsFC.OVERRIDE_2, 0, false);
@@ -223,28 +230,36 @@ namespace Dynacom.ModbusTables
             addElement(RegisterNamesFC.PURGE_TIME, 4189, 4, U32, RW, GroupsFC.TESTING, 0, true);
             addElement(RegisterNamesFC.TEST_TIME_PERIOD, 4191, 4, U32, RW, GroupsFC.TESTING, 0, true);
             addElement(RegisterNamesFC.WELL_NUMBER, 4193, 2, U16, RW, GroupsFC.TESTING, 0, true);
-            addElement(RegisterNamesFC.CURR_FIELD_NAME, 4194, 16, S16, R, GroupsFC.CURRENT_DATA_A, "", false);
-            addElement(RegisterNamesFC.CURR_WELL_NAME, 4202, 16, S16, R, GroupsFC.CURRENT_DATA_A, "", false);
-            addElement(RegisterNamesFC.CURR_COUNTRY_NAME, 4210, 16, S16, R, GroupsFC.CURRENT_DATA_A, "", false);
-            addElement(RegisterNamesFC.CURR_STATION_NAME, 4218, 16, S16, R, GroupsFC.CURRENT_DATA_A, "", false);
-            addElement(RegisterNamesFC.RPT_WELL_NAME, 4226, 16, S16, R, GroupsFC.CURRENT_DATA_A, "", false);
-            addElement(RegisterNamesFC.CURR_PURGE_TIMER_LEFT, 4234, 4, U32, R, GroupsFC.CURRENT_DATA_B, 0, false);
-            addElement(RegisterNamesFC.CURR_PROVE_TIME_LEFT, 4236, 4, U32, R, GroupsFC.CURRENT_DATA_B, 0, false);
-            addElement(RegisterNamesFC.TEST_START_DATE, 4238, 4, DAT, R, GroupsFC.CURRENT_DATA_B, 0, false);
-            addElement(RegisterNamesFC.TEST_START_TIME, 4240, 4, TIM, R, GroupsFC.CURRENT_DATA_B, 0, false);
-            addElement(RegisterNamesFC.TEST_END_DATE, 4242, 4, DAT, R, GroupsFC.CURRENT_DATA_B, 0, false);
-            addElement(RegisterNamesFC.TEST_END_TIME, 4244, 4, TIM, R, GroupsFC.CURRENT_DATA_B, 0, false);
-            addElement(RegisterNamesFC.CURR_M1_NET_F_R, 7247, 4, FLT, R, GroupsFC.CURRENT_DATA_C, 0, false);
-            addElement(RegisterNamesFC.CURR_M1_NET_TOTAL, 7248, 4, FLT, R, GroupsFC.CURRENT_DATA_C, 0, false);
-            addElement(RegisterNamesFC.CURR_M1_TF, 7249, 4, FLT, R, GroupsFC.CURRENT_DATA_C, 0, false);
-            addElement(RegisterNamesFC.CURR_M1_PF, 7250, 4, FLT, R, GroupsFC.CURRENT_DATA_C, 0, false);
-            addElement(RegisterNamesFC.CURR_M1_DP, 7251, 4, FLT, R, GroupsFC.CURRENT_DATA_C, 0, false);
-            addElement(RegisterNamesFC.CURR_M1_MCF_DAY_FR, 7252, 4, FLT, R, GroupsFC.CURRENT_DATA_C, 0, false);
-            addElement(RegisterNamesFC.CURR_M2_NET_F_R, 7253, 4, FLT, R, GroupsFC.CURRENT_DATA_C, 0, false);
-            addElement(RegisterNamesFC.CURR_M2_TF, 7254, 4, FLT, R, GroupsFC.CURRENT_DATA_C, 0, false);
-            addElement(RegisterNamesFC.CURR_M2_PF, 7255, 4, FLT, R, GroupsFC.CURRENT_DATA_C, 0, false);
-            addElement(RegisterNamesFC.CURR_M2_DP, 7256, 4, FLT, R, GroupsFC.CURRENT_DATA_C, 0, false);
-            addElement(RegisterNamesFC.CURR_M2_MCF_DAY_FR, 7257, 4, FLT, R, GroupsFC.CURRENT_DATA_C, 0, false);
+            addElement(RegisterNamesFC.CURR_FIELD_NAME, 6542, 16, S16, R, GroupsFC.CURRENT_DATA_A, "", false);
+            addElement(RegisterNamesFC.CURR_WELL_NAME, 6550, 16, S16, R, GroupsFC.CURRENT_DATA_A, "", false);
+            addElement(RegisterNamesFC.CURR_COUNTRY_NAME, 6558, 16, S16, R, GroupsFC.CURRENT_DATA_A, "", false);
+            addElement(RegisterNamesFC.CURR_STATION_NAME, 6566, 16, S16, R, GroupsFC.CURRENT_DATA_A, "", false);
+            addElement(RegisterNamesFC.RPT_WELL_NAME, 6574, 16, S16, R, GroupsFC.CURRENT_DATA_A, "", false);
+            addElement(RegisterNamesFC.RPT_TEST_TOTAL_UNITS, 6582, 2, U16, R, GroupsFC.CURRENT_DATA_A, 0, false);
+            addElement(RegisterNamesFC.US_OR_METRIC_R, 6583, 2, U16, R, GroupsFC.CURRENT_DATA_A, 0, false);
+            addElement(RegisterNamesFC.FLOW_UNITS_R, 6584, 2, U16, R, GroupsFC.CURRENT_DATA_A, 0, false);
+            addElement(RegisterNamesFC.DP_UNITS_R, 6585, 2, U16, R, GroupsFC.CURRENT_DATA_A, 0, false);
+            addElement(RegisterNamesFC.PF_UNITS_R, 6586, 2, U16, R, GroupsFC.CURRENT_DATA_A, 0, false);
+            addElement(RegisterNamesFC.GAUGE_OR_ABS_R, 6587, 2, U16, R, GroupsFC.CURRENT_DATA_A, 0, false);
+            addElement(RegisterNamesFC.CURR_PURGE_TIMER_LEFT, 6588, 4, U32, R, GroupsFC.CURRENT_DATA_B, 0, false);
+            addElement(RegisterNamesFC.CURR_PROVE_TIME_LEFT, 6590, 4, U32, R, GroupsFC.CURRENT_DATA_B, 0, false);
+            addElement(RegisterNamesFC.TEST_START_DATE, 6592, 4, DAT, R, GroupsFC.CURRENT_DATA_B, 0, false);
+            addElement(RegisterNamesFC.TEST_START_TIME, 6594, 4, TIM, R, GroupsFC.CURRENT_DATA_B, 0, false);
+            addElement(RegisterNamesFC.TEST_END_DATE, 6596, 4, DAT, R, GroupsFC.CURRENT_DATA_B, 0, false);
+            addElement(RegisterNamesFC.TEST_END_TIME, 6598, 4, TIM, R, GroupsFC.CURRENT_DATA_B, 0, false);
+            addElement(RegisterNamesFC.CURR_PROVE_REQ_STATUS, 6600, 2, U16, R, GroupsFC.CURRENT_DATA_B, 0, false);
+            addElement(RegisterNamesFC.CURR_M1_NET_F_R, 7601, 4, FLT, R, GroupsFC.CURRENT_DATA_C, 0, false);
+            addElement(RegisterNamesFC.CURR_M1_NET_TOTAL, 7602, 4, FLT, R, GroupsFC.CURRENT_DATA_C, 0, false);
+            addElement(RegisterNamesFC.CURR_M1_TF, 7603, 4, FLT, R, GroupsFC.CURRENT_DATA_C, 0, false);
+            addElement(RegisterNamesFC.CURR_M1_PF, 7604, 4, FLT, R, GroupsFC.CURRENT_DATA_C, 0, false);
+            addElement(RegisterNamesFC.CURR_M1_DP, 7605, 4, FLT, R, GroupsFC.CURRENT_DATA_C, 0, false);
+            addElement(RegisterNamesFC.CURR_M1_MCF_DAY_FR, 7606, 4, FLT, R, GroupsFC.CURRENT_DATA_C, 0, false);
+            addElement(RegisterNamesFC.CURR_M2_NET_F_R, 7607, 4, FLT, R, GroupsFC.CURRENT_DATA_C, 0, false);
+            addElement(RegisterNamesFC.CURR_M2_NET_TOTAL, 7608, 4, FLT, R, GroupsFC.CURRENT_DATA_C, 0, false);
+            addElement(RegisterNamesFC.CURR_M2_TF, 7609, 4, FLT, R, GroupsFC.CURRENT_DATA_C, 0, false);
+            addElement(RegisterNamesFC.CURR_M2_PF, 7610, 4, FLT, R, GroupsFC.CURRENT_DATA_C, 0, false);
+            addElement(RegisterNamesFC.CURR_M2_DP, 7611, 4, FLT, R, GroupsFC.CURRENT_DATA_C, 0, false);
+            addElement(RegisterNamesFC.CURR_M2_MCF_DAY_FR, 7612, 4, FLT, R, GroupsFC.CURRENT_DATA_C, 0, false);
             addElement(RegisterNamesFC.CURR_M3_TF, 7258, 4, FLT, R, GroupsFC.CURRENT_DATA_D, 0, false);
             addElement(RegisterNamesFC.CURR_M3_PF, 7259, 4, FLT, R, GroupsFC.CURRENT_DATA_D, 0, false);
             addElement(RegisterNamesFC.CURR_M3_BS_W, 7260, 4, FLT, R, GroupsFC.CURRENT_DATA_D, 0, false);
@@ -581,6 +596,10 @@ namespace Dynacom.ModbusTables
             addElement(RegisterNamesFC.GAS_MAX_TEMPERATURE, 4271, 4, U32, RW, GroupsFC.HOURLY_REPORT_CHART, 0, true);
             addElement(RegisterNamesFC.FLOW_RATE_DISP, 4273, 2, U16, RW, GroupsFC.HOURLY_REPORT_CHART, 0, true);
             addElement(RegisterNamesFC.HOURLY_CHART_SEL, 4274, 2, U16, RW, GroupsFC.HOURLY_REPORT_CHART, 0, true);
+            for (int i = 0; i < 125; i++)
+            {
+                addElement(RegisterNamesFC.LATEST_WELL_000 + i, (ushort)(54000 + i), 2, U16, R, GroupsFC.LATEST_WELL, 0, false);
+            }
         }
     }
 }

@@ -23,6 +23,7 @@ namespace Dynacom.ModbusTables
 		public override void modBusTableInitialization()
 		{
 			addCommonRegisters();
+			addVerificationRegisters(4, true);
 			addEChartFamilyRegisters();
 			const global::MBusTable.ModbusValueType U16 = global::MBusTable.ModbusValueType.UINT16;
 			const global::MBusTable.ModbusValueType U32 = global::MBusTable.ModbusValueType.UINT32;
@@ -57,11 +58,14 @@ namespace Dynacom.ModbusTables
 			addElement(RegisterNamesFC.ANALOG_IN4_LIVE, 7199, 4, FLT, R, GroupsFC.ANALOG_DIAGNOSTIC, 0, false);
 			addElement(RegisterNamesFC.ANALOG_RTD_OHM, 7200, 4, FLT, R, GroupsFC.ANALOG_DIAGNOSTIC, 0, false);
 			addElement(RegisterNamesFC.ANALOG_RTD_LIVE, 7201, 4, FLT, R, GroupsFC.ANALOG_DIAGNOSTIC, 0, false);
-			addElement(RegisterNamesFC.ANALOG_IN5_MA, 7202, 4, FLT, R, GroupsFC.ANALOG_DIAGNOSTIC2, 0, false);
-			addElement(RegisterNamesFC.ANALOG_IN6_MA, 7203, 4, FLT, R, GroupsFC.ANALOG_DIAGNOSTIC2, 0, false);
-			addElement(RegisterNamesFC.MV_DP_LIVE, 7204, 4, FLT, R, GroupsFC.MULTI_VAR_LIVE, 0, false);
-			addElement(RegisterNamesFC.MV_PF_LIVE, 7205, 4, FLT, R, GroupsFC.MULTI_VAR_LIVE, 0, false);
-			addElement(RegisterNamesFC.MV_TF_LIVE, 7206, 4, FLT, R, GroupsFC.MULTI_VAR_LIVE, 0, false);
+			addElement(RegisterNamesFC.ANALOG_OUT_MA, 7202, 4, FLT, R, GroupsFC.ANALOG_DIAGNOSTIC, 0, false);
+			addElement(RegisterNamesFC.ANALOG_BAT_VOLTAGE, 7731, 4, FLT, R, GroupsFC.ANALOG_BAT_VOLTAGE_LIVE, 0, false);
+			addElement(RegisterNamesFC.ANALOG_IN5_MA, 7701, 4, FLT, R, GroupsFC.ANALOG_DIAGNOSTIC2, 0, false);
+			addElement(RegisterNamesFC.ANALOG_IN6_MA, 7702, 4, FLT, R, GroupsFC.ANALOG_DIAGNOSTIC2, 0, false);
+			addElement(RegisterNamesFC.MV_DP_LIVE, 7711, 4, FLT, R, GroupsFC.MULTI_VAR_LIVE, 0, false);
+			addElement(RegisterNamesFC.MV_PF_LIVE, 7712, 4, FLT, R, GroupsFC.MULTI_VAR_LIVE, 0, false);
+			addElement(RegisterNamesFC.MV_TF_LIVE, 7713, 4, FLT, R, GroupsFC.MULTI_VAR_LIVE, 0, false);
+			addElement(RegisterNamesFC.MV_STATUS, 7714, 4, FLT, R, GroupsFC.MULTI_VAR_LIVE, 0, false);
 			addAssignsRegisters();
 			addElement(RegisterNamesFC.STATUS_1, 3851, 2, U16, R, GroupsFC.SWITCH_STATUS, 0, false);
 			addElement(RegisterNamesFC.SWITCH_1, 3852, 2, U16, RW, GroupsFC.SWITCH_STATUS, 0, false);
