@@ -1,6 +1,5 @@
 using System;
 using System.IO.Ports;
-using System.Linq;
 using System.Net;
 using System.Windows;
 using System.Windows.Controls;
@@ -34,10 +33,10 @@ namespace Tools_WPF
             InitializeComponent();
             comboBoxProtocol.ItemsSource = Enum.GetValues(typeof(Protocol));
             comboBoxComPort.ItemsSource = SerialPort.GetPortNames();
-            comboBoxBaudRate.ItemsSource = Enum.GetValues(typeof(BaudRate)).Cast<BaudRate>().Select(b => (int)b).ToArray();
+            comboBoxBaudRate.ItemsSource = ModBusParameter.baudRates;
             comboBoxDataBits.ItemsSource = new int[] { 7, 8 };
-            comboBoxParity.ItemsSource = Enum.GetValues(typeof(Parity));
-            comboBoxStopBits.ItemsSource = new StopBits[] { StopBits.One, StopBits.OnePointFive, StopBits.Two };
+            comboBoxParity.ItemsSource = new Parity[] { Parity.None, Parity.Even, Parity.Odd };
+            comboBoxStopBits.ItemsSource = new StopBits[] { StopBits.One, StopBits.Two };
             showParameters(_edited);
         }
 
@@ -61,7 +60,7 @@ namespace Tools_WPF
         {
             select(comboBoxProtocol, parameter.protocol);
             comboBoxComPort.Text = parameter.comPortName;
-            select(comboBoxBaudRate, (int)parameter.baudRate);
+            select(comboBoxBaudRate, ((int)parameter.baudRate).ToString());
             select(comboBoxDataBits, parameter.dataBits);
             select(comboBoxParity, parameter.parity);
             select(comboBoxStopBits, parameter.stopBits);
@@ -95,35 +94,35 @@ namespace Tools_WPF
             int port, unitID, timeout, retry, autodetectTimeout;
             if (!IPAddress.TryParse(textBoxIPAddress.Text.Trim(), out ipAddress))
             {
-                return wrongValue(textBoxIPAddress, Properties.Resources.TOOLS_WPF_WRONG_IP_ADDRESS);
+                return ModBusDriverForm.wrongValue(textBoxIPAddress, Properties.Resources.TOOLS_WPF_WRONG_IP_ADDRESS);
             }
             if (!int.TryParse(textBoxPort.Text, out port) || port < 1 || port > 65535)
             {
-                return wrongValue(textBoxPort, Properties.Resources.TOOLS_WPF_WRONG_PORT);
+                return ModBusDriverForm.wrongValue(textBoxPort, Properties.Resources.TOOLS_WPF_WRONG_PORT);
             }
             if (!int.TryParse(textBoxUnitID.Text, out unitID) || unitID < 1)
             {
-                return wrongValue(textBoxUnitID, Properties.Resources.TOOLS_WPF_WRONG_UNIT_ID);
+                return ModBusDriverForm.wrongValue(textBoxUnitID, Properties.Resources.TOOLS_WPF_WRONG_UNIT_ID);
             }
             if (unitID > 247)
             {
-                return wrongValue(textBoxUnitID, Properties.Resources.TOOLS_WPF_UNIT_ID_MUST_BE_LESS_THAN + " 248");
+                return ModBusDriverForm.wrongValue(textBoxUnitID, Properties.Resources.TOOLS_WPF_UNIT_ID_MUST_BE_LESS_THAN + " 248");
             }
             if (!int.TryParse(textBoxTimeout.Text, out timeout) || timeout < 1)
             {
-                return wrongValue(textBoxTimeout, Properties.Resources.TOOLS_WPF_WRONG_TIMEOUT);
+                return ModBusDriverForm.wrongValue(textBoxTimeout, Properties.Resources.TOOLS_WPF_WRONG_TIMEOUT);
             }
             if (!int.TryParse(textBoxRetry.Text, out retry) || retry < 1)
             {
-                return wrongValue(textBoxRetry, Properties.Resources.TOOLS_WPF_WRONG_RETRY_TIME);
+                return ModBusDriverForm.wrongValue(textBoxRetry, Properties.Resources.TOOLS_WPF_WRONG_RETRY_TIME);
             }
             if (!int.TryParse(textBoxAutodetectTimeout.Text, out autodetectTimeout) || autodetectTimeout < 1)
             {
-                return wrongValue(textBoxAutodetectTimeout, Properties.Resources.TOOLS_WPF_WRONG_AUTODETECT_TIMEOUT);
+                return ModBusDriverForm.wrongValue(textBoxAutodetectTimeout, Properties.Resources.TOOLS_WPF_WRONG_AUTODETECT_TIMEOUT);
             }
             parameter.protocol = (Protocol)comboBoxProtocol.SelectedItem;
             parameter.comPortName = comboBoxComPort.Text.Trim();
-            parameter.baudRate = (BaudRate)(int)comboBoxBaudRate.SelectedItem;
+            parameter.baudRate = (BaudRate)Convert.ToInt32(comboBoxBaudRate.SelectedItem);
             parameter.dataBits = (int)comboBoxDataBits.SelectedItem;
             parameter.parity = (Parity)comboBoxParity.SelectedItem;
             parameter.stopBits = (StopBits)comboBoxStopBits.SelectedItem;
@@ -134,14 +133,6 @@ namespace Tools_WPF
             parameter.numberOfRetry = retry;
             parameter.autoDetectTimeOut = autodetectTimeout;
             return true;
-        }
-
-        private static bool wrongValue(TextBox textBox, string message)
-        {
-            MessageBox.Show(message, Properties.Resources.TOOLS_WPF_ERROR, MessageBoxButton.OK, MessageBoxImage.Hand);
-            textBox.Focus();
-            textBox.SelectAll();
-            return false;
         }
 
         /// <summary>

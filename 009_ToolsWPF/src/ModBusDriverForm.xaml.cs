@@ -91,7 +91,10 @@ namespace Tools_WPF
             return wrongValue(textBox, Properties.Resources.TOOLS_WPF_WRONG_REGISTER_ADDRESS);
         }
 
-        private static bool wrongValue(TextBox textBox, string message)
+        /// <summary>
+        /// Reports a wrong field and focuses it; CommunicationSettings reports its fields here too.
+        /// </summary>
+        internal static bool wrongValue(TextBox textBox, string message)
         {
             MessageBox.Show(message, Properties.Resources.TOOLS_WPF_ERROR, MessageBoxButton.OK, MessageBoxImage.Hand);
             textBox.Focus();
