@@ -102,12 +102,12 @@ namespace Tools_WPF
                         if (k == 0)
                         {
                             _tempModbusParameter.protocol = Protocol.SerialASCII;
-                            _tempModbusParameter.dataBits = 8;
+                            _tempModbusParameter.dataBits = 7;
                         }
                         else
                         {
                             _tempModbusParameter.protocol = Protocol.SerialRTU;
-                            _tempModbusParameter.dataBits = 7;
+                            _tempModbusParameter.dataBits = 8;
                         }
                         // set baudRate
                         _tempModbusParameter.baudRate = (BaudRate)Convert.ToInt32(ModBusParameter.baudRates[i]);
@@ -199,9 +199,9 @@ namespace Tools_WPF
             // thread.
             labelComPort.Content = _tempModbusParameter.comPortName;
             labelModbusType.Content = _tempModbusParameter.protocol.ToString();
-            // Drops the first three characters of the enum name. The BaudRate names must be at
+            // Drops the four-character "BDR_" prefix of the enum name. The BaudRate names must be at
             // least that long, or Substring throws.
-            labelBaudRate.Content = _tempModbusParameter.baudRate.ToString().Substring(3);
+            labelBaudRate.Content = _tempModbusParameter.baudRate.ToString().Substring(4);
             labelParity.Content = _tempModbusParameter.parity.ToString();
         }
         private void _backgroundWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
