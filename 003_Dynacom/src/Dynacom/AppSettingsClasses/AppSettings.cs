@@ -1444,7 +1444,7 @@ namespace Dynacom.AppSettingsClasses
 
     /// <summary>
     /// Wiring document paths for each device model, plus a Common list shared by all models. Every
-    /// list starts empty and is never null after construction.
+    /// list starts with a default path per drawing and is never null after construction.
     /// </summary>
     public class WiringPaths
     {
@@ -1552,11 +1552,32 @@ namespace Dynacom.AppSettingsClasses
         
 
         /// <summary>
-        /// There are no default wiring paths. The lists stay empty until they are filled.
+        /// One default path per drawing WiringPNGGenerateTool saves, in the order it saves them;
+        /// the paths stored in the registry replace these one by one.
         /// </summary>
         private void defaultValues()
         {
-          
+            string[] drawings = { "Terminals", "MainSerialPortRS232", "MainSerialPortRS485", "ExtraSerialPort", "AnalogOutput", "StatusInput", "SwitchOutput", "FrequencyInputs", "AnalogInput", "RTD" };
+            addDefaultPaths(_EChartPlus, "EChartPlus", drawings, 10);
+            addDefaultPaths(_EPlusTS, "EPlusTS", drawings, 10);
+            addDefaultPaths(_FlowPro, "FlowPro", drawings, 10);
+            addDefaultPaths(_EChart, "EChart", drawings, 8);
+            addDefaultPaths(_ELite, "ELite", new string[] { "Terminals", "MainSerialPortRS232", "ExtraSerialPort", "AnalogInput", "RTD" }, 5);
+            addDefaultPaths(_ELite_EXP, "ELite_EXP", new string[] { "Terminals", "MainSerialPortRS232", "MainSerialPortRS485", "ExtraSerialPort", "AnalogOutput", "StatusInput", "SwitchOutput", "RelayOutput", "FrequencyInputs", "AnalogInputs1234", "AnalogInputs56", "RTD" }, 12);
+            addDefaultPaths(_Common, "Common", new string[] { "MultivariableInput" }, 1);
+        }
+
+        /// <summary>
+        /// Adds the first count drawings as WiringDrawings\model\drawing.png in the program's
+        /// application data folder.
+        /// </summary>
+        private static void addDefaultPaths(List<string> paths, string model, string[] drawings, int count)
+        {
+            string folder = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\" + Information.getCompanyName() + "\\" + Information.getProductName() + "\\WiringDrawings\\" + model + "\\";
+            for (int i = 0; i < count; i++)
+            {
+                paths.Add(folder + drawings[i] + ".png");
+            }
         }
 
     }

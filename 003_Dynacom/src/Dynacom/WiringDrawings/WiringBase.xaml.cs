@@ -112,6 +112,8 @@ namespace Dynacom.WiringDrawings
         {
             try
             {
+                // The folder of a default path (WiringPaths) does not exist before the first save.
+                Directory.CreateDirectory(Path.GetDirectoryName(filePath));
                 // FileMode.Create overwrites an existing file, so a failed render can leave behind
                 // a truncated file.
                 using (FileStream ms = new System.IO.FileStream(filePath, System.IO.FileMode.Create))

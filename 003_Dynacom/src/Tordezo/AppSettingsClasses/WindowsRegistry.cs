@@ -1,6 +1,7 @@
 using Microsoft.Win32;
 using ModBusDriver;
 using System;
+using System.Collections.Generic;
 using System.IO.Ports;
 using System.Net;
 
@@ -590,57 +591,73 @@ namespace Dynacom.AppSettingsClasses
                 _appParameters.reportTemplates.EPlusTS.wellReporthPath = (string)_regKeySub.GetValue("wellReporthPath", defaultTemplateLocation + @"\" + "Well.html");
 
                 // Wiring paths are read as WiringPath_1 up to WiringPath_n, where n is the number
-                // of values in the subkey. The loop assumes the subkey holds only these names,
-                // numbered without gaps. Any other value name adds to the count, and a missing
-                // number is added as an empty string.
+                // of values in the subkey, each replacing the default path of its index. The loop
+                // assumes the subkey holds only these names, numbered without gaps. Any other value
+                // name adds to the count, and a missing number sets its path to an empty string.
                 _regKeySub = _regKey.CreateSubKey(@"WiringPaths\" + "EChartPlus");
 
                 for (int i = 0; i < _regKeySub.ValueCount; i++)
                 {
-                    _appParameters.wiringPaths.EChartPlus.Add((string)_regKeySub.GetValue("WiringPath_" + (i + 1).ToString(), ""));
+                    setWiringPath(_appParameters.wiringPaths.EChartPlus, i, (string)_regKeySub.GetValue("WiringPath_" + (i + 1).ToString(), ""));
                 }
 
                 _regKeySub = _regKey.CreateSubKey(@"WiringPaths\" + "FloPro");
 
                 for (int i = 0; i < _regKeySub.ValueCount; i++)
                 {
-                    _appParameters.wiringPaths.FlowPro.Add((string)_regKeySub.GetValue("WiringPath_" + (i + 1).ToString(), ""));
+                    setWiringPath(_appParameters.wiringPaths.FlowPro, i, (string)_regKeySub.GetValue("WiringPath_" + (i + 1).ToString(), ""));
                 }
 
                 _regKeySub = _regKey.CreateSubKey(@"WiringPaths\" + "EChart");
 
                 for (int i = 0; i < _regKeySub.ValueCount; i++)
                 {
-                    _appParameters.wiringPaths.EChart.Add((string)_regKeySub.GetValue("WiringPath_" + (i + 1).ToString(), ""));
+                    setWiringPath(_appParameters.wiringPaths.EChart, i, (string)_regKeySub.GetValue("WiringPath_" + (i + 1).ToString(), ""));
                 }
 
                 _regKeySub = _regKey.CreateSubKey(@"WiringPaths\" + "ELite");
 
                 for (int i = 0; i < _regKeySub.ValueCount; i++)
                 {
-                    _appParameters.wiringPaths.ELite.Add((string)_regKeySub.GetValue("WiringPath_" + (i + 1).ToString(), ""));
+                    setWiringPath(_appParameters.wiringPaths.ELite, i, (string)_regKeySub.GetValue("WiringPath_" + (i + 1).ToString(), ""));
                 }
 
                 _regKeySub = _regKey.CreateSubKey(@"WiringPaths\" + "ELite_EXP");
 
                 for (int i = 0; i < _regKeySub.ValueCount; i++)
                 {
-                    _appParameters.wiringPaths.ELite_EXP.Add((string)_regKeySub.GetValue("WiringPath_" + (i + 1).ToString(), ""));
+                    setWiringPath(_appParameters.wiringPaths.ELite_EXP, i, (string)_regKeySub.GetValue("WiringPath_" + (i + 1).ToString(), ""));
                 }
 
                 _regKeySub = _regKey.CreateSubKey(@"WiringPaths\" + "EPlusTS");
 
                 for (int i = 0; i < _regKeySub.ValueCount; i++)
                 {
-                    _appParameters.wiringPaths.EPlusTS.Add((string)_regKeySub.GetValue("WiringPath_" + (i + 1).ToString(), ""));
+                    setWiringPath(_appParameters.wiringPaths.EPlusTS, i, (string)_regKeySub.GetValue("WiringPath_" + (i + 1).ToString(), ""));
                 }
 
                 _regKeySub = _regKey.CreateSubKey(@"WiringPaths\" + "Common");
 
                 for (int i = 0; i < _regKeySub.ValueCount; i++)
                 {
-                    _appParameters.wiringPaths.Common.Add((string)_regKeySub.GetValue("WiringPath_" + (i + 1).ToString(), ""));
+                    setWiringPath(_appParameters.wiringPaths.Common, i, (string)_regKeySub.GetValue("WiringPath_" + (i + 1).ToString(), ""));
                 }
+            }
+        }
+
+        /// <summary>
+        /// A stored wiring path replaces the default path of its index; a path past the defaults is
+        /// added.
+        /// </summary>
+        private static void setWiringPath(List<string> paths, int index, string path)
+        {
+            if (index < paths.Count)
+            {
+                paths[index] = path;
+            }
+            else
+            {
+                paths.Add(path);
             }
         }
 
