@@ -1,4 +1,3 @@
-using Microsoft.Win32;
 using System.Windows;
 using System.Windows.Controls;
 
@@ -7,8 +6,7 @@ namespace Dynacom.WiringDrawings
     /// <summary>
     /// Interaction logic for WiringDrawings.xaml
     /// Shows the wiring drawings of the selected flow computer, one tab each, in the order
-    /// WiringPNGGenerateTool saves them, then the drawing common to all models. The drawing on the
-    /// open tab can be saved as a PNG file or printed.
+    /// WiringPNGGenerateTool saves them, then the drawing common to all models.
     /// </summary>
     public partial class WiringDrawings : Window
     {
@@ -116,44 +114,9 @@ namespace Dynacom.WiringDrawings
             tabControlDrawings.Items.Add(tabItem);
         }
 
-        private WiringBase selectedDrawing()
-        {
-            return (WiringBase)((Viewbox)((TabItem)tabControlDrawings.SelectedItem).Content).Child;
-        }
-
-        private void buttonSavePNG_Click(object sender, RoutedEventArgs e)
-        {
-            SaveFileDialog sfd = new SaveFileDialog();
-            sfd.FileName = ((TabItem)tabControlDrawings.SelectedItem).Header.ToString();
-            sfd.DefaultExt = ".png";
-            sfd.Filter = "PNG image (*.png)|*.png";
-
-            if (sfd.ShowDialog() == true)
-            {
-                // savePNG shows its own message when the file cannot be written.
-                selectedDrawing().savePNG(sfd.FileName);
-            }
-        }
-
-        private void buttonPrint_Click(object sender, RoutedEventArgs e)
-        {
-            PrintDialog printDialog = new PrintDialog();
-
-            if (printDialog.ShowDialog() == true)
-            {
-                // renderToBMP draws the drawing black on white; the image is fitted to the page.
-                Image image = new Image();
-                image.Source = selectedDrawing().renderToBMP();
-                Size page = new Size(printDialog.PrintableAreaWidth, printDialog.PrintableAreaHeight);
-                image.Measure(page);
-                image.Arrange(new Rect(page));
-                printDialog.PrintVisual(image, Title);
-            }
-        }
-
         /// <summary>
-        /// Writes every model's drawings to the PNG files named in the registry (wiringPaths),
-        /// the pictures the assignment windows show.
+        /// Writes every model's drawings to the PNG files named in wiringPaths (defaults or the
+        /// registry's), the pictures the assignment windows show.
         /// </summary>
         private void buttonGeneratePNGFiles_Click(object sender, RoutedEventArgs e)
         {
