@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Threading;
@@ -34,15 +35,52 @@ namespace Dynacom.Calibration
             comboBoxInput.DisplayMemberPath = "MyText";
             comboBoxInput.SelectedValuePath = "MyKey";
 
-            CommandBindings.Add(new CommandBinding(ApplicationCommands.Help, (s, e) => Help.ShowHelp(ref _appConfig, "Data Verification.htm", Owner)));
-            InputBindings.Add(new KeyBinding(ApplicationCommands.Help, Key.F1, ModifierKeys.None));
-
-            _liveReadingBW.WorkerReportsProgress = true;
-            _liveReadingBW.DoWork += liveReadingBW_DoWork;
-            _liveReadingBW.ProgressChanged += (s, e) => { myLabelLiveReading.Content = _liveValue; buttonAdd.IsEnabled = _state != LiveReadingBWVerificationState.ADD_TO_VERIFICATION; };
-            _liveReadingBW.RunWorkerCompleted += (s, e) => Close();
-            _liveReadingBW.RunWorkerAsync();
+            addHelp();
+            initBackgroundWorker();
             comboBoxInput.SelectedIndex = 0;
+        }
+
+        private void addHelp()
+        {
+            RoutedUICommand commandHelp = new RoutedUICommand();
+            this.CommandBindings.Add(new CommandBinding(commandHelp, commandHelpExecuted, commandHelpCanExecute));
+            this.InputBindings.Add(new KeyBinding(commandHelp, Key.F1, ModifierKeys.None));
+        }
+
+        public void commandHelpExecuted(object sender, ExecutedRoutedEventArgs e)
+        {
+            Help.ShowHelp(ref _appConfig, "Data Verification.htm", this.Owner);
+        }
+
+        public void commandHelpCanExecute(object sender, CanExecuteRoutedEventArgs e)
+        {
+            e.CanExecute = true;
+        }
+
+        private void initBackgroundWorker()
+        {
+            _liveReadingBW.WorkerReportsProgress = true;
+            _liveReadingBW.DoWork += new DoWorkEventHandler(_liveReadingBW_DoWork);
+            _liveReadingBW.ProgressChanged += new ProgressChangedEventHandler(_liveReadingBW_ProgressChanged);
+            _liveReadingBW.RunWorkerCompleted += new RunWorkerCompletedEventHandler(_liveReadingBW_RunWorkerCompleted);
+            _liveReadingBW.RunWorkerAsync();
+        }
+
+        /// <summary>
+        /// Raised when the DoWork loop ends after a close request.
+        /// </summary>
+        void _liveReadingBW_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+            this.Close();
+        }
+
+        /// <summary>
+        /// Add stays off while a verification is being written.
+        /// </summary>
+        void _liveReadingBW_ProgressChanged(object sender, ProgressChangedEventArgs e)
+        {
+            this.myLabelLiveReading.Content = _liveValue;
+            this.buttonAdd.IsEnabled = _state != LiveReadingBWVerificationState.ADD_TO_VERIFICATION;
         }
 
         /// <summary>
@@ -61,7 +99,11 @@ namespace Dynacom.Calibration
                 case FlowComputer.FLOW_PRO:
                 case FlowComputer.ELITE_EXP:
                 case FlowComputer.EPLUS_TS:
-                    int analogInputs = _appConfig.flowComputerID == FlowComputer.ELITE_EXP ? 6 : _appConfig.flowComputerID == FlowComputer.FLOW_PRO ? 4 : 3;
+                    int analogInputs = 3;
+                    if (_appConfig.flowComputerID == FlowComputer.ELITE_EXP)
+                        analogInputs = 6;
+                    else if (_appConfig.flowComputerID == FlowComputer.FLOW_PRO)
+                        analogInputs = 4;
                     for (int i = 0; i < analogInputs; i++)
                         targets.Add(CalibrationTarget.ANALOG_INPUT_1 + i);
                     if (_appConfig.flowComputerID != FlowComputer.EPLUS_TS)
@@ -106,7 +148,7 @@ namespace Dynacom.Calibration
             }
         }
 
-        private void liveReadingBW_DoWork(object sender, DoWorkEventArgs e)
+        private void _liveReadingBW_DoWork(object sender, DoWorkEventArgs e)
         {
             while (!_finished)
             {
@@ -114,7 +156,10 @@ namespace Dynacom.Calibration
                 switch (_state)
                 {
                     case LiveReadingBWVerificationState.LIVE_READING:
-                        _liveValue = CalibrationRegisters.readLive(_appConfig, CalibrationRegisters.liveRegister(input), Module) ?? "No reading";
+                        string live = CalibrationRegisters.readLive(_appConfig, CalibrationRegisters.liveRegister(input), Module);
+                        if (live == null)
+                            live = "No reading";
+                        _liveValue = live;
                         _liveReadingBW.ReportProgress(0);
                         Thread.Sleep(500);
                         break;
@@ -123,7 +168,12 @@ namespace Dynacom.Calibration
                                      CalibrationRegisters.write(_appConfig, verifyRegister(input), 1, Module);
                         string message = added ? "Verification of " + input.ToString().Replace('_', ' ') + " added." : _appConfig.modbusTableFunctions.errorMessage;
                         Logger.Logger.Info(message, Module);
-                        Dispatcher.Invoke(() => MessageBox.Show(this, message, added ? "INFORMATION" : "ERROR", MessageBoxButton.OK, added ? MessageBoxImage.Information : MessageBoxImage.Error));
+                        // Shown on the window's thread, owned by the window; the worker waits until it
+                        // is closed.
+                        if (added)
+                            Dispatcher.Invoke(new Action<string>(showInformation), message);
+                        else
+                            Dispatcher.Invoke(new Action<string>(showError), message);
                         _state = LiveReadingBWVerificationState.LIVE_READING;
                         _liveReadingBW.ReportProgress(0);
                         break;
@@ -132,6 +182,16 @@ namespace Dynacom.Calibration
                         break;
                 }
             }
+        }
+
+        private void showInformation(string message)
+        {
+            MessageBox.Show(this, message, "INFORMATION", MessageBoxButton.OK, MessageBoxImage.Information);
+        }
+
+        private void showError(string message)
+        {
+            MessageBox.Show(this, message, "ERROR", MessageBoxButton.OK, MessageBoxImage.Error);
         }
 
         private void comboBoxInput_SelectionChanged(object sender, SelectionChangedEventArgs e)

@@ -1,3 +1,4 @@
+using System;
 using System.ComponentModel;
 using System.Threading;
 using System.Windows;
@@ -48,18 +49,64 @@ namespace Dynacom.Calibration
             Title = "Full Calibration - " + calibrationTarget.ToString().Replace('_', ' ');
             showSetPoint(1);
             Logger.Logger.Info("Initialize full calibration window. Selected calibration is " + calibrationTarget.ToString(), Module);
-
-            CommandBindings.Add(new CommandBinding(ApplicationCommands.Help, (s, e) => Help.ShowHelp(ref _appConfig, _helpID, Owner)));
-            InputBindings.Add(new KeyBinding(ApplicationCommands.Help, Key.F1, ModifierKeys.None));
-            KeyDown += (s, e) => { if (e.Key == Key.Escape) Close(); };
-
-            _state = calibrationTarget == CalibrationTarget.ANALOG_OUTPUT ? LiveReadingBWFullCalibrationState.INIT_OUTPUT : LiveReadingBWFullCalibrationState.LIVE_READING;
-            _liveReadingBW.WorkerReportsProgress = true;
-            _liveReadingBW.DoWork += liveReadingBW_DoWork;
-            _liveReadingBW.ProgressChanged += (s, e) => { myLabelLiveReading.Content = _liveValue; if (e.ProgressPercentage > 0) showSetPoint(e.ProgressPercentage); };
-            _liveReadingBW.RunWorkerCompleted += (s, e) => Close();
-            _liveReadingBW.RunWorkerAsync();
+            addHelp();
+            this.KeyDown += new KeyEventHandler(Esc_KeyDown);
+            initBackgroundWorker();
             textBoxInputValue.Focus();
+        }
+
+        private void Esc_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.Key == Key.Escape)
+                Close();
+        }
+
+        private void addHelp()
+        {
+            RoutedUICommand commandHelp = new RoutedUICommand();
+            this.CommandBindings.Add(new CommandBinding(commandHelp, commandHelpExecuted, commandHelpCanExecute));
+            this.InputBindings.Add(new KeyBinding(commandHelp, Key.F1, ModifierKeys.None));
+        }
+
+        public void commandHelpExecuted(object sender, ExecutedRoutedEventArgs e)
+        {
+            Help.ShowHelp(ref _appConfig, _helpID, this.Owner);
+        }
+
+        public void commandHelpCanExecute(object sender, CanExecuteRoutedEventArgs e)
+        {
+            e.CanExecute = true;
+        }
+
+        private void initBackgroundWorker()
+        {
+            if (_calibrationTarget == CalibrationTarget.ANALOG_OUTPUT)
+                _state = LiveReadingBWFullCalibrationState.INIT_OUTPUT;
+            else
+                _state = LiveReadingBWFullCalibrationState.LIVE_READING;
+            _liveReadingBW.WorkerReportsProgress = true;
+            _liveReadingBW.DoWork += new DoWorkEventHandler(_liveReadingBW_DoWork);
+            _liveReadingBW.ProgressChanged += new ProgressChangedEventHandler(_liveReadingBW_ProgressChanged);
+            _liveReadingBW.RunWorkerCompleted += new RunWorkerCompletedEventHandler(_liveReadingBW_RunWorkerCompleted);
+            _liveReadingBW.RunWorkerAsync();
+        }
+
+        /// <summary>
+        /// Raised when the DoWork loop ends, after the second set point or a close request.
+        /// </summary>
+        void _liveReadingBW_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+            this.Close();
+        }
+
+        /// <summary>
+        /// A progress value above 0 is the set point to show next.
+        /// </summary>
+        void _liveReadingBW_ProgressChanged(object sender, ProgressChangedEventArgs e)
+        {
+            this.myLabelLiveReading.Content = _liveValue;
+            if (e.ProgressPercentage > 0)
+                showSetPoint(e.ProgressPercentage);
         }
 
         private void showSetPoint(int setPoint)
@@ -78,7 +125,7 @@ namespace Dynacom.Calibration
         /// Runs until the state is CANCEL: set by closing the window, or by the worker after the
         /// second set point was written.
         /// </summary>
-        private void liveReadingBW_DoWork(object sender, DoWorkEventArgs e)
+        private void _liveReadingBW_DoWork(object sender, DoWorkEventArgs e)
         {
             RegisterNamesFC index = CalibrationRegisters.indexRegister(_calibrationTarget, _appConfig.flowComputerID);
             RegisterNamesFC value = CalibrationRegisters.valueRegister(_calibrationTarget, _appConfig.flowComputerID);
@@ -105,7 +152,9 @@ namespace Dynacom.Calibration
                             isCanceled = false;
                             Logger.Logger.Info("Full calibration type: " + _calibrationTarget.ToString() + "  successful", Module);
                             CalibrationAdditionals.readGrops(_appConfig, _calibrationTarget.ToString());
-                            Dispatcher.Invoke(() => MessageBox.Show(this, "Full Calibration Successful.", "INFORMATION", MessageBoxButton.OK, MessageBoxImage.Information));
+                            // The message boxes are shown on the window's thread, owned by the window; the
+                            // worker waits until they are closed.
+                            Dispatcher.Invoke(new Action(showSuccess));
                             _state = LiveReadingBWFullCalibrationState.CANCEL;
                         }
                         else
@@ -123,8 +172,18 @@ namespace Dynacom.Calibration
             if (CalibrationRegisters.write(_appConfig, register, code, Module))
                 return true;
             string error = _appConfig.modbusTableFunctions.errorMessage;
-            Dispatcher.Invoke(() => MessageBox.Show(this, error, "ERROR", MessageBoxButton.OK, MessageBoxImage.Error));
+            Dispatcher.Invoke(new Action<string>(showError), error);
             return false;
+        }
+
+        private void showSuccess()
+        {
+            MessageBox.Show(this, "Full Calibration Successful.", "INFORMATION", MessageBoxButton.OK, MessageBoxImage.Information);
+        }
+
+        private void showError(string error)
+        {
+            MessageBox.Show(this, error, "ERROR", MessageBoxButton.OK, MessageBoxImage.Error);
         }
 
         /// <summary>
