@@ -1426,40 +1426,12 @@ namespace Dynacom.Configure_Device
         }
 
         /// <summary>
-        /// Returns true at once if the area is already logged in. Otherwise it shows the login for
-        /// that area and returns its result. The Security object is built before the check, even
-        /// when it is not used.
+        /// The Security object is built before the check, even when it is not used.
         /// </summary>
         private bool checkSecurityType(Security.SecurityTypes securityType)
         {
-            bool isLoggedIn = false;
-
             Security.Security security = new Security.Security(ref _appConfig);
-            switch (securityType)
-            {
-                case Security.SecurityTypes.CALIBRATION:
-                    {
-                        isLoggedIn = _appConfig.securityArea.CalibrationLogged;
-                        break;
-                    }
-                case Security.SecurityTypes.OVERRIDE:
-                    {
-                        isLoggedIn = _appConfig.securityArea.OverrideLogged;
-                        break;
-                    }
-            }
-            if (isLoggedIn == true)
-            {
-                return true;
-            }
-            else
-            {
-                if (security.LogIn(securityType) == true)
-                {
-                    return true;
-                }
-            }
-            return false;
+            return security.checkSecurityType(securityType);
         }
 
         private void auxPipe1_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)

@@ -435,12 +435,8 @@ namespace Dynacom.Configure_Device
 
         private bool checkSecurityType(Security.SecurityTypes securityType)
         {
-            if (securityType == Security.SecurityTypes.CALIBRATION ? _appConfig.securityArea.CalibrationLogged : _appConfig.securityArea.OverrideLogged)
-            {
-                return true;
-            }
             Security.Security security = new Security.Security(ref _appConfig);
-            return security.LogIn(securityType);
+            return security.checkSecurityType(securityType);
         }
 
         /// <summary>
@@ -459,18 +455,65 @@ namespace Dynacom.Configure_Device
 
         #region Calibration
 
-        private void calibrationControlM1Pressure_MouseLeftButtonDown(object sender, MouseButtonEventArgs e) { setCalibrationPopUp(CalibrationMeter.GAS_1_METER_PRESSURE); }
-        private void calibrationControlM1Temperature_MouseLeftButtonDown(object sender, MouseButtonEventArgs e) { setCalibrationPopUp(CalibrationMeter.GAS_1_METER_TEMPERATURE); }
-        private void calibrationControlM1DP_MouseLeftButtonDown(object sender, MouseButtonEventArgs e) { setCalibrationPopUp(CalibrationMeter.GAS_1_METER_DP); }
-        private void calibrationControlM2Pressure_MouseLeftButtonDown(object sender, MouseButtonEventArgs e) { setCalibrationPopUp(CalibrationMeter.GAS_2_METER_PRESSURE); }
-        private void calibrationControlM2Temperature_MouseLeftButtonDown(object sender, MouseButtonEventArgs e) { setCalibrationPopUp(CalibrationMeter.GAS_2_METER_TEMPERATURE); }
-        private void calibrationControlM2DP_MouseLeftButtonDown(object sender, MouseButtonEventArgs e) { setCalibrationPopUp(CalibrationMeter.GAS_2_METER_DP); }
-        private void calibrationControlM3Pressure_MouseLeftButtonDown(object sender, MouseButtonEventArgs e) { setCalibrationPopUp(CalibrationMeter.OIL_METER_PRESSURE); }
-        private void calibrationControlM3Temperature_MouseLeftButtonDown(object sender, MouseButtonEventArgs e) { setCalibrationPopUp(CalibrationMeter.OIL_METER_TEMPERATURE); }
-        private void calibrationControlM3BSW_MouseLeftButtonDown(object sender, MouseButtonEventArgs e) { setCalibrationPopUp(CalibrationMeter.OIL_METER_BSW); }
-        private void calibrationControlM4Pressure_MouseLeftButtonDown(object sender, MouseButtonEventArgs e) { setCalibrationPopUp(CalibrationMeter.WATER_METER_PRESSURE); }
-        private void calibrationControlM4Temperature_MouseLeftButtonDown(object sender, MouseButtonEventArgs e) { setCalibrationPopUp(CalibrationMeter.WATER_METER_TEMPERATURE); }
-        private void calibrationControlEnclosureTemperature_MouseLeftButtonDown(object sender, MouseButtonEventArgs e) { setCalibrationPopUp(CalibrationMeter.ENCLOSURE_TEMPERATURE); }
+        private void calibrationControlM1Pressure_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        {
+            setCalibrationPopUp(CalibrationMeter.GAS_1_METER_PRESSURE);
+        }
+
+        private void calibrationControlM1Temperature_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        {
+            setCalibrationPopUp(CalibrationMeter.GAS_1_METER_TEMPERATURE);
+        }
+
+        private void calibrationControlM1DP_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        {
+            setCalibrationPopUp(CalibrationMeter.GAS_1_METER_DP);
+        }
+
+        private void calibrationControlM2Pressure_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        {
+            setCalibrationPopUp(CalibrationMeter.GAS_2_METER_PRESSURE);
+        }
+
+        private void calibrationControlM2Temperature_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        {
+            setCalibrationPopUp(CalibrationMeter.GAS_2_METER_TEMPERATURE);
+        }
+
+        private void calibrationControlM2DP_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        {
+            setCalibrationPopUp(CalibrationMeter.GAS_2_METER_DP);
+        }
+
+        private void calibrationControlM3Pressure_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        {
+            setCalibrationPopUp(CalibrationMeter.OIL_METER_PRESSURE);
+        }
+
+        private void calibrationControlM3Temperature_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        {
+            setCalibrationPopUp(CalibrationMeter.OIL_METER_TEMPERATURE);
+        }
+
+        private void calibrationControlM3BSW_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        {
+            setCalibrationPopUp(CalibrationMeter.OIL_METER_BSW);
+        }
+
+        private void calibrationControlM4Pressure_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        {
+            setCalibrationPopUp(CalibrationMeter.WATER_METER_PRESSURE);
+        }
+
+        private void calibrationControlM4Temperature_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        {
+            setCalibrationPopUp(CalibrationMeter.WATER_METER_TEMPERATURE);
+        }
+
+        private void calibrationControlEnclosureTemperature_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        {
+            setCalibrationPopUp(CalibrationMeter.ENCLOSURE_TEMPERATURE);
+        }
 
         private CalibrationPopupTagInfo calibrationTag()
         {
@@ -549,8 +592,18 @@ namespace Dynacom.Configure_Device
             }
             else if (assignment == 10 && multivariableTarget.HasValue)
             {
-                calibrationPopupMenuTitle.Content = multivariableTarget == CalibrationTarget.MULTIVARIABLE_DP ? "Multivariable DP" :
-                    multivariableTarget == CalibrationTarget.MULTIVARIABLE_PF ? "Multivariable Pressure" : "Multivariable Temperature";
+                if (multivariableTarget == CalibrationTarget.MULTIVARIABLE_DP)
+                {
+                    calibrationPopupMenuTitle.Content = "Multivariable DP";
+                }
+                else if (multivariableTarget == CalibrationTarget.MULTIVARIABLE_PF)
+                {
+                    calibrationPopupMenuTitle.Content = "Multivariable Pressure";
+                }
+                else
+                {
+                    calibrationPopupMenuTitle.Content = "Multivariable Temperature";
+                }
                 tag.target = multivariableTarget.Value;
             }
             else
@@ -573,10 +626,25 @@ namespace Dynacom.Configure_Device
             calibrationPopup.IsOpen = true;
         }
 
-        private void myButtonResetCalibration_Click(object sender, RoutedEventArgs e) { raiseEvent(EventType.CALIBRATION_RESET, sender, e); }
-        private void myButtonOffsetCalibration_Click(object sender, RoutedEventArgs e) { raiseEvent(EventType.CALIBRATION_OFFSET, sender, e); }
-        private void myButtonFullCalibration_Click(object sender, RoutedEventArgs e) { raiseEvent(EventType.CALIBRATION_FULL, sender, e); }
-        private void myButtonDataVerification_Click(object sender, RoutedEventArgs e) { raiseEvent(EventType.DATA_VERIFICATION, sender, e); }
+        private void myButtonResetCalibration_Click(object sender, RoutedEventArgs e)
+        {
+            raiseEvent(EventType.CALIBRATION_RESET, sender, e);
+        }
+
+        private void myButtonOffsetCalibration_Click(object sender, RoutedEventArgs e)
+        {
+            raiseEvent(EventType.CALIBRATION_OFFSET, sender, e);
+        }
+
+        private void myButtonFullCalibration_Click(object sender, RoutedEventArgs e)
+        {
+            raiseEvent(EventType.CALIBRATION_FULL, sender, e);
+        }
+
+        private void myButtonDataVerification_Click(object sender, RoutedEventArgs e)
+        {
+            raiseEvent(EventType.DATA_VERIFICATION, sender, e);
+        }
 
         /// <summary>
         /// Writes 0 to the calibration index register of the target chosen in the popup.
@@ -637,18 +705,65 @@ namespace Dynacom.Configure_Device
 
         #region Overrides
 
-        private void overrideControlM1Pressure_MouseLeftButtonDown(object sender, MouseButtonEventArgs e) { raiseEvent(EventType.OVERRIDE_M1_PRESSURE, sender, e); }
-        private void overrideControlM2Pressure_MouseLeftButtonDown(object sender, MouseButtonEventArgs e) { raiseEvent(EventType.OVERRIDE_M2_PRESSURE, sender, e); }
-        private void overrideControlM3Pressure_MouseLeftButtonDown(object sender, MouseButtonEventArgs e) { raiseEvent(EventType.OVERRIDE_M3_PRESSURE, sender, e); }
-        private void overrideControlM4Pressure_MouseLeftButtonDown(object sender, MouseButtonEventArgs e) { raiseEvent(EventType.OVERRIDE_M4_PRESSURE, sender, e); }
-        private void overrideControlM1Temperature_MouseLeftButtonDown(object sender, MouseButtonEventArgs e) { raiseEvent(EventType.OVERRIDE_M1_TEMPERATURE, sender, e); }
-        private void overrideControlM2Temperature_MouseLeftButtonDown(object sender, MouseButtonEventArgs e) { raiseEvent(EventType.OVERRIDE_M2_TEMPERATURE, sender, e); }
-        private void overrideControlM3Temperature_MouseLeftButtonDown(object sender, MouseButtonEventArgs e) { raiseEvent(EventType.OVERRIDE_M3_TEMPERATURE, sender, e); }
-        private void overrideControlM4Temperature_MouseLeftButtonDown(object sender, MouseButtonEventArgs e) { raiseEvent(EventType.OVERRIDE_M4_TEMPERATURE, sender, e); }
-        private void overrideControlM3BSW_MouseLeftButtonDown(object sender, MouseButtonEventArgs e) { raiseEvent(EventType.OVERRIDE_M3_BSW, sender, e); }
-        private void overrideControlDateTime_MouseLeftButtonDown(object sender, MouseButtonEventArgs e) { raiseEvent(EventType.OVERRIDE_DATE_TIME, sender, e); }
-        private void overrideControlSwitchOutput_MouseLeftButtonDown(object sender, MouseButtonEventArgs e) { raiseEvent(EventType.OVERRIDE_SW, sender, e); }
-        private void switchOutputMeter1_myEvent(object sender, EventArgs e) { raiseEvent(EventType.LIVE_SWITCH, sender, e); }
+        private void overrideControlM1Pressure_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        {
+            raiseEvent(EventType.OVERRIDE_M1_PRESSURE, sender, e);
+        }
+
+        private void overrideControlM2Pressure_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        {
+            raiseEvent(EventType.OVERRIDE_M2_PRESSURE, sender, e);
+        }
+
+        private void overrideControlM3Pressure_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        {
+            raiseEvent(EventType.OVERRIDE_M3_PRESSURE, sender, e);
+        }
+
+        private void overrideControlM4Pressure_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        {
+            raiseEvent(EventType.OVERRIDE_M4_PRESSURE, sender, e);
+        }
+
+        private void overrideControlM1Temperature_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        {
+            raiseEvent(EventType.OVERRIDE_M1_TEMPERATURE, sender, e);
+        }
+
+        private void overrideControlM2Temperature_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        {
+            raiseEvent(EventType.OVERRIDE_M2_TEMPERATURE, sender, e);
+        }
+
+        private void overrideControlM3Temperature_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        {
+            raiseEvent(EventType.OVERRIDE_M3_TEMPERATURE, sender, e);
+        }
+
+        private void overrideControlM4Temperature_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        {
+            raiseEvent(EventType.OVERRIDE_M4_TEMPERATURE, sender, e);
+        }
+
+        private void overrideControlM3BSW_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        {
+            raiseEvent(EventType.OVERRIDE_M3_BSW, sender, e);
+        }
+
+        private void overrideControlDateTime_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        {
+            raiseEvent(EventType.OVERRIDE_DATE_TIME, sender, e);
+        }
+
+        private void overrideControlSwitchOutput_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        {
+            raiseEvent(EventType.OVERRIDE_SW, sender, e);
+        }
+
+        private void switchOutputMeter1_myEvent(object sender, EventArgs e)
+        {
+            raiseEvent(EventType.LIVE_SWITCH, sender, e);
+        }
 
         private void openOverrideDialog(OverrideType overrideType)
         {
@@ -714,7 +829,10 @@ namespace Dynacom.Configure_Device
             testRequestButton.Visibility = visibility;
         }
 
-        private void testRequestButton_MouseLeftButtonDown(object sender, MouseButtonEventArgs e) { raiseEvent(EventType.TEST_REQUEST, sender, e); }
+        private void testRequestButton_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        {
+            raiseEvent(EventType.TEST_REQUEST, sender, e);
+        }
 
         #endregion
 
@@ -723,34 +841,85 @@ namespace Dynacom.Configure_Device
         /// <summary>
         /// Settings windows open only in configuration mode; the screen is redrawn after each.
         /// </summary>
-        private void showSettings(Func<Window> createWindow)
+        private void startAssignments(MeterTypeForAssignment meterType)
         {
             if (_screenMode == activeScreen.CONFIGURATION)
             {
-                createWindow().ShowDialog();
+                AssignmentsWindow assignmentsWindow = new AssignmentsWindow(ref _appConfig, meterType, _owner);
+                assignmentsWindow.ShowDialog();
                 refresh();
             }
         }
 
-        private void startAssignments(MeterTypeForAssignment meterType)
+        private void m1PressureMeter_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
-            showSettings(() => new AssignmentsWindow(ref _appConfig, meterType, _owner));
+            startAssignments(MeterTypeForAssignment.M1_PRESSURE);
         }
 
-        private void m1PressureMeter_MouseLeftButtonDown(object sender, MouseButtonEventArgs e) { startAssignments(MeterTypeForAssignment.M1_PRESSURE); }
-        private void m2PressureMeter_MouseLeftButtonDown(object sender, MouseButtonEventArgs e) { startAssignments(MeterTypeForAssignment.M2_PRESSURE); }
-        private void m3PressureMeter_MouseLeftButtonDown(object sender, MouseButtonEventArgs e) { startAssignments(MeterTypeForAssignment.M3_PRESSURE); }
-        private void m4PressureMeter_MouseLeftButtonDown(object sender, MouseButtonEventArgs e) { startAssignments(MeterTypeForAssignment.M4_PRESSURE); }
-        private void m1TemperatureMeter_MouseLeftButtonDown(object sender, MouseButtonEventArgs e) { startAssignments(MeterTypeForAssignment.M1_TEMPERATURE); }
-        private void m2TemperatureMeter_MouseLeftButtonDown(object sender, MouseButtonEventArgs e) { startAssignments(MeterTypeForAssignment.M2_TEMPERATURE); }
-        private void m3TemperatureMeter_MouseLeftButtonDown(object sender, MouseButtonEventArgs e) { startAssignments(MeterTypeForAssignment.M3_TEMPERATURE); }
-        private void m4TemperatureMeter_MouseLeftButtonDown(object sender, MouseButtonEventArgs e) { startAssignments(MeterTypeForAssignment.M4_TEMPERATURE); }
-        private void m3BSWMeter_MouseLeftButtonDown(object sender, MouseButtonEventArgs e) { startAssignments(MeterTypeForAssignment.M3_BSW); }
-        private void m1MainMeterDP_MouseLeftButtonDown(object sender, MouseButtonEventArgs e) { startAssignments(MeterTypeForAssignment.M1_MAIN_METER_DP); }
-        private void m2MainMeterDP_MouseLeftButtonDown(object sender, MouseButtonEventArgs e) { startAssignments(MeterTypeForAssignment.M2_MAIN_METER_DP); }
-        private void analogOutputGauge_MouseLeftButtonDown(object sender, MouseButtonEventArgs e) { startAssignments(MeterTypeForAssignment.ANALOG_OUTPUT); }
-        private void switchOutputMeter1_MouseLeftButtonDown(object sender, MouseButtonEventArgs e) { startAssignments(MeterTypeForAssignment.SWITCH); }
-        private void statusInputsMeter1_MouseLeftButtonDown(object sender, MouseButtonEventArgs e) { startAssignments(MeterTypeForAssignment.STATUS); }
+        private void m2PressureMeter_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        {
+            startAssignments(MeterTypeForAssignment.M2_PRESSURE);
+        }
+
+        private void m3PressureMeter_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        {
+            startAssignments(MeterTypeForAssignment.M3_PRESSURE);
+        }
+
+        private void m4PressureMeter_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        {
+            startAssignments(MeterTypeForAssignment.M4_PRESSURE);
+        }
+
+        private void m1TemperatureMeter_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        {
+            startAssignments(MeterTypeForAssignment.M1_TEMPERATURE);
+        }
+
+        private void m2TemperatureMeter_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        {
+            startAssignments(MeterTypeForAssignment.M2_TEMPERATURE);
+        }
+
+        private void m3TemperatureMeter_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        {
+            startAssignments(MeterTypeForAssignment.M3_TEMPERATURE);
+        }
+
+        private void m4TemperatureMeter_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        {
+            startAssignments(MeterTypeForAssignment.M4_TEMPERATURE);
+        }
+
+        private void m3BSWMeter_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        {
+            startAssignments(MeterTypeForAssignment.M3_BSW);
+        }
+
+        private void m1MainMeterDP_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        {
+            startAssignments(MeterTypeForAssignment.M1_MAIN_METER_DP);
+        }
+
+        private void m2MainMeterDP_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        {
+            startAssignments(MeterTypeForAssignment.M2_MAIN_METER_DP);
+        }
+
+        private void analogOutputGauge_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        {
+            startAssignments(MeterTypeForAssignment.ANALOG_OUTPUT);
+        }
+
+        private void switchOutputMeter1_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        {
+            startAssignments(MeterTypeForAssignment.SWITCH);
+        }
+
+        private void statusInputsMeter1_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        {
+            startAssignments(MeterTypeForAssignment.STATUS);
+        }
 
         /// <summary>
         /// The gas meter drawing opens the meter settings of the drawn type for the selected well
@@ -758,21 +927,111 @@ namespace Dynacom.Configure_Device
         /// </summary>
         private void gasMeter_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
-            TSWellMeterType meterType = _mainMeterType == MainMeterType.WEDGE ? TSWellMeterType.WEDGE :
-                _mainMeterType == MainMeterType.SMART_CONE ? TSWellMeterType.SmartCone : TSWellMeterType.ORIFICE;
+            if (_screenMode == activeScreen.CONFIGURATION)
+            {
+                startGasMeterForm();
+            }
+        }
+
+        private void startGasMeterForm()
+        {
+            TSWellMeterType meterType;
+            switch (_mainMeterType)
+            {
+                case MainMeterType.WEDGE:
+                    meterType = TSWellMeterType.WEDGE;
+                    break;
+                case MainMeterType.SMART_CONE:
+                    meterType = TSWellMeterType.SmartCone;
+                    break;
+                default:
+                    meterType = TSWellMeterType.ORIFICE;
+                    break;
+            }
             int well = _appConfig.getUInt16(RegisterNamesFC.WELL_NUMBER);
             if (well < 1 || well > 8)
             {
                 well = 1;
             }
-            showSettings(() => new MainMeterSettingsWindowTS(ref _appConfig, _owner, meterType, well));
+            MainMeterSettingsWindowTS mainMeterSettingsWindow = new MainMeterSettingsWindowTS(ref _appConfig, _owner, meterType, well);
+            mainMeterSettingsWindow.ShowDialog();
+            refresh();
         }
 
-        private void flowMonitorGas_MouseLeftButtonDown(object sender, MouseButtonEventArgs e) { showSettings(() => new TSGasMeterSettings(ref _appConfig, _owner)); }
-        private void oilMeter_MouseLeftButtonDown(object sender, MouseButtonEventArgs e) { showSettings(() => new TSOilMeterSettings(ref _appConfig, _owner)); }
-        private void waterMeter_MouseLeftButtonDown(object sender, MouseButtonEventArgs e) { showSettings(() => new TSWaterMeterSettings(ref _appConfig, _owner)); }
-        private void productsMeter_MouseLeftButtonDown(object sender, MouseButtonEventArgs e) { showSettings(() => new ProductsEPlusTS(ref _appConfig, _owner)); }
-        private void wellSelectorMeter_MouseLeftButtonDown(object sender, MouseButtonEventArgs e) { showSettings(() => new WellSelectionWindow(ref _appConfig, _owner)); }
+        private void flowMonitorGas_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        {
+            if (_screenMode == activeScreen.CONFIGURATION)
+            {
+                startGasSettingsForm();
+            }
+        }
+
+        private void startGasSettingsForm()
+        {
+            TSGasMeterSettings gasMeterSettings = new TSGasMeterSettings(ref _appConfig, _owner);
+            gasMeterSettings.ShowDialog();
+            refresh();
+        }
+
+        private void oilMeter_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        {
+            if (_screenMode == activeScreen.CONFIGURATION)
+            {
+                startOilSettingsForm();
+            }
+        }
+
+        private void startOilSettingsForm()
+        {
+            TSOilMeterSettings oilMeterSettings = new TSOilMeterSettings(ref _appConfig, _owner);
+            oilMeterSettings.ShowDialog();
+            refresh();
+        }
+
+        private void waterMeter_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        {
+            if (_screenMode == activeScreen.CONFIGURATION)
+            {
+                startWaterSettingsForm();
+            }
+        }
+
+        private void startWaterSettingsForm()
+        {
+            TSWaterMeterSettings waterMeterSettings = new TSWaterMeterSettings(ref _appConfig, _owner);
+            waterMeterSettings.ShowDialog();
+            refresh();
+        }
+
+        private void productsMeter_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        {
+            if (_screenMode == activeScreen.CONFIGURATION)
+            {
+                startProducts();
+            }
+        }
+
+        private void startProducts()
+        {
+            ProductsEPlusTS productsForm = new ProductsEPlusTS(ref _appConfig, _owner);
+            productsForm.ShowDialog();
+            refresh();
+        }
+
+        private void wellSelectorMeter_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        {
+            if (_screenMode == activeScreen.CONFIGURATION)
+            {
+                startWellSelection();
+            }
+        }
+
+        private void startWellSelection()
+        {
+            WellSelectionWindow wellSelectionWindow = new WellSelectionWindow(ref _appConfig, _owner);
+            wellSelectionWindow.ShowDialog();
+            refresh();
+        }
 
         #endregion
 

@@ -58,6 +58,40 @@ namespace Dynacom.Security
         {
             return LogIn(securityType, true);
         }
+        /// <summary>
+        /// Returns true at once if the area is already logged in. Otherwise it shows the login for
+        /// that area and returns its result.
+        /// </summary>
+        public bool checkSecurityType(SecurityTypes securityType)
+        {
+            bool isLoggedIn = false;
+
+            switch (securityType)
+            {
+                case SecurityTypes.CALIBRATION:
+                    {
+                        isLoggedIn = _appConfig.securityArea.CalibrationLogged;
+                        break;
+                    }
+                case SecurityTypes.OVERRIDE:
+                    {
+                        isLoggedIn = _appConfig.securityArea.OverrideLogged;
+                        break;
+                    }
+            }
+            if (isLoggedIn == true)
+            {
+                return true;
+            }
+            else
+            {
+                if (LogIn(securityType) == true)
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
         public void LogOff(SecurityTypes securityType)
         {
             switch (securityType)
