@@ -91,8 +91,19 @@ namespace Dynacom
             try
             {
                 InitUnitSystem();
-                List<ModBusTableElement> elements = _appConfig.modbusTableFunctions.modbusTable.Cast<ModBusTableElement>().Where(element => element.isCFG).ToList();
-                int width = elements.Count > 0 ? elements.Max(element => element.registerName.Length) + 2 : 0;
+                List<ModBusTableElement> elements = new List<ModBusTableElement>();
+                int width = 0;
+                foreach (ModBusTableElement element in _appConfig.modbusTableFunctions.modbusTable)
+                {
+                    if (element.isCFG)
+                    {
+                        elements.Add(element);
+                        if (element.registerName.Length + 2 > width)
+                        {
+                            width = element.registerName.Length + 2;
+                        }
+                    }
+                }
 
                 using (StreamWriter writer = new StreamWriter(sfd.FileName))
                 {

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Text;
 using System.Text.RegularExpressions;
 using MBusTable;
 
@@ -49,14 +50,24 @@ namespace Dynacom
         public string replaceRegWithValues(string html, List<ushort> registers)
         {
             bool unitsUpdated = false;
-            return _placeholder.Replace(html, match =>
+            StringBuilder page = new StringBuilder();
+            int position = 0;
+            foreach (Match match in _placeholder.Matches(html))
             {
+                page.Append(html, position, match.Index - position);
+                position = match.Index + match.Length;
                 ushort register;
                 ModBusTableElement element;
                 if (!tryGetRegister(match.Groups[1].Value, out register, out element) || !registers.Contains(register))
-                    return match.Value;
+                {
+                    page.Append(match.Value);
+                    continue;
+                }
                 if (element != null)
-                    return element.valueStringLive ?? string.Empty;
+                {
+                    page.Append(element.valueStringLive);
+                    continue;
+                }
                 // Unit texts follow the unit registers just read, so they are worked out again
                 // once per page.
                 if (!unitsUpdated)
@@ -64,8 +75,10 @@ namespace Dynacom
                     units().updateValues();
                     unitsUpdated = true;
                 }
-                return _units.getUnit(register);
-            });
+                page.Append(_units.getUnit(register));
+            }
+            page.Append(html, position, html.Length - position);
+            return page.ToString();
         }
 
         /// <summary>

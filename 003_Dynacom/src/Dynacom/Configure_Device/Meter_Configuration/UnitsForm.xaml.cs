@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using Dynacom.BasicClasses;
@@ -97,7 +96,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration
         /// </summary>
         internal override void setUserDefinedValues()
         {
-            needToRefreshUnits = !readUnits().SequenceEqual(_unitsOnOpen);
+            needToRefreshUnits = unitsChanged();
             if (needToRefreshUnits)
             {
                 DefaultValues.setDefaultValues(_appConfig, _meterType);
@@ -107,7 +106,25 @@ namespace Dynacom.Configure_Device.Meter_Configuration
 
         private ushort[] readUnits()
         {
-            return _unitRegisters.Select(register => _appConfig.getUInt16(register)).ToArray();
+            ushort[] units = new ushort[_unitRegisters.Length];
+            for (int i = 0; i < _unitRegisters.Length; i++)
+            {
+                units[i] = _appConfig.getUInt16(_unitRegisters[i]);
+            }
+            return units;
+        }
+
+        private bool unitsChanged()
+        {
+            ushort[] units = readUnits();
+            for (int i = 0; i < units.Length; i++)
+            {
+                if (units[i] != _unitsOnOpen[i])
+                {
+                    return true;
+                }
+            }
+            return false;
         }
 
         /// <summary>
@@ -128,8 +145,22 @@ namespace Dynacom.Configure_Device.Meter_Configuration
         {
             bool gas = _appConfig.getUInt16(RegisterNamesFC.GAS_OR_LIQUID) == 0;
             bool bblForGas = _appConfig.flowComputerID == FlowComputer.ECHART_PLUS || _appConfig.flowComputerID == FlowComputer.FLOW_PRO;
-            return comboboxData("MCF", "KM3", "CF", "M3", "BBL")
-                .Where(unit => gas ? unit.MyKey < 4 || bblForGas : unit.MyKey >= 3).ToList();
+            List<ComboboxObject> units = new List<ComboboxObject>();
+            foreach (ComboboxObject unit in comboboxData("MCF", "KM3", "CF", "M3", "BBL"))
+            {
+                if (gas)
+                {
+                    if (unit.MyKey < 4 || bblForGas)
+                    {
+                        units.Add(unit);
+                    }
+                }
+                else if (unit.MyKey >= 3)
+                {
+                    units.Add(unit);
+                }
+            }
+            return units;
         }
 
         /// <summary>
@@ -137,7 +168,12 @@ namespace Dynacom.Configure_Device.Meter_Configuration
         /// </summary>
         private static List<ComboboxObject> comboboxData(params string[] texts)
         {
-            return texts.Select((text, key) => new ComboboxObject { MyText = key + " - " + text, MyKey = key }).ToList();
+            List<ComboboxObject> list = new List<ComboboxObject>();
+            for (int key = 0; key < texts.Length; key++)
+            {
+                list.Add(new ComboboxObject { MyText = key + " - " + texts[key], MyKey = key });
+            }
+            return list;
         }
 
         private static void setList(ComboBox comboBox, List<ComboboxObject> items)
