@@ -16,13 +16,12 @@ namespace PRIVORA.Dynacom.Common
         /// <summary>
         /// Initializes a new instance of the <see cref="CheckableCommandViewModel"/> class.
         /// </summary>
-        /// <param name="isSeparator">true for a separator line.</param>
+        /// <param name="isSeparator">true for a separator line; nothing draws separators, so it is not kept.</param>
         /// <param name="isChecked">the initial check mark.</param>
         /// <param name="displayName">the line's text, also the command's parameter.</param>
         /// <param name="command">the command the line runs.</param>
         public CheckableCommandViewModel(bool isSeparator, bool isChecked, string displayName, ICommand command)
         {
-            this.IsSeparator = isSeparator;
             this.isChecked = isChecked;
             this.DisplayName = displayName;
             this.Command = command;
@@ -32,11 +31,6 @@ namespace PRIVORA.Dynacom.Common
         /// Raised when the check mark changes.
         /// </summary>
         public event PropertyChangedEventHandler PropertyChanged;
-
-        /// <summary>
-        /// Gets a value indicating whether the line is a separator.
-        /// </summary>
-        public bool IsSeparator { get; private set; }
 
         /// <summary>
         /// Gets the line's text.
