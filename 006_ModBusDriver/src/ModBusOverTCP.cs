@@ -68,7 +68,7 @@ namespace ModBusDriver
         /// <returns></returns>
         public Boolean sendMessage(byte[] messagePDU)
         {
-            byte[] message = new byte[256];
+            byte[] message = new byte[260];   //The largest reply: 7 header bytes and a 253-byte PDU
             byte[] TCPMessage = null;
 
             switch (_parameters.protocol)

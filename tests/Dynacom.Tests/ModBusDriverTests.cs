@@ -29,6 +29,10 @@ namespace Dynacom.Tests
             Assert.True(modbus.writeRegInt32((ushort)(r + 1), -123456789), modbus.errorMessage);
             Assert.True(modbus.readRegInt32((ushort)(r + 1), ref int32), modbus.errorMessage);
             Assert.Equal(-123456789, int32);
+            // The E-Plus TS last-well chart reads 125 registers from 426: 250 data bytes.
+            byte[] packet = modbus.readForGroup(426, 125);
+            Assert.True(packet != null, modbus.errorMessage);
+            Assert.Equal(250, packet.Length);
             // 3.25f is 0x40500000: ABCD with floatHiLoOrder, CDAB without.
             foreach (bool fourBytes in new[] { false, true })
                 foreach (bool hiLo in new[] { false, true })
@@ -46,8 +50,8 @@ namespace Dynacom.Tests
                         Assert.Equal(hiLo ? 0x40500000 : 0x00004050, int32);
                     }
                 }
-            Assert.Equal(14u, parameter.statistic.RequestSent);
-            Assert.Equal(14u, parameter.statistic.ResponseRecived);
+            Assert.Equal(15u, parameter.statistic.RequestSent);
+            Assert.Equal(15u, parameter.statistic.ResponseRecived);
             Assert.True(modbus.closeModBusCommunication(), modbus.errorMessage);
         }
 
