@@ -117,15 +117,19 @@ namespace ModBusDriver
 
             //Receive the respond over TCP
             int index = 0;
+            // A Modbus exception reply is 9 bytes over TCP, 5 over TCP_RTU, and its function code
+            // (byte 7 or 1) has bit 7 set.
+            int exceptionSize = (_parameters.protocol == Protocol.TCP) ? 9 : 5;
+            int functionCode = (_parameters.protocol == Protocol.TCP) ? 7 : 1;
             rxSignal = true;
             try
             {
-                // Receive is accumulated until exactly _expectedSize bytes have arrived. The
-                // socket ReceiveTimeout can also end the wait by throwing, which is handled as a
-                // timeout below.
+                // Receive is accumulated until exactly _expectedSize bytes have arrived, or an
+                // exception reply is in. The socket ReceiveTimeout can also end the wait by
+                // throwing, which is handled as a timeout below.
                 while ((index = index + _server.Receive(message, index, _expectedSize - index, SocketFlags.None)) != _expectedSize)
                 {
-                    if (_timerElapsed)
+                    if (_timerElapsed || (index == exceptionSize && (message[functionCode] & 0x80) != 0))
                         break;
                     Thread.Sleep(10);
                 }
@@ -139,14 +143,14 @@ namespace ModBusDriver
             _timer.Stop();
 
             // After a timeout the connection is rebuilt so that late bytes from this exchange
-            // cannot be read as the next response. A Modbus exception reply (9 bytes over TCP,
-            // 5 over TCP_RTU) is shorter than the expected reply: it is decoded after the timeout.
+            // cannot be read as the next response; an exception reply that came in as the timer
+            // ran out is still decoded.
             if (_timerElapsed)
             {
                 //Closing an reopening TCP socket
                 disconnect();
                 connect(_parameters.ipAddress, _parameters.ipPort);
-                if (index != ((_parameters.protocol == Protocol.TCP) ? 9 : 5))
+                if (index != exceptionSize)
                 {
                     errorMessage = "No response, timeout";
                     _parameters.statistic.TimeOuts++;

@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -64,8 +65,10 @@ namespace Dynacom.Tests
             ModBusParameter parameter = FlowComputerHost.Tcp(protocol);
             var modbus = new ModBus(parameter);
             Assert.True(modbus.openModBusCommunication(), modbus.errorMessage);
+            var watch = Stopwatch.StartNew();
             Assert.False(modbus.readRegInt16(5000, ref value));
             Assert.Equal("ModBus exception:  Illegal data address", modbus.errorMessage);
+            Assert.True(watch.ElapsedMilliseconds < parameter.timeout, "the exception reply waited for the timeout");
             parameter.unitID = 7; // no device answers unit 7
             Assert.False(modbus.readRegInt16(3000, ref value));
             Assert.Equal("No response, timeout", modbus.errorMessage);
