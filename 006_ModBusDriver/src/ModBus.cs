@@ -565,8 +565,8 @@ namespace ModBusDriver
                     {
                         _canceled = false;
                         _serialModBus.cancel = _cancel;
-                        // On cancel the method returns at once and clears _cancel, so the next
-                        // call starts uncancelled.
+                        // On cancel the method returns without a retry and clears _cancel, so the
+                        // next call starts uncancelled.
                         if (!(retValue = _serialModBus.sendRTUMessage(data)))
                         {
                             _errorMessage = _serialModBus.modBussError;

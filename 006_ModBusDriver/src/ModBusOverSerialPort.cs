@@ -232,9 +232,10 @@ namespace ModBusDriver
    
             try
             {
-                // The wait ends only on an exact byte count, a timeout or a cancel. If more bytes
-                // arrive than expected, it waits until the timeout.
-                while (_serialPort.BytesToRead != _expectedSize && !_timerElapsed && !_cancel)
+                // The wait ends only on an exact byte count or a timeout, also on a cancel, so that
+                // the reply is on the line to be discarded, not taken by the next request. If more
+                // bytes arrive than expected, it waits until the timeout.
+                while (_serialPort.BytesToRead != _expectedSize && !_timerElapsed)
                     Thread.Sleep(10);
             }
             catch (Exception ex)

@@ -133,6 +133,48 @@ namespace Dynacom.Tests
             Assert.True(modbus.closeModBusCommunication(), modbus.errorMessage);
         }
 
+        [Theory]
+        [InlineData(Protocol.SerialRTU)]
+        [InlineData(Protocol.SerialASCII)]
+        public void Serial_CancelledReadLeavesNoReplyForTheNextRead(Protocol protocol)
+        {
+            byte[] reply = new byte[] { 1, 3, 2, 0xFB, 0x2E }; // -1234, the cancelled read's reply
+            using var pty = new PtyPair();
+            Stream line = pty.OpenLine();
+            Device.Start(() =>
+            {
+                // The first reply comes late: the read is cancelled before it is on the line.
+                try
+                {
+                    line.ReadAtLeast(new byte[17], protocol == Protocol.SerialRTU ? 8 : 17);
+                    Thread.Sleep(500);
+                    line.Write(protocol == Protocol.SerialRTU ? Device.Rtu(reply) : Device.Ascii(reply));
+                    Thread.Sleep(100);
+                    FlowComputerHost.Device.Serve(line, protocol == Protocol.SerialRTU ? Framing.Rtu : Framing.Ascii);
+                }
+                catch (IOException)
+                {
+                    // The pty pair was closed.
+                }
+            });
+            var parameter = new ModBusParameter { protocol = protocol, comPortName = pty.Port, timeout = 2000 };
+            var modbus = new ModBus(parameter);
+            Assert.True(modbus.openModBusCommunication(), modbus.errorMessage);
+            short value = 0;
+            bool cancelledRead = true;
+            var read = new Thread(() => cancelledRead = modbus.readRegInt16(3600, ref value));
+            read.Start();
+            Thread.Sleep(100);
+            modbus.cancel = true;
+            read.Join();
+            Assert.False(cancelledRead);
+            Assert.Equal("Aborted by user!", modbus.errorMessage);
+
+            Assert.True(modbus.readRegInt16(3601, ref value), modbus.errorMessage);
+            Assert.Equal(0, value);
+            modbus.closeModBusCommunication();
+        }
+
         [Fact]
         public void Ascii_RejectsBadLrcAndBadFrameEnd()
         {
