@@ -583,6 +583,7 @@ namespace MBusTable
                         else
                         {
                             isFloat = false;
+                            _modBus.fourBytesRegister = false;
                             if (!first)
                             {
                                 numberOfReg =(ushort)((element.address - startRegister) + element.numberOfBytes/2);
@@ -593,7 +594,6 @@ namespace MBusTable
                               
 
                                 position += element.numberOfBytes;
-                                _modBus.fourBytesRegister = false;
                             }
                             else
                             {

@@ -49,6 +49,7 @@ namespace Dynacom.Tests
             table.addElement("TEMP", 3400, 2, ModbusValueType.INT16_FIXED1, Permission.READ_WRITE, "G", 12.3m, true);
             table.addElement("COUNT", 3401, 4, ModbusValueType.INT32, Permission.READ_WRITE, "G", -5, true);
             table.addElement("FACTOR", 3500, 4, ModbusValueType.FLOAT, Permission.READ_WRITE, "GF", 2.5f, true);
+            table.addElement("LEVEL", 3402, 2, ModbusValueType.INT16, Permission.READ_WRITE, "GI", (short)-7, true);
             // Packet records as the reports read them: 601 type 1 at 47000, 411 at 45023.
             for (int i = 0; i < 122; i++)
                 table.addElement("A" + i, (ushort)(47000 + i), 2, ModbusValueType.INT16, Permission.READ, "P601", 0, false);
@@ -74,6 +75,11 @@ namespace Dynacom.Tests
             Assert.True(table.writeGroup("GF"), table.modbus.errorMessage);
             Assert.True(table.modbus.readFloat(3500, ref factor), table.modbus.errorMessage);
             Assert.Equal(2.5f, factor);
+            // A one-element integer group after the four-byte float access goes out as one UINT16.
+            Assert.True(table.writeGroup("GI"), table.modbus.errorMessage);
+            table.setElementValue("LEVEL", (short)0);
+            Assert.True(table.readGroup("GI"), table.errorMessage);
+            Assert.Equal((short)-7, table.getElementValue("LEVEL"));
             Assert.True(table.readPacketData(601, 5, 1), table.errorMessage);
             Assert.Equal((short)601, table.getElementValue("A0"));
             Assert.True(table.readRegister("FACTOR"), table.errorMessage);
