@@ -47,5 +47,23 @@ namespace Dynacom.Tests
             Buffer.BlockCopy(f, t + 84, sections, 24, 8);
             Assert.Equal(new[] { 1, 1103, 1, 1128, 1, 1140, 200, 200 }, sections);
         }
+
+        [Fact]
+        public void AddEvent_WritesAnUnmappedCodeAsTextAtTable99Offset99()
+        {
+            var cfx = new CFXV8();
+            // Audit code 255 has no table and offset; the date is month-first, as the device holds it.
+            cfx.AddEvent("Reset", "03/25/2024", "10:00:00", "1", "2", 0xFF00);
+
+            var path = Path.GetTempFileName();
+            Assert.True(cfx.SaveCFXFile(path));
+            var f = File.ReadAllBytes(path);
+            File.Delete(path);
+
+            // 2024-03-25 10:00:00 as the library stores it: seconds from 1970 plus 25200.
+            Assert.Equal(1711360800 + 25200, BitConverter.ToInt32(f, 1103));
+            Assert.Equal(new byte[] { 99, 0, 99, 0, (byte)'S', 23, 0 }, f[1107..1114]);
+            Assert.Equal("Reset(New: 2)  (Old: 1)", Encoding.ASCII.GetString(f, 1114, 23));
+        }
     }
 }

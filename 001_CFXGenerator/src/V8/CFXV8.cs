@@ -17,7 +17,7 @@ namespace CFXGenerator.V8
 
     private CFXV8UserDefinedCharacteristics UserDefinedCharacteristics { get; set; }
 
-    private CFXEvent Event { get; set; }
+    private CFXV8Event Event { get; set; }
 
     private CFXV8Terminator Terminator { get; set; }
 

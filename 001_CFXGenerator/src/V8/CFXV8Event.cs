@@ -75,7 +75,8 @@ namespace CFXGenerator.V8
 
     /// <summary>
     /// Declared with new, not override, so a call through a CFXEvent reference runs the base
-    /// method, which writes the given table and offset instead of 99 and 99.
+    /// method, which writes the given table and offset instead of 99 and 99; CFXV8 holds its
+    /// event section as a CFXV8Event, so its text events come here.
     /// </summary>
     public new int AddStringEvent(int sec, short table, short offset, string oldValue, string newValue, string auditString)
     {
