@@ -1187,6 +1187,8 @@ namespace MBusTable
                         {
                             ModBusTableElement tempElement = getInt32(element, value, false);
 
+                            // The device holds MMDDYY (the program writes SYSTEM_DATE so): the text keeps
+                            // that order, month first, and its readers parse it so, whatever "day" says.
                             if (liveReading)
                             {
                                 if (tempElement.valueLive == null)
