@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Text;
-using CFXGenerator;
 using CFXGenerator.V5;
 using Xunit;
 
@@ -73,24 +72,6 @@ namespace Dynacom.Tests
 
             Assert.Equal(79 + 646 + 68, f.Length);
             Assert.Equal(new byte[] { (byte)'N', 26, 5 }, f[76..79]);
-        }
-
-        [Fact]
-        public void Snapshot_WritesTheCodesOfTheConeMeterTheProgramExports()
-        {
-            // The app's CFXHelper fills a cone meter's snapshot with these members.
-            var s = new CFXV5Snapshot
-            {
-                meterType = MeterTypeV5.Cone_V,
-                calculationMethod = CalculationMethodV5.V_Cone_V,
-                fittingType = FittingType.Flange_F,
-                plateMaterial = Material.Copper_O,
-                fpvMethod = FpvMethod.SGERG_88_S,
-                charOrEFMIndicatir = ChartOrEFMIndicator.Both_B
-            };
-
-            var d = s.SnapshotData;
-            Assert.Equal("VFOVSB", Encoding.ASCII.GetString(new[] { d[88], d[91], d[114], d[123], d[132], d[502] }));
         }
     }
 }

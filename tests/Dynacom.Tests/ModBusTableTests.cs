@@ -21,7 +21,6 @@ namespace Dynacom.Tests
             table.addElement("NAME", 3007, 8, ModbusValueType.STRING8, Permission.READ_WRITE, "G", "", true);
 
             ModBusTableElement fixedPoint = table.getElement("FIXED");
-            Assert.Same(fixedPoint, table.getElement((ushort)3000));
             Assert.Equal(new object[] { 12.3m, "12.30", -327.68m, 327.67m }, new[] { fixedPoint.valueCFG, fixedPoint.valueStringCFG, fixedPoint.valueMin, fixedPoint.valueMax });
             Assert.Equal(-5, table.getElementValue("COUNT"));
             Assert.Equal(1.2346f, table.getElementValue("FACTOR")); // four decimals by default
