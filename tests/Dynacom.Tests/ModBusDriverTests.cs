@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -29,6 +30,10 @@ namespace Dynacom.Tests
             Assert.True(modbus.writeRegInt32((ushort)(r + 1), -123456789), modbus.errorMessage);
             Assert.True(modbus.readRegInt32((ushort)(r + 1), ref int32), modbus.errorMessage);
             Assert.Equal(-123456789, int32);
+            // The E-Plus TS last-well chart reads 125 registers from 426: 250 data bytes.
+            byte[] packet = modbus.readForGroup(426, 125);
+            Assert.True(packet != null, modbus.errorMessage);
+            Assert.Equal(250, packet.Length);
             // 3.25f is 0x40500000: ABCD with floatHiLoOrder, CDAB without.
             foreach (bool fourBytes in new[] { false, true })
                 foreach (bool hiLo in new[] { false, true })
@@ -46,8 +51,8 @@ namespace Dynacom.Tests
                         Assert.Equal(hiLo ? 0x40500000 : 0x00004050, int32);
                     }
                 }
-            Assert.Equal(14u, parameter.statistic.RequestSent);
-            Assert.Equal(14u, parameter.statistic.ResponseRecived);
+            Assert.Equal(15u, parameter.statistic.RequestSent);
+            Assert.Equal(15u, parameter.statistic.ResponseRecived);
             Assert.True(modbus.closeModBusCommunication(), modbus.errorMessage);
         }
 
@@ -60,8 +65,10 @@ namespace Dynacom.Tests
             ModBusParameter parameter = FlowComputerHost.Tcp(protocol);
             var modbus = new ModBus(parameter);
             Assert.True(modbus.openModBusCommunication(), modbus.errorMessage);
+            var watch = Stopwatch.StartNew();
             Assert.False(modbus.readRegInt16(60000, ref value));
             Assert.Equal("ModBus exception:  Illegal data address", modbus.errorMessage);
+            Assert.True(watch.ElapsedMilliseconds < parameter.timeout, "the exception reply waited for the timeout");
             parameter.unitID = 7; // no device answers unit 7
             Assert.False(modbus.readRegInt16(3000, ref value));
             Assert.Equal("No response, timeout", modbus.errorMessage);
@@ -124,6 +131,48 @@ namespace Dynacom.Tests
             Assert.Equal(new uint[] { 6, 6, 0, 0 }, new[] { statistic.RequestSent, statistic.ResponseRecived, statistic.TimeOuts, statistic.BadMessages });
             Assert.Equal(0m.ToString("0.00") + "%", statistic.Failures);
             Assert.True(modbus.closeModBusCommunication(), modbus.errorMessage);
+        }
+
+        [Theory]
+        [InlineData(Protocol.SerialRTU)]
+        [InlineData(Protocol.SerialASCII)]
+        public void Serial_CancelledReadLeavesNoReplyForTheNextRead(Protocol protocol)
+        {
+            byte[] reply = new byte[] { 1, 3, 2, 0xFB, 0x2E }; // -1234, the cancelled read's reply
+            using var pty = new PtyPair();
+            Stream line = pty.OpenLine();
+            Device.Start(() =>
+            {
+                // The first reply comes late: the read is cancelled before it is on the line.
+                try
+                {
+                    line.ReadAtLeast(new byte[17], protocol == Protocol.SerialRTU ? 8 : 17);
+                    Thread.Sleep(500);
+                    line.Write(protocol == Protocol.SerialRTU ? Device.Rtu(reply) : Device.Ascii(reply));
+                    Thread.Sleep(100);
+                    FlowComputerHost.Device.Serve(line, protocol == Protocol.SerialRTU ? Framing.Rtu : Framing.Ascii);
+                }
+                catch (IOException)
+                {
+                    // The pty pair was closed.
+                }
+            });
+            var parameter = new ModBusParameter { protocol = protocol, comPortName = pty.Port, timeout = 2000 };
+            var modbus = new ModBus(parameter);
+            Assert.True(modbus.openModBusCommunication(), modbus.errorMessage);
+            short value = 0;
+            bool cancelledRead = true;
+            var read = new Thread(() => cancelledRead = modbus.readRegInt16(3600, ref value));
+            read.Start();
+            Thread.Sleep(100);
+            modbus.cancel = true;
+            read.Join();
+            Assert.False(cancelledRead);
+            Assert.Equal("Aborted by user!", modbus.errorMessage);
+
+            Assert.True(modbus.readRegInt16(3601, ref value), modbus.errorMessage);
+            Assert.Equal(0, value);
+            modbus.closeModBusCommunication();
         }
 
         [Fact]

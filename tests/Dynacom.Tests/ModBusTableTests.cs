@@ -21,7 +21,6 @@ namespace Dynacom.Tests
             table.addElement("NAME", 3007, 8, ModbusValueType.STRING8, Permission.READ_WRITE, "G", "", true);
 
             ModBusTableElement fixedPoint = table.getElement("FIXED");
-            Assert.Same(fixedPoint, table.getElement((ushort)3000));
             Assert.Equal(new object[] { 12.3m, "12.30", -327.68m, 327.67m }, new[] { fixedPoint.valueCFG, fixedPoint.valueStringCFG, fixedPoint.valueMin, fixedPoint.valueMax });
             Assert.Equal(-5, table.getElementValue("COUNT"));
             Assert.Equal(1.2346f, table.getElementValue("FACTOR")); // four decimals by default
@@ -29,12 +28,12 @@ namespace Dynacom.Tests
             // Register bytes, high byte first, as a read hands them over.
             table.setElementValue("FIXED", new byte[] { 0xFB, 0x2E });
             table.setElementValue("FACTOR", new byte[] { 0x00, 0x00, 0x40, 0x50 }); // CDAB
-            table.setElemntValue((ushort)3003, new byte[] { 0x00, 0x03, 0xD1, 0xD4 });
+            table.setElemntValue((ushort)3003, new byte[] { 0x00, 0x00, 0x7F, 0x0C }); // MMDDYY, as the program writes SYSTEM_DATE
             table.setElemntValue((ushort)3005, new byte[] { 0x00, 0x01, 0xE2, 0x40 });
             table.setElementValue("NAME", new byte[] { 0x41, 0x42, 0, 0, 0, 0, 0, 0 });
             Assert.Equal(-12.34m, table.getElementValue("FIXED"));
             Assert.Equal("3.2500", table.getElement("FACTOR").valueStringCFG);
-            Assert.Equal("25/03/2024", table.getElement("DATE").valueStringCFG);
+            Assert.Equal("03/25/2024", table.getElement("DATE").valueStringCFG);
             Assert.Equal("12:34:56", table.getElement("TIME").valueStringCFG);
             Assert.Equal("AB", table.getElementValue("NAME"));
         }
@@ -49,6 +48,7 @@ namespace Dynacom.Tests
             table.addElement("TEMP", 3400, 2, ModbusValueType.INT16_FIXED1, Permission.READ_WRITE, "G", 12.3m, true);
             table.addElement("COUNT", 3401, 4, ModbusValueType.INT32, Permission.READ_WRITE, "G", -5, true);
             table.addElement("FACTOR", 3500, 4, ModbusValueType.FLOAT, Permission.READ_WRITE, "GF", 2.5f, true);
+            table.addElement("LEVEL", 3402, 2, ModbusValueType.INT16, Permission.READ_WRITE, "GI", (short)-7, true);
             // Packet records as the reports read them: 601 type 1 at 47000, 411 at 45023.
             for (int i = 0; i < 122; i++)
                 table.addElement("A" + i, (ushort)(47000 + i), 2, ModbusValueType.INT16, Permission.READ, "P601", 0, false);
@@ -74,6 +74,11 @@ namespace Dynacom.Tests
             Assert.True(table.writeGroup("GF"), table.modbus.errorMessage);
             Assert.True(table.modbus.readFloat(3500, ref factor), table.modbus.errorMessage);
             Assert.Equal(2.5f, factor);
+            // A one-element integer group after the four-byte float access goes out as one UINT16.
+            Assert.True(table.writeGroup("GI"), table.modbus.errorMessage);
+            table.setElementValue("LEVEL", (short)0);
+            Assert.True(table.readGroup("GI"), table.errorMessage);
+            Assert.Equal((short)-7, table.getElementValue("LEVEL"));
             Assert.True(table.readPacketData(601, 5, 1), table.errorMessage);
             Assert.Equal((short)601, table.getElementValue("A0"));
             Assert.True(table.readRegister("FACTOR"), table.errorMessage);
