@@ -1639,6 +1639,9 @@ namespace Dynacom.Chart
             {
                 // Save chart to disk
                 Logger.Logger.Info("Saving charts to file...", this.ToString());
+                // The chart folder (by default Documents\PRIVORA\Dynacom) is made before the first
+                // PNG goes into it; SaveChartToFile writes nothing into a missing folder.
+                System.IO.Directory.CreateDirectory(_appConfig.appParameters.graphicalCharts.chartsPath);
                 chartControl.SaveChartToFile(_appConfig.appParameters.graphicalCharts.chartsPath, _chartCategory);
             }
 
@@ -1669,6 +1672,7 @@ namespace Dynacom.Chart
         private void SavePDFDocument()
         {
             String pathfile = _appConfig.appParameters.graphicalCharts.chartsPath + "\\" + "CHART_" + DateTime.Now.ToString("MMdyyyy_HHMMs") + ".pdf";
+            System.IO.Directory.CreateDirectory(_appConfig.appParameters.graphicalCharts.chartsPath);
             _pdfDocument.Save(pathfile);
             // Opens the saved file with the program the system associates with PDF.
             Process.Start(pathfile);

@@ -349,6 +349,9 @@ namespace Dynacom.Reports
             #region HTML
             try
             {
+                // The report folder (by default <cwd>\Reports) is made here, before the first file
+                // of this save: the HTML, .dfm, PDF, CFX and PRIRONOR writes below all go into it.
+                Directory.CreateDirectory(_appConfig.appParameters.reportTemplates.defaultDirForReports);
                     //Save HTML file
                 if (_appConfig.appParameters.historicalReports.saveAsHTML == true)
                 {
