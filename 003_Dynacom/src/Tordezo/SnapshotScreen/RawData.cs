@@ -93,8 +93,9 @@ namespace Dynacom.SnapshotScreen
             Logger.Logger.Info("Raw Data Screen initialize", "RawData Screen");
 
             _webBrowser = web;
-            // The handler is added on every call and never removed, so calling setRawData twice on
-            // the same browser raises stopThread twice for each link.
+            // setRawData runs again on each model change, New/Open and offline snapshot click, so
+            // the handler is removed before it is added: the browser keeps one subscription.
+            _webBrowser.Navigating -= new System.Windows.Navigation.NavigatingCancelEventHandler(_webBrowser_Navigating);
             _webBrowser.Navigating += new System.Windows.Navigation.NavigatingCancelEventHandler(_webBrowser_Navigating);
             Stream templateStream = null;
             // Cleared before the lookup; only an unknown model sets it back. If
