@@ -76,6 +76,39 @@ namespace Dynacom
             return units().getUnit(register);
         }
 
+        /// <summary>
+        /// Register view: returns the page with each placeholder of the listed registers replaced
+        /// by the register's address in brackets, whether it names the register by address or by
+        /// name (^3529 and ^METER_NAME both become [3529] when METER_NAME is at 3529), and each unit
+        /// code by its unit text. Other placeholders stay as written.
+        /// </summary>
+        public string replaceRegWithAddresses(string html, List<ushort> registers)
+        {
+            System.Text.StringBuilder page = new System.Text.StringBuilder();
+            int copied = 0;
+            foreach (Match match in _placeholder.Matches(html))
+            {
+                ushort register;
+                ModBusTableElement element;
+                if (!tryGetRegister(match.Groups[1].Value, out register, out element) || !registers.Contains(register))
+                {
+                    continue;
+                }
+                page.Append(html, copied, match.Index - copied);
+                if (element != null)
+                {
+                    page.Append("[" + register.ToString() + "]");
+                }
+                else
+                {
+                    page.Append(getUnit(register));
+                }
+                copied = match.Index + match.Length;
+            }
+            page.Append(html, copied, html.Length - copied);
+            return page.ToString();
+        }
+
         private Units units()
         {
             if (_units == null)

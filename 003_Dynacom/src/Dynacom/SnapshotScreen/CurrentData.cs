@@ -214,18 +214,10 @@ namespace Dynacom.SnapshotScreen
 
         private string showRegs()
         {
-            string tempDocument = _htmlDocString;
-            foreach (ushort r in _htmlRegisters)
-            {
-                // Registers above 200 show as their number, e.g. ^305 becomes [305]. The rest
-                // match a four-digit token, e.g. 12 as ^0012, which is replaced by its unit text.
-                if (r > 200)
-                    tempDocument = tempDocument.Replace("^" + r.ToString(), "[" + r.ToString() + "]");
-                else
-                    tempDocument = tempDocument.Replace("^" + String.Format("{0:0000}", r), _htmlParse.getUnit(r));
-            }
-
-            return tempDocument;
+            // Every placeholder, by address or by name, shows its register's address in
+            // brackets, e.g. ^305 and ^METER_NAME (at 305) both become [305]; unit codes show their
+            // unit text.
+            return _htmlParse.replaceRegWithAddresses(_htmlDocString, _htmlRegisters);
         }
     }
 }

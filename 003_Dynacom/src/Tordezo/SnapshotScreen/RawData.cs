@@ -624,19 +624,7 @@ namespace Dynacom.SnapshotScreen
         /// </summary>
         private string showRegs()
         {
-            string htmlDoc = _htmlDocString;
-            foreach (ushort item in _htmlRegisters)
-            {
-                if (item > 200)
-                {
-                    htmlDoc = htmlDoc.Replace("^" + item.ToString(), "[" + item.ToString() + "]");
-                }
-                else
-                {
-                    htmlDoc = htmlDoc.Replace("^" + item.ToString("0000"), _htmlParse.getUnit(item));
-                }
-            }
-            return htmlDoc;
+            return _htmlParse.replaceRegWithAddresses(_htmlDocString, _htmlRegisters);
         }
 
         /// <summary>
