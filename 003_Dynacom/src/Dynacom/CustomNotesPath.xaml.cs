@@ -31,7 +31,8 @@ namespace Dynacom
             // Cancelling the folder browser keeps the previous selection and text.
             if (folderBrowserDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
-                _selectedpath = folderBrowserDialog.SelectedPath;
+                // customNotesPath is the notes file, so the chosen folder gets the file's name.
+                _selectedpath = System.IO.Path.Combine(folderBrowserDialog.SelectedPath, System.IO.Path.GetFileName(_appConfig.appParameters.helpParameters.customNotesPath));
                 textBoxPath.Text = _selectedpath;
             }
         }
