@@ -24,12 +24,21 @@ namespace Dynacom
         private UnitSystem _unitSystem;
 
         /// <summary>
-        /// The inputs the main meter's calculation reads, with the name shown in the message and
-        /// the window that assigns them. Assignment 0 means the input is not assigned.
+        /// One message kind for each ConfigurationWindow: the register checked, the message, and
+        /// the window its Configure button opens with that register marked. Pressure, temperature,
+        /// DP, BS&W and the four spares are the assignments window's inputs, 0 (None) when not
+        /// assigned; the product is one of the Products window's two, 0 gas or 1 liquid; the main
+        /// meter type NONE is no meter chosen in the meter setup window.
         /// </summary>
-        private static readonly RegisterNamesFC[] _requiredInputs = { RegisterNamesFC.PF_ASSIGN, RegisterNamesFC.TF_ASSIGN, RegisterNamesFC.DP_ASSIGN };
-        private static readonly string[] _requiredInputNames = { "Pressure", "Temperature", "DP" };
-        private static readonly ConfigurationWindow[] _requiredInputWindows = { ConfigurationWindow.PRESSURE_ASSIGNMENT, ConfigurationWindow.TEMPERATURE_ASSIGNMENT, ConfigurationWindow.DP_ASSIGNMENT };
+        private static readonly RegisterNamesFC[] _checkedSettings = { RegisterNamesFC.PF_ASSIGN, RegisterNamesFC.TF_ASSIGN, RegisterNamesFC.DP_ASSIGN,
+            RegisterNamesFC.BSW_ASSIGN, RegisterNamesFC.SPARE1_ASSIGN, RegisterNamesFC.SPARE2_ASSIGN, RegisterNamesFC.SPARE3_ASSIGN, RegisterNamesFC.SPARE4_ASSIGN,
+            RegisterNamesFC.GAS_OR_LIQUID, RegisterNamesFC.MAIN_METER_TYPE };
+        private static readonly string[] _checkedSettingMessages = { "Pressure is not assigned to an input!", "Temperature is not assigned to an input!", "DP is not assigned to an input!",
+            "BS&W is not assigned to an input!", "Spare 1 is not assigned to an input!", "Spare 2 is not assigned to an input!", "Spare 3 is not assigned to an input!", "Spare 4 is not assigned to an input!",
+            "Product is neither gas nor liquid!", "Main meter is not selected!" };
+        private static readonly ConfigurationWindow[] _checkedSettingWindows = { ConfigurationWindow.PRESSURE_ASSIGNMENT, ConfigurationWindow.TEMPERATURE_ASSIGNMENT, ConfigurationWindow.DP_ASSIGNMENT,
+            ConfigurationWindow.BSW, ConfigurationWindow.SPARE_1, ConfigurationWindow.SPARE_2, ConfigurationWindow.SPARE_3, ConfigurationWindow.SPARE_4,
+            ConfigurationWindow.PRODUCTS, ConfigurationWindow.METER_SETUP };
 
         public ConfigurationFileTools(ref AppConfig appConfig, Window owner)
         {
@@ -45,18 +54,18 @@ namespace Dynacom
         }
 
         /// <summary>
-        /// One message for each input the calculation needs that is not assigned; its Configure
-        /// button opens the assignment window with that input marked.
+        /// One message for each checked setting that fails its check; its Configure button opens
+        /// the setting's window with its register marked.
         /// </summary>
         public List<ConfigurationMessageControl> GetValidationMessages()
         {
             List<ConfigurationMessageControl> messages = new List<ConfigurationMessageControl>();
-            foreach (int input in getUnassignedInputs())
+            foreach (int setting in getInvalidSettings())
             {
                 // Each message gets its own list, so its window marks only its own register.
-                List<string> invalidRegisters = new List<string>() { _requiredInputs[input].ToString() };
+                List<string> invalidRegisters = new List<string>() { _checkedSettings[setting].ToString() };
                 ConfigurationMessageControl message = new ConfigurationMessageControl(ref _appConfig, _owner,
-                    _requiredInputNames[input] + " is not assigned to an input!", _requiredInputWindows[input], ref invalidRegisters);
+                    _checkedSettingMessages[setting], _checkedSettingWindows[setting], ref invalidRegisters);
                 message.configurationMessageWindowConfigured += new ConfigurationMessageControl.ConfigurationMessageControlEvent(message_configurationMessageWindowConfigured);
                 messages.Add(message);
             }
@@ -68,7 +77,7 @@ namespace Dynacom
         /// </summary>
         public bool CheckCFGValidation()
         {
-            return getUnassignedInputs().Count == 0;
+            return getInvalidSettings().Count == 0;
         }
 
         /// <summary>
@@ -130,29 +139,49 @@ namespace Dynacom
         }
 
         /// <summary>
-        /// Returns the indexes in _requiredInputs of the inputs left at 0. ECHART has the three
-        /// fixed at the multivariable input, and a frequency meter (flow equation type 2) reads no
-        /// DP, so those are not checked.
+        /// Returns the indexes in _checkedSettings of the settings that fail their check.
         /// </summary>
-        private List<int> getUnassignedInputs()
+        private List<int> getInvalidSettings()
         {
-            List<int> unassigned = new List<int>();
-            if (_appConfig.flowComputerID == FlowComputer.ECHART)
+            List<int> invalid = new List<int>();
+            for (int i = 0; i < _checkedSettings.Length; i++)
             {
-                return unassigned;
-            }
-            for (int i = 0; i < _requiredInputs.Length; i++)
-            {
-                if (_requiredInputs[i] == RegisterNamesFC.DP_ASSIGN && Convert.ToUInt16(readRegister(RegisterNamesFC.FLOW_EQ_TYPE)) == 2)
+                if (isSettingInvalid(_checkedSettings[i]))
                 {
-                    continue;
-                }
-                if (Convert.ToUInt16(readRegister(_requiredInputs[i])) == 0)
-                {
-                    unassigned.Add(i);
+                    invalid.Add(i);
                 }
             }
-            return unassigned;
+            return invalid;
+        }
+
+        /// <summary>
+        /// The product is invalid past 1 (neither gas nor liquid), the main meter type when NONE,
+        /// and an input when its assignment is 0, except where the unit has no such input to
+        /// assign: ECHART has its inputs fixed at the multivariable input, ELITE has no BS&W and no
+        /// spares 2 to 4 (the screen keeps them closed: "does not support"), and a frequency meter
+        /// (flow equation type 2) reads no DP.
+        /// </summary>
+        private bool isSettingInvalid(RegisterNamesFC register)
+        {
+            ushort value = Convert.ToUInt16(readRegister(register));
+            if (register == RegisterNamesFC.GAS_OR_LIQUID)
+            {
+                return value > 1;
+            }
+            if (register == RegisterNamesFC.MAIN_METER_TYPE)
+            {
+                return value == (ushort)Configure_Device.MainMeterType.NONE;
+            }
+            bool notChecked = _appConfig.flowComputerID == FlowComputer.ECHART;
+            if (_appConfig.flowComputerID == FlowComputer.ELITE)
+            {
+                notChecked = register == RegisterNamesFC.BSW_ASSIGN || register == RegisterNamesFC.SPARE2_ASSIGN || register == RegisterNamesFC.SPARE3_ASSIGN || register == RegisterNamesFC.SPARE4_ASSIGN;
+            }
+            if (register == RegisterNamesFC.DP_ASSIGN && Convert.ToUInt16(readRegister(RegisterNamesFC.FLOW_EQ_TYPE)) == 2)
+            {
+                notChecked = true;
+            }
+            return !notChecked && value == 0;
         }
 
         void message_configurationMessageWindowConfigured(object sender, EventArgs e)
