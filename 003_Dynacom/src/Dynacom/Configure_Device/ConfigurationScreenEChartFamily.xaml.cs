@@ -970,7 +970,7 @@ namespace Dynacom.Configure_Device
 
             if (_appConfig.flowComputerID == FlowComputer.ECHART)
             {
-                if (_mainMeterType == MainMeterType.CHOKE && _mainMeterType == MainMeterType.GE_RHM80_MASS && _mainMeterType == MainMeterType.VEN_CONE && _mainMeterType == MainMeterType.VENTURI)
+                if (_mainMeterType == MainMeterType.CHOKE || _mainMeterType == MainMeterType.GE_RHM80_MASS || _mainMeterType == MainMeterType.VEN_CONE || _mainMeterType == MainMeterType.VENTURI)
                 {
                     _mainMeterType = MainMeterType.API_14_3;
                     _appConfig.modbusTableFunctions.setElementValue(RegisterNamesFC.MAIN_METER_TYPE.ToString(), Convert.ToUInt16(_mainMeterType));
@@ -980,9 +980,9 @@ namespace Dynacom.Configure_Device
 
             if (_appConfig.flowComputerID == FlowComputer.ELITE)
             {
-                if (_mainMeterType == MainMeterType.VEN_CONE && _mainMeterType == MainMeterType.ACCELABAR && _mainMeterType == MainMeterType.CHOKE &&
-                    _mainMeterType == MainMeterType.GE_RHM80_MASS && _mainMeterType == MainMeterType.ISO5167_2003 && _mainMeterType == MainMeterType.MAG_METER && _mainMeterType == MainMeterType.MASS_METER &&
-                    _mainMeterType == MainMeterType.TURBIN && _mainMeterType == MainMeterType.ULTRASONIC && _mainMeterType == MainMeterType.VORTEX && _mainMeterType == MainMeterType.SLOTTED_DP)
+                if (_mainMeterType == MainMeterType.VEN_CONE || _mainMeterType == MainMeterType.ACCELABAR || _mainMeterType == MainMeterType.CHOKE ||
+                    _mainMeterType == MainMeterType.GE_RHM80_MASS || _mainMeterType == MainMeterType.ISO5167_2003 || _mainMeterType == MainMeterType.MAG_METER || _mainMeterType == MainMeterType.MASS_METER ||
+                    _mainMeterType == MainMeterType.TURBIN || _mainMeterType == MainMeterType.ULTRASONIC || _mainMeterType == MainMeterType.VORTEX || _mainMeterType == MainMeterType.SLOTTED_DP)
                 {
                     _mainMeterType = MainMeterType.API_14_3;
                     _appConfig.modbusTableFunctions.setElementValue(RegisterNamesFC.MAIN_METER_TYPE.ToString(), Convert.ToUInt16(_mainMeterType));
@@ -992,8 +992,8 @@ namespace Dynacom.Configure_Device
 
             if (_appConfig.flowComputerID == FlowComputer.ELITE_EXP)
             {
-                if (_mainMeterType == MainMeterType.CHOKE &&
-                    _mainMeterType == MainMeterType.GE_RHM80_MASS && _mainMeterType == MainMeterType.ISO5167_2003 && _mainMeterType == MainMeterType.SLOTTED_DP)
+                if (_mainMeterType == MainMeterType.CHOKE ||
+                    _mainMeterType == MainMeterType.GE_RHM80_MASS || _mainMeterType == MainMeterType.ISO5167_2003 || _mainMeterType == MainMeterType.SLOTTED_DP)
                 {
                     _mainMeterType = MainMeterType.API_14_3;
                     _appConfig.modbusTableFunctions.setElementValue(RegisterNamesFC.MAIN_METER_TYPE.ToString(), Convert.ToUInt16(_mainMeterType));
