@@ -34,7 +34,7 @@ namespace Dynacom
             RegisterNamesFC.BSW_ASSIGN, RegisterNamesFC.SPARE1_ASSIGN, RegisterNamesFC.SPARE2_ASSIGN, RegisterNamesFC.SPARE3_ASSIGN, RegisterNamesFC.SPARE4_ASSIGN,
             RegisterNamesFC.GAS_OR_LIQUID, RegisterNamesFC.MAIN_METER_TYPE };
         private static readonly string[] _checkedSettingMessages = { "Pressure is not assigned to an input!", "Temperature is not assigned to an input!", "DP is not assigned to an input!",
-            "BS&W is not assigned to an input!", "Spare 1 is not assigned to an input!", "Spare 2 is not assigned to an input!", "Spare 3 is not assigned to an input!", "Spare 4 is not assigned to an input!",
+            "BS&W is not assigned to an input, or shares its input with another signal!", "Spare 1 shares its input with another signal!", "Spare 2 shares its input with another signal!", "Spare 3 shares its input with another signal!", "Spare 4 shares its input with another signal!",
             "Product is neither gas nor liquid!", "Main meter is not selected!" };
         private static readonly ConfigurationWindow[] _checkedSettingWindows = { ConfigurationWindow.PRESSURE_ASSIGNMENT, ConfigurationWindow.TEMPERATURE_ASSIGNMENT, ConfigurationWindow.DP_ASSIGNMENT,
             ConfigurationWindow.BSW, ConfigurationWindow.SPARE_1, ConfigurationWindow.SPARE_2, ConfigurationWindow.SPARE_3, ConfigurationWindow.SPARE_4,
@@ -167,7 +167,8 @@ namespace Dynacom
 
         /// <summary>
         /// The product is invalid past 1 (neither gas nor liquid), the main meter type when NONE,
-        /// and an input when its assignment is 0, except where the unit has no such input to
+        /// pressure, temperature and DP when their assignment is 0, BS&W and the spares when they
+        /// share their input (BS&W also when unassigned for a liquid), except where the unit has no such input to
         /// assign: ECHART has its inputs fixed at the multivariable input, ELITE has no BS&W and no
         /// spares 2 to 4 (the screen keeps them closed: "does not support"), and a frequency meter
         /// (flow equation type 2) reads no DP.
@@ -192,7 +193,22 @@ namespace Dynacom
             {
                 notChecked = true;
             }
-            return !notChecked && value == 0;
+            if (notChecked)
+            {
+                return false;
+            }
+            if (register == RegisterNamesFC.PF_ASSIGN || register == RegisterNamesFC.TF_ASSIGN || register == RegisterNamesFC.DP_ASSIGN)
+            {
+                return value == 0;
+            }
+            // BS&W and the spares are optional: BS&W is needed only for a liquid product, and an
+            // assigned one is invalid when another signal reads the same input.
+            if (value == 0)
+            {
+                return register == RegisterNamesFC.BSW_ASSIGN && Convert.ToUInt16(readRegister(RegisterNamesFC.GAS_OR_LIQUID)) == 1;
+            }
+            string names = string.Empty;
+            return Configure_Device.Meter_Configuration.AssignmentsWindowCheckings.checkAnalogs(_appConfig, ref names, value).Count > 1;
         }
 
         void message_configurationMessageWindowConfigured(object sender, EventArgs e)
