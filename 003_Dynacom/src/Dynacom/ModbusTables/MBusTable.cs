@@ -72,6 +72,10 @@ namespace Dynacom.ModbusTables
             const global::MBusTable.ModbusValueType S8 = global::MBusTable.ModbusValueType.STRING8;
             const global::MBusTable.Permission R = global::MBusTable.Permission.READ;
             const global::MBusTable.Permission RW = global::MBusTable.Permission.READ_WRITE;
+            // SYSTEM_DATE/TIME first: the E-Plus TS map puts its clock (CURRENT_DATE/TIME) before them
+            // in the same DATE_TIME group.
+            addElement(RegisterNamesFC.SYSTEM_DATE, 2222, 4, DAT, RW, GroupsFC.DATE_TIME, 0, false);
+            addElement(RegisterNamesFC.SYSTEM_TIME, 2224, 4, TIM, RW, GroupsFC.DATE_TIME, 0, false);
             addElement(RegisterNamesFC.MV_DP_TAG, 2001, 8, S8, RW, GroupsFC.MULTI_VAR_TAGS, "", true);
             addElement(RegisterNamesFC.MV_PF_TAG, 2005, 8, S8, RW, GroupsFC.MULTI_VAR_TAGS, "", true);
             addElement(RegisterNamesFC.MV_TF_TAG, 2009, 8, S8, RW, GroupsFC.MULTI_VAR_TAGS, "", true);
@@ -280,16 +284,8 @@ namespace Dynacom.ModbusTables
             addElement(RegisterNamesFC.OVERRIDE_MULTIVARIABLE_DP, 7014, 4, FLT, RW, GroupsFC.OVERRIDE_1, 0, false);
             addElement(RegisterNamesFC.OVERRIDE_1_MULTIVARIABLE_PRESSURE, 7015, 4, FLT, RW, GroupsFC.OVERRIDE_1, 0, false);
             addElement(RegisterNamesFC.OVERRIDE_1_MULTIVARIABLE_TEMPERATURE, 7016, 4, FLT, RW, GroupsFC.OVERRIDE_1, 0, false);
-            addElement(RegisterNamesFC.OVERRIDE_3_WATER_FACTOR, 7017, 4, FLT, RW, GroupsFC.OVERRIDE_3, 1, false);
-            addElement(RegisterNamesFC.CURRENT_DATE, 2218, 4, DAT, R, GroupsFC.DATE_TIME, 0, false);
-            addElement(RegisterNamesFC.CURRENT_TIME, 2220, 4, TIM, R, GroupsFC.DATE_TIME, 0, false);
-            addElement(RegisterNamesFC.SYSTEM_DATE, 2222, 4, DAT, RW, GroupsFC.DATE_TIME, 0, false);
-            addElement(RegisterNamesFC.SYSTEM_TIME, 2224, 4, TIM, RW, GroupsFC.DATE_TIME, 0, false);
             addElement(RegisterNamesFC.SYSTEM_CLEAR, 2226, 2, U16, RW, GroupsFC.CLEAR, 0, false);
             addElement(RegisterNamesFC.COUNTER_RESET, 2227, 2, U16, RW, GroupsFC.CLEAR, 0, false);
-            addElement(RegisterNamesFC.SECURITY_CONFIGURATION, 2228, 2, U16, R, GroupsFC.SECURITY, 0, false);
-            addElement(RegisterNamesFC.SECURITY_OVERRIDE, 2229, 2, U16, R, GroupsFC.SECURITY, 0, false);
-            addElement(RegisterNamesFC.SECURITY_CALIBRATION, 2230, 2, U16, R, GroupsFC.SECURITY, 0, false);
             addElement(RegisterNamesFC.HA_DATE1, 2233, 4, DAT, R, GroupsFC.HISTORICAL_ALARM, 0, false);
             addElement(RegisterNamesFC.HA_TIME1, 2235, 4, TIM, R, GroupsFC.HISTORICAL_ALARM, 0, false);
             addElement(RegisterNamesFC.HA_ID1, 2237, 2, U16, R, GroupsFC.HISTORICAL_ALARM, 0, false);
@@ -344,8 +340,9 @@ namespace Dynacom.ModbusTables
         /// <summary>
         /// Registers the five E-Chart family models (E-Chart, E-Chart+, E-Lite, E-Lite EXP, FlowPro)
         /// have in the same groups and form, added after the common ones by those models' maps.
+        /// waterFactorInOverride2 puts the water factor in OVERRIDE_2 (7101) instead of OVERRIDE_3.
         /// </summary>
-        protected void addEChartFamilyRegisters() {
+        protected void addEChartFamilyRegisters(bool waterFactorInOverride2) {
             const global::MBusTable.ModbusValueType U16 = global::MBusTable.ModbusValueType.UINT16;
             const global::MBusTable.ModbusValueType I16 = global::MBusTable.ModbusValueType.INT16;
             const global::MBusTable.ModbusValueType U32 = global::MBusTable.ModbusValueType.UINT32;
@@ -358,7 +355,11 @@ namespace Dynacom.ModbusTables
             const global::MBusTable.ModbusValueType S20 = global::MBusTable.ModbusValueType.STRING20;
             const global::MBusTable.Permission R = global::MBusTable.Permission.READ;
             const global::MBusTable.Permission RW = global::MBusTable.Permission.READ_WRITE;
-            // The download and master codes where the downloader reads them (32-bit, SecurityDownload).
+            // The download and master codes where the downloader reads them (32-bit, SecurityDownload),
+            // after the other codes of the SECURITY group.
+            addElement(RegisterNamesFC.SECURITY_CONFIGURATION, 5014, 2, U16, RW, GroupsFC.SECURITY, 0, false);
+            addElement(RegisterNamesFC.SECURITY_OVERRIDE, 5015, 2, U16, RW, GroupsFC.SECURITY, 0, false);
+            addElement(RegisterNamesFC.SECURITY_CALIBRATION, 5016, 2, U16, RW, GroupsFC.SECURITY, 0, false);
             addElement(RegisterNamesFC.SECURITY_DOWNLOAD, 5017, 4, global::MBusTable.ModbusValueType.INT32, RW, GroupsFC.SECURITY, 0, false);
             addElement(RegisterNamesFC.SECURITY_MASTER, 5019, 4, global::MBusTable.ModbusValueType.INT32, RW, GroupsFC.SECURITY, 0, false);
             addElement(RegisterNamesFC.FLOW_EQ_TYPE, 2302, 2, U16, RW, GroupsFC.CFG_1, 0, true);
@@ -369,9 +370,6 @@ namespace Dynacom.ModbusTables
             addElement(RegisterNamesFC.AGA7_BOUNCE, 2307, 2, U16, RW, GroupsFC.CFG_4, 0, true);
             addElement(RegisterNamesFC.FLOW_CUTOFF, 2308, 2, U16, RW, GroupsFC.CFG_4, 0, true);
             addElement(RegisterNamesFC.Y_FACTOR, 2309, 2, U16, RW, GroupsFC.CFG_4, 0, true);
-            addElement(RegisterNamesFC.VISCOSITY, 7023, 4, FLT, RW, GroupsFC.K_FACTORS, 0, true);
-            addElement(RegisterNamesFC.DP_CUTOFF, 7024, 4, FLT, RW, GroupsFC.K_FACTORS, 0, true);
-            addElement(RegisterNamesFC.K_FACTOR, 7025, 4, FLT, RW, GroupsFC.K_FACTORS, 0, true);
             addElement(RegisterNamesFC.AUX_MTR_K_FACTOR, 7026, 4, FLT, RW, GroupsFC.K_FACTORS, 0, true);
             addElement(RegisterNamesFC.AUX_2_K_FACTOR, 7027, 4, FLT, RW, GroupsFC.K_FACTORS, 0, true);
             addElement(RegisterNamesFC.US_OR_METRIC, 2310, 2, U16, RW, GroupsFC.UNITS, 0, true);
@@ -678,33 +676,16 @@ namespace Dynacom.ModbusTables
             addElement(RegisterNamesFC.CHOKE_UPSTREAM, 3464, 2, U16, RW, GroupsFC.CHOKE, 0, true);
             addElement(RegisterNamesFC.CHOKE_DOWNSTREAM, 3465, 2, U16, RW, GroupsFC.CHOKE, 0, true);
             addElement(RegisterNamesFC.CHOKE_K2, 7093, 4, FLT, RW, GroupsFC.CHOKE_K2, 0, true);
-            addElement(RegisterNamesFC.PLUNGER_1_AVG_TR_TIME, 3466, 4, U32, R, GroupsFC.CURRENT_VIEW4, 0, false);
-            addElement(RegisterNamesFC.PLUNGER_1_TR_TIME_20, 3468, 4, U32, R, GroupsFC.CURRENT_VIEW4, 0, false);
-            addElement(RegisterNamesFC.PLUNGER_1_TR_TIME_19, 3470, 4, U32, R, GroupsFC.CURRENT_VIEW4, 0, false);
-            addElement(RegisterNamesFC.PLUNGER_1_TR_TIME_18, 3472, 4, U32, R, GroupsFC.CURRENT_VIEW4, 0, false);
-            addElement(RegisterNamesFC.PLUNGER_1_TR_TIME_17, 3474, 4, U32, R, GroupsFC.CURRENT_VIEW4, 0, false);
-            addElement(RegisterNamesFC.PLUNGER_1_TR_TIME_16, 3476, 4, U32, R, GroupsFC.CURRENT_VIEW4, 0, false);
-            addElement(RegisterNamesFC.PLUNGER_1_TR_TIME_15, 3478, 4, U32, R, GroupsFC.CURRENT_VIEW4, 0, false);
-            addElement(RegisterNamesFC.PLUNGER_1_TR_TIME_14, 3480, 4, U32, R, GroupsFC.CURRENT_VIEW4, 0, false);
-            addElement(RegisterNamesFC.PLUNGER_1_TR_TIME_13, 3482, 4, U32, R, GroupsFC.CURRENT_VIEW4, 0, false);
-            addElement(RegisterNamesFC.PLUNGER_1_TR_TIME_12, 3484, 4, U32, R, GroupsFC.CURRENT_VIEW4, 0, false);
-            addElement(RegisterNamesFC.PLUNGER_1_TR_TIME_11, 3486, 4, U32, R, GroupsFC.CURRENT_VIEW4, 0, false);
-            addElement(RegisterNamesFC.PLUNGER_1_TR_TIME_10, 3488, 4, U32, R, GroupsFC.CURRENT_VIEW4, 0, false);
-            addElement(RegisterNamesFC.PLUNGER_1_TR_TIME_09, 3490, 4, U32, R, GroupsFC.CURRENT_VIEW4, 0, false);
-            addElement(RegisterNamesFC.PLUNGER_1_TR_TIME_08, 3492, 4, U32, R, GroupsFC.CURRENT_VIEW4, 0, false);
-            addElement(RegisterNamesFC.PLUNGER_1_TR_TIME_07, 3494, 4, U32, R, GroupsFC.CURRENT_VIEW4, 0, false);
-            addElement(RegisterNamesFC.PLUNGER_1_TR_TIME_06, 3496, 4, U32, R, GroupsFC.CURRENT_VIEW4, 0, false);
-            addElement(RegisterNamesFC.PLUNGER_1_TR_TIME_05, 3498, 4, U32, R, GroupsFC.CURRENT_VIEW4, 0, false);
-            addElement(RegisterNamesFC.PLUNGER_1_TR_TIME_04, 3500, 4, U32, R, GroupsFC.CURRENT_VIEW4, 0, false);
-            addElement(RegisterNamesFC.PLUNGER_1_TR_TIME_03, 3502, 4, U32, R, GroupsFC.CURRENT_VIEW4, 0, false);
-            addElement(RegisterNamesFC.PLUNGER_1_TR_TIME_02, 3504, 4, U32, R, GroupsFC.CURRENT_VIEW4, 0, false);
-            addElement(RegisterNamesFC.PLUNGER_1_TR_TIME_01, 3506, 4, U32, R, GroupsFC.CURRENT_VIEW4, 0, false);
             addElement(RegisterNamesFC.FIXED_VALUES_R, 6611, 2, U16, R, GroupsFC.UNITS_R, 0, false);
             addElement(RegisterNamesFC.US_OR_METRIC_R, 6612, 2, U16, R, GroupsFC.UNITS_R, 0, false);
             addElement(RegisterNamesFC.FLOW_UNITS_R, 6613, 2, U16, R, GroupsFC.UNITS_R, 0, false);
             addElement(RegisterNamesFC.DP_UNITS_R, 6614, 2, U16, R, GroupsFC.UNITS_R, 0, false);
             addElement(RegisterNamesFC.PF_UNITS_R, 6615, 2, U16, R, GroupsFC.UNITS_R, 0, false);
             addElement(RegisterNamesFC.GAUGE_OR_ABS_R, 6616, 2, U16, R, GroupsFC.UNITS_R, 0, false);
+            // The clock sits in UNITS_R, which the configuration screen polls live for every family
+            // model and the hourly and monthly reports read with DATE_TIME.
+            addElement(RegisterNamesFC.CURRENT_DATE, 6617, 4, DAT, R, GroupsFC.UNITS_R, 0, false);
+            addElement(RegisterNamesFC.CURRENT_TIME, 6619, 4, TIM, R, GroupsFC.UNITS_R, 0, false);
             addElement(RegisterNamesFC.COMPANY_NAME, 3509, 20, S20, RW, GroupsFC.COMPANY_INFO, "", true);
             addElement(RegisterNamesFC.METER_LOCATION, 3519, 20, S20, RW, GroupsFC.COMPANY_INFO, "", true);
             addElement(RegisterNamesFC.METER_NAME, 3529, 8, S8, RW, GroupsFC.COMPANY_INFO, "", true);
@@ -715,17 +696,16 @@ namespace Dynacom.ModbusTables
             addElement(RegisterNamesFC.OVERRIDE_2_BSW, 7098, 4, FLT, RW, GroupsFC.OVERRIDE_2, 0, false);
             addElement(RegisterNamesFC.OVERRIDE_2_ISO_KW, 7099, 4, FLT, RW, GroupsFC.OVERRIDE_2, 0, false);
             addElement(RegisterNamesFC.OVERRIDE_2_ISO_KR, 7100, 4, FLT, RW, GroupsFC.OVERRIDE_2, 0, false);
-            addElement(RegisterNamesFC.PID_CURRENT_VALUES_PRESSURE, 7101, 4, FLT, R, GroupsFC.PID_CURRENT_VALUES, 0, false);
-            addElement(RegisterNamesFC.PID_CURRENT_VALUES_FLOW, 7102, 4, FLT, R, GroupsFC.PID_CURRENT_VALUES, 0, false);
-            addElement(RegisterNamesFC.PID_CURRENT_VALUES_OUTPUT, 7103, 4, FLT, R, GroupsFC.PID_CURRENT_VALUES, 0, false);
-            addElement(RegisterNamesFC.PID_CURRNET_VALUES_FLOW_OUTPUT, 7104, 4, FLT, R, GroupsFC.PID_CURRENT_VALUES, 0, false);
-            addElement(RegisterNamesFC.PID_CURRNET_VALUES_PRESSURE_OUTPUT, 7105, 4, FLT, R, GroupsFC.PID_CURRENT_VALUES, 0, false);
-            addElement(RegisterNamesFC.MH_N2, 7106, 4, FLT, R, GroupsFC.LAST_MONTH, 0, false);
-            addElement(RegisterNamesFC.MH_CO2, 7107, 4, FLT, R, GroupsFC.LAST_MONTH, 0, false);
-            addElement(RegisterNamesFC.MH_HV, 7108, 4, FLT, R, GroupsFC.LAST_MONTH, 0, false);
-            addElement(RegisterNamesFC.MH_BTEMP, 7109, 4, FLT, R, GroupsFC.LAST_MONTH, 0, false);
-            addElement(RegisterNamesFC.MH_BPRESS, 7110, 4, FLT, R, GroupsFC.LAST_MONTH, 0, false);
-            addElement(RegisterNamesFC.MH_ATPRESS, 7111, 4, FLT, R, GroupsFC.LAST_MONTH, 0, false);
+            // E-Lite EXP polls OVERRIDE_2 but not OVERRIDE_3, and its products override indicator
+            // reads the water factor.
+            if (waterFactorInOverride2)
+            {
+                addElement(RegisterNamesFC.OVERRIDE_3_WATER_FACTOR, 7101, 4, FLT, RW, GroupsFC.OVERRIDE_2, 1, false);
+            }
+            else
+            {
+                addElement(RegisterNamesFC.OVERRIDE_3_WATER_FACTOR, 7017, 4, FLT, RW, GroupsFC.OVERRIDE_3, 1, false);
+            }
             addElement(RegisterNamesFC.HAU_DATE1, 3533, 4, DAT, R, GroupsFC.HISTORICAL_AUDIT, 0, false);
             addElement(RegisterNamesFC.HAU_TIME1, 3535, 4, TIM, R, GroupsFC.HISTORICAL_AUDIT, 0, false);
             addElement(RegisterNamesFC.HAU_OLD1, 3537, 4, U32, R, GroupsFC.HISTORICAL_AUDIT, 0, false);
@@ -1290,6 +1270,58 @@ namespace Dynacom.ModbusTables
             addElement(RegisterNamesFC.PK3_0_23, 46117, 4, U32, R, GroupsFC.PACKET_DAY_HOUR, 0, false);
             addElement(RegisterNamesFC.PK3_1_23, 46119, 4, U32, R, GroupsFC.PACKET_DAY_HOUR, 0, false);
             addElement(RegisterNamesFC.PK3_2_23, 46121, 2, U16, R, GroupsFC.PACKET_DAY_HOUR, 0, false);
+        }
+
+        /// <summary>
+        /// Viscosity, DP cut-off and K factor at the end of a family model's METER_DATA group, from
+        /// address: the group the meter settings windows and the CFX export's pre-read list read.
+        /// </summary>
+        protected void addMeterFactorRegisters(ushort address) {
+            RegisterNamesFC[] names = { RegisterNamesFC.VISCOSITY, RegisterNamesFC.DP_CUTOFF, RegisterNamesFC.K_FACTOR };
+            addFloatRun(names, address, global::MBusTable.Permission.READ_WRITE, GroupsFC.METER_DATA, true);
+        }
+
+        /// <summary>
+        /// The report totals, gas composition and heating value (RPT_*) and the base conditions
+        /// (MH_*) at the end of a family model's CURRENT_VIEW1 group, from address: the live group
+        /// the configuration screen polls and the CFX and PRIRONOR export reads before it fills its
+        /// files.
+        /// </summary>
+        protected void addReportViewRegisters(ushort address) {
+            RegisterNamesFC[] names = {
+                RegisterNamesFC.RPT_GROSS, RegisterNamesFC.RPT_NET, RegisterNamesFC.RPT_MASS, RegisterNamesFC.RPT_ENERGY,
+                RegisterNamesFC.RPT_CUM_GROSS, RegisterNamesFC.RPT_CUM_NET, RegisterNamesFC.RPT_CUM_MASS, RegisterNamesFC.RPT_CUM_ENERGY,
+                RegisterNamesFC.RPT_PERCENT1, RegisterNamesFC.RPT_PERCENT2, RegisterNamesFC.RPT_PERCENT3, RegisterNamesFC.RPT_PERCENT4,
+                RegisterNamesFC.RPT_PERCENT5, RegisterNamesFC.RPT_PERCENT6, RegisterNamesFC.RPT_PERCENT7, RegisterNamesFC.RPT_PERCENT8,
+                RegisterNamesFC.RPT_PERCENT9, RegisterNamesFC.RPT_PERCENT10, RegisterNamesFC.RPT_PERCENT11, RegisterNamesFC.RPT_PERCENT12,
+                RegisterNamesFC.RPT_PERCENT13, RegisterNamesFC.RPT_PERCENT14, RegisterNamesFC.RPT_PERCENT15, RegisterNamesFC.RPT_PERCENT16,
+                RegisterNamesFC.RPT_PERCENT17, RegisterNamesFC.RPT_PERCENT18, RegisterNamesFC.RPT_PERCENT19, RegisterNamesFC.RPT_PERCENT20,
+                RegisterNamesFC.RPT_PERCENT21, RegisterNamesFC.RPT_HEATING_VALUE, RegisterNamesFC.MH_N2, RegisterNamesFC.MH_CO2,
+                RegisterNamesFC.MH_HV, RegisterNamesFC.MH_BTEMP, RegisterNamesFC.MH_BPRESS, RegisterNamesFC.MH_ATPRESS
+            };
+            addFloatRun(names, address, global::MBusTable.Permission.READ, GroupsFC.CURRENT_VIEW1, false);
+        }
+
+        /// <summary>
+        /// The PID loop values in a family model's ANALOG_DIAGNOSTIC group, from address: the PID
+        /// Data popup opens from the analog output panel, whose gauge polls that group.
+        /// </summary>
+        protected void addPidCurrentValueRegisters(ushort address) {
+            RegisterNamesFC[] names = {
+                RegisterNamesFC.PID_CURRENT_VALUES_PRESSURE, RegisterNamesFC.PID_CURRENT_VALUES_FLOW, RegisterNamesFC.PID_CURRENT_VALUES_OUTPUT,
+                RegisterNamesFC.PID_CURRNET_VALUES_FLOW_OUTPUT, RegisterNamesFC.PID_CURRNET_VALUES_PRESSURE_OUTPUT
+            };
+            addFloatRun(names, address, global::MBusTable.Permission.READ, GroupsFC.ANALOG_DIAGNOSTIC, false);
+        }
+
+        /// <summary>
+        /// Floats, one address each from address, in the order given.
+        /// </summary>
+        private void addFloatRun(RegisterNamesFC[] names, ushort address, global::MBusTable.Permission permission, GroupsFC group, bool isCFG) {
+            for (int i = 0; i < names.Length; i++)
+            {
+                addElement(names[i], (ushort)(address + i), 4, global::MBusTable.ModbusValueType.FLOAT, permission, group, 0, isCFG);
+            }
         }
 
         /// <summary>

@@ -18,6 +18,10 @@ namespace Dynacom.ModbusTables
         /// </summary>
         public override void modBusTableInitialization()
         {
+            // The clock heads the DATE_TIME group the TS screen polls live, before the common
+            // SYSTEM_DATE/TIME.
+            addElement(RegisterNamesFC.CURRENT_DATE, 2218, 4, global::MBusTable.ModbusValueType.DATE, global::MBusTable.Permission.READ, GroupsFC.DATE_TIME, 0, false);
+            addElement(RegisterNamesFC.CURRENT_TIME, 2220, 4, global::MBusTable.ModbusValueType.TIME, global::MBusTable.Permission.READ, GroupsFC.DATE_TIME, 0, false);
             addCommonRegisters();
             addVerificationRegisters(3, false);
             const global::MBusTable.ModbusValueType U16 = global::MBusTable.ModbusValueType.UINT16;
@@ -31,7 +35,11 @@ namespace Dynacom.ModbusTables
             const global::MBusTable.ModbusValueType S20 = global::MBusTable.ModbusValueType.STRING20;
             const global::MBusTable.Permission R = global::MBusTable.Permission.READ;
             const global::MBusTable.Permission RW = global::MBusTable.Permission.READ_WRITE;
-            // The master and download codes where the downloader reads them (32-bit, SecurityDownload).
+            // The master and download codes where the downloader reads them (32-bit, SecurityDownload),
+            // after the other codes of the SECURITY group.
+            addElement(RegisterNamesFC.SECURITY_CONFIGURATION, 5004, 2, U16, RW, GroupsFC.SECURITY, 0, false);
+            addElement(RegisterNamesFC.SECURITY_OVERRIDE, 5005, 2, U16, RW, GroupsFC.SECURITY, 0, false);
+            addElement(RegisterNamesFC.SECURITY_CALIBRATION, 5006, 2, U16, RW, GroupsFC.SECURITY, 0, false);
             addElement(RegisterNamesFC.SECURITY_MASTER, 5007, 4, global::MBusTable.ModbusValueType.INT32, RW, GroupsFC.SECURITY, 0, false);
             addElement(RegisterNamesFC.SECURITY_DOWNLOAD, 5009, 4, global::MBusTable.ModbusValueType.INT32, RW, GroupsFC.SECURITY, 0, false);
             addAnalogFailCodeRegisters();
