@@ -67,10 +67,7 @@ namespace Dynacom.ModbusTables
             addPidCurrentValueRegisters(7347);
             addElement(RegisterNamesFC.ANALOG_IN5_MA, 7701, 4, FLT, R, GroupsFC.ANALOG_DIAGNOSTIC2, 0, false);
             addElement(RegisterNamesFC.ANALOG_IN6_MA, 7702, 4, FLT, R, GroupsFC.ANALOG_DIAGNOSTIC2, 0, false);
-            addElement(RegisterNamesFC.MV_DP_LIVE, 7711, 4, FLT, R, GroupsFC.MULTI_VAR_LIVE, 0, false);
-            addElement(RegisterNamesFC.MV_PF_LIVE, 7712, 4, FLT, R, GroupsFC.MULTI_VAR_LIVE, 0, false);
-            addElement(RegisterNamesFC.MV_TF_LIVE, 7713, 4, FLT, R, GroupsFC.MULTI_VAR_LIVE, 0, false);
-            addElement(RegisterNamesFC.MV_STATUS, 7714, 4, FLT, R, GroupsFC.MULTI_VAR_LIVE, 0, false);
+            addMultiVarLiveRegisters();
             addElement(RegisterNamesFC.BSW_ASSIGN, 3816, 2, U16, RW, GroupsFC.ASSIGNS, 0, true);
             addElement(RegisterNamesFC.DP_ASSIGN, 3817, 2, U16, RW, GroupsFC.ASSIGNS, 0, true);
             addElement(RegisterNamesFC.TF_ASSIGN, 3818, 2, U16, RW, GroupsFC.ASSIGNS, 0, true);

@@ -1315,6 +1315,30 @@ namespace Dynacom.ModbusTables
         }
 
         /// <summary>
+        /// The MULTI_VAR_LIVE group as the E-Chart, E-Chart+ and FlowPro maps have it: the
+        /// multivariable's live values and status.
+        /// </summary>
+        protected void addMultiVarLiveRegisters() {
+            RegisterNamesFC[] names = { RegisterNamesFC.MV_DP_LIVE, RegisterNamesFC.MV_PF_LIVE, RegisterNamesFC.MV_TF_LIVE, RegisterNamesFC.MV_STATUS };
+            addFloatRun(names, 7711, global::MBusTable.Permission.READ, GroupsFC.MULTI_VAR_LIVE, false);
+        }
+
+        /// <summary>
+        /// The CURRENT_VIEW1 group as the E-Lite and E-Lite EXP maps have it: the live values
+        /// their screens poll, the report values and base conditions, then the battery voltage.
+        /// </summary>
+        protected void addLiteCurrentViewRegisters() {
+            RegisterNamesFC[] names = {
+                RegisterNamesFC.ANALOG_TF_ENCLO, RegisterNamesFC.ANALOG_SOLAR_BAT_VOLTAGE, RegisterNamesFC.MV_DP_LIVE, RegisterNamesFC.MV_PF_LIVE,
+                RegisterNamesFC.MV_TF_LIVE, RegisterNamesFC.CURRENT_BSW, RegisterNamesFC.CURRENT_DP, RegisterNamesFC.CURRENT_TF,
+                RegisterNamesFC.CURRENT_PF, RegisterNamesFC.CURRENT_SG, RegisterNamesFC.MV_STATUS
+            };
+            addFloatRun(names, 7741, global::MBusTable.Permission.READ, GroupsFC.CURRENT_VIEW1, false);
+            addReportViewRegisters(7752);
+            addElement(RegisterNamesFC.ANALOG_BAT_VOLTAGE, 7788, 4, global::MBusTable.ModbusValueType.FLOAT, global::MBusTable.Permission.READ, GroupsFC.CURRENT_VIEW1, 0, false);
+        }
+
+        /// <summary>
         /// Floats, one address each from address, in the order given.
         /// </summary>
         private void addFloatRun(RegisterNamesFC[] names, ushort address, global::MBusTable.Permission permission, GroupsFC group, bool isCFG) {

@@ -55,10 +55,7 @@ namespace Dynacom.ModbusTables
             addPidCurrentValueRegisters(7415);
             addElement(RegisterNamesFC.ANALOG_IN5_MA, 7701, 4, FLT, R, GroupsFC.ANALOG_DIAGNOSTIC2, 0, false);
             addElement(RegisterNamesFC.ANALOG_IN6_MA, 7702, 4, FLT, R, GroupsFC.ANALOG_DIAGNOSTIC2, 0, false);
-            addElement(RegisterNamesFC.MV_DP_LIVE, 7711, 4, FLT, R, GroupsFC.MULTI_VAR_LIVE, 0, false);
-            addElement(RegisterNamesFC.MV_PF_LIVE, 7712, 4, FLT, R, GroupsFC.MULTI_VAR_LIVE, 0, false);
-            addElement(RegisterNamesFC.MV_TF_LIVE, 7713, 4, FLT, R, GroupsFC.MULTI_VAR_LIVE, 0, false);
-            addElement(RegisterNamesFC.MV_STATUS, 7714, 4, FLT, R, GroupsFC.MULTI_VAR_LIVE, 0, false);
+            addMultiVarLiveRegisters();
             addAssignsRegisters();
             addElement(RegisterNamesFC.STATUS_1, 3851, 2, U16, R, GroupsFC.SWITCH_STATUS, 0, false);
             addElement(RegisterNamesFC.STATUS_2, 3852, 2, U16, R, GroupsFC.SWITCH_STATUS, 0, false);
