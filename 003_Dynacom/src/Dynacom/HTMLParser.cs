@@ -49,36 +49,7 @@ namespace Dynacom
         /// </summary>
         public string replaceRegWithValues(string html, List<ushort> registers)
         {
-            bool unitsUpdated = false;
-            StringBuilder page = new StringBuilder();
-            int position = 0;
-            foreach (Match match in _placeholder.Matches(html))
-            {
-                page.Append(html, position, match.Index - position);
-                position = match.Index + match.Length;
-                ushort register;
-                ModBusTableElement element;
-                if (!tryGetRegister(match.Groups[1].Value, out register, out element) || !registers.Contains(register))
-                {
-                    page.Append(match.Value);
-                    continue;
-                }
-                if (element != null)
-                {
-                    page.Append(element.valueStringLive);
-                    continue;
-                }
-                // Unit texts follow the unit registers just read, so they are worked out again
-                // once per page.
-                if (!unitsUpdated)
-                {
-                    units().updateValues();
-                    unitsUpdated = true;
-                }
-                page.Append(_units.getUnit(register));
-            }
-            page.Append(html, position, html.Length - position);
-            return page.ToString();
+            return fillPlaceholders(html, registers, false);
         }
 
         /// <summary>
@@ -97,28 +68,52 @@ namespace Dynacom
         /// </summary>
         public string replaceRegWithAddresses(string html, List<ushort> registers)
         {
-            System.Text.StringBuilder page = new System.Text.StringBuilder();
-            int copied = 0;
+            return fillPlaceholders(html, registers, true);
+        }
+
+        /// <summary>
+        /// Replaces each placeholder of the listed registers by the register's live value, or by
+        /// its address in brackets when addresses is set, and each unit code by its unit text.
+        /// Other placeholders stay as written.
+        /// </summary>
+        private string fillPlaceholders(string html, List<ushort> registers, bool addresses)
+        {
+            // Unit texts follow the unit registers just read, so for values they are worked out
+            // again once per page; the register view shows them as they are.
+            bool unitsUpdated = addresses;
+            StringBuilder page = new StringBuilder();
+            int position = 0;
             foreach (Match match in _placeholder.Matches(html))
             {
+                page.Append(html, position, match.Index - position);
+                position = match.Index + match.Length;
                 ushort register;
                 ModBusTableElement element;
                 if (!tryGetRegister(match.Groups[1].Value, out register, out element) || !registers.Contains(register))
                 {
+                    page.Append(match.Value);
                     continue;
                 }
-                page.Append(html, copied, match.Index - copied);
                 if (element != null)
                 {
-                    page.Append("[" + register.ToString() + "]");
+                    if (addresses)
+                    {
+                        page.Append("[" + register.ToString() + "]");
+                    }
+                    else
+                    {
+                        page.Append(element.valueStringLive);
+                    }
+                    continue;
                 }
-                else
+                if (!unitsUpdated)
                 {
-                    page.Append(getUnit(register));
+                    units().updateValues();
+                    unitsUpdated = true;
                 }
-                copied = match.Index + match.Length;
+                page.Append(units().getUnit(register));
             }
-            page.Append(html, copied, html.Length - copied);
+            page.Append(html, position, html.Length - position);
             return page.ToString();
         }
 
