@@ -1639,9 +1639,6 @@ namespace Dynacom.Chart
             {
                 // Save chart to disk
                 Logger.Logger.Info("Saving charts to file...", this.ToString());
-                // The chart folder (by default Documents\PRIVORA\Dynacom) is made before the first
-                // PNG goes into it; SaveChartToFile writes nothing into a missing folder.
-                System.IO.Directory.CreateDirectory(_appConfig.appParameters.graphicalCharts.chartsPath);
                 chartControl.SaveChartToFile(_appConfig.appParameters.graphicalCharts.chartsPath, _chartCategory);
             }
 
@@ -1672,7 +1669,6 @@ namespace Dynacom.Chart
         private void SavePDFDocument()
         {
             String pathfile = _appConfig.appParameters.graphicalCharts.chartsPath + "\\" + "CHART_" + DateTime.Now.ToString("MMdyyyy_HHMMs") + ".pdf";
-            System.IO.Directory.CreateDirectory(_appConfig.appParameters.graphicalCharts.chartsPath);
             _pdfDocument.Save(pathfile);
             // Opens the saved file with the program the system associates with PDF.
             Process.Start(pathfile);
@@ -1722,6 +1718,13 @@ namespace Dynacom.Chart
             if (_appConfig.flowComputerID == FlowComputer.EPLUS_TS)
             {
                 _appConfig.modbusTableFunctions.readRegister(RegisterNamesFC.LAST_TEST_HOURS.ToString());
+            }
+
+            // The chart folder (by default Documents\PRIVORA\Dynacom) is made once, here on the UI
+            // thread, before the PNG and PDF saves go into it: neither writes into a missing folder.
+            if (_appConfig.appParameters.graphicalCharts.saveAsPNG || _appConfig.appParameters.graphicalCharts.saveAsPDF)
+            {
+                System.IO.Directory.CreateDirectory(_appConfig.appParameters.graphicalCharts.chartsPath);
             }
 
             // Set number of reads for progress bar
