@@ -25,7 +25,8 @@ namespace Dynacom.Configure_Device.Meter_Configuration.MeterDrawings
         }
 
         /// <summary>
-        /// The tag and assignment are static, the output current is read live. ELITE has no analog
+        /// The tag and assignment are static, the output current is read live, and so are the PID
+        /// flags and set points that the expander's PID popup and PID Data read. ELITE has no analog
         /// output and adds nothing.
         /// </summary>
         public void groupsForReading(ref List<string> groupsStatic, ref List<string> groupsLive, FlowComputer flowComputerID)
@@ -35,6 +36,8 @@ namespace Dynacom.Configure_Device.Meter_Configuration.MeterDrawings
                 addGroup(ref groupsStatic, GroupsFC.ASSIGNS);
                 addGroup(ref groupsStatic, GroupsFC.ANALOG_TAGS);
                 addGroup(ref groupsLive, GroupsFC.ANALOG_DIAGNOSTIC);
+                addGroup(ref groupsLive, GroupsFC.PID_CONTROL);
+                addGroup(ref groupsLive, GroupsFC.CFG_7);
             }
         }
 
