@@ -43,6 +43,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration
             addGroup(GroupsFC.M1_DATA_A);
             addGroup(GroupsFC.M1_DATA_B);
             addGroup(GroupsFC.M1_DATA_C);
+            addGroup(GroupsFC.METER_SETT_2);
             setWellMeterTypeRegisterUpload();
             // WELL_NUMBER is exchanged together with the meter data groups.
             addRegister(RegisterNamesFC.WELL_NUMBER);

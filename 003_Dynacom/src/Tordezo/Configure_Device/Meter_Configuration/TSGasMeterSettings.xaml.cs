@@ -29,6 +29,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration
             // WELL_NUMBER is added first and is moved with the shared meter groups and the
             // per-well groups. Eight well groups follow for each of A and B, one per tab.
             addRegister(RegisterNamesFC.WELL_NUMBER);
+            addRegister(RegisterNamesFC.FLOW_EQ_TYPE);
 
             addGroup(GroupsFC.M1_DATA_A);
             addGroup(GroupsFC.M1_DATA_B);
