@@ -59,6 +59,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration
                     break;
                 case FlowComputer.ECHART_PLUS:
                     setUploadDownloadFCOriffice();
+                    addGroup(GroupsFC.CFG_3);
                     setUploadDownloadVenCone();
                     setUploadDownloadSmartCone();
                     setUploadDownloadSlotted();
@@ -139,6 +140,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration
                 case MainMeterType.ISO5167_1991:
                 case MainMeterType.ISO5167_2003:
                     setUploadDownloadFCOriffice();
+                    addGroup(GroupsFC.CFG_3);
                     break;
                 case MainMeterType.VEN_CONE:
                     setUploadDownloadVenCone();
@@ -281,6 +283,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration
                     break;
                 case MainMeterType.SMART_CONE:
                     setUploadDownloadSmartCone();
+                    addRegister(RegisterNamesFC.MASS_OF_AIR);
                     break;
                 case MainMeterType.ANNUBAR:
                     setUploadDownloadAnnubar();
@@ -1332,12 +1335,15 @@ namespace Dynacom.Configure_Device.Meter_Configuration
         //Upload and Download Group and Registers for Frequency
         void setUploadDownloadFrequency()
         {
-            // ELITE_EXP takes its frequency setup from the analog-mode and assignment groups.
-            // Other models use the separate AGA7 and slow-pulse registers.
+            // ELITE_EXP takes its frequency setup from the meter data, CFG_4 (slow pulse),
+            // analog-mode and assignment groups. Other models use the separate AGA7 and slow-pulse
+            // registers.
             if (_appConfig.flowComputerID == FlowComputer.ELITE_EXP)
             {
                 addRegister(RegisterNamesFC.FLOW_UNITS);
                 addRegister(RegisterNamesFC.K_FACTOR);
+                addGroup(GroupsFC.METER_DATA);
+                addGroup(GroupsFC.CFG_4);
                 addGroup(GroupsFC.CFG_2_2);
                 addGroup(GroupsFC.CFG_3);
                 addGroup(GroupsFC.AI_MODE_EXP);
