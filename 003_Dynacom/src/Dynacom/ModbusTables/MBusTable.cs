@@ -249,8 +249,6 @@ namespace Dynacom.ModbusTables
             addElement(RegisterNamesFC.PLUNGER_5_ARRIV_ALLOW, 2178, 2, U16, RW, GroupsFC.PLUNGER_5, 0, true);
             addElement(RegisterNamesFC.PLUNGER_5_MIN_TRAVEL, 2179, 4, U32, RW, GroupsFC.PLUNGER_5, 0, true);
             addElement(RegisterNamesFC.BLUETOOTH_ENBL, 2181, 2, U16, RW, GroupsFC.BLUETOOTH, 0, true);
-            addElement(RegisterNamesFC.FLOATING_POINT_BYTES, 2182, 2, U16, RW, GroupsFC.FLOATING_POINT, 1, true);
-            addElement(RegisterNamesFC.SENDING_SEQUENCE, 2183, 2, U16, RW, GroupsFC.FLOATING_POINT, 1, true);
             addElement(RegisterNamesFC.TEXT_SCREEN_SELECTIONS_00, 2184, 2, U16, RW, GroupsFC.TEXT_SCREEN_SELECTIONS, 0, true);
             addElement(RegisterNamesFC.TEXT_SCREEN_SELECTIONS_01, 2185, 2, U16, RW, GroupsFC.TEXT_SCREEN_SELECTIONS, 0, true);
             addElement(RegisterNamesFC.TEXT_SCREEN_SELECTIONS_02, 2186, 2, U16, RW, GroupsFC.TEXT_SCREEN_SELECTIONS, 0, true);
@@ -355,6 +353,10 @@ namespace Dynacom.ModbusTables
             const global::MBusTable.ModbusValueType S20 = global::MBusTable.ModbusValueType.STRING20;
             const global::MBusTable.Permission R = global::MBusTable.Permission.READ;
             const global::MBusTable.Permission RW = global::MBusTable.Permission.READ_WRITE;
+            // The float layout setting. The E-Plus TS has none: MainWindow readFloatingPointStatus
+            // fixes its floats at four-byte registers, high word first.
+            addElement(RegisterNamesFC.FLOATING_POINT_BYTES, 2182, 2, U16, RW, GroupsFC.FLOATING_POINT, 1, true);
+            addElement(RegisterNamesFC.SENDING_SEQUENCE, 2183, 2, U16, RW, GroupsFC.FLOATING_POINT, 1, true);
             // The download and master codes where the downloader reads them (32-bit, SecurityDownload),
             // after the other codes of the SECURITY group.
             addElement(RegisterNamesFC.SECURITY_CONFIGURATION, 5014, 2, U16, RW, GroupsFC.SECURITY, 0, false);
