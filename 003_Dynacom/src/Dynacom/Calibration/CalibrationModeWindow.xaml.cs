@@ -53,7 +53,7 @@ namespace Dynacom.Calibration
         {
             if (e.Key == Key.Escape)
             {
-                this.Close();
+                canceling();
             }
         }
 
