@@ -72,6 +72,7 @@ namespace Dynacom.Chart
                 {
                     encoder.Frames.Add(BitmapFrame.Create(bmp));
                     encoder.Save(outStream);
+                    outStream.Position = 0;
 
 
                     XGraphics gfx = XGraphics.FromPdfPage(pdfPage);
