@@ -66,7 +66,16 @@ namespace Dynacom.ConfigurationFile
             long _fileSize = SfcFile.Length;
             // Consumes the first four bytes, so the reader sits just after the type code unless a
             // candidate matches on size and type and moves the position.
-            uint _ft = b.ReadUInt32();
+            uint _ft;
+            try
+            {
+                _ft = b.ReadUInt32();
+            }
+            catch(Exception ex)
+            {
+                errorMessage = ex.Message;
+                return false;
+            }
             foreach (FileTypeData ftd in _fileTypeDataList)
             {
                 if (ftd.fileSize == _fileSize && ftd.fileType == _ft)
