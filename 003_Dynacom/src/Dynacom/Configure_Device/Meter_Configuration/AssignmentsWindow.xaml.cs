@@ -18,8 +18,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration
         #region Initialize form for Analog Input 4
         private void initializeFormAnalog4(bool fill)
         {
-            // The coefficient panel starts hidden. Nothing in this method shows it again, even for
-            // FLOW_PRO.
+            // The coefficient panel starts hidden. It is shown again only for FLOW_PRO.
             stackPanelTFCoeffA4.Visibility = Visibility.Hidden;
             switch (_appConfig.flowComputerID)
             {
@@ -63,6 +62,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration
                         // Value 0 selects the voltage labels in the SelectionChanged handler
                         // below.
                         comboBoxA4InputType.SelectedValue = 0;
+                        stackPanelTFCoeffA4.Visibility = Visibility.Visible;
                         setElement(textBoxFCTemperatureCoeffA4, RegisterNamesFC.ANALOG4_TF_COEFF);
                     }
                     if (_appConfig.flowComputerID == Dynacom.FlowComputer.ELITE_EXP)
