@@ -125,9 +125,10 @@ namespace Dynacom.Configure_Device.Meter_Configuration
             // Bindings are cleared first so that controls from the previously shown meter tab no
             // longer write to the shared registers.
             clearElements();
-            // The orifice defaults are loaded into the table before the controls are bound, so the
-            // controls show those values.
-            DefaultValues.setDefaultValues(_appConfig, MainMeterType.API_14_3);
+            // When the shown or the stored type is another one, the orifice defaults are loaded
+            // into the table before the controls are bound, so the controls show those values.
+            if (_tSWellMeterType != TSWellMeterType.ORIFICE || (TSWellMeterType)_appConfig.getInt16(RegisterNamesFC.FLOW_EQ_TYPE) != TSWellMeterType.ORIFICE)
+                DefaultValues.setDefaultValues(_appConfig, MainMeterType.API_14_3);
             // Tab index 0 is the Orifice tab in the XAML order: Orifice, Wedge, Smart Cone.
             tabControlMeterSettings.SelectedIndex = 0; myTextBlockMainTitle.Text = "Gas: Orifice";
             _tSWellMeterType = TSWellMeterType.ORIFICE;
@@ -173,9 +174,10 @@ namespace Dynacom.Configure_Device.Meter_Configuration
         private void setSmartConeGas(bool fill)
         {
             clearElements();
-            // The smart cone defaults go into the table before binding, the same way as for the
-            // orifice.
-            DefaultValues.setDefaultValues(_appConfig, MainMeterType.SMART_CONE);
+            // When the shown or the stored type is another one, the smart cone defaults go into the
+            // table before binding, the same way as for the orifice.
+            if (_tSWellMeterType != TSWellMeterType.SmartCone || (TSWellMeterType)_appConfig.getInt16(RegisterNamesFC.FLOW_EQ_TYPE) != TSWellMeterType.SmartCone)
+                DefaultValues.setDefaultValues(_appConfig, MainMeterType.SMART_CONE);
             // Tab index 2 is the Smart Cone tab.
             tabControlMeterSettings.SelectedIndex = 2; myTextBlockMainTitle.Text = "Gas: Smart Cone";
             _tSWellMeterType = TSWellMeterType.SmartCone;
