@@ -429,12 +429,13 @@ namespace Dynacom
 
             if (result == true)
             {
-                // On a null result the method returns early, so pausePolling stays true and the
-                // screens are not reinitialised.
+                // On a null result the method returns early, and the screens are not
+                // reinitialised.
                 configurationFileNew = _configurationFileFC.openFile(openFileDialog.FileName);
 
                 if (configurationFileNew == null)
                 {
+                    pausePolling = false;
                     return;
                 }
 
@@ -670,14 +671,14 @@ namespace Dynacom
                 return;
             }
 
-            _configurationFileName = fileName;
-            ConfigurationFileFC newConfigurationFileFC = _configurationFileFC.openFile(_configurationFileName);
+            ConfigurationFileFC newConfigurationFileFC = _configurationFileFC.openFile(fileName);
 
             if (newConfigurationFileFC == null)
             {
                 return;
             }
 
+            _configurationFileName = fileName;
             _configurationFileFC = newConfigurationFileFC;
 
             _appConfig.flowComputerID = _configurationFileFC.flowComputerID;
@@ -1639,10 +1640,13 @@ namespace Dynacom
 
             if (selectWindow.selectedFlowComputer != _appConfig.flowComputerID)
             {
-                _appConfig.appParameters.defaultFlowComputer = selectWindow.selectedFlowComputer;
+                // Cancel stops the switch.
+                if (!checkAreEquals())
+                {
+                    return;
+                }
 
-                // Its return value is ignored, so Cancel does not stop the switch.
-                checkAreEquals();
+                _appConfig.appParameters.defaultFlowComputer = selectWindow.selectedFlowComputer;
 
                 if (connected)
                 {
@@ -1802,6 +1806,13 @@ namespace Dynacom
 
                         _backgroundWorkerMain.ReportProgress(10, BackgroundWorkwrMainMessage.CONNECTED);
                         connected = true;
+
+                        // A request the UI thread made during the tag check, such as a close, is
+                        // kept.
+                        if (_bwm_state != BackgroundWorkwrMainState.CHECK_APP_TAG)
+                        {
+                            break;
+                        }
 
                         // An auto-poll that was queued while disconnected goes straight to report
                         // generation once the link is up.
@@ -2074,7 +2085,9 @@ namespace Dynacom
                             }
                             break;
                         case 2:
+                            pausePollingThread();
                             UploadFullConf();
+                            startPollingThread();
                             break;
                     }
                     break;
