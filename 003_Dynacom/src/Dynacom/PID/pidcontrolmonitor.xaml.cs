@@ -73,8 +73,8 @@ namespace Dynacom.PID
 		}
 
 		/// <summary>
-		/// ELITE_EXP is initialized and polled but has no case here, so its text blocks are never
-		/// refreshed.
+		/// Every model that is initialized and polled, ELITE_EXP included, refreshes its text
+		/// blocks here.
 		/// </summary>
 		public void refresh()
 		{
@@ -82,6 +82,7 @@ namespace Dynacom.PID
 			{
 				case FlowComputer.ECHART:
 				case FlowComputer.ECHART_PLUS:
+				case FlowComputer.ELITE_EXP:
 				case FlowComputer.FLOW_PRO:
 					refreshEChartPlus(); 
 					break;
@@ -106,14 +107,16 @@ namespace Dynacom.PID
 			textBlockFlowLoopSetPoint.Text = _appConfig.modbusTableFunctions.getElement(RegisterNamesFC.CFG_7_PID_FLOW_SET_POINT.ToString()).valueStringLive;
 			textBlockPressureLoopSetPoint.Text = _appConfig.modbusTableFunctions.getElement(RegisterNamesFC.CFG_7_PID_PRESSURE_SET_POINT.ToString()).valueStringLive;
 
-			// An empty live meter ID is shown as "N/A" rather than a blank field.
-			if (_appConfig.modbusTableFunctions.getElement(RegisterNamesFC.RPT_ID.ToString()).valueStringLive == "")
+			// An empty live meter ID is shown as "N/A" rather than a blank field, and so is a meter
+			// ID that the model's map does not hold (ELITE_EXP).
+			MBusTable.ModBusTableElement meterIDElement = _appConfig.modbusTableFunctions.getElement(RegisterNamesFC.RPT_ID.ToString());
+			if (meterIDElement == null || meterIDElement.valueStringLive == "")
 			{
 				textBlockMeterID.Text = "N/A";
 			}
 			else
 			{
-				textBlockMeterID.Text = _appConfig.modbusTableFunctions.getElement(RegisterNamesFC.RPT_ID.ToString()).valueStringLive;
+				textBlockMeterID.Text = meterIDElement.valueStringLive;
 			}
 
 			// Any value other than "0", including an empty string before the first poll, shows as
