@@ -178,9 +178,9 @@ namespace Dynacom.Reports
                     _appConfig.appParameters.historicalReports.pollOnce = false;
                     _appConfig.appParameters.historicalReports.pollMinutes = Convert.ToInt32(textBoxMinutes.Text);
                     _appConfig.appParameters.historicalReports.pollSeconds = Convert.ToInt32(textBoxSeconds.Text);
-                    // The repeat interval seconds never go below 10, so "0 minutes 3 seconds" is
+                    // Without whole minutes the repeat interval seconds never go below 10, so "0 minutes 3 seconds" is
                     // stored as 0 minutes 10 seconds; the minutes get no such floor.
-                    if (_appConfig.appParameters.historicalReports.pollSeconds < 10)
+                    if (_appConfig.appParameters.historicalReports.pollMinutes <= 0 && _appConfig.appParameters.historicalReports.pollSeconds < 10)
                         _appConfig.appParameters.historicalReports.pollSeconds = 10;
                 }
                 Close();
