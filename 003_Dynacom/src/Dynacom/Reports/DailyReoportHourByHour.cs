@@ -1,6 +1,7 @@
 using CFXGenerator.V5;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Windows.Controls;
 
 namespace Dynacom.Reports
@@ -219,7 +220,7 @@ namespace Dynacom.Reports
                 if (_appConfig.appParameters.historicalReports.cfxFormat == true)
                 {
                     CFXV5HistoryType1 novi = new CFXV5HistoryType1();
-                    novi.when = CFXGenerator.CFXHelper.ConvertToCFXDate(date, data.hourIndication + ":00:00");
+                    novi.when = CFXGenerator.CFXHelper.ConvertToCFXDate(tempDate, data.hourIndication + ":00:00");
                     novi.flowTime = Convert.ToSingle(data.flowTime);
                     novi.avgDiffOrPuls = Convert.ToSingle(data.DP);
                     novi.avgPressure = Convert.ToSingle(data.pressure) + Convert.ToSingle(_appConfig.modbusTableFunctions.getElement(RegisterNamesFC.MH_ATPRESS.ToString()).valueStringLive);
@@ -239,7 +240,7 @@ namespace Dynacom.Reports
                 if (_appConfig.appParameters.historicalReports.cfxV8Format == true)
                 {
                     CFXGenerator.V8.CFXV8HistoryType1 noviV8 = new CFXGenerator.V8.CFXV8HistoryType1();
-                    noviV8.TimeStamp = CFXGenerator.CFXHelper.ConvertToCFXDate(date, data.hourIndication + ":00:00");
+                    noviV8.TimeStamp = CFXGenerator.CFXHelper.ConvertToCFXDate(tempDate, data.hourIndication + ":00:00");
                     noviV8.FlowTime = Convert.ToInt32(Convert.ToDecimal(data.flowTime));
                     noviV8.DifferentialPressurePulses = Convert.ToSingle(data.DP);
                     noviV8.Pressure = Convert.ToSingle(data.pressure) + Convert.ToSingle(_appConfig.modbusTableFunctions.getElement(RegisterNamesFC.MH_ATPRESS.ToString()).valueStringLive);
@@ -262,9 +263,9 @@ namespace Dynacom.Reports
         {
             try
             {
-                DateTime a = Convert.ToDateTime(date);
+                DateTime a = DateTime.ParseExact(date, "MM/dd/yyyy", CultureInfo.InvariantCulture);
                 a = a.AddDays(1);
-                return a.ToString("MM/dd/yyyy");
+                return a.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
             }
             catch (Exception)
             {
