@@ -312,6 +312,7 @@ namespace Dynacom.Reports
                 checkBoxProgramVariable.Visibility = Visibility.Hidden;
                 checkBoxGetNotCollected.IsChecked = false;
                 checkBoxGetNotCollected.Visibility = Visibility.Hidden;
+                showComponetns(true);
 
             }
             else
@@ -760,9 +761,8 @@ namespace Dynacom.Reports
         {
             if (_saveDialog.ShowDialog() == true)
             {
-                // Strips the last four characters, which assumes a dot plus a three-letter
-                // extension, such as ".rpt" giving the bare name.
-                textBoxReportName.Text = _saveDialog.SafeFileName.Remove(_saveDialog.SafeFileName.Length - 4, 4);
+                // Strips the extension, if any, such as ".rpt" giving the bare name.
+                textBoxReportName.Text = System.IO.Path.GetFileNameWithoutExtension(_saveDialog.SafeFileName);
             }
         }
 
