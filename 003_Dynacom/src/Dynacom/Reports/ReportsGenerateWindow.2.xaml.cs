@@ -86,8 +86,8 @@ namespace Dynacom.Reports
             }
             // The filter year and month are cut from the string returned by daysOfMonth at fixed
             // positions. A null return has already ended generation above.
-            year = Convert.ToInt32(daysOfmonth.Substring(0, 2));
-            month = Convert.ToInt32(daysOfmonth.Substring(3, 4));
+            month = Convert.ToInt32(daysOfmonth.Substring(0, 2));
+            year = Convert.ToInt32(daysOfmonth.Substring(3, 4));
 
             // Integer division sets the packet count, so any remainder of MaxReports.audit over
             // auditPerPacket is never requested. For example, 100 / 10 gives 10 packets.
@@ -795,13 +795,13 @@ namespace Dynacom.Reports
                     case 7:
                         ret = "ORIFICE_SIZE";
                         break;
-                    case 60:
+                    case 39:
                         ret = "TEMP_BASE";
                         break;
-                    case 61:
+                    case 40:
                         ret = "CONTRACT_PRES_BASE";
                         break;
-                    case 62:
+                    case 41:
                         ret = "SITE_ATMOS_PRES";
                         break;
                     case 155:
