@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Globalization;
 using System.Threading;
 using System.Windows;
 using System.Windows.Controls;
@@ -548,11 +549,11 @@ namespace Dynacom.Reports
         {
             try
             {
-                // The conversion depends on the current culture's date format. If the string
+                // The string is read as month/day/year regardless of the current culture. If it
                 // cannot be parsed, it is returned unchanged rather than throwing.
-                DateTime d = Convert.ToDateTime(date);
+                DateTime d = DateTime.ParseExact(date, "MM/dd/yyyy", CultureInfo.InvariantCulture);
                 d = d.AddDays(1);
-                return d.ToString("MM/dd/yyyy");
+                return d.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
             }
             catch (Exception)
             {
