@@ -6,8 +6,6 @@ namespace Dynacom.Security
 {
     public class Security
     {
-        const int ServiceSecurityCode = 12345;
-
         AppConfig _appConfig;
 
         // passwords
@@ -217,23 +215,23 @@ namespace Dynacom.Security
             switch (securityType)
             {
                 case SecurityTypes.MASTER:
-                    if (securityCode == _masterSecurityCode || securityCode == ServiceSecurityCode)
+                    if (securityCode == _masterSecurityCode)
                         return true;
                     break;
                 case SecurityTypes.CONFIGURATION:
-                    if (securityCode == _configurationSecurityCode || securityCode == ServiceSecurityCode)
+                    if (securityCode == _configurationSecurityCode)
                         return true;
                     break;
                 case SecurityTypes.OVERRIDE:
-                    if (securityCode == _overrideSecurityCode || securityCode == ServiceSecurityCode)
+                    if (securityCode == _overrideSecurityCode)
                         return true;
                     break;
                 case SecurityTypes.CALIBRATION:
-                    if (securityCode == _calibrationSecurityCode || securityCode == ServiceSecurityCode)
+                    if (securityCode == _calibrationSecurityCode)
                         return true;
                     break;
                 case SecurityTypes.DOWNLOAD:
-                    if (securityCode == _downloadSecurityCode || securityCode == ServiceSecurityCode)
+                    if (securityCode == _downloadSecurityCode)
                         return true;
                     break;
             }
