@@ -36,6 +36,7 @@ namespace Dynacom
             _backgroundWorker.WorkerReportsProgress = true;
             _backgroundWorker.WorkerSupportsCancellation = true;
             _backgroundWorker.DoWork += new DoWorkEventHandler(_backgroundWorker_DoWork);
+            _backgroundWorker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(_backgroundWorker_RunWorkerCompleted);
             _backgroundWorker.ProgressChanged += new ProgressChangedEventHandler(_backgroundWorker_ProgressChanged);
 
             _backgroundMassage = string.Empty;
@@ -162,9 +163,20 @@ namespace Dynacom
                 // recalculates with the configuration it has just received.
                 setFlags();
                 writeFlags();
+                if (!string.IsNullOrEmpty(_backgroundMassage)) return; // the flags error was already reported
             }
 
             _backgroundWorker.ReportProgress(_progressPercentage, backgroundUDState.COMPLETED);
+        }
+
+        private void _backgroundWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+            if (e.Error != null)
+            {
+                MessageBox.Show(e.Error.Message, "ERROR", MessageBoxButton.OK, MessageBoxImage.Error);
+                _canCancel = true;
+                this.Close();
+            }
         }
 
         private void _backgroundWorker_ProgressChanged(object sender, ProgressChangedEventArgs e)
