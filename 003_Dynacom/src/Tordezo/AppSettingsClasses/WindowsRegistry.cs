@@ -1000,10 +1000,13 @@ namespace Dynacom.AppSettingsClasses
                 }
             }
 
-            // Wiring paths are renumbered from 1 in list order on every save. Values numbered
-            // higher than the current list length are not removed, and loadValues counts them as
-            // entries.
+            // Wiring paths are renumbered from 1 in list order on every save. Values left from an
+            // earlier save are removed first, so loadValues counts only the current entries.
             _regKeySub = _regKey.CreateSubKey(@"WiringPaths\" + "EChartPlus");
+            foreach (string valueName in _regKeySub.GetValueNames())
+            {
+                _regKeySub.DeleteValue(valueName);
+            }
 
             {
                 int i = 1;
@@ -1015,6 +1018,10 @@ namespace Dynacom.AppSettingsClasses
                 }
 
                 _regKeySub = _regKey.CreateSubKey(@"WiringPaths\" + "FloPro");
+                foreach (string valueName in _regKeySub.GetValueNames())
+                {
+                    _regKeySub.DeleteValue(valueName);
+                }
 
                 i = 1;
 
@@ -1025,6 +1032,10 @@ namespace Dynacom.AppSettingsClasses
                 }
 
                 _regKeySub = _regKey.CreateSubKey(@"WiringPaths\" + "EChart");
+                foreach (string valueName in _regKeySub.GetValueNames())
+                {
+                    _regKeySub.DeleteValue(valueName);
+                }
 
                 i = 1;
 
@@ -1035,6 +1046,10 @@ namespace Dynacom.AppSettingsClasses
                 }
 
                 _regKeySub = _regKey.CreateSubKey(@"WiringPaths\" + "ELite");
+                foreach (string valueName in _regKeySub.GetValueNames())
+                {
+                    _regKeySub.DeleteValue(valueName);
+                }
 
                 i = 1;
 
@@ -1045,6 +1060,10 @@ namespace Dynacom.AppSettingsClasses
                 }
 
                 _regKeySub = _regKey.CreateSubKey(@"WiringPaths\" + "ELite_EXP");
+                foreach (string valueName in _regKeySub.GetValueNames())
+                {
+                    _regKeySub.DeleteValue(valueName);
+                }
 
                 i = 1;
 
@@ -1055,6 +1074,10 @@ namespace Dynacom.AppSettingsClasses
                 }
 
                 _regKeySub = _regKey.CreateSubKey(@"WiringPaths\" + "EPlusTS");
+                foreach (string valueName in _regKeySub.GetValueNames())
+                {
+                    _regKeySub.DeleteValue(valueName);
+                }
 
                 i = 1;
 
@@ -1065,6 +1088,10 @@ namespace Dynacom.AppSettingsClasses
                 }
 
                 _regKeySub = _regKey.CreateSubKey(@"WiringPaths\" + "Common");
+                foreach (string valueName in _regKeySub.GetValueNames())
+                {
+                    _regKeySub.DeleteValue(valueName);
+                }
 
                 i = 1;
 
