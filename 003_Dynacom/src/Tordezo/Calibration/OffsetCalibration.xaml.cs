@@ -6,6 +6,7 @@ using Dynacom.BasicClasses;
 using System.Windows.Controls;
 using Dynacom.Configure_Device;
 using System.ComponentModel;
+using System.Globalization;
 
 namespace Dynacom.Calibration
 {
@@ -155,6 +156,7 @@ namespace Dynacom.Calibration
         void _liveReadingBW_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             _liveReadingBW.Dispose();
+            _finished = true;
             this.Close();
         }
 
@@ -210,7 +212,8 @@ namespace Dynacom.Calibration
                                     // Enclosure units come from the device's US_OR_METRIC
                                     // register, where 0 shows °F and any other value shows °C.
                                     // EPLUS_TS skips this read and always shows °F.
-                                    UInt16 units = Convert.ToUInt16(readFromRegister(RegisterNamesFC.US_OR_METRIC));
+                                    String unitsText = readFromRegister(RegisterNamesFC.US_OR_METRIC);
+                                    UInt16 units = _noReading ? (UInt16)0 : Convert.ToUInt16(unitsText);
                                     if (units == 0)
                                         _liveValue += " °F";
                                     else
@@ -516,15 +519,15 @@ namespace Dynacom.Calibration
 
         /// <summary>
         /// A comma is accepted as the decimal separator by turning it into a dot before parsing.
-        /// Parsing uses the current culture, so this assumes a culture whose decimal separator is a
-        /// dot. On success, only the state changes; the worker loop performs the write on its next
+        /// Parsing uses the invariant culture, so the dot is always read as the decimal separator.
+        /// On success, only the state changes; the worker loop performs the write on its next
         /// pass.
         /// </summary>
         private void setCalibration()
         {
             String st = textBoxInputValue.Text;
             st = st.Replace(",", ".");
-            if (decimal.TryParse(st, out _inputValue))
+            if (decimal.TryParse(st, NumberStyles.Number, CultureInfo.InvariantCulture, out _inputValue))
             {
                 _liveReadingBWState = LiveReadingBWOffsetCalibrationState.CALIBRATION;
             }
@@ -543,7 +546,7 @@ namespace Dynacom.Calibration
 
         private void textBoxInputValue_KeyDown(object sender, System.Windows.Input.KeyEventArgs e)
         {
-            if (e.Key == System.Windows.Input.Key.Return)
+            if (e.Key == System.Windows.Input.Key.Return && this.buttonOK.IsEnabled)
             {
                 setCalibration();
             }
