@@ -288,9 +288,9 @@ namespace Dynacom.Chart
             switch (_circularChartPeriod)
             {
                 case ChartPeriod.DAY:
-                    // 15 degrees per hour plus 3.75 degrees per minute. For example, 12:30 gives
-                    // 180 + 112.5 = 292.5.
-                    _fi_delay = _lastDate.Hour * 360d / 24d + _lastDate.Minute * 360d / (24d * 4d);
+                    // 15 degrees per hour plus 0.25 degrees per minute. For example, 12:30 gives
+                    // 180 + 7.5 = 187.5.
+                    _fi_delay = _lastDate.Hour * 360d / 24d + _lastDate.Minute * 360d / (24d * 60d);
                     return;
                 case ChartPeriod.WEEK:       //  WEEK CHART
                     // Monday is 0 here; Sunday (DayOfWeek 0) gives -1, i.e. -51.4 degrees. For
