@@ -14,7 +14,7 @@ namespace Dynacom.Configure_Device
         public static ushort getEquationTypeValue(MainMeterType mainMeterType, FlowComputer flowComputerID)
         {
             // Each model numbers its equation codes differently, so the model picks the table; any
-            // model not named here, including EPLUS_TS, uses the last table.
+            // model not named here uses the last table.
             if(flowComputerID == FlowComputer.ECHART)
                 switch(mainMeterType)
                 {
@@ -76,6 +76,14 @@ namespace Dynacom.Configure_Device
                     default:                                return 0;
                 }
             }
+            else if(flowComputerID == FlowComputer.EPLUS_TS)
+                switch(mainMeterType)
+                {
+                    case MainMeterType.API_14_3:            return 0;
+                    case MainMeterType.WEDGE:               return 1;
+                    case MainMeterType.SMART_CONE:          return 2;
+                    default:                                return 0;
+                }
             else
                 switch(mainMeterType)
                 {
@@ -187,7 +195,16 @@ namespace Dynacom.Configure_Device
             ushort equationType = _appConfig.getUInt16(RegisterNamesFC.FLOW_EQ_TYPE);
             ushort mainMeterType = _appConfig.getUInt16(RegisterNamesFC.MAIN_METER_TYPE);
 
-            // These first checks compare against Equation_Type values for all models, before the
+            // EPLUS_TS uses its own numbering for codes 1 and 2.
+            if (_appConfig.flowComputerID == FlowComputer.EPLUS_TS && (equationType == 1 || equationType == 2))
+            {
+                MainMeterType expectedMeterType = getMainMeter(equationType, FlowComputer.EPLUS_TS);
+                if (mainMeterType != Convert.ToUInt16(expectedMeterType))
+                    _appConfig.modbusTableFunctions.setElementValue(RegisterNamesFC.MAIN_METER_TYPE.ToString(), Convert.ToUInt16(expectedMeterType));
+                return;
+            }
+
+            // These first checks compare against Equation_Type values for all other cases, before the
             // model-specific checks below.
             if (equationType == (int)Equation_Type.API_14_3)
                 if (mainMeterType != Convert.ToUInt16(MainMeterType.API_14_3))
