@@ -35,7 +35,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration
                 myComboBoxAssignments.DisplayMemberPath = "MyText";
                 myComboBoxAssignments.SelectedValuePath = "MyKey";
 
-                if (_meterType == MeterTypeForAssignment.TEMPERATURE)
+                if (_meterType == MeterTypeForAssignment.PRESSURE)
                 {
                     myComboBoxSecondaryUnits.ItemsSource = ComboboxDataPressureUnits();
                     myComboBoxSecondaryUnits.DisplayMemberPath = "MyText";
