@@ -232,7 +232,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration
 
         /// <summary>
         /// Converts the WPF bitmap to a System.Drawing image through a BMP stream so the GDI+ print
-        /// Graphics can draw it. The stream is not rewound after Save. The image is drawn as a
+        /// Graphics can draw it. The stream is rewound after Save. The image is drawn as a
         /// square that uses the printable width for both sides, less 10 units, so it keeps the
         /// square drawing's aspect ratio.
         /// </summary>
@@ -242,6 +242,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration
             BmpBitmapEncoder encoder = new BmpBitmapEncoder();
             encoder.Frames.Add(BitmapFrame.Create(RenderToBmp()));
             encoder.Save(memStream);
+            memStream.Position = 0;
             using (System.Drawing.Image img = System.Drawing.Image.FromStream(memStream))
             {
                 e.Graphics.DrawImage(img, 0, 0, e.PageSettings.PrintableArea.Width - 10, e.PageSettings.PrintableArea.Width - 10);
