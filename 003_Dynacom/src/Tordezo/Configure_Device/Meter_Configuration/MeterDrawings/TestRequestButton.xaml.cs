@@ -14,8 +14,8 @@ namespace Dynacom.Configure_Device.Meter_Configuration.MeterDrawings
 		}
 		private void refresh(ref AppConfig appConfig)
 		{
-			// Only zero takes the first branch; any nonzero value shows the second state.
-			if (appConfig.getUInt16(RegisterNamesFC.TEST_REQUEST) == 0)
+			// Any nonzero value takes the first branch; only zero shows the second state.
+			if (appConfig.getUInt16(RegisterNamesFC.TEST_REQUEST) != 0)
 			{
 				ellispseButton.Fill = (RadialGradientBrush)FindResource("testStartBrush");
 				textBlockContent.Text = "STOP TEST";
@@ -23,7 +23,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration.MeterDrawings
 			else
 			{
 				// This matches the XAML defaults, so the button looks the same before and after a
-				// nonzero refresh.
+				// zero refresh.
 				ellispseButton.Fill = (RadialGradientBrush)FindResource("testStopBrush");
 				textBlockContent.Text = "TEST REQUEST";
 			}
