@@ -21,6 +21,7 @@ namespace Dynacom
         private BackgroundWorker _backgroundWorker;
         private Boolean _showUploadDownloadButtons;
         private Boolean canceled;
+        private volatile Boolean _workDone;
         private Boolean isUpload;
         private string _backgroundMassage;
         
@@ -96,27 +97,34 @@ namespace Dynacom
 
         private void _backgroundWorker_DoWork(object sender, DoWorkEventArgs e)
         {
-            if (isUpload == true) //upload
+            try
             {
-                // canceled holds the inverse of the result. A failed upload suppresses the success
-                // message in the same way a real cancel does.
-                canceled = !upload();
-            }
-            else //download
-            {
-                canceled = !download();
-
-                // Raised on the worker thread, not the UI thread. Handlers that touch controls
-                // must marshal back themselves. It fires whether the download succeeded or not.
-                if (downloadCompleted != null)
+                if (isUpload == true) //upload
                 {
-                    downloadCompleted(sender, e);
+                    // canceled holds the inverse of the result. A failed upload suppresses the success
+                    // message in the same way a real cancel does.
+                    canceled = !upload();
                 }
-            }
+                else //download
+                {
+                    canceled = !download();
 
-            // COMPLETED is reported even after an error or a cancel. The UI handler uses the
-            // canceled flag to decide whether to show the success message.
-            _backgroundWorker.ReportProgress(10, BackgroundWorkerMessage.COMPLETED);
+                    // Raised on the worker thread, not the UI thread. Handlers that touch controls
+                    // must marshal back themselves. It fires whether the download succeeded or not.
+                    if (downloadCompleted != null)
+                    {
+                        downloadCompleted(sender, e);
+                    }
+                }
+
+                // COMPLETED is reported even after an error or a cancel. The UI handler uses the
+                // canceled flag to decide whether to show the success message.
+                _backgroundWorker.ReportProgress(10, BackgroundWorkerMessage.COMPLETED);
+            }
+            finally
+            {
+                _workDone = true;
+            }
         }
 
         private void _backgroundWorker_ProgressChanged(object sender, ProgressChangedEventArgs e)
@@ -186,12 +194,21 @@ namespace Dynacom
             {
                 _backgroundWorker = null;
             }
+
+            if (e.Error != null)
+            {
+                _backgroundMassage = e.Error.Message;
+                canceled = true;
+                _backgroundWorker_ProgressChanged(sender, new ProgressChangedEventArgs(10, BackgroundWorkerMessage.ERROR_MESSAGE));
+                _backgroundWorker_ProgressChanged(sender, new ProgressChangedEventArgs(10, BackgroundWorkerMessage.COMPLETED));
+            }
         }
 
         private void startWorker()
         {    
             // Each run starts with canceled false. cancel() then waits for the new run to set it.
             canceled = false;
+            _workDone = false;
 
             _backgroundWorker = new BackgroundWorker();
             _backgroundWorker.WorkerReportsProgress = true;
@@ -210,11 +227,11 @@ namespace Dynacom
                 {
                     _backgroundWorker.CancelAsync();
 
-                    // Blocks the caller's thread until the worker sets canceled. Upload and
-                    // download set it when they see CancellationPending. On the UI thread,
-                    // ProgressChanged cannot run while this loop spins, so the flag must come from
-                    // DoWork itself.
-                    while (!canceled)
+                    // Blocks the caller's thread until the worker sets canceled or DoWork ends.
+                    // Upload and download set it when they see CancellationPending. On the UI
+                    // thread, ProgressChanged cannot run while this loop spins, so the signal must
+                    // come from DoWork itself.
+                    while (!canceled && !_workDone)
                     {
                         Thread.Sleep(10);
                     }
