@@ -413,7 +413,7 @@ namespace Dynacom.MyControls
                 }
                 else
                 {
-                    if (_minutes >= 23)
+                    if (_minutes >= 59)
                     {
                         _minutes = 0;
                     }
