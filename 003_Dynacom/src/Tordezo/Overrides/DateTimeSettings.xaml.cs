@@ -87,8 +87,14 @@ namespace Dynacom.Overrides
            
 
 
+            if (!datePicker.SelectedDate.HasValue)
+            {
+                MessageBox.Show("Please enter a date.", "ERROR", MessageBoxButton.OK, MessageBoxImage.Hand);
+                return;
+            }
+
             // Packs the date as MMDDYY into an integer, so 5 March 2024 gives "030524" = 30524 and
-            // the leading zero of the month is lost. Throws if no date is selected.
+            // the leading zero of the month is lost.
             iDate = Convert.ToInt32(datePicker.SelectedDate.Value.Date.Month.ToString("00") + datePicker.SelectedDate.Value.Date.Day.ToString("00") + datePicker.SelectedDate.Value.Date.Year.ToString().Remove(0,2));
 
             // The time text with its colons removed, so "14:05:09" gives 140509.
