@@ -558,6 +558,12 @@ namespace Dynacom.Overrides
                     status = downladReset(RegisterNamesFC.OVERRIDE_2_PRESSURE);
                     status = downladReset(RegisterNamesFC.OVERRIDE_1_MULTIVARIABLE_PRESSURE);
                     break;
+                case OverrideType.MULTIVARIABLE_TEMPERATURE:
+                    status = downladReset(RegisterNamesFC.OVERRIDE_1_MULTIVARIABLE_TEMPERATURE);
+                    break;
+                case OverrideType.MULTIVARIABLE_PRESSURE:
+                    status = downladReset(RegisterNamesFC.OVERRIDE_1_MULTIVARIABLE_PRESSURE);
+                    break;
                 case OverrideType.BSW:
                     status = downladReset(RegisterNamesFC.OVERRIDE_2_BSW);
                     break;
