@@ -5,6 +5,7 @@ using System.Linq;
 using System.Text;
 using System.Windows;
 using System.IO.Ports;
+using System.Globalization;
 using Dynacom.BasicClasses;
 using CFXGenerator.V5;
 using CFXGenerator.V8;
@@ -186,9 +187,9 @@ namespace Dynacom.Reports
                             PRIRONORVolumeDefinition report = new PRIRONORVolumeDefinition();
                             report.MeterId = _appConfig.modbusTableFunctions.getElement(RegisterNamesFC.METER_NAME.ToString()).valueStringLive;
                             report.SampleDateStart = days.Insert(3, day + "/");
-                            // Convert.ToDateTime parses using the current culture, so the inserted
-                            // date must match the machine's date order.
-                            report.SampleDateEnd = Convert.ToDateTime(report.SampleDateStart).AddDays(1).ToShortDateString();
+                            // The inserted date is parsed as month/day/year, whatever the
+                            // machine's date order.
+                            report.SampleDateEnd = DateTime.ParseExact(report.SampleDateStart, "MM/dd/yyyy", CultureInfo.InvariantCulture).AddDays(1).ToShortDateString();
                             report.MinutesFlowingTime = FT.ToString();
                             report.EFMVolume = netTot.ToString();
                             report.EFMEnergy = vol.ToString();
