@@ -630,6 +630,7 @@ namespace Dynacom.Reports
                             _reportHtml = generateAuditReport(rep);
                             if (_reportHtml == null)
                             {
+                                _appConfig.appParameters.historicalReports.PRIRONORFormat = tmpPRIRONOR;
                                 return;
                             }
                             _reportsHtml += _reportHtml;
@@ -694,6 +695,7 @@ namespace Dynacom.Reports
                                 _reportHtml = generateHourlyReport(rep);
                                 if (_reportHtml == null)
                                 {
+                                    _appConfig.appParameters.historicalReports.PRIRONORFormat = true;
                                     return;
                                 }
                                 _reportsHtml += _reportHtml;
@@ -782,6 +784,7 @@ namespace Dynacom.Reports
                             _reportHtml = generateMonthReport(rep);
                             if (_reportHtml == null)
                             {
+                                _appConfig.appParameters.historicalReports.PRIRONORFormat = true;
                                 return;
                             }
                             _reportsHtml += _reportHtml;
@@ -846,6 +849,7 @@ namespace Dynacom.Reports
                                 _reportHtml = generateLastMonthReport(rep);
                                 if (_reportHtml == null)
                                 {
+                                    _appConfig.appParameters.historicalReports.PRIRONORFormat = true;
                                     return;
                                 }
                                 _reportsHtml += _reportHtml;
