@@ -92,7 +92,7 @@ namespace Dynacom.Security
                             // check with succ false and no message.
                             if(MessageBox.Show("The Device will be cleared.\nAre you sure?", "QUESTION", MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.Yes)
                             {
-                                if (ScuCode == 10905)
+                                if (_security.CheckSecurityCode(ScuCode, SecurityTypes.MASTER))
                                 {
                                     // The register value is set locally and then written; only a
                                     // successful write resets local parameters.
@@ -124,7 +124,7 @@ namespace Dynacom.Security
 
                             if (MessageBox.Show("Cumulative Totals will be reset.\nAre you sure?", "QUESTION", MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.Yes)
                             {
-                                if (ScuCode == 5307760)
+                                if (_security.CheckSecurityCode(ScuCode, SecurityTypes.MASTER))
                                 {
                                     // Same set-then-write sequence as the clear, but no local
                                     // parameters are changed afterward.
