@@ -238,6 +238,12 @@ namespace Dynacom.TestTools
                 return;
             }
 
+            if (cfgElement.type == CFGFileParser.Type.CHAR)
+            {
+                addString(element, cfgElement);
+                return;
+            }
+
             addNotString(element, cfgElement);
         }
 
