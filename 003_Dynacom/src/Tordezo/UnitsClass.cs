@@ -490,9 +490,10 @@ namespace Dynacom
             else
             {
                 // This turns "2  - Analog Input 2" into "Analog Input 2". If the key is not in the
-                // device's list, the result is "N/A", which has only 3 characters, so Remove(0, 5)
-                // throws ArgumentOutOfRangeException.
-                return this.getValueString(this.getSpareAssignment(), value).Remove(0, 5);
+                // device's list, the result is "N/A", which has only 3 characters, so it is
+                // returned as it is.
+                string listText = this.getValueString(this.getSpareAssignment(), value);
+                return listText.Length >= 5 ? listText.Remove(0, 5) : listText;
             }
         }
 
