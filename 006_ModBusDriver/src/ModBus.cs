@@ -107,9 +107,9 @@ namespace ModBusDriver
         {
             get { return _cancel; }
             set { _cancel = value;
-                  // The serial transport is always flagged as cancelled here, even when false is
-                  // assigned; the read and write loops copy _cancel into it before each attempt.
-                  _serialModBus.cancel = true;
+                  // The serial transport receives the assigned value here; the read and write
+                  // loops also copy _cancel into it before each attempt.
+                  _serialModBus.cancel = value;
             }
         }
 
@@ -701,10 +701,10 @@ namespace ModBusDriver
                     // sends nothing and returns false.
                     for (int intent = 0; intent < _modBusParameter.numberOfRetry; intent++)
                     {
+                         _serialModBus.cancel = _cancel;
                          if (!_serialModBus.sendRTUMessage(buffer))
                          {
                              _canceled = false;
-                             _serialModBus.cancel = _cancel;
                              _errorMessage = _serialModBus.modBussError;
                              if (_cancel)
                              {
@@ -737,10 +737,10 @@ namespace ModBusDriver
                     _serialModBus.expectedSize = 17;
                     for (int intent = 0; intent < _modBusParameter.numberOfRetry; intent++)
                     {                   
+                        _serialModBus.cancel = _cancel;
                         if (!_serialModBus.sendASCIIMessage(buffer))
                         {
                             _canceled = false;
-                            _serialModBus.cancel = _cancel;
                             _errorMessage = _serialModBus.modBussError;
                             if (_cancel)
                             {

@@ -170,8 +170,9 @@ namespace Dynacom.Tests
             Assert.False(cancelledRead);
             Assert.Equal("Aborted by user!", modbus.errorMessage);
 
+            Assert.True(modbus.writeRegInt16(3601, 5), modbus.errorMessage);
             Assert.True(modbus.readRegInt16(3601, ref value), modbus.errorMessage);
-            Assert.Equal(0, value);
+            Assert.Equal(5, value);
             modbus.closeModBusCommunication();
         }
 
