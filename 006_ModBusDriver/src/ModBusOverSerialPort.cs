@@ -180,8 +180,9 @@ namespace ModBusDriver
             try
             {
                 // Any unsent bytes from an earlier exchange are dropped so they cannot go out in
-                // front of this frame.
+                // front of this frame. Stale input is cleared before the request goes out.
                 _serialPort.DiscardOutBuffer();
+                _serialPort.DiscardInBuffer();
             }
             catch (Exception ex)
             {
@@ -217,19 +218,6 @@ namespace ModBusDriver
             // one other counter.
             _moBusParameter.statistic.RequestSent++;
       
-            try
-            {
-                // Clears stale input before waiting. This happens after the write, so response
-                // bytes that arrive very quickly could be discarded.
-                _serialPort.DiscardInBuffer();
-            }
-            catch (Exception ex)
-            {
-                _modbusError = (ex.Message);
-                _moBusParameter.statistic.BadMessages++;
-                return false;
-            }
-   
             try
             {
                 // The wait ends only on an exact byte count or a timeout, also on a cancel, so that
@@ -466,17 +454,16 @@ namespace ModBusDriver
             }
 
             //Append the CRC calculated from the binary data
-            byte[] message = new byte[_receivedMessageBinaryLength - 1];
+            byte[] message = new byte[_receivedMessageBinaryLength + 1];
             int j;
             for (j = 0; j < receivedMessageBinaryLength - 1; j++)
                 message[j] = _receivedMessageBinary[j];
             byte[] b = new byte[2];
             GetCRC(message, ref b);
-            // The CRC overwrites the LRC slot. The final length counts only the first CRC byte,
-            // not both.
-            _receivedMessageBinary[_receivedMessageBinaryLength] = b[0];
-            _receivedMessageBinaryLength = _receivedMessageBinaryLength + 1;
+            // The CRC overwrites the LRC slot. The final length counts both CRC bytes.
+            _receivedMessageBinary[_receivedMessageBinaryLength - 1] = b[0];
             _receivedMessageBinary[_receivedMessageBinaryLength] = b[1];
+            _receivedMessageBinaryLength = _receivedMessageBinaryLength + 1;
 
             return true;
         }
