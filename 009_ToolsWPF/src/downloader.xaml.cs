@@ -560,7 +560,13 @@ namespace Tools_WPF
                 // client code stays 0 and no code is asked for.
                 if ((_securityRegister = _security.getSecurityDownloaderRegisterAddress(_tagID, _tagIDRegister)) != 0)
                 {
-                    _modbus.readRegInt32(_securityRegister, ref _securityClient);
+                    if (!_modbus.readRegInt32(_securityRegister, ref _securityClient))
+                    {
+                        _message = Tools_WPF.Properties.Resources.TOOLS_WPF_COMMUNICATION_ERROR + _modbus.errorMessage;
+                        _modbus.closeModBusCommunication();
+                        _backgroundWorker.ReportProgress(0, status.ERROR);
+                        return false;
+                    }
                 }
 
                 if (_securityClient != 0)
@@ -743,8 +749,8 @@ namespace Tools_WPF
         /// <summary>
         /// Writes one 1024-byte sector as five blocks, then tells the unit to store it. For
         /// example, blocks go to registers 20000, 20112, 20224, 20336 and 20448, taking 112, 112,
-        /// 112, 112 and 64 registers. Returns false only when a register write fails. A cancel
-        /// stops the block loop early.
+        /// 112, 112 and 64 registers. Returns false when a register write fails or the unit does
+        /// not answer 2 (EDOP_OK) within 100 polls. A cancel stops the block loop early.
         /// </summary>
         private bool downloadSector(int sector, ref int index, Sector mySector)
         {
@@ -810,7 +816,7 @@ namespace Tools_WPF
                 Logger.Logger.Warning("Operation mode response is not EDOP_OK. It is: " + _error + "    Sector: " + sector + "    Retry: " + i, "Downloader");
             }
 
-            return true;
+            return _error == (short)OperationMode.EDOP_OK;
         }
 
         /// <summary>
