@@ -73,5 +73,18 @@ namespace Dynacom.Tests
             Assert.Equal(79 + 646 + 68, f.Length);
             Assert.Equal(new byte[] { (byte)'N', 26, 5 }, f[76..79]);
         }
+
+        [Fact]
+        public void AddHistory_ShortUserTextIsZeroPaddedTo10Bytes()
+        {
+            var cfx = new CFXV5();
+            cfx.AddHistory(new CFXV5HistoryType1 { when = When, userField2 = new[] { "Run 1", "          " } });
+
+            var f = Save(cfx);
+
+            // History at 725: 15 values and 8 user values (92 bytes), then the two 10-byte texts.
+            Assert.Equal(725 + 112 + 68, f.Length);
+            Assert.Equal("Run 1\0\0\0\0\0          ", Encoding.ASCII.GetString(f, 725 + 92, 20));
+        }
     }
 }
