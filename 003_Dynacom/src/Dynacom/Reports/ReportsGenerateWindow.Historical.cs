@@ -50,15 +50,15 @@ namespace Dynacom.Reports
                     {
                         if (startFrom == 1)
                         {
-                            dt = Convert.ToDateTime(s_CURR_ATIME).AddMonths(-1);
+                            dt = Convert.ToDateTime(s_CURR_ATIME, new System.Globalization.CultureInfo("en-US")).AddMonths(-1);
                         }
                         else if (startFrom == 2)
                         {
-                            dt = Convert.ToDateTime(s_CURR_ATIME).AddMonths(-2);
+                            dt = Convert.ToDateTime(s_CURR_ATIME, new System.Globalization.CultureInfo("en-US")).AddMonths(-2);
                         }
                         else
                         {
-                            dt = Convert.ToDateTime(s_CURR_ATIME);
+                            dt = Convert.ToDateTime(s_CURR_ATIME, new System.Globalization.CultureInfo("en-US"));
                         }
 
                         prironorVol.SampleDateStart = dt.Month.ToString() + "/01/" + dt.Year.ToString();
