@@ -374,9 +374,9 @@ namespace Dynacom.Reports
                         try
                         {
 
-                            DateTime systemDate = Convert.ToDateTime(_appConfig.modbusTableFunctions.getElement(RegisterNamesFC.SYSTEM_DATE.ToString()).valueStringLive);
-                            cacheMonth = Convert.ToDateTime(dateString).Month;
-                            cacheYear = Convert.ToDateTime(dateString).Year;
+                            DateTime systemDate = Convert.ToDateTime(_appConfig.modbusTableFunctions.getElement(RegisterNamesFC.SYSTEM_DATE.ToString()).valueStringLive, new System.Globalization.CultureInfo("en-US"));
+                            cacheMonth = Convert.ToDateTime(dateString, new System.Globalization.CultureInfo("en-US")).Month;
+                            cacheYear = Convert.ToDateTime(dateString, new System.Globalization.CultureInfo("en-US")).Year;
                             switch (_appConfig.appParameters.historicalReports.PGASperiod)
                             {
                                 case API.Controller.Reports.PRIRONOR_REPORT_PERIOD.LAST_COMAPLETED_MONTH:
@@ -399,7 +399,7 @@ namespace Dynacom.Reports
                                 prironorLine.SampleDateStart = dateString + " " + hour + ":00";
                                 // The end of the sample is one hour after the start, written in
                                 // MM/dd/yyyy HH:mm format.
-                                prironorLine.SampleDateEnd = Convert.ToDateTime(prironorLine.SampleDateStart).AddHours(1).ToString("MM/dd/yyyy HH:mm");
+                                prironorLine.SampleDateEnd = Convert.ToDateTime(prironorLine.SampleDateStart, new System.Globalization.CultureInfo("en-US")).AddHours(1).ToString("MM/dd/yyyy HH:mm");
                                 prironorLine.MeterId = _appConfig.modbusTableFunctions.getElement(RegisterNamesFC.METER_NAME.ToString()).valueStringLive;
                                 prironorLine.MinutesFlowingTime = flowString;
                                 prironorLine.EFMVolume = netString;
