@@ -22,8 +22,7 @@ namespace Dynacom.Calibration
             _appConfig = appConfig;
             myRadioButtonOhms.IsChecked = true;
             addHelp();
-            // Escape closes the window without setting isCanceled, so isCanceled stays false, the
-            // same result OK gives. Cancel is the only path that sets it.
+            // Escape cancels the same way as the Cancel button.
             this.KeyDown += Esc_KeyDown;
         }
 
@@ -31,6 +30,7 @@ namespace Dynacom.Calibration
         {
             if (e.Key == Key.Escape)
             {
+                this._isCanceled = true;
                 Close();
             }
         }
