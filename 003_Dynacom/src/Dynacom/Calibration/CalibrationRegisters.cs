@@ -115,7 +115,7 @@ namespace Dynacom.Calibration
         /// </summary>
         internal static bool parse(string text, out decimal value)
         {
-            return decimal.TryParse(text.Replace(",", "."), out value);
+            return decimal.TryParse(text.Replace(",", "."), System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out value);
         }
     }
 }
