@@ -574,7 +574,13 @@ namespace Tools_WPF
                     // get masterSecurity and securityCode
                     if ((_securityRegister = _security.getSecurityMasterRegisterAddress(_tagID, _tagIDRegister)) != 0)
                     {
-                        _modbus.readRegInt32(_securityRegister, ref _securityMaster);
+                        if (!_modbus.readRegInt32(_securityRegister, ref _securityMaster))
+                        {
+                            _message = Tools_WPF.Properties.Resources.TOOLS_WPF_COMMUNICATION_ERROR + _modbus.errorMessage;
+                            _modbus.closeModBusCommunication();
+                            _backgroundWorker.ReportProgress(0, status.ERROR);
+                            return false;
+                        }
                     }
 
                     _downloadCode = _securityClient;
