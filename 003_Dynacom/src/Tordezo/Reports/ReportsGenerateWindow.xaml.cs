@@ -788,9 +788,9 @@ namespace Dynacom.Reports
                                 return;
                             }
                             _reportsHtml += _reportHtml;
+                            _appConfig.appParameters.historicalReports.PRIRONORFormat = true;
                             if ((_appConfig.appParameters.historicalReports.PGASdetail == 0) && (genLastMonthReport == false))
                             {
-                                _appConfig.appParameters.historicalReports.PRIRONORFormat = true;
                                 rep.isChecked = false;
                                 if (_appConfig.appParameters.historicalReports.PGASperiod < 3)
                                 {
