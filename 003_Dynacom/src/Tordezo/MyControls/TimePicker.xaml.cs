@@ -332,7 +332,7 @@ namespace Dynacom.MyControls
 
                     if (_minutes <= 0)
                     {
-                        _minutes = 23;
+                        _minutes = 59;
                     }
                     else
                     {
