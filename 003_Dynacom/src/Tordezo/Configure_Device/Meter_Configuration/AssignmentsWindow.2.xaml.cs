@@ -439,7 +439,10 @@ namespace Dynacom.Configure_Device.Meter_Configuration
                         setElement(comboBoxA1StatusAssignments, RegisterNamesFC.STATUS2_ASSIGN);
 
                     if (_appConfig.flowComputerID == FlowComputer.FLOW_PRO)
+                    {
+                        stackPanelTFCoeff.Visibility = Visibility.Visible;
                         setElement(textBoxFCTemperatureCoeffA1, RegisterNamesFC.ANALOG1_TF_COEFF);
+                    }
 
                     // Writes 0 to RTD_OR_ANALOG_IN in the register table whenever this form loads
                     // on ECHART_PLUS or FLOW_PRO. ELITE_EXP writes 1 instead.
@@ -560,7 +563,10 @@ namespace Dynacom.Configure_Device.Meter_Configuration
                         setElement(comboBoxA2StatusAssignments, RegisterNamesFC.STATUS3_ASSIGN);
 
                     if (_appConfig.flowComputerID == FlowComputer.FLOW_PRO)
+                    {
+                        stackPanelTFCoeffA2.Visibility = Visibility.Visible;
                         setElement(textBoxFCTemperatureCoeffA2, RegisterNamesFC.ANALOG2_TF_COEFF);
+                    }
 
                     // As for input 1, loading this form on ECHART_PLUS or FLOW_PRO writes 0 to
                     // RTD_OR_ANALOG_IN.
@@ -651,7 +657,10 @@ namespace Dynacom.Configure_Device.Meter_Configuration
                         setElement(comboBoxA3StatusAssignments, RegisterNamesFC.STATUS4_ASSIGN);
 
                     if (_appConfig.flowComputerID == FlowComputer.FLOW_PRO)
+                    {
+                        stackPanelTFCoeffA3.Visibility = Visibility.Visible;
                         setElement(textBoxFCTemperatureCoeffA3, RegisterNamesFC.ANALOG3_TF_COEFF);
+                    }
                     break;
                 // On EPLUS_TS the input type is again fixed to mA and not read from the device.
                 case FlowComputer.EPLUS_TS:
