@@ -2414,7 +2414,7 @@ namespace Dynacom
 
                     // Only these tag values are accepted here; 0 lets the connection go on without
                     // a model check.
-                    if (appTag != 788 && appTag != 820 && appTag != 738 && appTag != 555 && appTag != 850 && appTag != 0)
+                    if (appTag != (short)FlowComputer.ECHART_PLUS && appTag != (short)FlowComputer.ELITE_EXP && appTag != (short)FlowComputer.ECHART && appTag != (short)FlowComputer.EPLUS_TS && appTag != (short)FlowComputer.FLOW_PRO && appTag != 0)
                     {
                         MessageBox.Show("This Flow Computer is not supported by this application", "Not supported Flow Computer", MessageBoxButton.OK, MessageBoxImage.Hand);
                         return;
