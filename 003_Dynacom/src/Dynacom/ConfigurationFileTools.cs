@@ -69,7 +69,7 @@ namespace Dynacom
         {
             bool displayUnits;
             //pressure, dp and length units
-            if ((ushort)readRegister(RegisterNamesFC.US_OR_METRIC) == 1)//Metric
+            if ((ushort)readRegister(RegisterNamesFC.US_OR_METRIC) == (ushort)Configure_Device.Meter_Configuration.MeterDrawings.MeasurementSystem.METRIC)//Metric
             {
                 // Codes outside 0 to 2 leave PressureUnit unchanged. The flow and rate switches
                 // below behave the same way for unknown codes.

@@ -480,7 +480,7 @@ namespace Dynacom
                 return UnitSystem.US;
             }
             // Only a register value of 1 selects metric. Any other value means US.
-            if (Convert.ToUInt16(appConfig.modbusTableFunctions.getElement(RegisterNamesFC.US_OR_METRIC.ToString()).valueCFG) == 1)
+            if (Convert.ToUInt16(appConfig.modbusTableFunctions.getElement(RegisterNamesFC.US_OR_METRIC.ToString()).valueCFG) == (ushort)Configure_Device.Meter_Configuration.MeterDrawings.MeasurementSystem.METRIC)
             {
                 return UnitSystem.METRIC;
             }

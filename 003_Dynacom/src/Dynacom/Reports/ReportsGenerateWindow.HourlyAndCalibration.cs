@@ -771,7 +771,7 @@ namespace Dynacom.Reports
                     // figure out if was metric do c to k to convert
                     if (isTPorTC)
                     {
-                        if (Convert.ToUInt16(_appConfig.modbusTableFunctions.getElement(RegisterNamesFC.US_OR_METRIC.ToString()).valueLive) == 0 )
+                        if (Convert.ToUInt16(_appConfig.modbusTableFunctions.getElement(RegisterNamesFC.US_OR_METRIC.ToString()).valueLive) == (ushort)Configure_Device.Meter_Configuration.MeterDrawings.MeasurementSystem.US_CUSTOMARY )
                         {
                             // F Units
                             auditHTML += "<td width=\"150\"><div align=\"right\">" + registerOldString + " (" + Converter.OhmsToDegrees(registerOldString, 1).ToString("0.00") + " &deg;F)</div></td>\n";

@@ -231,7 +231,7 @@ namespace Dynacom.Configure_Device.IO_Configuration
             string units_daily = "Day";
             // US_OR_METRIC 0 selects fixed US units. Any other value takes the metric branch,
             // where DP and pressure units come from their own registers.
-            if (_appConfig.getUInt16(RegisterNamesFC.US_OR_METRIC) == 0)
+            if (_appConfig.getUInt16(RegisterNamesFC.US_OR_METRIC) == (ushort)Meter_Configuration.MeterDrawings.MeasurementSystem.US_CUSTOMARY)
             {
                 units_DP = "(Inches)";
                 units_Pres = "(PSIG)";

@@ -16,7 +16,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration
         private void WindowBase_Loaded(object sender, System.Windows.RoutedEventArgs e)
         {
             // USMetric 0 selects US labels (LB/FT3); any other value selects metric (KG/M3).
-            if (_meterUnits.USMetric == 0)
+            if (_meterUnits.USMetric == (ushort)MeterDrawings.MeasurementSystem.US_CUSTOMARY)
             {
                 myLabelBaseDensity.Content = "Base Density (LB/FT3)";
                 myLabelFlowingDensity.Content = "Flowing Density (LB/FT3)";

@@ -782,7 +782,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration
             // orifice equations always show millimeters.
             if (_meterValue == MainMeterType.API_14_3 || (_meterValue == MainMeterType.ISO5167_2003 && _appConfig.flowComputerID == FlowComputer.ECHART))
             {
-                if (_appConfig.getUInt16(RegisterNamesFC.US_OR_METRIC) == 0)
+                if (_appConfig.getUInt16(RegisterNamesFC.US_OR_METRIC) == (ushort)MeterDrawings.MeasurementSystem.US_CUSTOMARY)
                 {
                     myLabelPipeID.Content = "Pipe Inside Diameter (Inches)";
                     myLabelOrificeID.Content = "Orifice Inside Diameter (Inches)";
@@ -867,13 +867,13 @@ namespace Dynacom.Configure_Device.Meter_Configuration
             // The orifice plates window gets the US/metric flag as 0 or 1. Any nonzero register
             // value counts as metric.
             MeterUnits meterUnit = new MeterUnits();
-            if (_appConfig.getUInt16(RegisterNamesFC.US_OR_METRIC) == 0)
+            if (_appConfig.getUInt16(RegisterNamesFC.US_OR_METRIC) == (ushort)MeterDrawings.MeasurementSystem.US_CUSTOMARY)
             {
-                meterUnit.USMetric = 0;
+                meterUnit.USMetric = (ushort)MeterDrawings.MeasurementSystem.US_CUSTOMARY;
             }
             else
             {
-                meterUnit.USMetric = 1;
+                meterUnit.USMetric = (ushort)MeterDrawings.MeasurementSystem.METRIC;
             }
             AdditionalOrificePlates window = new AdditionalOrificePlates(ref _appConfig, meterUnit, this.Owner);
             window.ShowDialog();
@@ -920,7 +920,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration
         //ven cone unit display
         void setUnitVenCone()
         {
-            if (_appConfig.getUInt16(RegisterNamesFC.US_OR_METRIC) == 0)
+            if (_appConfig.getUInt16(RegisterNamesFC.US_OR_METRIC) == (ushort)MeterDrawings.MeasurementSystem.US_CUSTOMARY)
             {
                 myLabelPipeIDVenCone.Content = "Pipe Inside Diameter (Inches)";
                 myLabelOrificeIDVenCone.Content = "Ven Cone Inside Diameter (Inches)";
@@ -984,7 +984,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration
         //smart cone unit set
         void setUnitSmartCone()
         {
-            if (_appConfig.getUInt16(RegisterNamesFC.US_OR_METRIC) == 0)
+            if (_appConfig.getUInt16(RegisterNamesFC.US_OR_METRIC) == (ushort)MeterDrawings.MeasurementSystem.US_CUSTOMARY)
             {
                 myLabelMeterID.Content = "Meter Inside Diameter (Inches)";
                 myLabelConeOD.Content = "Cone Outside Diameter (Inches)";
@@ -1076,7 +1076,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration
         //venturi unit
         void setUnitVenturi()
         {
-            if (_appConfig.getUInt16(RegisterNamesFC.US_OR_METRIC) == 0)
+            if (_appConfig.getUInt16(RegisterNamesFC.US_OR_METRIC) == (ushort)MeterDrawings.MeasurementSystem.US_CUSTOMARY)
             {
                 myLabelPipeIDVenturi.Content = "Pipe Inside Diameter (Inches)";
                 myLabelBoreID.Content = "Bore Inside Diameter (Inches)";
@@ -1538,7 +1538,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration
         //rate unit K-Factor(Pulse/CF)
         void setUnitFrequency()
         {
-            bool unitMetric = _appConfig.getUInt16(RegisterNamesFC.US_OR_METRIC) == 0;
+            bool unitMetric = _appConfig.getUInt16(RegisterNamesFC.US_OR_METRIC) == (ushort)MeterDrawings.MeasurementSystem.US_CUSTOMARY;
             bool unitGas = _appConfig.getUInt16(RegisterNamesFC.GAS_OR_LIQUID) == 0;
             string unitConstTankUnit = "CF";
             // For gas, FLOW_UNITS code 4 gives barrels and every other code follows the US/metric

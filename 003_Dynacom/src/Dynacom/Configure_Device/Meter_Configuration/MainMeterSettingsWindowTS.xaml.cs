@@ -277,7 +277,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration
         private void setUnitSmartCone()
         {
             // A value of 0 means US units; any other value is treated as metric.
-            if (_appConfig.getUInt16(RegisterNamesFC.US_OR_METRIC) == 0) //US
+            if (_appConfig.getUInt16(RegisterNamesFC.US_OR_METRIC) == (ushort)MeterDrawings.MeasurementSystem.US_CUSTOMARY) //US
             {
                 myLabelMeterID.Content = "Meter Inside Diameter (Inches)";
                 myLabelConeOD.Content = "Cone Outside Diameter (Inches)";

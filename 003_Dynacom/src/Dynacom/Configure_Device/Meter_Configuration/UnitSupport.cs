@@ -25,7 +25,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration
             }
 
             // Any nonzero value of US_OR_METRIC is treated as metric.
-            if (appConfig.getUInt16(RegisterNamesFC.US_OR_METRIC) == 0)//system is US
+            if (appConfig.getUInt16(RegisterNamesFC.US_OR_METRIC) == (ushort)MeterDrawings.MeasurementSystem.US_CUSTOMARY)//system is US
             {
                 if (checkUSSupported(appConfig, meterType))
                 {

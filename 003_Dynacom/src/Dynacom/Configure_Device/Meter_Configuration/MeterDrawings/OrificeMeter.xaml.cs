@@ -42,7 +42,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration.MeterDrawings
 
             // Only a US_OR_METRIC value of 0 gives inches; any other value is labelled as
             // millimetres.
-            if (appConfig.getUInt16(RegisterNamesFC.US_OR_METRIC) == 0) 
+            if (appConfig.getUInt16(RegisterNamesFC.US_OR_METRIC) == (ushort)MeasurementSystem.US_CUSTOMARY) 
                 textBlockUnits.Text = "[Inches]";   
             else
                 textBlockUnits.Text = "[Milimeters]";          

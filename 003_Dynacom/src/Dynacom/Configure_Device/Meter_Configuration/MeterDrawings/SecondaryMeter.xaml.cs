@@ -1103,7 +1103,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration.MeterDrawings
         private void setTemperatureUnit(bool mode)
         {
             string unit = String.Empty;
-            if (_appConfig.getUInt16(RegisterNamesFC.US_OR_METRIC) == 0)
+            if (_appConfig.getUInt16(RegisterNamesFC.US_OR_METRIC) == (ushort)MeasurementSystem.US_CUSTOMARY)
             {
                 unit = "[°F]";
             }
@@ -1130,7 +1130,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration.MeterDrawings
         private void setPressureUnit(bool mode)
         {
             string unit = "";
-            if (_appConfig.getUInt16(RegisterNamesFC.US_OR_METRIC) == 0)
+            if (_appConfig.getUInt16(RegisterNamesFC.US_OR_METRIC) == (ushort)MeasurementSystem.US_CUSTOMARY)
             {
                 unit = "[PSIG]";
             }

@@ -41,7 +41,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration.MeterDrawings
             }
 
             // Only 0 selects inches; any other value shows millimetres.
-            if (appConfig.getUInt16(RegisterNamesFC.US_OR_METRIC) == 0)
+            if (appConfig.getUInt16(RegisterNamesFC.US_OR_METRIC) == (ushort)MeasurementSystem.US_CUSTOMARY)
             {
                 textBlockUnits.Text = "[Inches]";
             }

@@ -50,7 +50,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration.MeterDrawings
             }
 
             // A value of 0 in US_OR_METRIC means inches, and any other value means millimetres.
-            if (appConfig.getUInt16(RegisterNamesFC.US_OR_METRIC) == 0)
+            if (appConfig.getUInt16(RegisterNamesFC.US_OR_METRIC) == (ushort)MeasurementSystem.US_CUSTOMARY)
             {
                 textBlockUnits.Text = "[Inches]";
             }
