@@ -86,7 +86,7 @@ namespace Dynacom
                         break;
                 }
                 // Any nonzero DP code selects KPA.
-                if ((ushort)readRegister(RegisterNamesFC.DP_UNITS) == 0)
+                if ((ushort)readRegister(RegisterNamesFC.DP_UNITS) == (ushort)Configure_Device.Meter_Configuration.MeterDrawings.DPUnits.MBAR)
                 {
                     _unitSystem.DPUnit = "mBar";
                 }

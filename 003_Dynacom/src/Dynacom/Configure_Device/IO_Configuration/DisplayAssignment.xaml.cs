@@ -240,7 +240,7 @@ namespace Dynacom.Configure_Device.IO_Configuration
             else
             {
                 // DP_UNITS 0 gives mBar. Any non-zero value gives KPa.
-                if (_appConfig.getUInt16(RegisterNamesFC.DP_UNITS) == 0)
+                if (_appConfig.getUInt16(RegisterNamesFC.DP_UNITS) == (ushort)Meter_Configuration.MeterDrawings.DPUnits.MBAR)
                 {
                     units_DP = "(mBar)";
                 }
