@@ -417,7 +417,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration.MeterDrawings
             }
             // For the multivariable the second line shows the unit in place of a mA reading and
             // the main unit is cleared; for analog inputs the unit sits next to the main value.
-            if (assignment == 10)
+            if (assignment == (int)Assigned.MULTIVAR)
             {
                 TextBlockValue4_20.ToolTip = "Current Unit";
                 TextBlockValue4_20.Text = unitMult;
@@ -1244,14 +1244,14 @@ namespace Dynacom.Configure_Device.Meter_Configuration.MeterDrawings
             {
                 if (_appConfig.getUInt16(RegisterNamesFC.ANALOG_IN5_MODE) != 0)
                 {
-                    if (assignment == 5)
+                    if (assignment == (int)Assigned.ANALOG_IN_5)
                     {
                         assignment = 0;
                     }
                 }
                 if (_appConfig.getUInt16(RegisterNamesFC.ANALOG_IN6_MODE) != 0)
                 {
-                    if (assignment == 6)
+                    if (assignment == (int)Assigned.ANALOG_IN_6)
                     {
                         assignment = 0;
                     }
