@@ -1264,10 +1264,9 @@ namespace Dynacom.Chart
                 Int32 fourPointsTrend = _appConfig.getInt32("CHART_" + (trendNumber * 30 + i + 1).ToString("00"));
 
                 // Each CHART_nn register packs four one-byte samples for one hour, with the newest
-                // in the top byte. _dayHoursNumber is 24 here, so the top byte is shifted down
-                // into the low byte. The cast to UInt32 keeps the shift from sign-extending when
-                // the top bit is set.
-                int trendNinethQuartil = (Int32)((UInt32)(fourPointsTrend & unchecked((Int32)0xFF000000)) >> _dayHoursNumber);
+                // in the top byte. The top byte is shifted down 24 bits into the low byte. The cast
+                // to UInt32 keeps the shift from sign-extending when the top bit is set.
+                int trendNinethQuartil = (Int32)((UInt32)(fourPointsTrend & unchecked((Int32)0xFF000000)) >> 24);
                 int trendThirdQuartil = (fourPointsTrend & 0x00FF0000) >> 16;
                 int trendSecondQuartil = (fourPointsTrend & 0x0000FF00) >> 8;
                 int trendFirstQuartil = (fourPointsTrend & 0x000000FF);
@@ -1507,7 +1506,7 @@ namespace Dynacom.Chart
                 hours = (chart0x & 0x000000FF);
                 day = (chart0x & 0x0000FF00) >> 8;
                 month = (chart0x & 0x00FF0000) >> 16;
-                year = (Int32)((UInt32)(chart0x & unchecked((Int32)0xFF000000)) >> _dayHoursNumber);
+                year = (Int32)((UInt32)(chart0x & unchecked((Int32)0xFF000000)) >> 24);
 
                 lastDate = Convert.ToDateTime(year.ToString("00") + '/' + month.ToString("00") + '/' + '2' + '0' + day.ToString("00") +
                     ' ' + hours.ToString("00") + ':' + "00" + ':' + "00", CultureInfo.GetCultureInfo("en-US"));
