@@ -348,7 +348,7 @@ namespace Dynacom
                             // the device under its new ID.
                             if (group == GroupsFC.UNIT_ID.ToString())
                             {
-                                _appConf.modbusTableFunctions.modbus.modbusParameter.unitID = (int)Convert.ToUInt16(_appConf.modbusTableFunctions.getElement(RegisterNamesFC.UNIT_ID.ToString()).valueCFG);
+                                _appConf.modbusTableFunctions.modbus.modbusParameter.unitID = Convert.ToUInt16(_appConf.modbusTableFunctions.getElement(RegisterNamesFC.UNIT_ID.ToString()).valueCFG);
                                 continue;
                             }
                         }
@@ -364,7 +364,7 @@ namespace Dynacom
                         // group.
                         if (group == GroupsFC.UNIT_ID.ToString())
                         {
-                            _appConf.modbusTableFunctions.modbus.modbusParameter.unitID = (int)Convert.ToUInt16(_appConf.modbusTableFunctions.getElement(RegisterNamesFC.UNIT_ID.ToString()).valueCFG);
+                            _appConf.modbusTableFunctions.modbus.modbusParameter.unitID = Convert.ToUInt16(_appConf.modbusTableFunctions.getElement(RegisterNamesFC.UNIT_ID.ToString()).valueCFG);
                         }
 
                         if (group == GroupsFC.PORTS.ToString())
@@ -402,7 +402,7 @@ namespace Dynacom
                     {
                         if (register == RegisterNamesFC.UNIT_ID.ToString())
                         {
-                            _appConf.modbusTableFunctions.modbus.modbusParameter.unitID = (int)Convert.ToUInt16(_appConf.modbusTableFunctions.getElement(RegisterNamesFC.UNIT_ID.ToString()).valueCFG);
+                            _appConf.modbusTableFunctions.modbus.modbusParameter.unitID = Convert.ToUInt16(_appConf.modbusTableFunctions.getElement(RegisterNamesFC.UNIT_ID.ToString()).valueCFG);
                         }
                     }
                 }
@@ -413,7 +413,7 @@ namespace Dynacom
 
         private void setCommunication()
         {
-            _appConf.modbusTableFunctions.modbus.modbusParameter.protocol = (ModBusDriver.Protocol)(int)Convert.ToUInt16(_appConf.modbusTableFunctions.getElement(RegisterNamesFC.PORT_MAIN_MODBUS_TYPE.ToString()).valueCFG);
+            _appConf.modbusTableFunctions.modbus.modbusParameter.protocol = (ModBusDriver.Protocol)Convert.ToUInt16(_appConf.modbusTableFunctions.getElement(RegisterNamesFC.PORT_MAIN_MODBUS_TYPE.ToString()).valueCFG);
 
 
             UInt16 baudrate = Convert.ToUInt16(_appConf.modbusTableFunctions.getElement(RegisterNamesFC.PORT_MAIN_BAUDRATE.ToString()).valueCFG);

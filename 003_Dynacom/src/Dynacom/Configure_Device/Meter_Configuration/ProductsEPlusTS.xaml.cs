@@ -291,7 +291,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration
                 case 0:
                     // Convert.ToUInt16 on a null SelectedValue gives 0, so a dialog can receive
                     // well number 0 when no well is selected.
-                    DensityCalculationTypes.AGA8G_Method_1 aga_1 = new DensityCalculationTypes.AGA8G_Method_1(ref _appConfig, new MeterUnits(), false, Owner, (int)Convert.ToUInt16(myComboBoxWellNumber.SelectedValue));
+                    DensityCalculationTypes.AGA8G_Method_1 aga_1 = new DensityCalculationTypes.AGA8G_Method_1(ref _appConfig, new MeterUnits(), false, Owner, Convert.ToUInt16(myComboBoxWellNumber.SelectedValue));
                     // The current heating value is seeded into the dialog so it opens showing what
                     // is on screen rather than only what the device holds.
                     switch (myComboBoxWellNumber.SelectedIndex) 
@@ -359,7 +359,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration
                 case 1:
                     // Method 2 exchanges the specific gravity in place of the heating value, and
                     // it is copied back under the same OK or Download rule.
-                    DensityCalculationTypes.AGA8G_Method_2 aga_2 = new DensityCalculationTypes.AGA8G_Method_2(ref _appConfig, Owner, (int)Convert.ToUInt16(myComboBoxWellNumber.SelectedValue));
+                    DensityCalculationTypes.AGA8G_Method_2 aga_2 = new DensityCalculationTypes.AGA8G_Method_2(ref _appConfig, Owner, Convert.ToUInt16(myComboBoxWellNumber.SelectedValue));
                     switch (myComboBoxWellNumber.SelectedIndex)
                     {
                         case 0:
@@ -422,7 +422,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration
                 case 2:
                     // The detailed method exchanges no field with this screen. The dialog is only
                     // shown.
-                    DensityCalculationTypes.AGA8_Detailed aga_3 = new DensityCalculationTypes.AGA8_Detailed(ref _appConfig, Owner, (int)Convert.ToUInt16(myComboBoxWellNumber.SelectedValue));
+                    DensityCalculationTypes.AGA8_Detailed aga_3 = new DensityCalculationTypes.AGA8_Detailed(ref _appConfig, Owner, Convert.ToUInt16(myComboBoxWellNumber.SelectedValue));
                     aga_3.ShowDialog();
                     break;
             }

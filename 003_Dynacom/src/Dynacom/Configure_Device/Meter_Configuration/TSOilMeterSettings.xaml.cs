@@ -141,7 +141,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration
             if (u16_well_number >= 0 && u16_well_number < 8)
             {
                 // Only values 0 to 7 reach here, one for each of the eight well tabs.
-                tabControlWells.SelectedIndex = (int)u16_well_number;
+                tabControlWells.SelectedIndex = u16_well_number;
             }
         }
     }
