@@ -488,7 +488,7 @@ namespace Dynacom.Reports
             // "MontlyDays", which finds "textBoxMontlyDays" and selects the MontlyDays case.
             // Renaming a button or text box in the XAML without renaming its partner makes the
             // lookup below return null.
-            string name = (sender as Button).Name.ToString().Substring("button".Length);
+            string name = (sender as Button).Name.Substring("button".Length);
 
             // FindName returns null when no element has that name, and the cast then passes null
             // through, so the assignment after a confirmed dialog would throw.
@@ -518,7 +518,7 @@ namespace Dynacom.Reports
             // opens.
             _folderBrowse.SelectedPath = Directory.GetCurrentDirectory();
 
-            string name = (sender as Button).Name.ToString().Substring("button".Length);
+            string name = (sender as Button).Name.Substring("button".Length);
 
             TextBox textBox = (TextBox)this.FindName("textBox" + name);
 
