@@ -166,8 +166,7 @@ namespace Dynacom.Skins
         {
             // Saves under the given name, which may differ from _skinName, in the directory set by
             // the constructor, and returns whatever saveConfFile reports.
-            bool ret = saveConfFile(_skinDirectoryPath + skinName + _skinExtension);
-            return ret;
+            return saveConfFile(_skinDirectoryPath + skinName + _skinExtension);
         }
 
         public void applySkin()
