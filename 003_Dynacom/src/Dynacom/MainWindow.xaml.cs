@@ -75,7 +75,7 @@ namespace Dynacom
         string _backgroundMessage;
 
         BackgroundWorker _backgroundWorkerMain;
-        BackgroundWorkwrMainState _bwm_state = BackgroundWorkwrMainState.IDLE;
+        BackgroundWorkerMainState _bwm_state = BackgroundWorkerMainState.IDLE;
 
         BackgroundWorker _backgroundWorkerTxSignal;
         BackgroundWorker _backgroundWorkerRxSignal;
@@ -1653,7 +1653,7 @@ namespace Dynacom
                     // The pause is lifted so the worker can leave IDLE and act on the close
                     // request.
                     pausePolling = false;
-                    _bwm_state = BackgroundWorkwrMainState.CLOSING_CONNECTION;
+                    _bwm_state = BackgroundWorkerMainState.CLOSING_CONNECTION;
                     while (connected)
                     {
                         Thread.Sleep(10);
@@ -1694,7 +1694,7 @@ namespace Dynacom
             {
                 switch (_bwm_state)
                 {
-                    case BackgroundWorkwrMainState.IDLE:
+                    case BackgroundWorkerMainState.IDLE:
                         // While polling is paused, IDLE blocks here and does not leave the state.
                         // pausePollingThread relies on this: it waits until the state reads IDLE,
                         // and that only happens once the worker has left READING or a generating
@@ -1713,12 +1713,12 @@ namespace Dynacom
                             // security settings.
                             if (isStopThreadEvent && checkTagFast())
                             {
-                                _bwm_state = BackgroundWorkwrMainState.READING;
+                                _bwm_state = BackgroundWorkerMainState.READING;
                                 isStopThreadEvent = false;
                             }
                             else
                             {
-                                _bwm_state = BackgroundWorkwrMainState.CHECK_APP_TAG;
+                                _bwm_state = BackgroundWorkerMainState.CHECK_APP_TAG;
                             }
                             break;
                         }
@@ -1726,27 +1726,27 @@ namespace Dynacom
                         Thread.Sleep(10);
                         break;
 
-                    case BackgroundWorkwrMainState.OPENNING_CONNECTION:
+                    case BackgroundWorkerMainState.OPENNING_CONNECTION:
                         if (!openCommunication())
                         {
-                            _backgroundWorkerMain.ReportProgress(10, BackgroundWorkwrMainMessage.ERROR_MESSAGE);
-                            _bwm_state = BackgroundWorkwrMainState.IDLE;
-                            _backgroundWorkerMain.ReportProgress(10, BackgroundWorkwrMainMessage.DISCONNECTED);
+                            _backgroundWorkerMain.ReportProgress(10, BackgroundWorkerMainMessage.ERROR_MESSAGE);
+                            _bwm_state = BackgroundWorkerMainState.IDLE;
+                            _backgroundWorkerMain.ReportProgress(10, BackgroundWorkerMainMessage.DISCONNECTED);
                             break;
                         }
 
-                        _bwm_state = BackgroundWorkwrMainState.CHECK_APP_TAG;
+                        _bwm_state = BackgroundWorkerMainState.CHECK_APP_TAG;
                         break;
 
-                    case BackgroundWorkwrMainState.CHECK_APP_TAG:
+                    case BackgroundWorkerMainState.CHECK_APP_TAG:
                         // Register 3023 holds the device's application tag. It is compared with
                         // the selected flow computer ID to decide whether the loaded Modbus table
                         // matches the unit that is connected.
                         if (!_appConfig.modbusTableFunctions.modbus.readRegUInt16(3023, ref tag))
                         {
                             _backgroundMessage = _appConfig.modbusTableFunctions.modbus.errorMessage;
-                            _backgroundWorkerMain.ReportProgress(10, BackgroundWorkwrMainMessage.ERROR_MESSAGE);
-                            _bwm_state = BackgroundWorkwrMainState.CLOSING_CONNECTION;
+                            _backgroundWorkerMain.ReportProgress(10, BackgroundWorkerMainMessage.ERROR_MESSAGE);
+                            _bwm_state = BackgroundWorkerMainState.CLOSING_CONNECTION;
                             break;
                         }
 
@@ -1756,8 +1756,8 @@ namespace Dynacom
                         // shown with an offer to open the web site.
                         if (!checkAppTag(tag, false, true, ref _backgroundMessage))
                         {
-                            _backgroundWorkerMain.ReportProgress(10, BackgroundWorkwrMainMessage.WEBSITE_MESSAGE);
-                            _bwm_state = BackgroundWorkwrMainState.CLOSING_CONNECTION;
+                            _backgroundWorkerMain.ReportProgress(10, BackgroundWorkerMainMessage.WEBSITE_MESSAGE);
+                            _bwm_state = BackgroundWorkerMainState.CLOSING_CONNECTION;
                             break;
                         }
 
@@ -1781,8 +1781,8 @@ namespace Dynacom
                         {
                             _appConfig.modbusTableFunctions.liveReading = false;
                             _backgroundMessage = _appConfig.modbusTableFunctions.errorMessage;
-                            _backgroundWorkerMain.ReportProgress(10, BackgroundWorkwrMainMessage.ERROR_MESSAGE);
-                            _bwm_state = BackgroundWorkwrMainState.CLOSING_CONNECTION;
+                            _backgroundWorkerMain.ReportProgress(10, BackgroundWorkerMainMessage.ERROR_MESSAGE);
+                            _bwm_state = BackgroundWorkerMainState.CLOSING_CONNECTION;
                             break;
                         }
 
@@ -1791,8 +1791,8 @@ namespace Dynacom
                         if (!_appConfig.checkFirmwareVersion(FirmwareVersion.MIN_VERSION))
                         {
                             _backgroundMessage = "Application does not suport the firmware version " + _appConfig.firmwareVersion + "\r\nYour version is " + _appConfig.firmwareVersion;
-                            _backgroundWorkerMain.ReportProgress(10, BackgroundWorkwrMainMessage.ERROR_MESSAGE);
-                            _bwm_state = BackgroundWorkwrMainState.CLOSING_CONNECTION;
+                            _backgroundWorkerMain.ReportProgress(10, BackgroundWorkerMainMessage.ERROR_MESSAGE);
+                            _bwm_state = BackgroundWorkerMainState.CLOSING_CONNECTION;
                             break;
                         }
 
@@ -1804,12 +1804,12 @@ namespace Dynacom
                             Thread.Sleep(10);
                         }
 
-                        _backgroundWorkerMain.ReportProgress(10, BackgroundWorkwrMainMessage.CONNECTED);
+                        _backgroundWorkerMain.ReportProgress(10, BackgroundWorkerMainMessage.CONNECTED);
                         connected = true;
 
                         // A request the UI thread made during the tag check, such as a close, is
                         // kept.
-                        if (_bwm_state != BackgroundWorkwrMainState.CHECK_APP_TAG)
+                        if (_bwm_state != BackgroundWorkerMainState.CHECK_APP_TAG)
                         {
                             break;
                         }
@@ -1819,27 +1819,27 @@ namespace Dynacom
                         if (_needAutoPollReports)
                         {
                             _needAutoPollReports = false;
-                            _bwm_state = BackgroundWorkwrMainState.GENRATING_REPORTS;
+                            _bwm_state = BackgroundWorkerMainState.GENRATING_REPORTS;
                         }
                         else
                         {
-                            _bwm_state = BackgroundWorkwrMainState.READING;
+                            _bwm_state = BackgroundWorkerMainState.READING;
                         }
                         break;
 
-                    case BackgroundWorkwrMainState.READING:
+                    case BackgroundWorkerMainState.READING:
                         // The first READING pass after a new file or connection only raises the
                         // file/device mismatch prompt. Reading starts on the next pass.
                         if (_firstConnect)
                         {
-                            _backgroundWorkerMain.ReportProgress(10, BackgroundWorkwrMainMessage.FIRST_CONNECTION);
+                            _backgroundWorkerMain.ReportProgress(10, BackgroundWorkerMainMessage.FIRST_CONNECTION);
                             _firstConnect = false;
                             break;
                         }
 
                         if (pausePolling)
                         {
-                            _bwm_state = BackgroundWorkwrMainState.IDLE;
+                            _bwm_state = BackgroundWorkerMainState.IDLE;
                             break;
                         }
 
@@ -1853,7 +1853,7 @@ namespace Dynacom
                             // reconfigured unit is noticed and sent back through CHECK_APP_TAG.
                             if (!checkTagFast())
                             {
-                                _bwm_state = BackgroundWorkwrMainState.CHECK_APP_TAG;
+                                _bwm_state = BackgroundWorkerMainState.CHECK_APP_TAG;
                                 break;
                             }
 
@@ -1862,31 +1862,31 @@ namespace Dynacom
                             if (!groupsReading())
                             {
                                 _backgroundMessage = _appConfig.modbusTableFunctions.modbus.errorMessage;
-                                _backgroundWorkerMain.ReportProgress(10, BackgroundWorkwrMainMessage.ERROR_MESSAGE);
-                                _bwm_state = BackgroundWorkwrMainState.CLOSING_CONNECTION;
+                                _backgroundWorkerMain.ReportProgress(10, BackgroundWorkerMainMessage.ERROR_MESSAGE);
+                                _bwm_state = BackgroundWorkerMainState.CLOSING_CONNECTION;
                             }
 
                             _refreshScreensFinish = false;
-                            _backgroundWorkerMain.ReportProgress(10, BackgroundWorkwrMainMessage.REFRESH_SCREEN);
+                            _backgroundWorkerMain.ReportProgress(10, BackgroundWorkerMainMessage.REFRESH_SCREEN);
                             break;
                         }
 
                         Thread.Sleep(10);
                         break;
 
-                    case BackgroundWorkwrMainState.GENRATING_REPORTS:
+                    case BackgroundWorkerMainState.GENRATING_REPORTS:
                         // Reports need a link. The request is kept in _needAutoPollReports, and
                         // CHECK_APP_TAG comes back here after the connection opens.
                         if (!connected)
                         {
                             _needAutoPollReports = true;
-                            _bwm_state = BackgroundWorkwrMainState.OPENNING_CONNECTION;
+                            _bwm_state = BackgroundWorkerMainState.OPENNING_CONNECTION;
                             break;
                         }
 
                         if (!checkTagFast())
                         {
-                            _bwm_state = BackgroundWorkwrMainState.CHECK_APP_TAG;
+                            _bwm_state = BackgroundWorkerMainState.CHECK_APP_TAG;
                             break;
                         }
 
@@ -1900,22 +1900,22 @@ namespace Dynacom
                         // Polling pauses while the report window owns the Modbus link.
                         // generateReports calls startPollingThread when it is done.
                         pausePolling = true;
-                        _backgroundWorkerMain.ReportProgress(10, BackgroundWorkwrMainMessage.GENERATE_REPORTS);
-                        _bwm_state = BackgroundWorkwrMainState.IDLE;
+                        _backgroundWorkerMain.ReportProgress(10, BackgroundWorkerMainMessage.GENERATE_REPORTS);
+                        _bwm_state = BackgroundWorkerMainState.IDLE;
                         break;
 
-                    case BackgroundWorkwrMainState.GENERATING_CHARTS:
+                    case BackgroundWorkerMainState.GENERATING_CHARTS:
                         // Unlike reports, the chart request is not remembered. After connecting,
                         // CHECK_APP_TAG moves on to READING, not back here.
                         if (!connected)
                         {
-                            _bwm_state = BackgroundWorkwrMainState.OPENNING_CONNECTION;
+                            _bwm_state = BackgroundWorkerMainState.OPENNING_CONNECTION;
                             break;
                         }
 
                         if (!checkTagFast())
                         {
-                            _bwm_state = BackgroundWorkwrMainState.CHECK_APP_TAG;
+                            _bwm_state = BackgroundWorkerMainState.CHECK_APP_TAG;
                             break;
                         }
 
@@ -1925,17 +1925,17 @@ namespace Dynacom
                         }
 
                         pausePolling = true;
-                        _backgroundWorkerMain.ReportProgress(10, BackgroundWorkwrMainMessage.GENERATE_CHARTS);
-                        _bwm_state = BackgroundWorkwrMainState.IDLE;
+                        _backgroundWorkerMain.ReportProgress(10, BackgroundWorkerMainMessage.GENERATE_CHARTS);
+                        _bwm_state = BackgroundWorkerMainState.IDLE;
                         break;
 
                     // This is the only place the worker closes the link and clears connected. The
                     // UI code that busy-waits on connected relies on it.
-                    case BackgroundWorkwrMainState.CLOSING_CONNECTION:
+                    case BackgroundWorkerMainState.CLOSING_CONNECTION:
                         _appConfig.modbusTableFunctions.modbus.closeModBusCommunication();
                         connected = false;
-                        _backgroundWorkerMain.ReportProgress(10, BackgroundWorkwrMainMessage.DISCONNECTED);
-                        _bwm_state = BackgroundWorkwrMainState.IDLE;
+                        _backgroundWorkerMain.ReportProgress(10, BackgroundWorkerMainMessage.DISCONNECTED);
+                        _bwm_state = BackgroundWorkerMainState.IDLE;
                         break;
 
                     default:
@@ -1950,14 +1950,14 @@ namespace Dynacom
         /// </summary>
         private void backgroundWorkerMain_ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
-            switch ((BackgroundWorkwrMainMessage)e.UserState)
+            switch ((BackgroundWorkerMainMessage)e.UserState)
             {
-                case BackgroundWorkwrMainMessage.ERROR_MESSAGE:
+                case BackgroundWorkerMainMessage.ERROR_MESSAGE:
                     MessageBox.Show(_backgroundMessage, "ERROR", MessageBoxButton.OK, MessageBoxImage.Hand);
                     Logger.Logger.Error(_backgroundMessage, _backgroundWorkerMain.ToString());
                     break;
 
-                case BackgroundWorkwrMainMessage.WEBSITE_MESSAGE:
+                case BackgroundWorkerMainMessage.WEBSITE_MESSAGE:
                     Logger.Logger.Error(_backgroundMessage, _backgroundWorkerMain.ToString());
 
                     if (MessageBox.Show(_backgroundMessage, "ERROR", MessageBoxButton.YesNoCancel, MessageBoxImage.Hand) == MessageBoxResult.Yes)
@@ -1966,7 +1966,7 @@ namespace Dynacom
                     }
                     break;
 
-                case BackgroundWorkwrMainMessage.DISCONNECTED:
+                case BackgroundWorkerMainMessage.DISCONNECTED:
                     buttonConnect_disconnect.IsEnabled = true;
                     connected = false;
                     setDisconnectedIcon();
@@ -1980,7 +1980,7 @@ namespace Dynacom
                     enableAll(true);
                     break;
 
-                case BackgroundWorkwrMainMessage.CONNECTED:
+                case BackgroundWorkerMainMessage.CONNECTED:
                     buttonConnect_disconnect.IsEnabled = true;
                     connected = true;
                     setConnectedIcon();
@@ -1998,11 +1998,11 @@ namespace Dynacom
 
                 // Requested by checkAppTag on the worker thread. The worker waits for initialized,
                 // which inicialiseScreens sets.
-                case BackgroundWorkwrMainMessage.INICIALISE_SCREENS:
+                case BackgroundWorkerMainMessage.INICIALISE_SCREENS:
                     inicialiseScreens();
                     break;
 
-                case BackgroundWorkwrMainMessage.REFRESH_SCREEN:
+                case BackgroundWorkerMainMessage.REFRESH_SCREEN:
                     refreshScreens(false);
                     break;
 
@@ -2010,7 +2010,7 @@ namespace Dynacom
                 // has to be set on every path, or the worker's wait loop never ends. saveConfig
                 // false means the user already chose not to save in setConnetcion, so the prompt
                 // is skipped once.
-                case BackgroundWorkwrMainMessage.SAVE_CONF_FILE:
+                case BackgroundWorkerMainMessage.SAVE_CONF_FILE:
                     if (saveConfig)
                     {
                         MessageBoxResult result = MessageBox.Show("Save changes to " + _configurationFileName, "WARNING", MessageBoxButton.YesNo, MessageBoxImage.Exclamation);
@@ -2040,7 +2040,7 @@ namespace Dynacom
                     saveConfig = true;
                     break;
 
-                case BackgroundWorkwrMainMessage.NEW_FILE:
+                case BackgroundWorkerMainMessage.NEW_FILE:
                     _configurationFileName = "Config";
                     Title = _appTitle + " (" + _configurationFileName + ")";
                     isNewFile = true;
@@ -2048,13 +2048,13 @@ namespace Dynacom
 
                 // The flags are set around a modal call. The worker keeps checking them in the
                 // generating states until the window closes.
-                case BackgroundWorkwrMainMessage.GENERATE_REPORTS:
+                case BackgroundWorkerMainMessage.GENERATE_REPORTS:
                     _generatingReportsInProgres = true;
                     generateReports();
                     _generatingReportsInProgres = false;
                     break;
 
-                case BackgroundWorkwrMainMessage.GENERATE_CHARTS:
+                case BackgroundWorkerMainMessage.GENERATE_CHARTS:
                     _generatingChartsInProgres = true;
                     generateCharts();
                     _generatingChartsInProgres = false;
@@ -2063,7 +2063,7 @@ namespace Dynacom
                 // After connecting, this compares the Unit ID in the open file with the Unit ID
                 // used on the link. Answer 0 disconnects and answer 2 uploads the device
                 // configuration into the PC.
-                case BackgroundWorkwrMainMessage.FIRST_CONNECTION:
+                case BackgroundWorkerMainMessage.FIRST_CONNECTION:
                     FullDownload fullDownload = new FullDownload();
 
                     int unitId = Convert.ToUInt16(_appConfig.modbusTableFunctions.getElement(RegisterNamesFC.UNIT_ID.ToString()).valueStringCFG);
@@ -2077,7 +2077,7 @@ namespace Dynacom
                     switch (fullDownload.Answer)
                     {
                         case 0:
-                            _bwm_state = BackgroundWorkwrMainState.CLOSING_CONNECTION;
+                            _bwm_state = BackgroundWorkerMainState.CLOSING_CONNECTION;
                             setConnectingIcon(false);
                             if (pausePolling)
                             {
@@ -2202,7 +2202,7 @@ namespace Dynacom
                     // content belongs to the previous device type.
                     afterSaveResetFileName = true;
 
-                    _backgroundWorkerMain.ReportProgress(10, BackgroundWorkwrMainMessage.SAVE_CONF_FILE);
+                    _backgroundWorkerMain.ReportProgress(10, BackgroundWorkerMainMessage.SAVE_CONF_FILE);
 
                     while (!isSavedConfFile)
                     {
@@ -2275,12 +2275,12 @@ namespace Dynacom
 
             if (reportNewFile)
             {
-                _backgroundWorkerMain.ReportProgress(10, BackgroundWorkwrMainMessage.NEW_FILE);
+                _backgroundWorkerMain.ReportProgress(10, BackgroundWorkerMainMessage.NEW_FILE);
             }
 
             if (!inicializeScreensManual)
             {
-                _backgroundWorkerMain.ReportProgress(10, BackgroundWorkwrMainMessage.INICIALISE_SCREENS);
+                _backgroundWorkerMain.ReportProgress(10, BackgroundWorkerMainMessage.INICIALISE_SCREENS);
             }
             else
             {
@@ -2302,7 +2302,7 @@ namespace Dynacom
 
             // This never returns if the worker is not running or is stuck in a state that does not
             // reach IDLE.
-            while (_bwm_state != BackgroundWorkwrMainState.IDLE)
+            while (_bwm_state != BackgroundWorkerMainState.IDLE)
             {
                 Thread.Sleep(10);
             }
@@ -2368,7 +2368,7 @@ namespace Dynacom
 
                 Logger.Logger.Info("State before disconnecting: " + _bwm_state, _backgroundWorkerMain.ToString());
 
-                _bwm_state = BackgroundWorkwrMainState.CLOSING_CONNECTION;
+                _bwm_state = BackgroundWorkerMainState.CLOSING_CONNECTION;
                 setConnectingIcon(false);
 
                 // The worker only reads _bwm_state after leaving its pause loop in IDLE, so the
@@ -2454,7 +2454,7 @@ namespace Dynacom
                             // Cancel leaves nothing open, because the probe connection is already
                             // closed; the worker's close step only resets the state and reports
                             // disconnected.
-                            _bwm_state = BackgroundWorkwrMainState.CLOSING_CONNECTION;
+                            _bwm_state = BackgroundWorkerMainState.CLOSING_CONNECTION;
                             return;
                         }
                     }
@@ -2463,7 +2463,7 @@ namespace Dynacom
 
             Logger.Logger.Info("State before connecting: " + _bwm_state, _backgroundWorkerMain.ToString());
 
-            _bwm_state = BackgroundWorkwrMainState.OPENNING_CONNECTION;
+            _bwm_state = BackgroundWorkerMainState.OPENNING_CONNECTION;
             setConnectingIcon(true);
             // The UI stays disabled until the worker reports CONNECTED or DISCONNECTED. Both
             // handlers call enableAll(true).
@@ -2545,7 +2545,7 @@ namespace Dynacom
                 {
                     _appConfig.autoPollReport = false;
                     pausePolling = false;
-                    _bwm_state = BackgroundWorkwrMainState.GENRATING_REPORTS;
+                    _bwm_state = BackgroundWorkerMainState.GENRATING_REPORTS;
                 }
             }
             else
@@ -2559,7 +2559,7 @@ namespace Dynacom
             if (historicalReportsForm.getReport())
             {
                 pausePolling = false;
-                _bwm_state = BackgroundWorkwrMainState.GENRATING_REPORTS;
+                _bwm_state = BackgroundWorkerMainState.GENRATING_REPORTS;
             }
         }
 
@@ -2669,7 +2669,7 @@ namespace Dynacom
                     {
                         _appConfig.autoPollReport = true;
                         pausePolling = false;
-                        _bwm_state = BackgroundWorkwrMainState.GENRATING_REPORTS;
+                        _bwm_state = BackgroundWorkerMainState.GENRATING_REPORTS;
                     }
 
                     myLabelAutoPollTitle.Content = "";
@@ -2853,7 +2853,7 @@ namespace Dynacom
             if (chartSettings.getChart())
             {
                 pausePolling = false;
-                _bwm_state = BackgroundWorkwrMainState.GENERATING_CHARTS;
+                _bwm_state = BackgroundWorkerMainState.GENERATING_CHARTS;
             }
         }
 

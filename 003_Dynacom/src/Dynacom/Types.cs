@@ -40,7 +40,7 @@ namespace Dynacom
 	/// shift nothing here, but new members should take the next free number so stored or compared
 	/// integers keep their meaning.
 	/// </summary>
-	public enum BackgroundWorkwrMainMessage
+	public enum BackgroundWorkerMainMessage
 	{
 		ERROR_MESSAGE = 0,
 		DISCONNECTED = 1,
@@ -60,7 +60,7 @@ namespace Dynacom
 	/// Values run 0 to 6 with no gaps; GENRATING_REPORTS and GENERATING_CHARTS are separate states,
 	/// so a check for report generation does not cover chart generation.
 	/// </summary>
-	public enum BackgroundWorkwrMainState
+	public enum BackgroundWorkerMainState
 	{
 		OPENNING_CONNECTION = 0,
 		CLOSING_CONNECTION = 1,
