@@ -267,7 +267,7 @@ namespace Dynacom.Reports
             int oneP = calculateProgresBarIncreaseOffset(MaxReports.dailyHour,numberOfReports,ref increaseP);
             for (ushort i = 0; i < numberOfReports; i++)
             {
-               DailyReoportHourByHour dailyReport = new DailyReoportHourByHour(_appConfig);
+               DailyReportHourByHour dailyReport = new DailyReportHourByHour(_appConfig);
                 // Packet 601 holds the first part of one day. Its decoded contents give the
                 // pointer that packet 602 needs for the second part, so the two reads cannot run
                 // in either order or in parallel.

@@ -6,7 +6,7 @@ using System.Windows.Controls;
 
 namespace Dynacom.Reports
 {
-    public class DailyReoportHourByHour
+    public class DailyReportHourByHour
     {
         public class DataBasic
         {
@@ -153,7 +153,7 @@ namespace Dynacom.Reports
         string date = "01.01.2000";
         string startHour = "00";
 
-        public DailyReoportHourByHour(AppConfig appConfig)
+        public DailyReportHourByHour(AppConfig appConfig)
         {
             this._appConfig = appConfig;
         }
