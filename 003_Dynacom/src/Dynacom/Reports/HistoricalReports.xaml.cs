@@ -787,7 +787,7 @@ namespace Dynacom.Reports
 
         private void MyButton_Click(object sender, RoutedEventArgs e)
         {
-            AutoPollReorts autoPollWindow = new AutoPollReorts(ref _appConfig);
+            AutoPollReports autoPollWindow = new AutoPollReports(ref _appConfig);
             autoPollWindow.ShowDialog();
             // The settings window may have changed the first-poll time, so the button state is
             // recalculated.

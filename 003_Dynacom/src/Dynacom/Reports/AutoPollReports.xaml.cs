@@ -8,13 +8,13 @@ using Logger;
 namespace Dynacom.Reports
 {
     /// <summary>
-    /// Interaction logic for AutoPollReorts.xaml
+    /// Interaction logic for AutoPollReports.xaml
     /// </summary>
-    public partial class AutoPollReorts : Window
+    public partial class AutoPollReports : Window
     {
         AppConfig _appConfig;
 
-        public AutoPollReorts(ref AppConfig appConfig)
+        public AutoPollReports(ref AppConfig appConfig)
         {
             _appConfig = appConfig;
             InitializeComponent();
