@@ -7,7 +7,7 @@ namespace Dynacom.MyControls
     /// One seven-segment digit. Calendar sets segmentValue to a single digit 0 to 9; any other
     /// value lights no segment.
     /// </summary>
-    public partial class SeventSegmentControl : UserControl
+    public partial class SevenSegmentControl : UserControl
     {
         /// <summary>
         /// Lit segments per digit, one bit per segment in the order a (top), b, c, d (bottom), e,
@@ -17,7 +17,7 @@ namespace Dynacom.MyControls
 
         private int _segmentValue;
 
-        public SeventSegmentControl()
+        public SevenSegmentControl()
         {
             InitializeComponent();
             segmentValue = 0;
