@@ -1,15 +1,15 @@
 namespace Dynacom.WiringDrawings.Components
 {
     /// <summary>
-    /// Interaction logic for Transmiter.xaml
+    /// Interaction logic for Transmitter.xaml
     /// </summary>
-    public partial class Transmiter
+    public partial class Transmitter
     {
         /// <summary>
         /// InitializeComponent builds the ellipse declared in the XAML; before it, ellipse1 is
         /// null.
         /// </summary>
-        public Transmiter()
+        public Transmitter()
         {
             InitializeComponent();
         }
