@@ -2482,7 +2482,7 @@ namespace Dynacom
 
         private void setDisconnectedIcon()
         {
-            Disconected disconnectedIcon = new Disconected();
+            Disconnected disconnectedIcon = new Disconnected();
             disconnectedIcon.Width = 512;
             disconnectedIcon.Height = 512;
             connect_disconnectViewBox.Child = disconnectedIcon;

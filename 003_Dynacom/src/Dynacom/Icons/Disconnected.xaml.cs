@@ -4,11 +4,11 @@ using System.Windows.Controls;
 namespace Dynacom.Icons
 {
 	/// <summary>
-	/// Interaction logic for Disconected.xaml
+	/// Interaction logic for Disconnected.xaml
 	/// </summary>
-	public partial class Disconected : UserControl
+	public partial class Disconnected : UserControl
 	{
-		public Disconected()
+		public Disconnected()
 		{
 			// Loads the paired XAML layout; without this call the control renders empty.
 			InitializeComponent();
