@@ -6,9 +6,9 @@ namespace Dynacom.Configure_Device.Meter_Configuration.MeterDrawings
     /// <summary>
     /// Battery voltage shown on the configuration screen in diagnostic mode.
     /// </summary>
-    public partial class BateryMeter : UserControl
+    public partial class BatteryMeter : UserControl
     {
-        public BateryMeter()
+        public BatteryMeter()
         {
             InitializeComponent();
         }
