@@ -8,11 +8,11 @@ namespace Dynacom.Icons
     /// The icon on the configuration screen's validate button: a green tick when the minimum
     /// configuration is met, a red cross when it is not.
     /// </summary>
-    public partial class ConfigurationValidatiorIcon : UserControl
+    public partial class ConfigurationValidatorIcon : UserControl
     {
         private bool _isValid = true;
 
-        public ConfigurationValidatiorIcon()
+        public ConfigurationValidatorIcon()
         {
             InitializeComponent();
         }
