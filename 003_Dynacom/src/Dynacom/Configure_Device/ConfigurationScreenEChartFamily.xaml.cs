@@ -156,10 +156,10 @@ namespace Dynacom.Configure_Device
 
             analogOutputGauge.refresh(_appConfig);
 
-            secundaryMeterSpareInput1.meterType = MeterType.SPARE_1;
-            secundaryMeterSpareInput2.meterType = MeterType.SPARE_2;
-            secundaryMeterSpareInput3.meterType = MeterType.SPARE_3;
-            secundaryMeterSpareInput4.meterType = MeterType.SPARE_4;
+            secondaryMeterSpareInput1.meterType = MeterType.SPARE_1;
+            secondaryMeterSpareInput2.meterType = MeterType.SPARE_2;
+            secondaryMeterSpareInput3.meterType = MeterType.SPARE_3;
+            secondaryMeterSpareInput4.meterType = MeterType.SPARE_4;
 
             productsMeter.refresh(_appConfig);
 
@@ -843,10 +843,10 @@ namespace Dynacom.Configure_Device
 
             plungerLiftMeter.refresh(_appConfig);
 
-            secundaryMeterSpareInput1.refresh(_appConfig);
-            secundaryMeterSpareInput2.refresh(_appConfig);
-            secundaryMeterSpareInput3.refresh(_appConfig);
-            secundaryMeterSpareInput4.refresh(_appConfig);
+            secondaryMeterSpareInput1.refresh(_appConfig);
+            secondaryMeterSpareInput2.refresh(_appConfig);
+            secondaryMeterSpareInput3.refresh(_appConfig);
+            secondaryMeterSpareInput4.refresh(_appConfig);
 
             companyNameAndLocationMeter.refresh(_appConfig);
 
@@ -3120,7 +3120,7 @@ namespace Dynacom.Configure_Device
             refresh();
         }
 
-        private void secundaryMeterSpareInput1_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        private void secondaryMeterSpareInput1_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
             if (_screenMode == activeScreen.CONFIGURATION)
             {
@@ -3135,7 +3135,7 @@ namespace Dynacom.Configure_Device
             refresh();
         }
 
-        private void secundaryMeterSpareInput2_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        private void secondaryMeterSpareInput2_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
             if (_screenMode == activeScreen.CONFIGURATION)
             {
@@ -3150,7 +3150,7 @@ namespace Dynacom.Configure_Device
             refresh();
         }
 
-        private void secundaryMeterSpareInput3_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        private void secondaryMeterSpareInput3_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
             if (_screenMode == activeScreen.CONFIGURATION)
             {
@@ -3165,7 +3165,7 @@ namespace Dynacom.Configure_Device
             refresh();
         }
 
-        private void secundaryMeterSpareInput4_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        private void secondaryMeterSpareInput4_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
             if (_screenMode == activeScreen.CONFIGURATION)
             {

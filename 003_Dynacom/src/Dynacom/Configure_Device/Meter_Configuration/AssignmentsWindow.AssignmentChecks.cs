@@ -594,7 +594,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration
         /// </summary>
         private void myComboBoxSystemUnits_SelectionChanged(object sender, System.Windows.Controls.SelectionChangedEventArgs e)
         { 
-            setSecundaryUnits();
+            setSecondaryUnits();
             setAuxiliaryUnits();
         }
         
@@ -602,7 +602,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration
         /// For pressure meters, index 0 shows a fixed PSIA label instead of a choice of secondary
         /// unit. Other meter types are left untouched.
         /// </summary>
-        private void setSecundaryUnits()
+        private void setSecondaryUnits()
         {
             switch (_meterType)
             {

@@ -211,7 +211,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration
             // was just loaded.
             chooseTab();
 
-            setSecundaryUnits();
+            setSecondaryUnits();
         }
 
         /// <summary>

@@ -35,7 +35,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration
                         // The meter drawing is told which quantity it shows. The per-meter M1 to
                         // M4 cases differ only in title text. They also hide the system units
                         // selector, which the plain TEMPERATURE case keeps visible.
-                        secundaryMeter1.meterType = MeterType.TEMPERATURE;
+                        secondaryMeter1.meterType = MeterType.TEMPERATURE;
                         myLabelAssignment.Content = "Assign Temperature to";
                         textBlockTitle.Text = "Temperature GAS";
                         myLabel1SecondaryUits.Content = "Temperature Units";
@@ -48,7 +48,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration
 
                 case MeterTypeForAssignment.M2_TEMPERATURE:
                     {
-                        secundaryMeter1.meterType = MeterType.TEMPERATURE;
+                        secondaryMeter1.meterType = MeterType.TEMPERATURE;
                         myLabelAssignment.Content = "Assign Temperature to";
                         textBlockTitle.Text = "Temperature GAS 2";
                         myLabel1SecondaryUits.Content = "Temperature Units";
@@ -61,7 +61,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration
 
                 case MeterTypeForAssignment.M3_TEMPERATURE:
                     {
-                        secundaryMeter1.meterType = MeterType.TEMPERATURE;
+                        secondaryMeter1.meterType = MeterType.TEMPERATURE;
                         myLabelAssignment.Content = "Assign Temperature to";
                         textBlockTitle.Text = "Temperature Oil";
                         myLabel1SecondaryUits.Content = "Temperature Units";
@@ -74,7 +74,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration
 
                 case MeterTypeForAssignment.M4_TEMPERATURE:
                     {
-                        secundaryMeter1.meterType = MeterType.TEMPERATURE;
+                        secondaryMeter1.meterType = MeterType.TEMPERATURE;
                         myLabelAssignment.Content = "Assign Temperature to";
                         textBlockTitle.Text = "Temperature Water";
                         myLabel1SecondaryUits.Content = "Temperature Units";
@@ -90,7 +90,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration
                         // The plain TEMPERATURE case does not set myLabel1SecondaryUits, so that
                         // label keeps whatever it held before. The secondary panel is hidden
                         // anyway, so the text is not seen.
-                        secundaryMeter1.meterType = MeterType.TEMPERATURE;
+                        secondaryMeter1.meterType = MeterType.TEMPERATURE;
                         myLabelAssignment.Content = "Assign Temperature to";
                         textBlockTitle.Text = "Temperature";
                         stackPanelSecondary.Visibility = Visibility.Hidden;
@@ -100,7 +100,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration
 
                 case MeterTypeForAssignment.M1_PRESSURE:
                     {
-                        secundaryMeter1.meterType = MeterType.PRESSURE;
+                        secondaryMeter1.meterType = MeterType.PRESSURE;
                         myLabelAssignment.Content = "Assign Pressure to";
                         textBlockTitle.Text = "Pressure GAS";
                         myLabel1SecondaryUits.Content = "Pressure Units";
@@ -113,7 +113,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration
 
                 case MeterTypeForAssignment.M2_PRESSURE:
                     {
-                        secundaryMeter1.meterType = MeterType.PRESSURE;
+                        secondaryMeter1.meterType = MeterType.PRESSURE;
                         myLabelAssignment.Content = "Assign Pressure to";
                         textBlockTitle.Text = "Pressure GAS 2";
                         myLabel1SecondaryUits.Content = "Pressure Units";
@@ -126,7 +126,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration
 
                 case MeterTypeForAssignment.M3_PRESSURE:
                     {
-                        secundaryMeter1.meterType = MeterType.PRESSURE;
+                        secondaryMeter1.meterType = MeterType.PRESSURE;
                         myLabelAssignment.Content = "Assign Pressure to";
                         textBlockTitle.Text = "Pressure Oil";
                         myLabel1SecondaryUits.Content = "Pressure Units";
@@ -139,7 +139,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration
 
                 case MeterTypeForAssignment.M4_PRESSURE:
                     {
-                        secundaryMeter1.meterType = MeterType.PRESSURE;
+                        secondaryMeter1.meterType = MeterType.PRESSURE;
                         myLabelAssignment.Content = "Assign Pressure to";
                         textBlockTitle.Text = "Pressure Water";
                         myLabel1SecondaryUits.Content = "Pressure Units";
@@ -154,7 +154,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration
                     {
                         // PRESSURE is the only pressure case that leaves the secondary panel
                         // visible. It also adds the gauge-pressure hint next to the units.
-                        secundaryMeter1.meterType = MeterType.PRESSURE;
+                        secondaryMeter1.meterType = MeterType.PRESSURE;
                         myLabelAssignment.Content = "Assign Pressure to";
                         textBlockTitle.Text = "Pressure";
                         myLabel1SecondaryUits.Content = "Pressure Units";
@@ -165,7 +165,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration
 
                 case MeterTypeForAssignment.BSW:
                     {
-                        secundaryMeter1.meterType = MeterType.BSW;
+                        secondaryMeter1.meterType = MeterType.BSW;
                         myLabelAssignment.Content = "Assign BS&W to";
                         textBlockTitle.Text = "Base Sediment and Water";
                         stackPanelSecondary.Visibility = Visibility.Hidden;
@@ -177,7 +177,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration
                     {
                         // M3_BSW sets the drawing to PRESSURE, while BSW uses MeterType.BSW. The
                         // two cases show the same title and help page.
-                        secundaryMeter1.meterType = MeterType.PRESSURE;
+                        secondaryMeter1.meterType = MeterType.PRESSURE;
                         myLabelAssignment.Content = "Assign BS&W to";
                         textBlockTitle.Text = "Base Sediment and Water";
                         stackPanelSecondary.Visibility = Visibility.Hidden;
@@ -189,7 +189,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration
 
                 case MeterTypeForAssignment.MAIN_METER_DP:
                     {
-                        // MAIN_METER_DP does not set secundaryMeter1.meterType, so the drawing
+                        // MAIN_METER_DP does not set secondaryMeter1.meterType, so the drawing
                         // keeps its previous type. It keeps the secondary panel visible and sets
                         // the label explicitly to Visible, together with an InH20 hint.
                         myLabelAssignment.Content = "Assign DP to";
@@ -205,7 +205,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration
                     {
                         // The per-meter DP cases hide the secondary and system units controls, the
                         // same as the per-meter temperature and pressure cases.
-                        secundaryMeter1.meterType = MeterType.DP;
+                        secondaryMeter1.meterType = MeterType.DP;
                         myLabelAssignment.Content = "Assign DP to";
                         textBlockTitle.Text = "Differential Pressure GAS";
                         stackPanelSecondary.Visibility = Visibility.Hidden;
@@ -217,7 +217,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration
 
                 case MeterTypeForAssignment.M2_MAIN_METER_DP:
                     {
-                        secundaryMeter1.meterType = MeterType.DP;
+                        secondaryMeter1.meterType = MeterType.DP;
                         myLabelAssignment.Content = "Assign DP to";
                         textBlockTitle.Text = "Differential Pressure GAS 2";
                         stackPanelSecondary.Visibility = Visibility.Hidden;

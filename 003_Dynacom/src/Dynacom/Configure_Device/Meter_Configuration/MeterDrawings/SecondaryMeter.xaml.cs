@@ -12,7 +12,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration.MeterDrawings
     /// <summary>
     /// Interaction logic for SecondaryMeter.xaml
     /// </summary>
-    public partial class SecundaryMeter : UserControl
+    public partial class SecondaryMeter : UserControl
     {
         private AppConfig _appConfig;
         private MeterType _meterType;
@@ -27,7 +27,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration.MeterDrawings
         /// setMeterType runs here with the default _meterType so the caption and display style are
         /// set before the first refresh.
         /// </summary>
-        public SecundaryMeter()
+        public SecondaryMeter()
         {
             InitializeComponent();
             _appConfig = null;
