@@ -332,7 +332,7 @@ namespace Dynacom
         /// </summary>
         private void importSFCFile()
         {
-            ComFileConverterWaitWindow sfcConverter = new ComFileConverterWaitWindow(this, _appConfig);
+            ConfFileConverterWaitWindow sfcConverter = new ConfFileConverterWaitWindow(this, _appConfig);
 
             if (!checkAreEquals())
             {

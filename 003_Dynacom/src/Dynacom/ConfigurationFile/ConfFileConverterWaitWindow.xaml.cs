@@ -4,10 +4,10 @@ using System.ComponentModel;
 
 namespace Dynacom.ConfigurationFile {
     /// <summary>
-    /// Interaction logic for ComFileConverterWaitWindow.xaml
+    /// Interaction logic for ConfFileConverterWaitWindow.xaml
     /// </summary>
-    public partial class ComFileConverterWaitWindow : Window {
-        private ConfFileConverter _comFileConverter;
+    public partial class ConfFileConverterWaitWindow : Window {
+        private ConfFileConverter _confFileConverter;
         private AppConfig _appConfig;
         private BackgroundWorker _bWorker;
 
@@ -16,9 +16,9 @@ namespace Dynacom.ConfigurationFile {
         /// Conversion starts only in Window_Loaded, so loadSFCFile has to be called before the
         /// window is shown.
         /// </summary>
-        public ComFileConverterWaitWindow(Window owner, AppConfig appConfig) {
+        public ConfFileConverterWaitWindow(Window owner, AppConfig appConfig) {
             _appConfig = appConfig;
-            _comFileConverter = new ConfFileConverter();
+            _confFileConverter = new ConfFileConverter();
             this.Owner = owner;
             
             InitializeComponent();
@@ -42,18 +42,18 @@ namespace Dynacom.ConfigurationFile {
         /// </summary>
         void _bWorker_DoWork(object sender, DoWorkEventArgs e) {
 
-            _comFileConverter.convertToDynacom(_appConfig);
+            _confFileConverter.convertToDynacom(_appConfig);
         }
 
         public string errorMessage {
-            get { return _comFileConverter.errorMessage; }
+            get { return _confFileConverter.errorMessage; }
         }
         public FlowComputer flowComputerID {
-            get { return _comFileConverter.flowComputerID; }
+            get { return _confFileConverter.flowComputerID; }
         }
 
         public bool loadSFCFile(string path) {
-            return _comFileConverter.loadSFCFile(path);
+            return _confFileConverter.loadSFCFile(path);
         }
 
         private void Window_Loaded(object sender, RoutedEventArgs e) {
