@@ -89,7 +89,7 @@ namespace Dynacom.TestTools
 
 
        //dodat flag koji odredjuje koje modbus table redosled da se koristi 
-        public void generateCFGMethod(ArrayList modbusTableBooth, ArrayList CFGFileElemets,string[] CFGSequence, FlowComputer flowComputerID)
+        public void generateCFGMethod(ArrayList modbusTablePair, ArrayList CFGFileElemets,string[] CFGSequence, FlowComputer flowComputerID)
         {
             // _port starts at -1 so that the first FC_PORTS_VARS sequence raises it to 0.
             _port = -1;
@@ -121,21 +121,21 @@ namespace Dynacom.TestTools
                                 {
                                     if (cfgElement.arrayMax == 0)
                                     {
-                                        setCharArray(cfgElement, modbusTableBooth);
+                                        setCharArray(cfgElement, modbusTablePair);
                                     }
                                     else
                                     {
-                                        setCharMatrix(cfgElement, modbusTableBooth);
+                                        setCharMatrix(cfgElement, modbusTablePair);
                                     }
                                 }
                                 else
                                 {
-                                    setNoCharArray(cfgElement, modbusTableBooth);
+                                    setNoCharArray(cfgElement, modbusTablePair);
                                 }
                             }
                             else
                             {
-                                setNoChar(cfgElement, modbusTableBooth);
+                                setNoChar(cfgElement, modbusTablePair);
                             }
                         }
                     }
@@ -145,23 +145,23 @@ namespace Dynacom.TestTools
             finishFile(flowComputerID);
         }
 
-        private void setNoCharArray(CFGFileParser.CfgElement cfgElement, ArrayList modbusTableBooth)
+        private void setNoCharArray(CFGFileParser.CfgElement cfgElement, ArrayList modbusTablePair)
         {
-            setArray(cfgElement, modbusTableBooth, false);
+            setArray(cfgElement, modbusTablePair, false);
         }
 
-        private void setCharMatrix(CFGFileParser.CfgElement cfgElement, ArrayList modbusTableBooth)
+        private void setCharMatrix(CFGFileParser.CfgElement cfgElement, ArrayList modbusTablePair)
         {
-            setArray(cfgElement, modbusTableBooth, true);
+            setArray(cfgElement, modbusTablePair, true);
         }
 
         /// <summary>
         /// Walks the indices name[0] to name[max-1]. For a char matrix the element count comes from
         /// arrayMax, otherwise from the length.
         /// </summary>
-        private void setArray(CFGFileParser.CfgElement cfgElement, ArrayList modbusTableBooth, bool isChar)
+        private void setArray(CFGFileParser.CfgElement cfgElement, ArrayList modbusTablePair, bool isChar)
         {
-            ModbusTableElementBooth element;
+            ModbusTableElementPair element;
             string name = "";
             int empty = 0;
             int max = 0;
@@ -177,7 +177,7 @@ namespace Dynacom.TestTools
             for (int i = 0; i < max; i++)
             {
                 name = cfgElement.varibaleName + "[" + i + "]";
-                element = ModbusTableTestTools.getElement(name, modbusTableBooth);
+                element = ModbusTableTestTools.getElement(name, modbusTablePair);
 
                 // Runs of indices missing from the table are collapsed into one skip loop. For
                 // example, if [2] to [4] are missing, one loop of 3 reads is written before [5].
@@ -221,9 +221,9 @@ namespace Dynacom.TestTools
             }
         }
 
-        private void setNoChar(CFGFileParser.CfgElement cfgElement, ArrayList modbusTableBooth)
+        private void setNoChar(CFGFileParser.CfgElement cfgElement, ArrayList modbusTablePair)
         {
-            ModbusTableElementBooth element = ModbusTableTestTools.getElement(cfgElement.varibaleName, modbusTableBooth);
+            ModbusTableElementPair element = ModbusTableTestTools.getElement(cfgElement.varibaleName, modbusTablePair);
             
             //Ovaj uslov missing in Old Booth
             if (element == null)
@@ -247,9 +247,9 @@ namespace Dynacom.TestTools
             addNotString(element, cfgElement);
         }
 
-        private void setCharArray(CFGFileParser.CfgElement cfgElement, ArrayList modbusTableBooth)
+        private void setCharArray(CFGFileParser.CfgElement cfgElement, ArrayList modbusTablePair)
         {
-            ModbusTableElementBooth element = ModbusTableTestTools.getElement(cfgElement.varibaleName, modbusTableBooth);
+            ModbusTableElementPair element = ModbusTableTestTools.getElement(cfgElement.varibaleName, modbusTablePair);
 
             if (element == null)
             {
@@ -285,18 +285,18 @@ namespace Dynacom.TestTools
             }
         }
 
-        private void addString(ModbusTableElementBooth elementBooth, CFGFileParser.CfgElement cfgElement)
+        private void addString(ModbusTableElementPair elementPair, CFGFileParser.CfgElement cfgElement)
         {
-            _sb.AppendLine("\t\t\t\t_stream.Add(new StreamElement(RegisterNamesFC." + elementBooth.elementNew.registerName + ", convertToString(b, " + cfgElement.length + ")));    //" + elementBooth.elementOld.variableName);
+            _sb.AppendLine("\t\t\t\t_stream.Add(new StreamElement(RegisterNamesFC." + elementPair.elementNew.registerName + ", convertToString(b, " + cfgElement.length + ")));    //" + elementPair.elementOld.variableName);
             //Novi deo koda
             if (cfgElement.macroName != "CFG_VARS1")
             {
                 // Entries in CFG_VARS1 are written into the code but left out of the results.
-                _result.Add(new TestElement(elementBooth.address, elementBooth.elementOld.registerName, elementBooth.elementNew.registerName, elementBooth.elementOld.variableName, "", TestElement.Type.NONE));
+                _result.Add(new TestElement(elementPair.address, elementPair.elementOld.registerName, elementPair.elementNew.registerName, elementPair.elementOld.variableName, "", TestElement.Type.NONE));
             }
         }
 
-        private void addNotString(ModbusTableElementBooth elementBooth, CFGFileParser.CfgElement cfgElement)
+        private void addNotString(ModbusTableElementPair elementPair, CFGFileParser.CfgElement cfgElement)
         {
             //Dodao CString
             if (cfgElement.type == CFGFileParser.Type.CSTRING)
@@ -305,20 +305,20 @@ namespace Dynacom.TestTools
                 _sb.AppendLine("\t\t\t\t" + getType(cfgElement) + ";  // CString - " + cfgElement.varibaleName);
             } else
             {
-                _sb.AppendLine("\t\t\t\t_stream.Add(new StreamElement(RegisterNamesFC." + elementBooth.elementNew.registerName + ", " + getType(cfgElement) + "));    //" + elementBooth.elementOld.variableName);
+                _sb.AppendLine("\t\t\t\t_stream.Add(new StreamElement(RegisterNamesFC." + elementPair.elementNew.registerName + ", " + getType(cfgElement) + "));    //" + elementPair.elementOld.variableName);
             }
             if (cfgElement.macroName != "CFG_VARS1")
             {
-                _result.Add(new TestElement(elementBooth.address, elementBooth.elementOld.registerName, elementBooth.elementNew.registerName, elementBooth.elementOld.variableName,"",TestElement.Type.NONE));
+                _result.Add(new TestElement(elementPair.address, elementPair.elementOld.registerName, elementPair.elementNew.registerName, elementPair.elementOld.variableName,"",TestElement.Type.NONE));
             }
         }
 
         /// <summary>
         /// Writes a read that skips a field, so later fields keep their offset, and records whether
-        /// the field was missing from the old table or the new one. The elementBooth argument is
+        /// the field was missing from the old table or the new one. The elementPair argument is
         /// null only when isFromOldModbusTable is true.
         /// </summary>
-        private void addEmpty(CFGFileParser.CfgElement cfgElement, ModbusTableElementBooth elementBooth,bool isFromOldModbusTable)
+        private void addEmpty(CFGFileParser.CfgElement cfgElement, ModbusTableElementPair elementPair,bool isFromOldModbusTable)
         {
             string comment = string.Empty;
             TestElement.Type type;
@@ -352,7 +352,7 @@ namespace Dynacom.TestTools
                 }
                 else
                 {
-                    _result.Add(new TestElement(elementBooth.address, elementBooth.elementOld.registerName, elementBooth.elementNew.registerName, cfgElement.varibaleName, comment, type));
+                    _result.Add(new TestElement(elementPair.address, elementPair.elementOld.registerName, elementPair.elementNew.registerName, cfgElement.varibaleName, comment, type));
                 }
                 
             }
@@ -362,7 +362,7 @@ namespace Dynacom.TestTools
         /// Same as addEmpty, but for one array index. It uses the indexed name and always has a
         /// table element.
         /// </summary>
-        private void addEmpty2(CFGFileParser.CfgElement cfgElement, ModbusTableElementBooth elementBooth,string name, bool isFromOldModbusTable)
+        private void addEmpty2(CFGFileParser.CfgElement cfgElement, ModbusTableElementPair elementPair,string name, bool isFromOldModbusTable)
         {
             string comment = string.Empty;
             TestElement.Type type;
@@ -388,7 +388,7 @@ namespace Dynacom.TestTools
             //Novi deo koda
             if (cfgElement.macroName != "CFG_VARS1")
             {
-                _result.Add(new TestElement(elementBooth.address, elementBooth.elementOld.registerName, elementBooth.elementNew.registerName, name, comment, type));
+                _result.Add(new TestElement(elementPair.address, elementPair.elementOld.registerName, elementPair.elementNew.registerName, name, comment, type));
             }
         }
 

@@ -74,7 +74,7 @@ namespace Dynacom.TestTools
 
                 FlowComputer flowComputerID = (FlowComputer)comboBoxFlowComputer.SelectedItem;
                 GenerateCFGCode generateCFGCode = new GenerateCFGCode();
-                generateCFGCode.generateCFGMethod(ModbusTableTestTools.getModbusTableBooth(modbusTableOld, getModbusTable(flowComputerID)),
+                generateCFGCode.generateCFGMethod(ModbusTableTestTools.getModbusTablePair(modbusTableOld, getModbusTable(flowComputerID)),
                     cfgFileParser.CfgElements, cfgFileParser.OrderSequence, flowComputerID);
 
                 dataGridResult.ItemsSource = generateCFGCode.Result;

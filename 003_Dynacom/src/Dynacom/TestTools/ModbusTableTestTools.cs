@@ -9,9 +9,9 @@ namespace Dynacom.TestTools
         /// Returns the first pair whose old register holds the named variable, or null when the old
         /// table has no such variable.
         /// </summary>
-        public static ModbusTableElementBooth getElement(string variableName, ArrayList modbusTableBooth)
+        public static ModbusTableElementPair getElement(string variableName, ArrayList modbusTablePair)
         {
-            foreach (ModbusTableElementBooth element in modbusTableBooth)
+            foreach (ModbusTableElementPair element in modbusTablePair)
             {
                 if (element.elementOld.variableName == variableName)
                     return element;
@@ -24,9 +24,9 @@ namespace Dynacom.TestTools
         /// Pairs each element of the old table (ModbusTableElementOldSW) with the element of the
         /// program's table (ModBusTableElement) at the same address, in the old table's order.
         /// </summary>
-        public static ArrayList getModbusTableBooth(ArrayList modbusTableOld, ArrayList modbusTableNew)
+        public static ArrayList getModbusTablePair(ArrayList modbusTableOld, ArrayList modbusTableNew)
         {
-            ArrayList modbusTableBooth = new ArrayList();
+            ArrayList modbusTablePair = new ArrayList();
             foreach (ModbusTableElementOldSW elementOld in modbusTableOld)
             {
                 ModBusTableElement elementNew = new ModBusTableElement();
@@ -39,10 +39,10 @@ namespace Dynacom.TestTools
                     }
                 }
 
-                modbusTableBooth.Add(new ModbusTableElementBooth(elementOld, elementNew));
+                modbusTablePair.Add(new ModbusTableElementPair(elementOld, elementNew));
             }
 
-            return modbusTableBooth;
+            return modbusTablePair;
         }
     }
 }

@@ -7,13 +7,13 @@ namespace Dynacom.TestTools
     /// same address. When the program's table has no register there, elementNew is an empty
     /// element whose address is 0.
     /// </summary>
-    public class ModbusTableElementBooth
+    public class ModbusTableElementPair
     {
         public int address;
         public ModbusTableElementOldSW elementOld;
         public ModBusTableElement elementNew;
 
-        public ModbusTableElementBooth(ModbusTableElementOldSW oldElement, ModBusTableElement newElement)
+        public ModbusTableElementPair(ModbusTableElementOldSW oldElement, ModBusTableElement newElement)
         {
             address = oldElement.registerAddress;
             elementOld = oldElement;
