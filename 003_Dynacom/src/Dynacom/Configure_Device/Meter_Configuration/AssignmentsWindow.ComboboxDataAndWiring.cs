@@ -401,7 +401,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration
                 case MeterTypeForAssignment.ANALOG_OUTPUT:
                     // Analog output choices come from a separate table per model. ELITE is not
                     // listed, so it falls through to the empty list.
-                    AnalogOutpuAssignmentTables assignmentData = new AnalogOutpuAssignmentTables();
+                    AnalogOutputAssignmentTables assignmentData = new AnalogOutputAssignmentTables();
                     switch (_appConfig.flowComputerID)
                     {
                         case FlowComputer.ECHART_PLUS:
@@ -614,7 +614,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration
         /// </summary>
         public List<ComboboxObject> ComboboxDataSwitch(Int32 sw)
         {
-            SWOutpuAssignmentTables assignmentData = new SWOutpuAssignmentTables();
+            SWOutputAssignmentTables assignmentData = new SWOutputAssignmentTables();
             switch (_appConfig.flowComputerID)
             {
                 case FlowComputer.ECHART:

@@ -492,16 +492,16 @@ namespace Dynacom.Configure_Device.Meter_Configuration.MeterDrawings
         private void setLabelText()
         {
             String assignString = String.Empty;
-            SWOutpuAssignmentTables swOutpuAssignmentTables = new SWOutpuAssignmentTables();
+            SWOutputAssignmentTables swOutputAssignmentTables = new SWOutputAssignmentTables();
 
             // The last argument picks the output table, 0 for SW1 and 1 for SW2. The output type
             // prefixes are then removed so the label shows only the assignment.
-            assignString = swOutpuAssignmentTables.assignmentString(this._appConfig.getUInt16(RegisterNamesFC.SWITCH1_ASSIGN),  this._appConfig.flowComputerID, 0);
+            assignString = swOutputAssignmentTables.assignmentString(this._appConfig.getUInt16(RegisterNamesFC.SWITCH1_ASSIGN),  this._appConfig.flowComputerID, 0);
             assignString = assignString.Replace("(Pulse Output) ", "");
             assignString = assignString.Replace("(Switch Output) ", "");
             this.downLabelSW1.labeltext = assignString;
 
-            assignString = swOutpuAssignmentTables.assignmentString(this._appConfig.getUInt16(RegisterNamesFC.SWITCH2_ASSIGN), this._appConfig.flowComputerID, 1);
+            assignString = swOutputAssignmentTables.assignmentString(this._appConfig.getUInt16(RegisterNamesFC.SWITCH2_ASSIGN), this._appConfig.flowComputerID, 1);
             assignString = assignString.Replace("(Pulse Output) ", "");
             assignString = assignString.Replace("(Switch Output) ", "");
 

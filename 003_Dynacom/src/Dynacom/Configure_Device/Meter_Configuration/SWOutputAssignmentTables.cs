@@ -7,7 +7,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration
     /// Supplies the switch-output assignment lists for each model and decodes stored codes into
     /// labels. Which entries exist can depend on both the model and the switch index.
     /// </summary>
-    public class SWOutpuAssignmentTables
+    public class SWOutputAssignmentTables
     {
         /// <summary>
         /// Shared by ECHART, ECHART_PLUS and FLOW_PRO. ECHART stops at code 21. FLOW_PRO also gets

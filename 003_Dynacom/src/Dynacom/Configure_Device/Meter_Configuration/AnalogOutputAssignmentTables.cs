@@ -9,7 +9,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration
     /// "DP" for ECHART_PLUS, FLOW_PRO and ECHART, "BS&amp;W" for ELITE_EXP, and "Meter 1 Net Flow
     /// Rate" for EPLUS_TS.
     /// </summary>
-    public class AnalogOutpuAssignmentTables
+    public class AnalogOutputAssignmentTables
     {
         /// <summary>
         /// Returns the list shared by ECHART_PLUS and FLOW_PRO. The model argument only decides
