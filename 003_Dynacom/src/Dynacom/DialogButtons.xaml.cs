@@ -23,7 +23,7 @@ namespace Dynacom
         private Boolean canceled;
         private volatile Boolean _workDone;
         private Boolean isUpload;
-        private string _backgroundMassage;
+        private string _backgroundMessage;
         
         public delegate void DlgButtonEvent(object sender, EventArgs e);
         public event DlgButtonEvent cancelButtonPresed;
@@ -44,7 +44,7 @@ namespace Dynacom
             _showUploadDownloadButtons = true;
             canceled = false;
             isUpload = true;
-            _backgroundMassage = string.Empty;
+            _backgroundMessage = string.Empty;
             InitializeComponent();
         }
 
@@ -135,7 +135,7 @@ namespace Dynacom
                     // After an error the buttons are disabled. The COMPLETED report that always
                     // follows enables them again.
                     enableDownloadUploadButtons(false);
-                    MessageBox.Show(_backgroundMassage,
+                    MessageBox.Show(_backgroundMessage,
                                     "ERROR",
                                     MessageBoxButton.OK, 
                                     MessageBoxImage.Error);
@@ -197,7 +197,7 @@ namespace Dynacom
 
             if (e.Error != null)
             {
-                _backgroundMassage = e.Error.Message;
+                _backgroundMessage = e.Error.Message;
                 canceled = true;
                 _backgroundWorker_ProgressChanged(sender, new ProgressChangedEventArgs(10, BackgroundWorkerMessage.ERROR_MESSAGE));
                 _backgroundWorker_ProgressChanged(sender, new ProgressChangedEventArgs(10, BackgroundWorkerMessage.COMPLETED));
@@ -266,7 +266,7 @@ namespace Dynacom
 
                     if (_appConf.modbusTableFunctions.readGroup(group) == false)
                     {
-                        _backgroundMassage = _appConf.modbusTableFunctions.errorMessage;
+                        _backgroundMessage = _appConf.modbusTableFunctions.errorMessage;
                         _backgroundWorker.ReportProgress(10, BackgroundWorkerMessage.ERROR_MESSAGE);
                         return false;
                     }
@@ -285,7 +285,7 @@ namespace Dynacom
 
                     if (_appConf.modbusTableFunctions.readRegister(register) == false)
                     {
-                        _backgroundMassage = _appConf.modbusTableFunctions.errorMessage;
+                        _backgroundMessage = _appConf.modbusTableFunctions.errorMessage;
                         _backgroundWorker.ReportProgress(10, BackgroundWorkerMessage.ERROR_MESSAGE);
                         return false;
                     }
@@ -353,7 +353,7 @@ namespace Dynacom
                             }
                         }
 
-                        _backgroundMassage = _appConf.modbusTableFunctions.errorMessage;
+                        _backgroundMessage = _appConf.modbusTableFunctions.errorMessage;
                         _backgroundWorker.ReportProgress(10, BackgroundWorkerMessage.ERROR_MESSAGE);
                         return false;
                     }
@@ -394,7 +394,7 @@ namespace Dynacom
                 {
                     if (_appConf.modbusTableFunctions.writeRegister(register) == false)
                     {
-                        _backgroundMassage = _appConf.modbusTableFunctions.errorMessage;
+                        _backgroundMessage = _appConf.modbusTableFunctions.errorMessage;
                         _backgroundWorker.ReportProgress(10, BackgroundWorkerMessage.ERROR_MESSAGE);
                         return false;
                     }
@@ -509,7 +509,7 @@ namespace Dynacom
             {
                 if ((UInt16)_appConf.flowComputerID != tagValue)
                 {
-                    _backgroundMassage = "You are trying to " + operation + " configuration file to wrong flow computer!";
+                    _backgroundMessage = "You are trying to " + operation + " configuration file to wrong flow computer!";
                     return false;
                 }
             }

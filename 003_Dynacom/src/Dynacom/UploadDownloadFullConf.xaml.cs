@@ -20,7 +20,7 @@ namespace Dynacom
         private BackgroundWorker _backgroundWorker;
         private List<string> _groups = new List<string>();
         private AppConfig _appConfig;
-        private string _backgroundMassage;
+        private string _backgroundMessage;
         private bool _upload = true;
         private bool _canCancel;
 
@@ -39,7 +39,7 @@ namespace Dynacom
             _backgroundWorker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(_backgroundWorker_RunWorkerCompleted);
             _backgroundWorker.ProgressChanged += new ProgressChangedEventHandler(_backgroundWorker_ProgressChanged);
 
-            _backgroundMassage = string.Empty;
+            _backgroundMessage = string.Empty;
 
             InitializeComponent();
 
@@ -147,7 +147,7 @@ namespace Dynacom
                     }
                     else
                     {
-                        _backgroundMassage = groupName + " group error!\n" + _appConfig.modbusTableFunctions.errorMessage;
+                        _backgroundMessage = groupName + " group error!\n" + _appConfig.modbusTableFunctions.errorMessage;
                         _backgroundWorker.ReportProgress(_progressPercentage, backgroundUDState.ERROR);
 
                         return;
@@ -163,7 +163,7 @@ namespace Dynacom
                 // recalculates with the configuration it has just received.
                 setFlags();
                 writeFlags();
-                if (!string.IsNullOrEmpty(_backgroundMassage)) return; // the flags error was already reported
+                if (!string.IsNullOrEmpty(_backgroundMessage)) return; // the flags error was already reported
             }
 
             _backgroundWorker.ReportProgress(_progressPercentage, backgroundUDState.COMPLETED);
@@ -195,7 +195,7 @@ namespace Dynacom
 
                     break;
                 case backgroundUDState.ERROR:
-                    MessageBox.Show(_backgroundMassage, "ERROR", MessageBoxButton.OK, MessageBoxImage.Error);
+                    MessageBox.Show(_backgroundMessage, "ERROR", MessageBoxButton.OK, MessageBoxImage.Error);
 
                     // _canCancel must be set before Close, or Window_Closing would cancel the
                     // close and request cancellation instead.
@@ -276,7 +276,7 @@ namespace Dynacom
             }
             if (!success)
             {
-                _backgroundMassage = "Writing flags error!\n" + _appConfig.modbusTableFunctions.errorMessage;
+                _backgroundMessage = "Writing flags error!\n" + _appConfig.modbusTableFunctions.errorMessage;
                 // This runs on the worker thread. The dialog shows the error and closes through
                 // ProgressChanged.
                 _backgroundWorker.ReportProgress(100, backgroundUDState.ERROR);
@@ -387,7 +387,7 @@ namespace Dynacom
                 // or written.
                 if ((ushort)_appConfig.flowComputerID != etag)
                 {
-                    _backgroundMassage = "You are trying to " + upState + " configuration file to wrong flow computer!";
+                    _backgroundMessage = "You are trying to " + upState + " configuration file to wrong flow computer!";
                     return false;
                 }
             }

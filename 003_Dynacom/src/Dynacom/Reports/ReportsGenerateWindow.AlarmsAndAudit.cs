@@ -111,7 +111,7 @@ namespace Dynacom.Reports
             alarmTime = alarmTime.Remove(alarmTime.Length - 1);
             alarmPoint = alarmPoint.Remove(alarmPoint.Length - 1);
 
-            _backgroundMassage = "Generating Alarm PRIRONOR Report...";
+            _backgroundMessage = "Generating Alarm PRIRONOR Report...";
             _backgroundWorker.ReportProgress(1, bwReportMessages.MESSAGE);
 
             //get system time
@@ -180,7 +180,7 @@ namespace Dynacom.Reports
                         }
                         catch (Exception)
                         {
-                            _backgroundMassage = "Problem with date converting";
+                            _backgroundMessage = "Problem with date converting";
                             _backgroundWorker.ReportProgress(1, bwReportMessages.ERROR);
                             return false;
                         }
@@ -997,7 +997,7 @@ namespace Dynacom.Reports
             List<ushort> positions = new List<ushort>();
             List<RegisterNamesFC> registers = new List<RegisterNamesFC>();
 
-            _backgroundMassage = "Generating Audit Report...";
+            _backgroundMessage = "Generating Audit Report...";
             _backgroundWorker.ReportProgress(1, bwReportMessages.MESSAGE);
 
             try

@@ -63,7 +63,7 @@ namespace Dynacom.Reports
             auditNewValue = auditNewValue.Remove(auditNewValue.Length - 1);
             auditCode = auditCode.Remove(auditCode.Length - 1);
 
-            _backgroundMassage = "Generating Audit PRIRONOR Report...";
+            _backgroundMessage = "Generating Audit PRIRONOR Report...";
             _backgroundWorker.ReportProgress(1, bwReportMessages.MESSAGE);
 
             registerDefaultRegNames.Add(RegisterNamesFC.SYSTEM_DATE);
@@ -145,7 +145,7 @@ namespace Dynacom.Reports
                         }
                         catch (Exception)
                         {
-                            _backgroundMassage = "Problem with date converting";
+                            _backgroundMessage = "Problem with date converting";
                             _backgroundWorker.ReportProgress(1, bwReportMessages.ERROR);
                             return false;
                         }

@@ -191,7 +191,7 @@ namespace Dynacom.Reports
             List<ushort> byteStart = new List<ushort>();
             List<RegisterNamesFC> regs = new List<RegisterNamesFC>();
 
-            _backgroundMassage = "Generating Daily (Hour by Hour) Report...";
+            _backgroundMessage = "Generating Daily (Hour by Hour) Report...";
             _backgroundWorker.ReportProgress(1, bwReportMessages.MESSAGE);
 
             //get daily by hour html template
@@ -313,7 +313,7 @@ namespace Dynacom.Reports
             List<ushort> byteStart = new List<ushort>();
             List<RegisterNamesFC> regs = new List<RegisterNamesFC>();
 
-            _backgroundMassage = "Generating Daily (Hour by Hour) Report...";
+            _backgroundMessage = "Generating Daily (Hour by Hour) Report...";
             _backgroundWorker.ReportProgress(1, bwReportMessages.MESSAGE);
 
             //get daily by hour html template
@@ -611,7 +611,7 @@ namespace Dynacom.Reports
                 List<ushort> byteStart = new List<ushort>();
                 List<RegisterNamesFC> regs = new List<RegisterNamesFC>();
 
-                _backgroundMassage = "Generating Daily Report...";
+                _backgroundMessage = "Generating Daily Report...";
                 _backgroundWorker.ReportProgress(1, bwReportMessages.MESSAGE);
 
                 //get daily total html template
@@ -674,7 +674,7 @@ namespace Dynacom.Reports
             List<ushort> byteStart = new List<ushort>();
             List<RegisterNamesFC> regs = new List<RegisterNamesFC>();
 
-            _backgroundMassage = "Generating Daily Report...";
+            _backgroundMessage = "Generating Daily Report...";
             _backgroundWorker.ReportProgress(1, bwReportMessages.MESSAGE);
 
             //get daily total html template
@@ -782,14 +782,14 @@ namespace Dynacom.Reports
             List<ushort> byteStart = new List<ushort>();
             List<RegisterNamesFC> regs = new List<RegisterNamesFC>();
 
-            _backgroundMassage = "Generating";
+            _backgroundMessage = "Generating";
             // In PRIRONOR format no template is loaded, auditHTML stays empty and the rows are built
             // by createPRIRONORMonthTotalReport, so the value returned here is only the text gathered
             // in htmlContent.
             if (_appConfig.appParameters.historicalReports.PRIRONORFormat)
-                _backgroundMassage += " PRIRONOR Month Report...";
+                _backgroundMessage += " PRIRONOR Month Report...";
             else
-                _backgroundMassage += " Month Report...";
+                _backgroundMessage += " Month Report...";
             _backgroundWorker.ReportProgress(1, bwReportMessages.MESSAGE);
 
 

@@ -301,7 +301,7 @@ namespace Dynacom.Reports
             List<ushort> adressToRead = new List<ushort>();
             List<RegisterNamesFC> registersToRead = new List<RegisterNamesFC>();
 
-            _backgroundMassage = "Generating Snapshot Report...";
+            _backgroundMessage = "Generating Snapshot Report...";
             _backgroundWorker.ReportProgress(Convert.ToInt32(1), bwReportMessages.MESSAGE);
             try
             {
@@ -355,7 +355,7 @@ namespace Dynacom.Reports
             List<ushort> adressToRead = new List<ushort>();
             List<RegisterNamesFC> registersToRead = new List<RegisterNamesFC>();
 
-            _backgroundMassage = "Generating Custom Data Report...";
+            _backgroundMessage = "Generating Custom Data Report...";
             _backgroundWorker.ReportProgress(Convert.ToInt32(1), bwReportMessages.MESSAGE);
             try
             {
@@ -555,7 +555,7 @@ namespace Dynacom.Reports
             List<ushort> adressToRead = new List<ushort>();
             List<RegisterNamesFC> registersToRead = new List<RegisterNamesFC>();
 
-            _backgroundMassage = "Generating Well Report...";
+            _backgroundMessage = "Generating Well Report...";
             _backgroundWorker.ReportProgress(Convert.ToInt32(1), bwReportMessages.MESSAGE);
             try
             {
@@ -623,7 +623,7 @@ namespace Dynacom.Reports
                     Logger.Logger.Info("Read group: " + gr, "Generate Reports");
                     if (!_appConfig.modbusTableFunctions.readGroup(gr))
                     {
-                        _backgroundMassage = _appConfig.modbusTableFunctions.errorMessage;
+                        _backgroundMessage = _appConfig.modbusTableFunctions.errorMessage;
                         Logger.Logger.Error("Read Group: " + gr.ToString(), "Generate Reports");
                         _backgroundWorker.ReportProgress(Convert.ToInt32(1), bwReportMessages.ERROR);
                         return false;
@@ -646,7 +646,7 @@ namespace Dynacom.Reports
                     Logger.Logger.Info("Read register: " + reg, "Generate Reports");
                     if (!_appConfig.modbusTableFunctions.readRegister(reg.ToString()))
                     {
-                        _backgroundMassage = _appConfig.modbusTableFunctions.errorMessage;
+                        _backgroundMessage = _appConfig.modbusTableFunctions.errorMessage;
                         Logger.Logger.Error("Read Register: " + reg.ToString(), "Generate Reports");
                         _backgroundWorker.ReportProgress(Convert.ToInt32(1), bwReportMessages.ERROR);
                         return false;
@@ -664,7 +664,7 @@ namespace Dynacom.Reports
 
             if (!_appConfig.modbusTableFunctions.writeRegister(register.ToString()))
             {
-                _backgroundMassage = _appConfig.modbusTableFunctions.errorMessage;
+                _backgroundMessage = _appConfig.modbusTableFunctions.errorMessage;
                 Logger.Logger.Error("Write register: " + register.ToString() + " value: " + value, "Generate Reports");
                 _backgroundWorker.ReportProgress(Convert.ToInt32(1), bwReportMessages.ERROR);
                 return false;
@@ -681,7 +681,7 @@ namespace Dynacom.Reports
             Logger.Logger.Info("Read Packet Data: address: " + address, "Generate Reports");
             if (!_appConfig.modbusTableFunctions.readPacketData(address))
             {
-                _backgroundMassage = _appConfig.modbusTableFunctions.errorMessage;
+                _backgroundMessage = _appConfig.modbusTableFunctions.errorMessage;
                 Logger.Logger.Error("Read Packet data: " + address.ToString(), "Generate Reports");
 
                 _backgroundWorker.ReportProgress(Convert.ToInt32(1), bwReportMessages.ERROR);
@@ -694,7 +694,7 @@ namespace Dynacom.Reports
             Logger.Logger.Info("Read Packet Data: address: " + address + " Start from: " + startFrom + " type: " + type, "Generate Reports");
             if (!_appConfig.modbusTableFunctions.readPacketData(address, startFrom, type))
             {
-                _backgroundMassage = _appConfig.modbusTableFunctions.errorMessage;
+                _backgroundMessage = _appConfig.modbusTableFunctions.errorMessage;
                 Logger.Logger.Error("Read Packet data: " + address.ToString() + " Starting from: " + startFrom, "Generate Reports");
 
                 _backgroundWorker.ReportProgress(Convert.ToInt32(1), bwReportMessages.ERROR);

@@ -194,7 +194,7 @@ namespace Dynacom.Reports
 
             Logger.Logger.Info("Generate" + tmpStr + "Report:  Start from: ", "Generate Reports");
 
-            _backgroundMassage = "Generating " + tmpStr + " Report...";
+            _backgroundMessage = "Generating " + tmpStr + " Report...";
             _backgroundWorker.ReportProgress(1, bwReportMessages.MESSAGE);
 
             try
@@ -543,7 +543,7 @@ namespace Dynacom.Reports
             }
             catch (Exception)
             {
-                _backgroundMassage = "System date is wrong!";
+                _backgroundMessage = "System date is wrong!";
                 _backgroundWorker.ReportProgress(1, bwReportMessages.ERROR);
 
                 return null;

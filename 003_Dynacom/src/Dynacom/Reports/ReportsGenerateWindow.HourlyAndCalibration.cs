@@ -36,14 +36,14 @@ namespace Dynacom.Reports
             List<ushort> registers2offset = new List<ushort>();
             List<RegisterNamesFC> registers = new List<RegisterNamesFC>();
 
-            _backgroundMassage = "Generating ";
+            _backgroundMessage = "Generating ";
             if (_appConfig.appParameters.historicalReports.PRIRONORFormat)
             {
-                _backgroundMassage += " PRIRONOR Hourly Report...";
+                _backgroundMessage += " PRIRONOR Hourly Report...";
             }
             else
             {
-                _backgroundMassage += " Hourly Report...";
+                _backgroundMessage += " Hourly Report...";
             }
             _backgroundWorker.ReportProgress(1, bwReportMessages.MESSAGE);
             //
@@ -560,7 +560,7 @@ namespace Dynacom.Reports
             List<ushort> registers2offset = new List<ushort>();
             List<RegisterNamesFC> registers = new List<RegisterNamesFC>();
 
-            _backgroundMassage = "Generating Hourly Report...";
+            _backgroundMessage = "Generating Hourly Report...";
             _backgroundWorker.ReportProgress(1, bwReportMessages.MESSAGE);
             //
             //Read first template
@@ -626,7 +626,7 @@ namespace Dynacom.Reports
             List<ushort> registers2offset = new List<ushort>();
             List<RegisterNamesFC> registers = new List<RegisterNamesFC>();
 
-            _backgroundMassage = "Generating Calibration Report...";
+            _backgroundMessage = "Generating Calibration Report...";
             _backgroundWorker.ReportProgress(1, bwReportMessages.MESSAGE);
             //
             //Read first template

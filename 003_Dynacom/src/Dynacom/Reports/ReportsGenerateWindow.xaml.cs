@@ -34,7 +34,7 @@ namespace Dynacom.Reports
         
         AppConfig _appConfig;
         BackgroundWorker _backgroundWorker;
-        string _backgroundMassage;
+        string _backgroundMessage;
         HTMLParser _htmlParse;
         bool _cancancel;
         bool _canceled;
@@ -71,7 +71,7 @@ namespace Dynacom.Reports
             _backgroundWorker.WorkerSupportsCancellation = true;
             _backgroundWorker.DoWork += _backgroundWorker_DoWork;
             _backgroundWorker.ProgressChanged += _backgroundWorker_ProgressChanged;
-            _backgroundMassage = "";
+            _backgroundMessage = "";
             _htmlParse = new HTMLParser(ref _appConfig);
             _canceled = false;
             _cancancel = false;
@@ -257,7 +257,7 @@ namespace Dynacom.Reports
             switch ((bwReportMessages)e.UserState)
             {
                 case bwReportMessages.MESSAGE:                    
-                    myTextBlockMessage.Text = _backgroundMassage;
+                    myTextBlockMessage.Text = _backgroundMessage;
                     break;
 
                 case bwReportMessages.INCREASE:
@@ -280,8 +280,8 @@ namespace Dynacom.Reports
                     }
                     else
                     {
-                        Logger.Logger.Error(_backgroundMassage, "GenerateReports");
-                        MessageBox.Show(_backgroundMassage, "ERROR", MessageBoxButton.OK, MessageBoxImage.Hand);
+                        Logger.Logger.Error(_backgroundMessage, "GenerateReports");
+                        MessageBox.Show(_backgroundMessage, "ERROR", MessageBoxButton.OK, MessageBoxImage.Hand);
                     }
                     // This is set only once the worker reports COMPLITE, just before the window
                     // closes itself.
@@ -1041,7 +1041,7 @@ namespace Dynacom.Reports
             List<string> groups = new List<string>();
             List<ushort> regIndexes = new List<ushort>();
             List<RegisterNamesFC> regNames = new List<RegisterNamesFC>();
-            _backgroundMassage = "Generating Alarm Report...";
+            _backgroundMessage = "Generating Alarm Report...";
             _backgroundWorker.ReportProgress(1, bwReportMessages.MESSAGE); //update message
             
             //parse html into local storages
