@@ -15,7 +15,7 @@ namespace Dynacom.Skins
         /// Edited copy of the skin named by the file. Pickers are loaded from it, and
         /// setCurrentSkin writes back into it before each save.
         /// </summary>
-        SkinHolder _currnetSkin;
+        SkinHolder _currentSkin;
         /// <summary>
         /// The first merged dictionary of the application resources. This field initializer runs
         /// before the constructor body, so the application must already have at least one merged
@@ -49,7 +49,7 @@ namespace Dynacom.Skins
             _skinFileName = skinFileName;
             // The false argument and the loading behaviour belong to SkinHolder. This window only
             // relies on getColor, setColor and saveSkinToFile.
-            _currnetSkin = new SkinHolder(skinFileName, false, _appConfig);
+            _currentSkin = new SkinHolder(skinFileName, false, _appConfig);
             
             
             // Loading the pickers raises SelectedColorChanged for each one. initialiseSkinFromFile
@@ -203,61 +203,61 @@ namespace Dynacom.Skins
         /// </summary>
         void initialiseSkinFromFile()
         {
-            myColorPickerComboBoxMainWindowBackgroundGradientStart.SelectedColor = _currnetSkin.getColor("MainWindowBackgroundGradientStartColor");
-            myColorPickerComboBoxMainWindowBackgroundGradientStop.SelectedColor = _currnetSkin.getColor("MainWindowBackgroundGradientStopColor");
-            myColorPickerComboBoxMainWindowTabBackgroundGradientStart.SelectedColor = _currnetSkin.getColor("MainWindowTabBackgroundGradientStartColor");
-            myColorPickerComboBoxMainWindowTabBackgroundGradientStop.SelectedColor = _currnetSkin.getColor("MainWindowTabBackgroundGradientStopColor");
-            myColorPickerComboBoxMainWindowTabBorder.SelectedColor = _currnetSkin.getColor("MainWindowTabBorderColor");
+            myColorPickerComboBoxMainWindowBackgroundGradientStart.SelectedColor = _currentSkin.getColor("MainWindowBackgroundGradientStartColor");
+            myColorPickerComboBoxMainWindowBackgroundGradientStop.SelectedColor = _currentSkin.getColor("MainWindowBackgroundGradientStopColor");
+            myColorPickerComboBoxMainWindowTabBackgroundGradientStart.SelectedColor = _currentSkin.getColor("MainWindowTabBackgroundGradientStartColor");
+            myColorPickerComboBoxMainWindowTabBackgroundGradientStop.SelectedColor = _currentSkin.getColor("MainWindowTabBackgroundGradientStopColor");
+            myColorPickerComboBoxMainWindowTabBorder.SelectedColor = _currentSkin.getColor("MainWindowTabBorderColor");
 
-            myColorPickerComboBoxMenuItemForeground.SelectedColor = _currnetSkin.getColor("MenuItemForegroundColor");
-            myColorPickerComboBoxMenuBackground.SelectedColor = _currnetSkin.getColor("MenuBackgroundColor");
-            myColorPickerComboBoxMenuBorder.SelectedColor = _currnetSkin.getColor("MenuBorderColor");
-            myColorPickerComboBoxHighlightedMenuItemBackground.SelectedColor = _currnetSkin.getColor("HighlightedMenuItemBackgroundColor");
-            myColorPickerComboBoxHighlightedMenuItemBorder.SelectedColor = _currnetSkin.getColor("HighlightedMenuItemBorderColor");
-            myColorPickerComboBoxDisabledForeground.SelectedColor = _currnetSkin.getColor("DisabledForegroundColor");
+            myColorPickerComboBoxMenuItemForeground.SelectedColor = _currentSkin.getColor("MenuItemForegroundColor");
+            myColorPickerComboBoxMenuBackground.SelectedColor = _currentSkin.getColor("MenuBackgroundColor");
+            myColorPickerComboBoxMenuBorder.SelectedColor = _currentSkin.getColor("MenuBorderColor");
+            myColorPickerComboBoxHighlightedMenuItemBackground.SelectedColor = _currentSkin.getColor("HighlightedMenuItemBackgroundColor");
+            myColorPickerComboBoxHighlightedMenuItemBorder.SelectedColor = _currentSkin.getColor("HighlightedMenuItemBorderColor");
+            myColorPickerComboBoxDisabledForeground.SelectedColor = _currentSkin.getColor("DisabledForegroundColor");
 
-            myColorPickerComboBoxLeftPanelButtonHighlihtedBackgroundGradientStart.SelectedColor = _currnetSkin.getColor("LeftPanelButtonHighlihtedBackgroundGradientStartColor");
-            myColorPickerComboBoxLeftPanelButtonHighlihtedBackgroundGradientStop.SelectedColor = _currnetSkin.getColor("LeftPanelButtonHighlihtedBackgroundGradientStopColor");
-            myColorPickerComboBoxLeftPanelButtonForeground.SelectedColor = _currnetSkin.getColor("LeftPanelButtonForegroundColor");
+            myColorPickerComboBoxLeftPanelButtonHighlihtedBackgroundGradientStart.SelectedColor = _currentSkin.getColor("LeftPanelButtonHighlihtedBackgroundGradientStartColor");
+            myColorPickerComboBoxLeftPanelButtonHighlihtedBackgroundGradientStop.SelectedColor = _currentSkin.getColor("LeftPanelButtonHighlihtedBackgroundGradientStopColor");
+            myColorPickerComboBoxLeftPanelButtonForeground.SelectedColor = _currentSkin.getColor("LeftPanelButtonForegroundColor");
 
-            myColorPickerComboBoxCalibrationPupupButtonBackgroundGradientStart.SelectedColor = _currnetSkin.getColor("CalibrationPupupButtonBackgroundGradientStartColor");
-            myColorPickerComboBoxCalibrationPupupButtonBackgroundGradientStop.SelectedColor = _currnetSkin.getColor("CalibrationPupupButtonBackgroundGradientStopColor");
-            myColorPickerComboBoxCalibrationPupupButtonBorder.SelectedColor = _currnetSkin.getColor("CalibrationPupupButtonBorderColor");
-            myColorPickerComboBoxCalibrationPupupButtonForeground.SelectedColor = _currnetSkin.getColor("CalibrationPupupButtonForegroundColor");
-
-
-            myColorPickerComboBoxAdditionalButtonBackgroundGradientStart.SelectedColor = _currnetSkin.getColor("AdditionalButtonBackgroundGradientStartColor");
-            myColorPickerComboBoxAdditionalButtonBackgroundGradientStop.SelectedColor = _currnetSkin.getColor("AdditionalButtonBackgroundGradientStopColor");
-            myColorPickerComboBoxAdditionalButtonBorder.SelectedColor = _currnetSkin.getColor("AdditionalButtonBorderColor");
-            myColorPickerComboBoxAdditionalButtonForeground.SelectedColor = _currnetSkin.getColor("AdditionalButtonForegroundColor");
-
-            myColorPickerComboBoxFlowComputerTypeTitle.SelectedColor = _currnetSkin.getColor("FlowComputerTypeTitleColor");
-            myColorPickerComboBoxActiveTabTitle.SelectedColor = _currnetSkin.getColor("ActiveTabTitleColor");
+            myColorPickerComboBoxCalibrationPupupButtonBackgroundGradientStart.SelectedColor = _currentSkin.getColor("CalibrationPupupButtonBackgroundGradientStartColor");
+            myColorPickerComboBoxCalibrationPupupButtonBackgroundGradientStop.SelectedColor = _currentSkin.getColor("CalibrationPupupButtonBackgroundGradientStopColor");
+            myColorPickerComboBoxCalibrationPupupButtonBorder.SelectedColor = _currentSkin.getColor("CalibrationPupupButtonBorderColor");
+            myColorPickerComboBoxCalibrationPupupButtonForeground.SelectedColor = _currentSkin.getColor("CalibrationPupupButtonForegroundColor");
 
 
-            myColorPickerComboBoxDialogWindowButtonBackgroundGradientStart.SelectedColor = _currnetSkin.getColor("DialogWindowButtonBackgroundGradientStartColor");
-            myColorPickerComboBoxDialogWindowButtonBackgroundGradientStop.SelectedColor = _currnetSkin.getColor("DialogWindowButtonBackgroundGradientStopColor");
-            myColorPickerComboBoxDialogWindowButtonBorder.SelectedColor = _currnetSkin.getColor("DialogWindowButtonBorderColor");
-            myColorPickerComboBoxDialogWindowButtonForeground.SelectedColor = _currnetSkin.getColor("DialogWindowButtonForegroundColor");
+            myColorPickerComboBoxAdditionalButtonBackgroundGradientStart.SelectedColor = _currentSkin.getColor("AdditionalButtonBackgroundGradientStartColor");
+            myColorPickerComboBoxAdditionalButtonBackgroundGradientStop.SelectedColor = _currentSkin.getColor("AdditionalButtonBackgroundGradientStopColor");
+            myColorPickerComboBoxAdditionalButtonBorder.SelectedColor = _currentSkin.getColor("AdditionalButtonBorderColor");
+            myColorPickerComboBoxAdditionalButtonForeground.SelectedColor = _currentSkin.getColor("AdditionalButtonForegroundColor");
 
-            myColorPickerComboBoxDisabledDialogWindowButtonBackground.SelectedColor = _currnetSkin.getColor("DisabledDialogWindowButtonBackgroundColor");
-            myColorPickerComboBoxDisabledDialogWindowButtonBorder.SelectedColor = _currnetSkin.getColor("DisabledDialogWindowButtonBorderColor");
-            myColorPickerComboBoxDisabledDialogWindowButtonForeground.SelectedColor = _currnetSkin.getColor("DisabledDialogWindowButtonForegroundColor");
+            myColorPickerComboBoxFlowComputerTypeTitle.SelectedColor = _currentSkin.getColor("FlowComputerTypeTitleColor");
+            myColorPickerComboBoxActiveTabTitle.SelectedColor = _currentSkin.getColor("ActiveTabTitleColor");
 
-            myColorPickerComboBoxDialogWindowSeparatorLine.SelectedColor = _currnetSkin.getColor("DialogWindowSeparatorLineColor");
 
-            myColorPickerComboBoxDialogWindowBackgroundBrushGradientStart.SelectedColor = _currnetSkin.getColor("DialogWindowBackgroundBrushGradientStartColor");
-            myColorPickerComboBoxDialogWindowBackgroundBrushGradientStop.SelectedColor = _currnetSkin.getColor("DialogWindowBackgroundBrushGradientStopColor");
+            myColorPickerComboBoxDialogWindowButtonBackgroundGradientStart.SelectedColor = _currentSkin.getColor("DialogWindowButtonBackgroundGradientStartColor");
+            myColorPickerComboBoxDialogWindowButtonBackgroundGradientStop.SelectedColor = _currentSkin.getColor("DialogWindowButtonBackgroundGradientStopColor");
+            myColorPickerComboBoxDialogWindowButtonBorder.SelectedColor = _currentSkin.getColor("DialogWindowButtonBorderColor");
+            myColorPickerComboBoxDialogWindowButtonForeground.SelectedColor = _currentSkin.getColor("DialogWindowButtonForegroundColor");
 
-            myColorPickerComboBoxDialogWindowLabelForeground.SelectedColor = _currnetSkin.getColor("DialogWindowLabelForegroundColor");
-            myColorPickerComboBoxDialogWindowComponentBorder.SelectedColor = _currnetSkin.getColor("DialogWindowComponentBorderColor");
-            myColorPickerComboBoxDialogWindowGroupBorder.SelectedColor = _currnetSkin.getColor("DialogWindowGroupBorderColor");
-            myColorPickerComboBoxDialogWindowFrameBorder.SelectedColor = _currnetSkin.getColor("DialogWindowFrameBorderColor");
+            myColorPickerComboBoxDisabledDialogWindowButtonBackground.SelectedColor = _currentSkin.getColor("DisabledDialogWindowButtonBackgroundColor");
+            myColorPickerComboBoxDisabledDialogWindowButtonBorder.SelectedColor = _currentSkin.getColor("DisabledDialogWindowButtonBorderColor");
+            myColorPickerComboBoxDisabledDialogWindowButtonForeground.SelectedColor = _currentSkin.getColor("DisabledDialogWindowButtonForegroundColor");
 
-            myColorPickerComboBoxWiringTitle.SelectedColor = _currnetSkin.getColor("WiringTitleColor");
-            myColorPickerComboBoxWiringLabel.SelectedColor = _currnetSkin.getColor("WiringLabelColor");
-            myColorPickerComboBoxWiring.SelectedColor = _currnetSkin.getColor("WiringColor");
-            myColorPickerComboBoxWiringShadow.SelectedColor = _currnetSkin.getColor("WiringShadowColor");
+            myColorPickerComboBoxDialogWindowSeparatorLine.SelectedColor = _currentSkin.getColor("DialogWindowSeparatorLineColor");
+
+            myColorPickerComboBoxDialogWindowBackgroundBrushGradientStart.SelectedColor = _currentSkin.getColor("DialogWindowBackgroundBrushGradientStartColor");
+            myColorPickerComboBoxDialogWindowBackgroundBrushGradientStop.SelectedColor = _currentSkin.getColor("DialogWindowBackgroundBrushGradientStopColor");
+
+            myColorPickerComboBoxDialogWindowLabelForeground.SelectedColor = _currentSkin.getColor("DialogWindowLabelForegroundColor");
+            myColorPickerComboBoxDialogWindowComponentBorder.SelectedColor = _currentSkin.getColor("DialogWindowComponentBorderColor");
+            myColorPickerComboBoxDialogWindowGroupBorder.SelectedColor = _currentSkin.getColor("DialogWindowGroupBorderColor");
+            myColorPickerComboBoxDialogWindowFrameBorder.SelectedColor = _currentSkin.getColor("DialogWindowFrameBorderColor");
+
+            myColorPickerComboBoxWiringTitle.SelectedColor = _currentSkin.getColor("WiringTitleColor");
+            myColorPickerComboBoxWiringLabel.SelectedColor = _currentSkin.getColor("WiringLabelColor");
+            myColorPickerComboBoxWiring.SelectedColor = _currentSkin.getColor("WiringColor");
+            myColorPickerComboBoxWiringShadow.SelectedColor = _currentSkin.getColor("WiringShadowColor");
 
             // Must stay after all the picker assignments. Each assignment re-enables Apply through
             // myColorPickerComboBox_SelectedColorChanged, and this resets it so only user edits
@@ -267,67 +267,67 @@ namespace Dynacom.Skins
 
 
         /// <summary>
-        /// Copies every picker into _currnetSkin as text. Color.ToString gives the #AARRGGBB form,
+        /// Copies every picker into _currentSkin as text. Color.ToString gives the #AARRGGBB form,
         /// for example opaque red becomes "#FFFF0000", so alpha is stored as well.
         /// </summary>
         void setCurrentSkin()
         {
 
-            _currnetSkin.setColor("MainWindowBackgroundGradientStartColor", myColorPickerComboBoxMainWindowBackgroundGradientStart.SelectedColor.ToString());
-            _currnetSkin.setColor("MainWindowBackgroundGradientStopColor", myColorPickerComboBoxMainWindowBackgroundGradientStop.SelectedColor.ToString());
-            _currnetSkin.setColor("MainWindowTabBackgroundGradientStartColor", myColorPickerComboBoxMainWindowTabBackgroundGradientStart.SelectedColor.ToString());
-            _currnetSkin.setColor("MainWindowTabBackgroundGradientStopColor", myColorPickerComboBoxMainWindowTabBackgroundGradientStop.SelectedColor.ToString());
-            _currnetSkin.setColor("MainWindowTabBorderColor", myColorPickerComboBoxMainWindowTabBorder.SelectedColor.ToString());
+            _currentSkin.setColor("MainWindowBackgroundGradientStartColor", myColorPickerComboBoxMainWindowBackgroundGradientStart.SelectedColor.ToString());
+            _currentSkin.setColor("MainWindowBackgroundGradientStopColor", myColorPickerComboBoxMainWindowBackgroundGradientStop.SelectedColor.ToString());
+            _currentSkin.setColor("MainWindowTabBackgroundGradientStartColor", myColorPickerComboBoxMainWindowTabBackgroundGradientStart.SelectedColor.ToString());
+            _currentSkin.setColor("MainWindowTabBackgroundGradientStopColor", myColorPickerComboBoxMainWindowTabBackgroundGradientStop.SelectedColor.ToString());
+            _currentSkin.setColor("MainWindowTabBorderColor", myColorPickerComboBoxMainWindowTabBorder.SelectedColor.ToString());
 
-            _currnetSkin.setColor("MenuItemForegroundColor", myColorPickerComboBoxMenuItemForeground.SelectedColor.ToString());
-            _currnetSkin.setColor("MenuBackgroundColor", myColorPickerComboBoxMenuBackground.SelectedColor.ToString());
-            _currnetSkin.setColor("MenuBorderColor", myColorPickerComboBoxMenuBorder.SelectedColor.ToString());
-            _currnetSkin.setColor("HighlightedMenuItemBackgroundColor", myColorPickerComboBoxHighlightedMenuItemBackground.SelectedColor.ToString());
-            _currnetSkin.setColor("HighlightedMenuItemBorderColor", myColorPickerComboBoxHighlightedMenuItemBorder.SelectedColor.ToString());
-            _currnetSkin.setColor("DisabledForegroundColor", myColorPickerComboBoxDisabledForeground.SelectedColor.ToString());
+            _currentSkin.setColor("MenuItemForegroundColor", myColorPickerComboBoxMenuItemForeground.SelectedColor.ToString());
+            _currentSkin.setColor("MenuBackgroundColor", myColorPickerComboBoxMenuBackground.SelectedColor.ToString());
+            _currentSkin.setColor("MenuBorderColor", myColorPickerComboBoxMenuBorder.SelectedColor.ToString());
+            _currentSkin.setColor("HighlightedMenuItemBackgroundColor", myColorPickerComboBoxHighlightedMenuItemBackground.SelectedColor.ToString());
+            _currentSkin.setColor("HighlightedMenuItemBorderColor", myColorPickerComboBoxHighlightedMenuItemBorder.SelectedColor.ToString());
+            _currentSkin.setColor("DisabledForegroundColor", myColorPickerComboBoxDisabledForeground.SelectedColor.ToString());
 
-            _currnetSkin.setColor("LeftPanelButtonHighlihtedBackgroundGradientStartColor", myColorPickerComboBoxLeftPanelButtonHighlihtedBackgroundGradientStart.SelectedColor.ToString());
-            _currnetSkin.setColor("LeftPanelButtonHighlihtedBackgroundGradientStopColor", myColorPickerComboBoxLeftPanelButtonHighlihtedBackgroundGradientStop.SelectedColor.ToString());
-            _currnetSkin.setColor("LeftPanelButtonForegroundColor", myColorPickerComboBoxLeftPanelButtonForeground.SelectedColor.ToString());
+            _currentSkin.setColor("LeftPanelButtonHighlihtedBackgroundGradientStartColor", myColorPickerComboBoxLeftPanelButtonHighlihtedBackgroundGradientStart.SelectedColor.ToString());
+            _currentSkin.setColor("LeftPanelButtonHighlihtedBackgroundGradientStopColor", myColorPickerComboBoxLeftPanelButtonHighlihtedBackgroundGradientStop.SelectedColor.ToString());
+            _currentSkin.setColor("LeftPanelButtonForegroundColor", myColorPickerComboBoxLeftPanelButtonForeground.SelectedColor.ToString());
 
-            _currnetSkin.setColor("CalibrationPupupButtonBackgroundGradientStartColor", myColorPickerComboBoxCalibrationPupupButtonBackgroundGradientStart.SelectedColor.ToString());
-            _currnetSkin.setColor("CalibrationPupupButtonBackgroundGradientStopColor", myColorPickerComboBoxCalibrationPupupButtonBackgroundGradientStop.SelectedColor.ToString());
-            _currnetSkin.setColor("CalibrationPupupButtonBorderColor", myColorPickerComboBoxCalibrationPupupButtonBorder.SelectedColor.ToString());
-            _currnetSkin.setColor("CalibrationPupupButtonForegroundColor", myColorPickerComboBoxCalibrationPupupButtonForeground.SelectedColor.ToString());
+            _currentSkin.setColor("CalibrationPupupButtonBackgroundGradientStartColor", myColorPickerComboBoxCalibrationPupupButtonBackgroundGradientStart.SelectedColor.ToString());
+            _currentSkin.setColor("CalibrationPupupButtonBackgroundGradientStopColor", myColorPickerComboBoxCalibrationPupupButtonBackgroundGradientStop.SelectedColor.ToString());
+            _currentSkin.setColor("CalibrationPupupButtonBorderColor", myColorPickerComboBoxCalibrationPupupButtonBorder.SelectedColor.ToString());
+            _currentSkin.setColor("CalibrationPupupButtonForegroundColor", myColorPickerComboBoxCalibrationPupupButtonForeground.SelectedColor.ToString());
 
-            _currnetSkin.setColor("AdditionalButtonBackgroundGradientStartColor", myColorPickerComboBoxAdditionalButtonBackgroundGradientStart.SelectedColor.ToString());
-            _currnetSkin.setColor("AdditionalButtonBackgroundGradientStopColor", myColorPickerComboBoxAdditionalButtonBackgroundGradientStop.SelectedColor.ToString());
-            _currnetSkin.setColor("AdditionalButtonBorderColor", myColorPickerComboBoxAdditionalButtonBorder.SelectedColor.ToString());
-            _currnetSkin.setColor("AdditionalButtonForegroundColor", myColorPickerComboBoxAdditionalButtonForeground.SelectedColor.ToString());
+            _currentSkin.setColor("AdditionalButtonBackgroundGradientStartColor", myColorPickerComboBoxAdditionalButtonBackgroundGradientStart.SelectedColor.ToString());
+            _currentSkin.setColor("AdditionalButtonBackgroundGradientStopColor", myColorPickerComboBoxAdditionalButtonBackgroundGradientStop.SelectedColor.ToString());
+            _currentSkin.setColor("AdditionalButtonBorderColor", myColorPickerComboBoxAdditionalButtonBorder.SelectedColor.ToString());
+            _currentSkin.setColor("AdditionalButtonForegroundColor", myColorPickerComboBoxAdditionalButtonForeground.SelectedColor.ToString());
 
-            _currnetSkin.setColor("FlowComputerTypeTitleColor", myColorPickerComboBoxFlowComputerTypeTitle.SelectedColor.ToString());
-            _currnetSkin.setColor("ActiveTabTitleColor", myColorPickerComboBoxActiveTabTitle.SelectedColor.ToString());
+            _currentSkin.setColor("FlowComputerTypeTitleColor", myColorPickerComboBoxFlowComputerTypeTitle.SelectedColor.ToString());
+            _currentSkin.setColor("ActiveTabTitleColor", myColorPickerComboBoxActiveTabTitle.SelectedColor.ToString());
 
 
 
-            _currnetSkin.setColor("DialogWindowButtonBackgroundGradientStartColor", myColorPickerComboBoxDialogWindowButtonBackgroundGradientStart.SelectedColor.ToString());
-            _currnetSkin.setColor("DialogWindowButtonBackgroundGradientStopColor", myColorPickerComboBoxDialogWindowButtonBackgroundGradientStop.SelectedColor.ToString());
-            _currnetSkin.setColor("DialogWindowButtonBorderColor", myColorPickerComboBoxDialogWindowButtonBorder.SelectedColor.ToString());
-            _currnetSkin.setColor("DialogWindowButtonForegroundColor", myColorPickerComboBoxDialogWindowButtonForeground.SelectedColor.ToString());
+            _currentSkin.setColor("DialogWindowButtonBackgroundGradientStartColor", myColorPickerComboBoxDialogWindowButtonBackgroundGradientStart.SelectedColor.ToString());
+            _currentSkin.setColor("DialogWindowButtonBackgroundGradientStopColor", myColorPickerComboBoxDialogWindowButtonBackgroundGradientStop.SelectedColor.ToString());
+            _currentSkin.setColor("DialogWindowButtonBorderColor", myColorPickerComboBoxDialogWindowButtonBorder.SelectedColor.ToString());
+            _currentSkin.setColor("DialogWindowButtonForegroundColor", myColorPickerComboBoxDialogWindowButtonForeground.SelectedColor.ToString());
 
-            _currnetSkin.setColor("DisabledDialogWindowButtonBackgroundColor", myColorPickerComboBoxDisabledDialogWindowButtonBackground.SelectedColor.ToString());
-            _currnetSkin.setColor("DisabledDialogWindowButtonBorderColor", myColorPickerComboBoxDisabledDialogWindowButtonBorder.SelectedColor.ToString());
-            _currnetSkin.setColor("DisabledDialogWindowButtonForegroundColor", myColorPickerComboBoxDisabledDialogWindowButtonForeground.SelectedColor.ToString());
+            _currentSkin.setColor("DisabledDialogWindowButtonBackgroundColor", myColorPickerComboBoxDisabledDialogWindowButtonBackground.SelectedColor.ToString());
+            _currentSkin.setColor("DisabledDialogWindowButtonBorderColor", myColorPickerComboBoxDisabledDialogWindowButtonBorder.SelectedColor.ToString());
+            _currentSkin.setColor("DisabledDialogWindowButtonForegroundColor", myColorPickerComboBoxDisabledDialogWindowButtonForeground.SelectedColor.ToString());
 
-            _currnetSkin.setColor("DialogWindowSeparatorLineColor", myColorPickerComboBoxDialogWindowSeparatorLine.SelectedColor.ToString());
+            _currentSkin.setColor("DialogWindowSeparatorLineColor", myColorPickerComboBoxDialogWindowSeparatorLine.SelectedColor.ToString());
 
-            _currnetSkin.setColor("DialogWindowBackgroundBrushGradientStartColor", myColorPickerComboBoxDialogWindowBackgroundBrushGradientStart.SelectedColor.ToString());
-            _currnetSkin.setColor("DialogWindowBackgroundBrushGradientStopColor", myColorPickerComboBoxDialogWindowBackgroundBrushGradientStop.SelectedColor.ToString());
+            _currentSkin.setColor("DialogWindowBackgroundBrushGradientStartColor", myColorPickerComboBoxDialogWindowBackgroundBrushGradientStart.SelectedColor.ToString());
+            _currentSkin.setColor("DialogWindowBackgroundBrushGradientStopColor", myColorPickerComboBoxDialogWindowBackgroundBrushGradientStop.SelectedColor.ToString());
 
-            _currnetSkin.setColor("DialogWindowLabelForegroundColor", myColorPickerComboBoxDialogWindowLabelForeground.SelectedColor.ToString());
-            _currnetSkin.setColor("DialogWindowComponentBorderColor", myColorPickerComboBoxDialogWindowComponentBorder.SelectedColor.ToString());
-            _currnetSkin.setColor("DialogWindowGroupBorderColor", myColorPickerComboBoxDialogWindowGroupBorder.SelectedColor.ToString());
-            _currnetSkin.setColor("DialogWindowFrameBorderColor", myColorPickerComboBoxDialogWindowFrameBorder.SelectedColor.ToString());
+            _currentSkin.setColor("DialogWindowLabelForegroundColor", myColorPickerComboBoxDialogWindowLabelForeground.SelectedColor.ToString());
+            _currentSkin.setColor("DialogWindowComponentBorderColor", myColorPickerComboBoxDialogWindowComponentBorder.SelectedColor.ToString());
+            _currentSkin.setColor("DialogWindowGroupBorderColor", myColorPickerComboBoxDialogWindowGroupBorder.SelectedColor.ToString());
+            _currentSkin.setColor("DialogWindowFrameBorderColor", myColorPickerComboBoxDialogWindowFrameBorder.SelectedColor.ToString());
 
-            _currnetSkin.setColor("WiringTitleColor", myColorPickerComboBoxWiringTitle.SelectedColor.ToString());
-            _currnetSkin.setColor("WiringLabelColor", myColorPickerComboBoxWiringLabel.SelectedColor.ToString());
-            _currnetSkin.setColor("WiringColor", myColorPickerComboBoxWiring.SelectedColor.ToString());
-            _currnetSkin.setColor("WiringShadowColor", myColorPickerComboBoxWiringShadow.SelectedColor.ToString());
+            _currentSkin.setColor("WiringTitleColor", myColorPickerComboBoxWiringTitle.SelectedColor.ToString());
+            _currentSkin.setColor("WiringLabelColor", myColorPickerComboBoxWiringLabel.SelectedColor.ToString());
+            _currentSkin.setColor("WiringColor", myColorPickerComboBoxWiring.SelectedColor.ToString());
+            _currentSkin.setColor("WiringShadowColor", myColorPickerComboBoxWiringShadow.SelectedColor.ToString());
 
         }
 
@@ -356,9 +356,9 @@ namespace Dynacom.Skins
             else
             {
                 // The pickers are written into the skin before saving, because saveSkinToFile
-                // saves what _currnetSkin holds, not the pickers.
+                // saves what _currentSkin holds, not the pickers.
                 setCurrentSkin();
-                _currnetSkin.saveSkinToFile(_skinFileName);
+                _currentSkin.saveSkinToFile(_skinFileName);
             }
 
             // Apply is disabled after either branch, including the naming-only branch, and is
@@ -392,7 +392,7 @@ namespace Dynacom.Skins
             // The save happens before _isOK is set and before Close, so an exception while saving
             // leaves the window open and isOK false.
             setCurrentSkin();
-            _currnetSkin.saveSkinToFile(_skinFileName);
+            _currentSkin.saveSkinToFile(_skinFileName);
 
             _isOK = true;
             Close();
