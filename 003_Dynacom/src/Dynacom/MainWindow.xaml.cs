@@ -366,11 +366,11 @@ namespace Dynacom
                 Title = _appTitle + " (" + _configurationFileName + ")";
                 isNewFile = true;
 
-                // Calling setConnetcion while connected disconnects, so the imported configuration
+                // Calling toggleConnection while connected disconnects, so the imported configuration
                 // is not mixed with live reads from the old session.
                 if (connected)
                 {
-                    setConnetcion();
+                    toggleConnection();
                 }
 
                 MessageBox.Show("Configuration file has been imported successfully!", "INFORMATION", MessageBoxButton.OK, MessageBoxImage.Asterisk);
@@ -396,7 +396,7 @@ namespace Dynacom
             Title = _appTitle + " (" + _configurationFileName + ")";
             if (connected)
             {
-                setConnetcion();
+                toggleConnection();
             }
 
             MessageBox.Show("New Configuration file has been created successfully!", "INFORMATION", MessageBoxButton.OK, MessageBoxImage.Asterisk);
@@ -461,7 +461,7 @@ namespace Dynacom
 
                 if (connected)
                 {
-                    setConnetcion();
+                    toggleConnection();
                 }
 
                 MessageBox.Show("Configuration file has been opened successfully!", "INFORMATION", MessageBoxButton.OK, MessageBoxImage.Asterisk);
@@ -698,7 +698,7 @@ namespace Dynacom
 
             if (connected)
             {
-                setConnetcion();
+                toggleConnection();
             }
 
             MessageBox.Show("Configuration file " + _configurationFileName + " has been imported successfully!", "INFORMATION", MessageBoxButton.OK, MessageBoxImage.Asterisk);
@@ -723,7 +723,7 @@ namespace Dynacom
             bool connectedSave = false;
             if (connected)
             {
-                setConnetcion();
+                toggleConnection();
                 // This only ends when the background worker runs CLOSING_CONNECTION.
                 while (connected)
                 {
@@ -742,7 +742,7 @@ namespace Dynacom
 
             if (connectedSave)
             {
-                setConnetcion();
+                toggleConnection();
             }
         }
 
@@ -790,7 +790,7 @@ namespace Dynacom
             {
                 if (connected)
                 {
-                    setConnetcion();
+                    toggleConnection();
                     while (connected)
                     {
                         Thread.Sleep(10);
@@ -808,7 +808,7 @@ namespace Dynacom
         {
             if (connected)
             {
-                setConnetcion();
+                toggleConnection();
                 while (connected)
                 {
                     Thread.Sleep(10);
@@ -824,7 +824,7 @@ namespace Dynacom
             bool connectedSave = false;
             if (connected)
             {
-                setConnetcion();
+                toggleConnection();
                 while (connected)
                 {
                     Thread.Sleep(10);
@@ -843,7 +843,7 @@ namespace Dynacom
 
             if (connectedSave)
             {
-                setConnetcion();
+                toggleConnection();
             }
         }
 
@@ -888,7 +888,7 @@ namespace Dynacom
 
         public void commandConnectToDeviceExecuted(object sender, ExecutedRoutedEventArgs e)
         {
-            setConnetcion();
+            toggleConnection();
         }
 
         public void commandConnectToDeviceCanExecute(object sender, CanExecuteRoutedEventArgs e)
@@ -905,7 +905,7 @@ namespace Dynacom
 
         public void commandGoOfflineExecuted(object sender, ExecutedRoutedEventArgs e)
         {
-            setConnetcion();
+            toggleConnection();
         }
 
         public void commandGoOfflineCanExecute(object sender, CanExecuteRoutedEventArgs e)
@@ -1302,7 +1302,7 @@ namespace Dynacom
             UploadDownloadWarningMessage warningMessage = new UploadDownloadWarningMessage();
             string message = "";
 
-            // The Unit ID stored in the open file is compared with FC_UnitID. setConnetcion
+            // The Unit ID stored in the open file is compared with FC_UnitID. toggleConnection
             // records FC_UnitID from the link parameters when it probes a serial device.
             int unitId = Convert.ToUInt16(_appConfig.modbusTableFunctions.getElement(RegisterNamesFC.UNIT_ID.ToString()).valueStringCFG);
 
@@ -2008,7 +2008,7 @@ namespace Dynacom
 
                 // Answers the prompt that checkAppTag raised on the worker thread. isSavedConfFile
                 // has to be set on every path, or the worker's wait loop never ends. saveConfig
-                // false means the user already chose not to save in setConnetcion, so the prompt
+                // false means the user already chose not to save in toggleConnection, so the prompt
                 // is skipped once.
                 case BackgroundWorkerMainMessage.SAVE_CONF_FILE:
                     if (saveConfig)
@@ -2344,14 +2344,14 @@ namespace Dynacom
 
         private void buttonConnect_disconnect_Click(object sender, RoutedEventArgs e)
         {
-            setConnetcion();
+            toggleConnection();
         }
 
         /// <summary>
         /// Toggles the link. When connected, it only asks the worker to close. When disconnected,
         /// it may first probe the device on a temporary connection, then asks the worker to open.
         /// </summary>
-        private void setConnetcion()
+        private void toggleConnection()
         {
             if (connected)
             {
