@@ -376,7 +376,7 @@ namespace Dynacom
                 MessageBox.Show("Configuration file has been imported successfully!", "INFORMATION", MessageBoxButton.OK, MessageBoxImage.Asterisk);
             }
 
-            inicialiseScreens();
+            initialiseScreens();
         }
 
         #region File Control
@@ -471,7 +471,7 @@ namespace Dynacom
 
             pausePolling = false;
 
-            inicialiseScreens();
+            initialiseScreens();
 
             openFileDialog = null;
         }
@@ -694,7 +694,7 @@ namespace Dynacom
             addMRUPath(_configurationFileName);
             mostRecentlyOpenedFiles();
 
-            inicialiseScreens();
+            initialiseScreens();
 
             if (connected)
             {
@@ -1597,7 +1597,7 @@ namespace Dynacom
         /// Rebuilds every screen for the current flow computer and table. It also sets initialized,
         /// which the worker waits on before reporting CONNECTED.
         /// </summary>
-        private void inicialiseScreens()
+        private void initialiseScreens()
         {
             _activeScreen = activeScreen.CONFIGURATION;
             _appConfig.live = false;
@@ -1797,7 +1797,7 @@ namespace Dynacom
                         }
 
                         // When the tag differed, checkAppTag cleared initialized and asked the UI
-                        // thread to run inicialiseScreens. CONNECTED must wait until the screens
+                        // thread to run initialiseScreens. CONNECTED must wait until the screens
                         // are rebuilt so that the first refresh hits the new controls.
                         while (!initialized)
                         {
@@ -1997,9 +1997,9 @@ namespace Dynacom
                     break;
 
                 // Requested by checkAppTag on the worker thread. The worker waits for initialized,
-                // which inicialiseScreens sets.
+                // which initialiseScreens sets.
                 case BackgroundWorkerMainMessage.INICIALISE_SCREENS:
-                    inicialiseScreens();
+                    initialiseScreens();
                     break;
 
                 case BackgroundWorkerMainMessage.REFRESH_SCREEN:
@@ -2162,21 +2162,21 @@ namespace Dynacom
         /// <summary>
         /// Overload for callers that do not need the rejection message.
         /// </summary>
-        private bool checkAppTag(ushort appTag, bool inicializeScreensManual, bool checkEquals)
+        private bool checkAppTag(ushort appTag, bool initializeScreensManual, bool checkEquals)
         {
             string message = string.Empty;
-            return checkAppTag(appTag, inicializeScreensManual, checkEquals, ref message);
+            return checkAppTag(appTag, initializeScreensManual, checkEquals, ref message);
         }
 
         /// <summary>
         /// Switches the application to the device type appTag: it rebuilds _modbusTable, resets
         /// defaults and the firmware version, and reinitialises the screens.
-        /// inicializeScreensManual true means the call is on the UI thread and the screens are
+        /// initializeScreensManual true means the call is on the UI thread and the screens are
         /// rebuilt directly. False means the call is on the background worker, so UI work and the
         /// save prompt go through ReportProgress. checkEquals true returns early when the tag
         /// already matches.
         /// </summary>
-        private bool checkAppTag(ushort appTag, bool inicializeScreensManual, bool checkEquals, ref string message)
+        private bool checkAppTag(ushort appTag, bool initializeScreensManual, bool checkEquals, ref string message)
         {
             bool reportNewFile = false;
 
@@ -2190,7 +2190,7 @@ namespace Dynacom
             // Worker-thread path: unsaved edits would be lost when the table is rebuilt. The user
             // is asked on the UI thread, and this thread blocks until that handler sets
             // isSavedConfFile.
-            if (!inicializeScreensManual)
+            if (!initializeScreensManual)
             {
                 _configurationFileFC.setValues(_modbusTable);
 
@@ -2216,7 +2216,7 @@ namespace Dynacom
                 }
             }
 
-            // Cleared before the rebuild so that CHECK_APP_TAG waits until inicialiseScreens has
+            // Cleared before the rebuild so that CHECK_APP_TAG waits until initialiseScreens has
             // run on the new table.
             initialized = false;
 
@@ -2278,13 +2278,13 @@ namespace Dynacom
                 _backgroundWorkerMain.ReportProgress(10, BackgroundWorkerMainMessage.NEW_FILE);
             }
 
-            if (!inicializeScreensManual)
+            if (!initializeScreensManual)
             {
                 _backgroundWorkerMain.ReportProgress(10, BackgroundWorkerMainMessage.INICIALISE_SCREENS);
             }
             else
             {
-                inicialiseScreens();
+                initialiseScreens();
             }
 
             return true;
