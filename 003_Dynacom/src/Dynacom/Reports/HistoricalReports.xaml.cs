@@ -194,11 +194,11 @@ namespace Dynacom.Reports
             // hidden because they are not used.
             if (_appConfig.appParameters.historicalReports.getNotCollected)
             {
-                showComponetns(false);
+                showReportRangeFields(false);
             }
             else
             {
-                showComponetns(true);
+                showReportRangeFields(true);
             }
             textBoxReportName.Text = _appConfig.appParameters.historicalReports.reportName;
             
@@ -312,7 +312,7 @@ namespace Dynacom.Reports
                 checkBoxProgramVariable.Visibility = Visibility.Hidden;
                 checkBoxGetNotCollected.IsChecked = false;
                 checkBoxGetNotCollected.Visibility = Visibility.Hidden;
-                showComponetns(true);
+                showReportRangeFields(true);
 
             }
             else
@@ -718,14 +718,14 @@ namespace Dynacom.Reports
         {
             if (checkBoxGetNotCollected.IsChecked == true)
             {
-                showComponetns(false);
+                showReportRangeFields(false);
             }
             else
             {
-                showComponetns(true);
+                showReportRangeFields(true);
             }
         }
-        private void showComponetns(bool isShown)
+        private void showReportRangeFields(bool isShown)
         {
             Visibility vis;
             if (isShown)
