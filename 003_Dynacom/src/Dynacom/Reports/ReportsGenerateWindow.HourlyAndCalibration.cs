@@ -25,7 +25,7 @@ namespace Dynacom.Reports
         {
             Logger.Logger.Info("Generate Hourly Report:  Start from: " + report.startFrom + "   Reports: " + report.numberOfReports, "Generate Reports");
             programVariableIndex = 0;
-            string temmplate = string.Empty;
+            string template = string.Empty;
             string auditHTML = string.Empty;
             // fromHistory is the number of hourly records to print, and startFrom is the 1-based
             // position of the first one in history.
@@ -52,7 +52,7 @@ namespace Dynacom.Reports
             {
                 try
                 {
-                    temmplate = File.ReadAllText(_appConfig.appParameters.reportTemplates.getHourly(_appConfig.flowComputerID));
+                    template = File.ReadAllText(_appConfig.appParameters.reportTemplates.getHourly(_appConfig.flowComputerID));
                 }
                 catch (Exception exe)
                 {
@@ -133,7 +133,7 @@ namespace Dynacom.Reports
             registers2offset.Clear();
             groups2read.Clear();
 
-            _htmlParse.findRegisters(temmplate, ref groups2read, ref registers2offset);
+            _htmlParse.findRegisters(template, ref groups2read, ref registers2offset);
             //
             //write requaer for this report
             if (!writeRegister(RegisterNamesFC.RPT_REQUEST_PTR, fromHistory))
@@ -232,7 +232,7 @@ namespace Dynacom.Reports
             _backgroundWorker.ReportProgress(increase, bwReportMessages.INCREASE);
 
             //End HTML
-            return _htmlParse.replaceRegWithValues(temmplate, registers2offset).Replace("<pre id=\"hourly\"></pre>", auditHTML + "</table>");
+            return _htmlParse.replaceRegWithValues(template, registers2offset).Replace("<pre id=\"hourly\"></pre>", auditHTML + "</table>");
         }
 
         /// <summary>
@@ -551,7 +551,7 @@ namespace Dynacom.Reports
         {
             Logger.Logger.Info("Generate Hourly Total Report EPlusTS:  Start from: " + report.startFrom + "   Reports: " + report.numberOfReports, "Generate Reports");
 
-            string temmplate = string.Empty;
+            string template = string.Empty;
             string auditHTML = string.Empty;
             ushort fromHistory = report.numberOfReports;
             ushort startFrom = report.startFrom;
@@ -566,7 +566,7 @@ namespace Dynacom.Reports
             //Read first template
             try
             {
-                temmplate = File.ReadAllText(_appConfig.appParameters.reportTemplates.getHourly(_appConfig.flowComputerID));
+                template = File.ReadAllText(_appConfig.appParameters.reportTemplates.getHourly(_appConfig.flowComputerID));
             }
             catch (Exception exe)
             {
@@ -577,7 +577,7 @@ namespace Dynacom.Reports
             }
             //Template found find registers
             groups2read.Clear();
-            _htmlParse.findRegisters(temmplate, ref groups2read, ref registers2offset);
+            _htmlParse.findRegisters(template, ref groups2read, ref registers2offset);
             //
             if (_canceled)
             {
@@ -604,7 +604,7 @@ namespace Dynacom.Reports
                 {
                     return null;
                 }
-                auditHTML += _htmlParse.replaceRegWithValues(temmplate, registers2offset);
+                auditHTML += _htmlParse.replaceRegWithValues(template, registers2offset);
                 _backgroundWorker.ReportProgress(1, bwReportMessages.INCREASE);
 
             }
@@ -615,7 +615,7 @@ namespace Dynacom.Reports
         {
             Logger.Logger.Info("Generate Calibration Report:  Reports: " + report.numberOfReports, "Generate Reports");
 
-            string temmplate = string.Empty;
+            string template = string.Empty;
             string auditHTML = string.Empty;
             ushort fromHistory = report.numberOfReports;
             // Calibration history is always read from record 1, no matter where the report is
@@ -632,7 +632,7 @@ namespace Dynacom.Reports
             //Read first template
             try
             {
-                temmplate = File.ReadAllText(_appConfig.appParameters.reportTemplates.getCalibration(_appConfig.flowComputerID));
+                template = File.ReadAllText(_appConfig.appParameters.reportTemplates.getCalibration(_appConfig.flowComputerID));
             }
             catch (Exception exe)
             {
@@ -642,7 +642,7 @@ namespace Dynacom.Reports
                 return srReport.ReadToEnd().Replace("^Report", "Calibration");
             }
             //Template found find registers
-            _htmlParse.findRegisters(temmplate, ref groups2read, ref registers2offset);
+            _htmlParse.findRegisters(template, ref groups2read, ref registers2offset);
             //remove readed groups;
             removeReadedGroups(ref groups2read);
             if (!readGroups(groups2read))
@@ -719,7 +719,7 @@ namespace Dynacom.Reports
             _backgroundWorker.ReportProgress(increase, bwReportMessages.INCREASE);
 
             //End HTML
-            return _htmlParse.replaceRegWithValues(temmplate, registers2offset).Replace("<tr id=\"calibration\"></tr>", auditHTML + "</table>");
+            return _htmlParse.replaceRegWithValues(template, registers2offset).Replace("<tr id=\"calibration\"></tr>", auditHTML + "</table>");
         }
 
         private void addCalibrationToHTML(ref string auditHTML, int numberOfCalibration, int increase)
