@@ -219,42 +219,42 @@ namespace Dynacom.Reports
 
                 if (_appConfig.appParameters.historicalReports.cfxFormat == true)
                 {
-                    CFXV5HistoryType1 novi = new CFXV5HistoryType1();
-                    novi.when = CFXGenerator.CFXHelper.ConvertToCFXDate(tempDate, data.hourIndication + ":00:00");
-                    novi.flowTime = Convert.ToSingle(data.flowTime);
-                    novi.avgDiffOrPuls = Convert.ToSingle(data.DP);
-                    novi.avgPressure = Convert.ToSingle(data.pressure) + Convert.ToSingle(_appConfig.modbusTableFunctions.getElement(RegisterNamesFC.MH_ATPRESS.ToString()).valueStringLive);
-                    novi.avgTemperature = Convert.ToSingle(data.temperature);
+                    CFXV5HistoryType1 historyRecord = new CFXV5HistoryType1();
+                    historyRecord.when = CFXGenerator.CFXHelper.ConvertToCFXDate(tempDate, data.hourIndication + ":00:00");
+                    historyRecord.flowTime = Convert.ToSingle(data.flowTime);
+                    historyRecord.avgDiffOrPuls = Convert.ToSingle(data.DP);
+                    historyRecord.avgPressure = Convert.ToSingle(data.pressure) + Convert.ToSingle(_appConfig.modbusTableFunctions.getElement(RegisterNamesFC.MH_ATPRESS.ToString()).valueStringLive);
+                    historyRecord.avgTemperature = Convert.ToSingle(data.temperature);
                     if (Convert.ToUInt16(_appConfig.modbusTableFunctions.getElement(RegisterNamesFC.FLOW_EQ_TYPE.ToString()).valueLive) == 2)
                     {//Volume or Mass Type
-                        novi.avgExtension = Convert.ToSingle(data.grossTotal);
+                        historyRecord.avgExtension = Convert.ToSingle(data.grossTotal);
                     }
                     else
                     {
-                        novi.avgExtension = Convert.ToSingle(data.DP_EXP);
+                        historyRecord.avgExtension = Convert.ToSingle(data.DP_EXP);
                     }
-                    novi.totalVolume = Convert.ToSingle(data.netTotal);
-                    _cfx.AddHistory(novi);
+                    historyRecord.totalVolume = Convert.ToSingle(data.netTotal);
+                    _cfx.AddHistory(historyRecord);
                 }
 
                 if (_appConfig.appParameters.historicalReports.cfxV8Format == true)
                 {
-                    CFXGenerator.V8.CFXV8HistoryType1 noviV8 = new CFXGenerator.V8.CFXV8HistoryType1();
-                    noviV8.TimeStamp = CFXGenerator.CFXHelper.ConvertToCFXDate(tempDate, data.hourIndication + ":00:00");
-                    noviV8.FlowTime = Convert.ToInt32(Convert.ToDecimal(data.flowTime));
-                    noviV8.DifferentialPressurePulses = Convert.ToSingle(data.DP);
-                    noviV8.Pressure = Convert.ToSingle(data.pressure) + Convert.ToSingle(_appConfig.modbusTableFunctions.getElement(RegisterNamesFC.MH_ATPRESS.ToString()).valueStringLive);
-                    noviV8.Temperature = Convert.ToSingle(data.temperature);
+                    CFXGenerator.V8.CFXV8HistoryType1 historyRecordV8 = new CFXGenerator.V8.CFXV8HistoryType1();
+                    historyRecordV8.TimeStamp = CFXGenerator.CFXHelper.ConvertToCFXDate(tempDate, data.hourIndication + ":00:00");
+                    historyRecordV8.FlowTime = Convert.ToInt32(Convert.ToDecimal(data.flowTime));
+                    historyRecordV8.DifferentialPressurePulses = Convert.ToSingle(data.DP);
+                    historyRecordV8.Pressure = Convert.ToSingle(data.pressure) + Convert.ToSingle(_appConfig.modbusTableFunctions.getElement(RegisterNamesFC.MH_ATPRESS.ToString()).valueStringLive);
+                    historyRecordV8.Temperature = Convert.ToSingle(data.temperature);
                     if (Convert.ToUInt16(_appConfig.modbusTableFunctions.getElement(RegisterNamesFC.FLOW_EQ_TYPE.ToString()).valueLive) == 2)
                     {//Volume or Mass Type
-                        noviV8.ExtensionRawVolumeRawMass = Convert.ToSingle(data.grossTotal);
+                        historyRecordV8.ExtensionRawVolumeRawMass = Convert.ToSingle(data.grossTotal);
                     }
                     else
                     {
-                        noviV8.ExtensionRawVolumeRawMass = Convert.ToSingle(data.DP_EXP);
+                        historyRecordV8.ExtensionRawVolumeRawMass = Convert.ToSingle(data.DP_EXP);
                     }
-                    noviV8.Volume = Convert.ToSingle(data.netTotal);
-                    _cfxV8.AddHistory(noviV8);
+                    historyRecordV8.Volume = Convert.ToSingle(data.netTotal);
+                    _cfxV8.AddHistory(historyRecordV8);
                 }
             }
         }
