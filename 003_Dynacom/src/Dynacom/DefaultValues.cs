@@ -102,7 +102,7 @@ namespace Dynacom
 
             setMainMeterDefaults(appConfig, ref defValues, mainMeterType);
 
-            setDefalultValuesProducts(appConfig, ref defValues);
+            setDefaultValuesProducts(appConfig, ref defValues);
 
             if (newValues)
             {
@@ -125,38 +125,38 @@ namespace Dynacom
                 case Dynacom.Configure_Device.MainMeterType.CHOKE:
                 default:
                     {
-                        setDefalultValuesAPI14_3(appConfig, ref defaultValues);
+                        setDefaultValuesAPI14_3(appConfig, ref defaultValues);
                         break;
                     }                
                 case Dynacom.Configure_Device.MainMeterType.ISO5167_1991:
                 case Dynacom.Configure_Device.MainMeterType.ISO5167_2003:
                     {
-                        setDefalultValuesISO5167_1991(appConfig, ref defaultValues);
+                        setDefaultValuesISO5167_1991(appConfig, ref defaultValues);
                         break;
                     }
                 case Dynacom.Configure_Device.MainMeterType.SMART_CONE:
                     {
-                        setDefalultValuesSmartCone(appConfig, ref defaultValues);
+                        setDefaultValuesSmartCone(appConfig, ref defaultValues);
                         break;
                     }
                 case Dynacom.Configure_Device.MainMeterType.VEN_CONE:
                     {
-                        setDefalultValuesVenCone(appConfig, ref defaultValues);
+                        setDefaultValuesVenCone(appConfig, ref defaultValues);
                         break;
                     }
                 case Dynacom.Configure_Device.MainMeterType.VENTURI:
                     {
-                        setDefalultValuesVenturi(appConfig, ref defaultValues);
+                        setDefaultValuesVenturi(appConfig, ref defaultValues);
                         break;
                     }
                 case Dynacom.Configure_Device.MainMeterType.ANNUBAR:
                     {
-                        setDefalultValuesAnnubar(appConfig, ref defaultValues);
+                        setDefaultValuesAnnubar(appConfig, ref defaultValues);
                         break;
                     }
                 case Dynacom.Configure_Device.MainMeterType.VERABAR:
                     {
-                        setDefalultValuesVerabar(appConfig, ref defaultValues);
+                        setDefaultValuesVerabar(appConfig, ref defaultValues);
                         break;
                     }
             }
@@ -167,7 +167,7 @@ namespace Dynacom
         /// coefficient is lower than the orifice coefficient: 6.2 against 9.25 for US, and 11.2
         /// against 16.7 for metric.
         /// </summary>
-        static private void setDefalultValuesAPI14_3(AppConfig appConfig, ref List<KeyValuePair<RegisterNamesFC, double>> defaultValues)
+        static private void setDefaultValuesAPI14_3(AppConfig appConfig, ref List<KeyValuePair<RegisterNamesFC, double>> defaultValues)
         {
             switch (getUnitSystem(appConfig))
             {
@@ -190,7 +190,7 @@ namespace Dynacom
             }
         }
 
-        static private void setDefalultValuesISO5167_1991(AppConfig appConfig, ref List<KeyValuePair<RegisterNamesFC, double>> defaultValues)
+        static private void setDefaultValuesISO5167_1991(AppConfig appConfig, ref List<KeyValuePair<RegisterNamesFC, double>> defaultValues)
         {
             switch (getUnitSystem(appConfig))
             {
@@ -217,7 +217,7 @@ namespace Dynacom
         /// Unlike the orifice-plate sets, the pipe coefficient here equals the orifice coefficient.
         /// The metric value is 16.6, not 16.7.
         /// </summary>
-        static private void setDefalultValuesVenCone(AppConfig appConfig, ref List<KeyValuePair<RegisterNamesFC, double>> defaultValues)
+        static private void setDefaultValuesVenCone(AppConfig appConfig, ref List<KeyValuePair<RegisterNamesFC, double>> defaultValues)
         {
             switch (getUnitSystem(appConfig))
             {
@@ -244,7 +244,7 @@ namespace Dynacom
         /// The pipe coefficient equals the orifice coefficient here, at 9.25 for US and 16.7 for
         /// metric.
         /// </summary>
-        static private void setDefalultValuesSmartCone(AppConfig appConfig, ref List<KeyValuePair<RegisterNamesFC, double>> defaultValues)
+        static private void setDefaultValuesSmartCone(AppConfig appConfig, ref List<KeyValuePair<RegisterNamesFC, double>> defaultValues)
         {
             switch (getUnitSystem(appConfig))
             {
@@ -267,7 +267,7 @@ namespace Dynacom
             }
         }
 
-        static private void setDefalultValuesVenturi(AppConfig appConfig, ref List<KeyValuePair<RegisterNamesFC, double>> defaultValues)
+        static private void setDefaultValuesVenturi(AppConfig appConfig, ref List<KeyValuePair<RegisterNamesFC, double>> defaultValues)
         {
             switch (getUnitSystem(appConfig))
             {
@@ -290,7 +290,7 @@ namespace Dynacom
             }
         }
 
-        static private void setDefalultValuesAnnubar(AppConfig appConfig, ref List<KeyValuePair<RegisterNamesFC, double>> defaultValues)
+        static private void setDefaultValuesAnnubar(AppConfig appConfig, ref List<KeyValuePair<RegisterNamesFC, double>> defaultValues)
         {
             switch (getUnitSystem(appConfig))
             {
@@ -313,7 +313,7 @@ namespace Dynacom
             }
         }
 
-        static private void setDefalultValuesVerabar(AppConfig appConfig, ref List<KeyValuePair<RegisterNamesFC, double>> defaultValues)
+        static private void setDefaultValuesVerabar(AppConfig appConfig, ref List<KeyValuePair<RegisterNamesFC, double>> defaultValues)
         {
             switch (getUnitSystem(appConfig))
             {
@@ -340,7 +340,7 @@ namespace Dynacom
         /// The base temperature depends only on the unit system: 60 for US, 15 for metric. The
         /// pressures depend on the pressure units, which are always PSI in US mode.
         /// </summary>
-        static private void setDefalultValuesProducts(AppConfig appConfig, ref List<KeyValuePair<RegisterNamesFC, double>> defaultValues)
+        static private void setDefaultValuesProducts(AppConfig appConfig, ref List<KeyValuePair<RegisterNamesFC, double>> defaultValues)
         {
             switch (getUnitSystem(appConfig))
             {
