@@ -2505,19 +2505,19 @@ namespace Dynacom.Configure_Device
         }
 
         /// <summary>
-        /// Override indicators show only when connected and live. Each isOverrided flag is derived
+        /// Override indicators show only when connected and live. Each isOverridden flag is derived
         /// from live registers, and going offline also turns off the switch-output override.
         /// </summary>
         private void refreshOverrides()
         {
             if (_appConfig.isOnLine == true && _appConfig.live == true)
             {
-                overrideControlPressure.isOverrided = isFixedValueReg(RegisterNamesFC.CURRENT_PF);
-                overrideControlTemperature.isOverrided = isFixedValueReg(RegisterNamesFC.CURRENT_TF);
-                overrideControlBSW.isOverrided = isFixedValueReg(RegisterNamesFC.CURRENT_BSW);
-                overrideControlProducts.isOverrided = checkProductsOverrides();
-                overrideControlSwitchOutput.isOverrided = Convert.ToBoolean(_appConfig.getUInt16(RegisterNamesFC.DIAG_MODE));
-                overrideControlAnalogOutput.isOverrided = checkAORemoteOverride();
+                overrideControlPressure.isOverridden = isFixedValueReg(RegisterNamesFC.CURRENT_PF);
+                overrideControlTemperature.isOverridden = isFixedValueReg(RegisterNamesFC.CURRENT_TF);
+                overrideControlBSW.isOverridden = isFixedValueReg(RegisterNamesFC.CURRENT_BSW);
+                overrideControlProducts.isOverridden = checkProductsOverrides();
+                overrideControlSwitchOutput.isOverridden = Convert.ToBoolean(_appConfig.getUInt16(RegisterNamesFC.DIAG_MODE));
+                overrideControlAnalogOutput.isOverridden = checkAORemoteOverride();
 
                 overrideControlPressure.Visibility = Visibility.Visible;
                 overrideControlTemperature.Visibility = Visibility.Visible;
@@ -2532,7 +2532,7 @@ namespace Dynacom.Configure_Device
                 _mainMeterType == MainMeterType.VORTEX || _mainMeterType == MainMeterType.ULTRASONIC || _mainMeterType == MainMeterType.TURBIN || _mainMeterType == MainMeterType.MASS_METER || _mainMeterType == MainMeterType.MAG_METER)
                 {
                     overrideControlISO.Visibility = Visibility.Visible;
-                    overrideControlISO.isOverrided = checkISOOverrides();
+                    overrideControlISO.isOverridden = checkISOOverrides();
                 }
                 else
                 {

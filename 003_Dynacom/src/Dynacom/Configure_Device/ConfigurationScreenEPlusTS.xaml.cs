@@ -798,16 +798,16 @@ namespace Dynacom.Configure_Device
             {
                 UInt16 well = _appConfig.getUInt16(RegisterNamesFC.WELL_NUMBER);
 
-                overrideControlM1Pressure.isOverrided = _appConfig.getFloat(RegisterNamesFC.OVERRIDE_M1_PF) != 0;
-                overrideControlM2Pressure.isOverrided = _appConfig.getFloat(RegisterNamesFC.OVERRIDE_M2_PF) != 0;
-                overrideControlM3Pressure.isOverrided = _appConfig.getFloat(RegisterNamesFC.OVERRIDE_M3_PF) != 0;
-                overrideControlM4Pressure.isOverrided = _appConfig.getFloat(RegisterNamesFC.OVERRIDE_M4_PF) != 0;
-                overrideControlM1Temperature.isOverrided = _appConfig.getFloat(RegisterNamesFC.OVERRIDE_M1_TF) != 0;
-                overrideControlM2Temperature.isOverrided = _appConfig.getFloat(RegisterNamesFC.OVERRIDE_M2_TF) != 0;
-                overrideControlM3Temperature.isOverrided = _appConfig.getFloat(RegisterNamesFC.OVERRIDE_M3_TF) != 0;
-                overrideControlM4Temperature.isOverrided = _appConfig.getFloat(RegisterNamesFC.OVERRIDE_M4_TF) != 0;
-                overrideControlM3BSW.isOverrided = well >= 1 && well <= 8 && _appConfig.getFloat("WELL" + well + "_OIL_BSW_OVERR") != 0;
-                overrideControlSwitchOutput.isOverrided = Convert.ToBoolean(_appConfig.getUInt16(RegisterNamesFC.DIAG_MODE));
+                overrideControlM1Pressure.isOverridden = _appConfig.getFloat(RegisterNamesFC.OVERRIDE_M1_PF) != 0;
+                overrideControlM2Pressure.isOverridden = _appConfig.getFloat(RegisterNamesFC.OVERRIDE_M2_PF) != 0;
+                overrideControlM3Pressure.isOverridden = _appConfig.getFloat(RegisterNamesFC.OVERRIDE_M3_PF) != 0;
+                overrideControlM4Pressure.isOverridden = _appConfig.getFloat(RegisterNamesFC.OVERRIDE_M4_PF) != 0;
+                overrideControlM1Temperature.isOverridden = _appConfig.getFloat(RegisterNamesFC.OVERRIDE_M1_TF) != 0;
+                overrideControlM2Temperature.isOverridden = _appConfig.getFloat(RegisterNamesFC.OVERRIDE_M2_TF) != 0;
+                overrideControlM3Temperature.isOverridden = _appConfig.getFloat(RegisterNamesFC.OVERRIDE_M3_TF) != 0;
+                overrideControlM4Temperature.isOverridden = _appConfig.getFloat(RegisterNamesFC.OVERRIDE_M4_TF) != 0;
+                overrideControlM3BSW.isOverridden = well >= 1 && well <= 8 && _appConfig.getFloat("WELL" + well + "_OIL_BSW_OVERR") != 0;
+                overrideControlSwitchOutput.isOverridden = Convert.ToBoolean(_appConfig.getUInt16(RegisterNamesFC.DIAG_MODE));
             }
             else
             {
