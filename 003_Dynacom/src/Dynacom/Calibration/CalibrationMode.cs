@@ -56,7 +56,7 @@ namespace Dynacom.Calibration
             calModeWindow.ShowDialog();
             // Nothing is written when the window is cancelled, so the device keeps its mode and
             // timeout.
-            if (!calModeWindow.isCalnceled)
+            if (!calModeWindow.isCanceled)
             {
                 Logger.Logger.Info("Setting ON/OFF calibration mode and writing calibration mode time.", "CalibrationMode.cs");
                 _isEnabled = calModeWindow.isEnabled;

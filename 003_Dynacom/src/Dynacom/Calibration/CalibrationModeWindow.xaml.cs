@@ -13,7 +13,7 @@ namespace Dynacom.Calibration
     public partial class CalibrationModeWindow : Window
     {
         bool _isEnabled;
-        bool _isCalnceled;
+        bool _isCanceled;
         ushort _exitCalibrationIn = 1;
         AppConfig _appConfig;
 
@@ -85,10 +85,10 @@ namespace Dynacom.Calibration
             set { _exitCalibrationIn = value; }
         }
 
-        public bool isCalnceled
+        public bool isCanceled
         {
-            get { return _isCalnceled; }
-            set { _isCalnceled = value; }
+            get { return _isCanceled; }
+            set { _isCanceled = value; }
         }
 
         private void toogleButtons()
@@ -121,7 +121,7 @@ namespace Dynacom.Calibration
         {
             _isEnabled = _initIsEnabled;
             _exitCalibrationIn = _initExitCalibration;
-            _isCalnceled = true;
+            _isCanceled = true;
             Close();
         }
 

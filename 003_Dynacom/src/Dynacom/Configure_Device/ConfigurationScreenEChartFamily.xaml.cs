@@ -2124,7 +2124,7 @@ namespace Dynacom.Configure_Device
             CalibrationModeWindow calibrationModeWindow = new CalibrationModeWindow(_isEnabled, exitCalibrationIn, ref _appConfig, _owner);
             calibrationModeWindow.ShowDialog();
 
-            if (calibrationModeWindow.isCalnceled == false)
+            if (calibrationModeWindow.isCanceled == false)
             {
                 Logger.Logger.Info("Setting ON/OFF calibration mode and writing calibration mode time.", "CalibrationMode.cs");
 
