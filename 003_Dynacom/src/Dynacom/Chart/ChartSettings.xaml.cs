@@ -273,7 +273,7 @@ namespace Dynacom.Chart
         /// Used for ECHART, ECHART_PLUS and ELITE_EXP: any daily, weekly or monthly chart counts.
         /// Returns false when the list is empty.
         /// </summary>
-        private bool checkChartsAreChechedEPlus()
+        private bool checkChartsAreCheckedEPlus()
         {
             foreach (AppSettingsClasses.Chart chart in this._appConfig.appParameters.graphicalCharts.charts)
             {
@@ -303,7 +303,7 @@ namespace Dynacom.Chart
         /// Used for EPLUS_TS, where only the last well test group is visible, so only those five
         /// charts count.
         /// </summary>
-        private bool checkChartsAreChechedEPlusTS()
+        private bool checkChartsAreCheckedEPlusTS()
         {
             foreach (AppSettingsClasses.Chart chart in this._appConfig.appParameters.graphicalCharts.charts)
             {
@@ -326,7 +326,7 @@ namespace Dynacom.Chart
         /// Used for every model without its own case; the daily panel is hidden for those models,
         /// so only weekly and monthly charts count.
         /// </summary>
-        private bool checkChartsAreChechedFloPro()
+        private bool checkChartsAreCheckedFloPro()
         {
             foreach (AppSettingsClasses.Chart chart in this._appConfig.appParameters.graphicalCharts.charts)
             {
@@ -365,15 +365,15 @@ namespace Dynacom.Chart
             switch (this._appConfig.flowComputerID)
             {
                 case FlowComputer.EPLUS_TS:
-                    check = checkChartsAreChechedEPlusTS();
+                    check = checkChartsAreCheckedEPlusTS();
                     break;
                 case FlowComputer.ECHART:
                 case FlowComputer.ECHART_PLUS:
                 case FlowComputer.ELITE_EXP:
-                    check = checkChartsAreChechedEPlus();
+                    check = checkChartsAreCheckedEPlus();
                     break;
                 default:
-                    check = checkChartsAreChechedFloPro();
+                    check = checkChartsAreCheckedFloPro();
                     break;
             }
 

@@ -506,7 +506,7 @@ namespace Dynacom.Reports
         /// <summary>
         /// Reads the stored settings, so it reflects the screen only after setParameters has run.
         /// </summary>
-        private bool checkReportsAreCheched()
+        private bool checkReportsAreChecked()
         {
             foreach (Dynacom.AppSettingsClasses.Report report in _appConfig.appParameters.historicalReports.reports)
             {
@@ -673,7 +673,7 @@ namespace Dynacom.Reports
         /// <summary>
         /// Returns true only when the input is valid, at least one report or PRIRONOR output is
         /// selected, and the model allows the hourly report. setParameters runs before the
-        /// selection test because checkReportsAreCheched reads the stored settings, not the check
+        /// selection test because checkReportsAreChecked reads the stored settings, not the check
         /// boxes.
         /// </summary>
         public bool getReport()
@@ -686,7 +686,7 @@ namespace Dynacom.Reports
                 setParameters();
                 // PRIRONOR output alone counts as a selection, even when no report check box is
                 // ticked.
-                if (checkReportsAreCheched() == true || _appConfig.appParameters.historicalReports.PRIRONORFormat == true)
+                if (checkReportsAreChecked() == true || _appConfig.appParameters.historicalReports.PRIRONORFormat == true)
                 {
                     if (_appConfig.flowComputerID == FlowComputer.EPLUS_TS)
                     {
