@@ -1209,7 +1209,7 @@ namespace Dynacom
 
                         changeScreen(activeScreen.HISTORY);
                         tabControlMain.SelectedIndex = 1;
-                        tabControlHistorivalReports.SelectedIndex = 2;
+                        tabControlHistoricalReports.SelectedIndex = 2;
                         _activeScreen = activeScreen.REPORT_VIEW;
 
                         // The report HTML is injected only after the browser finishes its first
@@ -1603,7 +1603,7 @@ namespace Dynacom
             _appConfig.live = false;
 
             tabControlMain.SelectedIndex = 0;
-            tabControlHistorivalReports.SelectedIndex = 0;
+            tabControlHistoricalReports.SelectedIndex = 0;
 
             textBlockTitle.Text = _appConfig.flowComputerName;
 
@@ -2534,12 +2534,12 @@ namespace Dynacom
 
         private void buttonPathSettings_Click(object sender, RoutedEventArgs e)
         {
-            tabControlHistorivalReports.SelectedIndex = 1;
+            tabControlHistoricalReports.SelectedIndex = 1;
         }
 
         private void buttonGetReports_Click(object sender, RoutedEventArgs e)
         {
-            if (tabControlHistorivalReports.SelectedIndex == 0)
+            if (tabControlHistoricalReports.SelectedIndex == 0)
             {
                 if (historicalReportsForm.getReport())
                 {
@@ -2550,7 +2550,7 @@ namespace Dynacom
             }
             else
             {
-                tabControlHistorivalReports.SelectedIndex = 0;
+                tabControlHistoricalReports.SelectedIndex = 0;
             }
         }
 
@@ -2580,7 +2580,7 @@ namespace Dynacom
                     tabControlMain.SelectedIndex = 1;
                 }
 
-                tabControlHistorivalReports.SelectedIndex = 2;
+                tabControlHistoricalReports.SelectedIndex = 2;
                 webBrowserHistoricalReports.NavigateToString(reportsWindow.reportsHTML);
                 _activeScreen = activeScreen.REPORT_VIEW;
             }
@@ -2794,7 +2794,7 @@ namespace Dynacom
                     }
                     else
                     {
-                        tabControlHistorivalReports.SelectedIndex = 2;
+                        tabControlHistoricalReports.SelectedIndex = 2;
                         webBrowserHistoricalReports.NavigateToString(reportFile.getHtmlDoc());
                         _activeScreen = activeScreen.REPORT_VIEW;
                     }
@@ -2806,7 +2806,7 @@ namespace Dynacom
             }
         }
 
-        private void tabControlHistorivalReports_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        private void tabControlHistoricalReports_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             reportTabChange();
         }
@@ -2816,7 +2816,7 @@ namespace Dynacom
         /// </summary>
         private void reportTabChange()
         {
-            switch (tabControlHistorivalReports.SelectedIndex)
+            switch (tabControlHistoricalReports.SelectedIndex)
             {
                 case 0:
                 case 1:
@@ -2830,7 +2830,7 @@ namespace Dynacom
 
         private void buttonSeeReports_Click(object sender, RoutedEventArgs e)
         {
-            tabControlHistorivalReports.SelectedIndex = 2;
+            tabControlHistoricalReports.SelectedIndex = 2;
         }
 
         #endregion
