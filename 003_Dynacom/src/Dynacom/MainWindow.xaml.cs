@@ -62,7 +62,7 @@ namespace Dynacom
         string _configurationFileName = "Config";
         bool isNewFile = true;
 
-        string _applicationAtributeHtml = string.Empty;
+        string _openedReportHtml = string.Empty;
 
         //for timer
         bool _needAutoPollReports;
@@ -1205,7 +1205,7 @@ namespace Dynacom
 
                         setAppScreens();
 
-                        _applicationAtributeHtml = reportFile.getHtmlDoc();
+                        _openedReportHtml = reportFile.getHtmlDoc();
 
                         changeScreen(activeScreen.HISTORY);
                         tabControlMain.SelectedIndex = 1;
@@ -1243,7 +1243,7 @@ namespace Dynacom
         /// </summary>
         private void webBrowserHistoricalReports_LoadCompleted(object sender, NavigationEventArgs e)
         {
-            webBrowserHistoricalReports.NavigateToString(_applicationAtributeHtml);
+            webBrowserHistoricalReports.NavigateToString(_openedReportHtml);
             webBrowserHistoricalReports.LoadCompleted -= _loadCompletedEventHendler;
         }
 
