@@ -1292,7 +1292,7 @@ namespace Dynacom.AppSettingsClasses
         bool _water;
         bool _waterUnit;
         bool _oil;
-        bool _oilUint;
+        bool _oilUnit;
         
         public FlowRateTS()
         {
@@ -1335,11 +1335,11 @@ namespace Dynacom.AppSettingsClasses
         {
             get
             {
-                return _oilUint;
+                return _oilUnit;
             }
             set
             {
-                _oilUint = value;
+                _oilUnit = value;
             }
         }
         public bool water
@@ -1371,7 +1371,7 @@ namespace Dynacom.AppSettingsClasses
             _gas2 = false;
             _water = false;
             _waterUnit = false;
-            _oilUint = false;
+            _oilUnit = false;
             _oil = false;
         }
 
