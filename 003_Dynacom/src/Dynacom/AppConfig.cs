@@ -20,7 +20,7 @@ namespace Dynacom
         private string _flowComputerName;
         private string _firmwareVersion;
         private string _flowComputerExt;
-        private ArrayList _flowComputerAtributes;
+        private ArrayList _flowComputerAttributes;
         private AppSettingsClasses.WindowsRegistry _winRegistry;
         private FlowComputer _defaultFC;
 
@@ -35,7 +35,7 @@ namespace Dynacom
             set
             {
                 _flowComputerID = value;
-                setCurrentAtribute();
+                setCurrentAttributes();
             }
             get { return _flowComputerID; }
         }
@@ -76,7 +76,7 @@ namespace Dynacom
         public AppConfig()
         {
             _firmwareVersion = "0.00.00";
-            _flowComputerAtributes = new ArrayList();
+            _flowComputerAttributes = new ArrayList();
             _winRegistry = new AppSettingsClasses.WindowsRegistry();
             setFlowComputerAttributes();
             defaultvalues();
@@ -95,7 +95,7 @@ namespace Dynacom
         #region General Functions
         /// <summary>
         /// Writes the backing field directly, not through flowComputerID, and then calls
-        /// setCurrentAtribute itself so the name and extension still follow the model.
+        /// setCurrentAttributes itself so the name and extension still follow the model.
         /// </summary>
         public void defaultvalues()
         {
@@ -103,11 +103,11 @@ namespace Dynacom
             _flowComputerID = _defaultFC;
             live = false;
             autoPollReport = false;
-            setCurrentAtribute();
+            setCurrentAttributes();
         }
         #region Flow Computer Atributes
         // Set current atribute
-        private void setCurrentAtribute()
+        private void setCurrentAttributes()
         {
             // Models missing from the attribute table fall to the default branch and get "Unknown"
             // with extension "cfg", the same results getName and getExtension give on no match.
@@ -146,19 +146,19 @@ namespace Dynacom
         //Set Flow Computer Attributres
         private void setFlowComputerAttributes()
         {
-            _flowComputerAtributes.Add(new FlowComputerAtribute(FlowComputer.FLOW_PRO, "FloPro", "cfg"));
-            _flowComputerAtributes.Add(new FlowComputerAtribute(FlowComputer.ECHART_PLUS, "E-Plus", "cfg"));
-            _flowComputerAtributes.Add(new FlowComputerAtribute(FlowComputer.ECHART, "EChart", "cfg"));
-            _flowComputerAtributes.Add(new FlowComputerAtribute(FlowComputer.ELITE, "E-Lite", "cfg"));
-            _flowComputerAtributes.Add(new FlowComputerAtribute(FlowComputer.ELITE_EXP, "E-Lite EXP", "cfg"));
-            _flowComputerAtributes.Add(new FlowComputerAtribute(FlowComputer.EPLUS_TS, "E-Plus TS", "cfg"));
+            _flowComputerAttributes.Add(new FlowComputerAtribute(FlowComputer.FLOW_PRO, "FloPro", "cfg"));
+            _flowComputerAttributes.Add(new FlowComputerAtribute(FlowComputer.ECHART_PLUS, "E-Plus", "cfg"));
+            _flowComputerAttributes.Add(new FlowComputerAtribute(FlowComputer.ECHART, "EChart", "cfg"));
+            _flowComputerAttributes.Add(new FlowComputerAtribute(FlowComputer.ELITE, "E-Lite", "cfg"));
+            _flowComputerAttributes.Add(new FlowComputerAtribute(FlowComputer.ELITE_EXP, "E-Lite EXP", "cfg"));
+            _flowComputerAttributes.Add(new FlowComputerAtribute(FlowComputer.EPLUS_TS, "E-Plus TS", "cfg"));
         }
         // Get flow computer name
         private string getName(FlowComputer flowComputer)
         {
             // This is a linear search that returns the first match, so if a model were added twice
             // the earlier entry would win.
-            foreach (FlowComputerAtribute obj in _flowComputerAtributes)
+            foreach (FlowComputerAtribute obj in _flowComputerAttributes)
             {
                 if (obj.flowComputerID == flowComputer)
                 {
@@ -170,7 +170,7 @@ namespace Dynacom
         // Get flow computer extension
         private string getExtension(FlowComputer flowComputer)
         {
-            foreach (FlowComputerAtribute obj in _flowComputerAtributes)
+            foreach (FlowComputerAtribute obj in _flowComputerAttributes)
             {
                 if (obj.flowComputerID == flowComputer)
                 {
