@@ -70,7 +70,7 @@ namespace Dynacom
         DateTime _startTime;
         bool _generatingReportsInProgres = false;
         bool _generatingChartsInProgres = false;
-        LoadCompletedEventHandler _loadCompletedEventHendler;
+        LoadCompletedEventHandler _loadCompletedEventHandler;
         
         string _backgroundMessage;
 
@@ -1215,8 +1215,8 @@ namespace Dynacom
                         // The report HTML is injected only after the browser finishes its first
                         // load. The handler then removes itself so that later navigations are not
                         // overwritten.
-                        _loadCompletedEventHendler = new LoadCompletedEventHandler(webBrowserHistoricalReports_LoadCompleted);
-                        webBrowserHistoricalReports.LoadCompleted += _loadCompletedEventHendler;
+                        _loadCompletedEventHandler = new LoadCompletedEventHandler(webBrowserHistoricalReports_LoadCompleted);
+                        webBrowserHistoricalReports.LoadCompleted += _loadCompletedEventHandler;
                     }
                     else
                     {
@@ -1244,7 +1244,7 @@ namespace Dynacom
         private void webBrowserHistoricalReports_LoadCompleted(object sender, NavigationEventArgs e)
         {
             webBrowserHistoricalReports.NavigateToString(_openedReportHtml);
-            webBrowserHistoricalReports.LoadCompleted -= _loadCompletedEventHendler;
+            webBrowserHistoricalReports.LoadCompleted -= _loadCompletedEventHandler;
         }
 
         private void setEvents()
