@@ -319,7 +319,7 @@ namespace Dynacom.Configure_Device
             }
         }
 
-        public event chageStateEvent changeStateEvent
+        public event changeStateEvent changeStateEvent
         {
             add
             {
