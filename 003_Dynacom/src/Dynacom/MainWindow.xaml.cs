@@ -1254,7 +1254,7 @@ namespace Dynacom
             configurationScreen.mainEvent += new stopThreadEvent(configurationScreen_mainEvent);
             configurationScreen.changeStateEvent += new changeStateEvent(configurationScreen_changeStateEvent);
             rawData.stopThread += new stopThreadEvent(configurationScreen_mainEvent);
-            historicalReportsForm.autoPoll += new startAutopllReports(historicalReportsForm_autoPoll);
+            historicalReportsForm.autoPoll += new startAutoPollReports(historicalReportsForm_autoPoll);
             historicalReportsForm.generateReportsEvent += new generateReportsEvent(historicalReportsForm_generReports);
             chartSettings.generateChartsEvent += new generateChartsEvent(chartSettings_generateChartsEvent);
 

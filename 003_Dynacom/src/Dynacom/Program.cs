@@ -127,7 +127,7 @@ namespace Dynacom
     /// stop thread from MainWindow
     public delegate void stopThreadEvent(object sender, EventArgs e);
 
-    public delegate void startAutopllReports(object sender, EventArgs e);
+    public delegate void startAutoPollReports(object sender, EventArgs e);
 
 
     #endregion

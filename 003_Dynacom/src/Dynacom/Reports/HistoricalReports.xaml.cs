@@ -18,7 +18,7 @@ namespace Dynacom.Reports
     public partial class HistoricalReports : UserControl
     {
         #region  events
-        public event startAutopllReports autoPoll;
+        public event startAutoPollReports autoPoll;
         public event generateReportsEvent generateReportsEvent;
         #endregion
         #region  data
