@@ -1049,7 +1049,7 @@ namespace Dynacom.Reports
             groups.Add(GroupsFC.MULTI_VAR_TAGS.ToString());
 
             // Groups already read during this run are dropped so they are not fetched again.
-            removeReadedGroups(ref groups);
+            removeAlreadyReadGroups(ref groups);
             if (!readGroups(groups))
             {
                 return null;
@@ -1063,7 +1063,7 @@ namespace Dynacom.Reports
             registers.Add(RegisterNamesFC.METER_NAME);
             registers.Add(RegisterNamesFC.DAY_START_HOUR);
 
-            removeReadedRegisters(ref registers);
+            removeAlreadyReadRegisters(ref registers);
             if (!readRegisters(registers))
             {
                 return null;

@@ -244,7 +244,7 @@ namespace Dynacom.Reports
             param.Add(GroupsFC.UNITS.ToString());
             // Groups and registers that have already been read are dropped so they are not
             // requested from the device a second time.
-            removeReadedGroups(ref param);
+            removeAlreadyReadGroups(ref param);
             if (readGroups(param) == false)
                 return null;
 
@@ -255,7 +255,7 @@ namespace Dynacom.Reports
             regs.Add(RegisterNamesFC.FLOW_EQ_TYPE);
             regs.Add(RegisterNamesFC.GAS_OR_LIQUID);
             regs.Add(RegisterNamesFC.DAY_START_HOUR);
-            removeReadedRegisters(ref regs);
+            removeAlreadyReadRegisters(ref regs);
             if (readRegisters(regs) == false)
                 return null;
 
@@ -363,7 +363,7 @@ namespace Dynacom.Reports
             
             // read start for report
             param.Add(GroupsFC.UNITS_R.ToString());
-            removeReadedGroups(ref param);
+            removeAlreadyReadGroups(ref param);
             if (readGroups(param) == false)
                 return null;
 
@@ -377,7 +377,7 @@ namespace Dynacom.Reports
             if (_appConfig.flowComputerID != FlowComputer.ELITE)
                 regs.Add(RegisterNamesFC.GAS_OR_LIQUID);
             regs.Add(RegisterNamesFC.DAY_START_HOUR);
-            removeReadedRegisters(ref regs);
+            removeAlreadyReadRegisters(ref regs);
             if (readRegisters(regs) == false)
                 return null;
 
@@ -726,7 +726,7 @@ namespace Dynacom.Reports
                 param.Add(GroupsFC.ANALOG_TAGS.ToString());
                 param.Add(GroupsFC.MULTI_VAR_TAGS.ToString());
             }
-            removeReadedGroups(ref param);
+            removeAlreadyReadGroups(ref param);
 
             // read start for report
             if (readGroups(param) == false)
@@ -840,7 +840,7 @@ namespace Dynacom.Reports
 
             param.Add(GroupsFC.UNITS_R.ToString());
             param.Add(GroupsFC.DATE_TIME.ToString());
-            removeReadedGroups(ref param);
+            removeAlreadyReadGroups(ref param);
 
             if (readGroups(param) == false)
                 return null;

@@ -322,7 +322,7 @@ namespace Dynacom.Reports
             groupsToRead.Add(GroupsFC.CFG_3.ToString());
             groupsToRead.Add(GroupsFC.PROGRAM_VARIABLE_TAGS.ToString());
 
-            removeReadedGroups(ref groupsToRead);
+            removeAlreadyReadGroups(ref groupsToRead);
 
             if (!readGroups(groupsToRead))
                 return null;
@@ -370,7 +370,7 @@ namespace Dynacom.Reports
 
             _htmlParse.findRegisters(HTMLSource, ref groupsToRead, ref adressToRead);
             groupsToRead.Add(GroupsFC.CUSTOM_DATA_STORAGE.ToString());
-            removeReadedGroups(ref groupsToRead);
+            removeAlreadyReadGroups(ref groupsToRead);
 
             if (!readGroups(groupsToRead))
                 return null;

@@ -257,7 +257,7 @@ namespace Dynacom.Reports
             // Units are read with the template groups. Groups already read are removed so they are
             // not fetched twice.
             registerWhitGroups.Add(GroupsFC.UNITS_R.ToString());
-            removeReadedGroups(ref registerWhitGroups);
+            removeAlreadyReadGroups(ref registerWhitGroups);
             if (!readGroups(registerWhitGroups)) return null;
             if (_canceled) return null;
 
@@ -269,7 +269,7 @@ namespace Dynacom.Reports
                 registerFxId.Add(RegisterNamesFC.GAS_OR_LIQUID);
             registerFxId.Add(RegisterNamesFC.SYSTEM_DATE);
             registerFxId.Add(RegisterNamesFC.DAY_START_HOUR);
-            removeReadedRegisters(ref registerFxId);
+            removeAlreadyReadRegisters(ref registerFxId);
             if (!readRegisters(registerFxId)) return null;
             if (_canceled) return null;
 

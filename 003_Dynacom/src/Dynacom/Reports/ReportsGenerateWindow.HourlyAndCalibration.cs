@@ -93,7 +93,7 @@ namespace Dynacom.Reports
             groups2read.Add(GroupsFC.UNITS_R.ToString());
             groups2read.Add(GroupsFC.DATE_TIME.ToString());
             //
-            removeReadedGroups(ref groups2read);
+            removeAlreadyReadGroups(ref groups2read);
             //Populate Groups from FlowComputer
             if (!readGroups(groups2read))
             {
@@ -111,7 +111,7 @@ namespace Dynacom.Reports
             }
             registers.Add(RegisterNamesFC.DAY_START_HOUR);
             //
-            removeReadedRegisters(ref registers);
+            removeAlreadyReadRegisters(ref registers);
             //Populate Registers from FlowComputer
             if (!readRegisters(registers))
             {
@@ -644,7 +644,7 @@ namespace Dynacom.Reports
             //Template found find registers
             _htmlParse.findRegisters(template, ref groups2read, ref registers2offset);
             //remove readed groups;
-            removeReadedGroups(ref groups2read);
+            removeAlreadyReadGroups(ref groups2read);
             if (!readGroups(groups2read))
             {
                 //end porcedure
@@ -659,7 +659,7 @@ namespace Dynacom.Reports
             registers.Add(RegisterNamesFC.US_OR_METRIC);
             registers.Add(RegisterNamesFC.DAY_START_HOUR);
             //
-            removeReadedRegisters(ref registers);
+            removeAlreadyReadRegisters(ref registers);
             if (!readRegisters(registers))
             {
                 return null;

@@ -957,7 +957,7 @@ namespace Dynacom.Reports
         /// <summary>
         /// Clean from readed groups form pointed group
         /// </summary>
-        void removeReadedGroups(ref List<string> groups)
+        void removeAlreadyReadGroups(ref List<string> groups)
         {
             // Works on a copy, so items can be removed from the caller's list while it is being
             // looped over. Groups that are not yet read get marked as read before the read itself
@@ -979,9 +979,9 @@ namespace Dynacom.Reports
         /// <summary>
         /// Clean from readed register form pointed registers
         /// </summary>
-        void removeReadedRegisters(ref List<RegisterNamesFC> registers)
+        void removeAlreadyReadRegisters(ref List<RegisterNamesFC> registers)
         {
-            // Same rule as removeReadedGroups, applied to registers.
+            // Same rule as removeAlreadyReadGroups, applied to registers.
             List<RegisterNamesFC> _localRegisters = registers.ToList();
             foreach(RegisterNamesFC register in _localRegisters)
             {
@@ -1101,7 +1101,7 @@ namespace Dynacom.Reports
             }
             // Groups that are already read in this window are dropped, so each group is read only
             // once per run.
-            removeReadedGroups(ref groups);
+            removeAlreadyReadGroups(ref groups);
             if (readGroups(groups) == false)
             {
                 return null;
