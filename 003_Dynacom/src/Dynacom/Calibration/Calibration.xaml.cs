@@ -274,7 +274,7 @@ namespace Dynacom.Calibration
             _calibrationType = CalibrationType.RESET;
             // The factors are read back only after a successful reset. Offset and full calibration
             // leave that read to their own windows or to the caller.
-            CalibrationAdditionals.readGrops(_appConfig, _calibrationType.ToString());
+            CalibrationAdditionals.readGroups(_appConfig, _calibrationType.ToString());
         }
 
         private void myButtonOffsetCalibration_Click(object sender, RoutedEventArgs e)
@@ -353,7 +353,7 @@ namespace Dynacom.Calibration
                 {
                     Logger.Logger.Info("Calibration Reset on " + message + " Successful.", "Calibration");
                     MessageBox.Show("Calibration Reset on " + message + " Successful.", "INFORMATION", MessageBoxButton.OK, MessageBoxImage.Asterisk);
-                    CalibrationAdditionals.readGrops(appConfig, calibrationTarget.ToString());
+                    CalibrationAdditionals.readGroups(appConfig, calibrationTarget.ToString());
                 }
             }
         }
@@ -362,7 +362,7 @@ namespace Dynacom.Calibration
         /// <summary>
         /// Read factor and offset calibration values from flow computer
         /// </summary>
-        public static void readGrops(AppConfig appConfig, string message)
+        public static void readGroups(AppConfig appConfig, string message)
         {
             // Live polling is paused while the calibration groups are read and the saved state is
             // put back afterwards, so a window that had polling off keeps it off.

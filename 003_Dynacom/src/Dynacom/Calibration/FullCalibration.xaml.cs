@@ -151,7 +151,7 @@ namespace Dynacom.Calibration
                         {
                             isCanceled = false;
                             Logger.Logger.Info("Full calibration type: " + _calibrationTarget.ToString() + "  successful", Module);
-                            CalibrationAdditionals.readGrops(_appConfig, _calibrationTarget.ToString());
+                            CalibrationAdditionals.readGroups(_appConfig, _calibrationTarget.ToString());
                             // The message boxes are shown on the window's thread, owned by the window; the
                             // worker waits until they are closed.
                             Dispatcher.Invoke(new Action(showSuccess));

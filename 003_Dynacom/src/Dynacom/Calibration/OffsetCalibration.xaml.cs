@@ -375,7 +375,7 @@ namespace Dynacom.Calibration
                 MessageBox.Show("Offset Calibration Successful.", "INFORMATION", MessageBoxButton.OK, MessageBoxImage.Asterisk);
                 // The group re-read is done only on success and only for this family; the EPLUS_TS
                 // path does not do it.
-                CalibrationAdditionals.readGrops(_appConfig, _calibrationType.ToString());
+                CalibrationAdditionals.readGroups(_appConfig, _calibrationType.ToString());
             }
             // Set whether or not the writes succeeded, which ends the worker loop and closes the
             // dialog. isCanceled stays true unless every write returned true.
