@@ -186,7 +186,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration.MeterDrawings
                         refreshEPlus();
                         break;
                     case FlowComputer.ELITE_EXP:
-                        refreshFLiteEXP();
+                        refreshELiteEXP();
                         break;
                 }
             }
@@ -260,7 +260,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration.MeterDrawings
             }
         }
 
-        private void refreshFLiteEXP()
+        private void refreshELiteEXP()
         {
             if (_appConfig != null)
             {
