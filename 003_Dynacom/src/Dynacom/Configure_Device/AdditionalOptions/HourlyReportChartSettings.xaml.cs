@@ -71,13 +71,13 @@ namespace Dynacom.Configure_Device.AdditionalOptions
             // fires.
             _popUp = true;
 
-            refreshCharSettings();
+            refreshChartSettings();
         }
 
         /// <summary>
         /// Method to refresh if elements are enable
         /// </summary>
-        private void refreshCharSettings()
+        private void refreshChartSettings()
         {
             // Chart settings are editable only when index 1 (latest well test chart) is selected;
             // index 0 or no selection (-1) disables them.
@@ -119,7 +119,7 @@ namespace Dynacom.Configure_Device.AdditionalOptions
                 _popUp = true;
                 _selection = comboBoxHoursChart.SelectedIndex;
             }
-            refreshCharSettings();
+            refreshChartSettings();
         }
 
         /// <summary>
@@ -131,7 +131,7 @@ namespace Dynacom.Configure_Device.AdditionalOptions
         {
             List<ComboboxObject> res = new List<ComboboxObject>();
             res.Clear();
-            // MyKey matches the list index, and the handler and refreshCharSettings compare
+            // MyKey matches the list index, and the handler and refreshChartSettings compare
             // SelectedIndex, so the order of these entries must match the keys.
             res.Add(new ComboboxObject() { MyText = "0 - 192 Hours Data", MyKey = 0 });
             res.Add(new ComboboxObject() { MyText = "1 - Latest Well test chart", MyKey = 1 });
