@@ -280,7 +280,7 @@ namespace Dynacom
         ///<summary>
         ///Toogle type for PID commands
         ///</summary>
-        public enum ToogleType { AUTO_MANUAL, FLOW_LOOP_IN_SERVICE, PRESSURE_LOOP_IN_SERVICE };
+        public enum ToggleType { AUTO_MANUAL, FLOW_LOOP_IN_SERVICE, PRESSURE_LOOP_IN_SERVICE };
     }
 
     ///Raw data

@@ -91,7 +91,7 @@ namespace Dynacom.Calibration
             set { _isCanceled = value; }
         }
 
-        private void toogleButtons()
+        private void toggleButtons()
         {
             _isEnabled = !_isEnabled;
             refreshButtons();
@@ -104,12 +104,12 @@ namespace Dynacom.Calibration
 
         private void myButtonEnabled_Click(object sender, RoutedEventArgs e)
         {
-            toogleButtons();
+            toggleButtons();
         }
 
         private void myButtonDisabled_Click(object sender, RoutedEventArgs e)
         {
-            toogleButtons();
+            toggleButtons();
         }
 
         private void buttonCancel_Click(object sender, RoutedEventArgs e)

@@ -1347,7 +1347,7 @@ namespace Dynacom.Configure_Device
                         }
                     case EventType.PID_AUTO_MANUAL:
                         {
-                            setAutoManualToogle();
+                            setAutoManualToggle();
                             break;
                         }
                     case EventType.PID_RESET:
@@ -2845,7 +2845,7 @@ namespace Dynacom.Configure_Device
             return true;
         }
 
-        private Boolean setAutoManualToogle()
+        private Boolean setAutoManualToggle()
         {
             if (_appConfig.getInt16(RegisterNamesFC.PID_AUTO) == 0)
             {

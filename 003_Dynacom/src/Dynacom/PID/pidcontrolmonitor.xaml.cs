@@ -188,15 +188,15 @@ namespace Dynacom.PID
 			if (stopPollingThreadEvent != null)
 				stopPollingThreadEvent(sender, e);
 
-			switch ((ToogleType)e.Argument)
+			switch ((ToggleType)e.Argument)
 			{
-				case ToogleType.AUTO_MANUAL:
-					setAutoManualToogle();
+				case ToggleType.AUTO_MANUAL:
+					setAutoManualToggle();
 					break;
-				case ToogleType.FLOW_LOOP_IN_SERVICE:
+				case ToggleType.FLOW_LOOP_IN_SERVICE:
 					setFlowLoopOnServiceOnOff();
 					break;
-				case ToogleType.PRESSURE_LOOP_IN_SERVICE:
+				case ToggleType.PRESSURE_LOOP_IN_SERVICE:
 					setPressureLoopOnServiceOnOff();
 					break;
 				default:
@@ -229,7 +229,7 @@ namespace Dynacom.PID
 				if (!backgroundWorker.IsBusy)
 				{
 					enableButtons(false);
-					backgroundWorker.RunWorkerAsync(ToogleType.AUTO_MANUAL);
+					backgroundWorker.RunWorkerAsync(ToggleType.AUTO_MANUAL);
 				}
 			}
 			else
@@ -243,7 +243,7 @@ namespace Dynacom.PID
 				if (!backgroundWorker.IsBusy)
 				{
 					enableButtons(false);
-					backgroundWorker.RunWorkerAsync(ToogleType.FLOW_LOOP_IN_SERVICE);
+					backgroundWorker.RunWorkerAsync(ToggleType.FLOW_LOOP_IN_SERVICE);
 				}
 			}
 			else
@@ -257,7 +257,7 @@ namespace Dynacom.PID
 				if (!backgroundWorker.IsBusy)
 				{
 					enableButtons(false);
-					backgroundWorker.RunWorkerAsync(ToogleType.PRESSURE_LOOP_IN_SERVICE);
+					backgroundWorker.RunWorkerAsync(ToggleType.PRESSURE_LOOP_IN_SERVICE);
 				}
 			}
 			else
@@ -307,7 +307,7 @@ namespace Dynacom.PID
 		/// Flips register 2943: 0 becomes 1 and any nonzero value becomes 0, so 5 reads back as 0.
 		/// A failed read or write stores the Modbus error and returns false.
 		/// </summary>
-		public bool setAutoManualToogle()
+		public bool setAutoManualToggle()
 		{
 			short value = 0;
 			if (_appConfig.modbusTableFunctions.modbus.readRegInt16(2943, ref value))

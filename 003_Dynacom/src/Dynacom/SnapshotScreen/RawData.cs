@@ -547,7 +547,7 @@ namespace Dynacom.SnapshotScreen
                         }
                         // Runs after the body is replaced, because the new markup resets whatever
                         // the page scripts had shown or hidden.
-                        refreshToogleButtons();
+                        refreshToggleButtons();
                     }
                 }
                 catch (Exception)
@@ -562,7 +562,7 @@ namespace Dynacom.SnapshotScreen
         /// page gets neither script call. The template for each listed model must define
         /// HideToggles and ShowToggles, or InvokeScript throws into the caller's catch.
         /// </summary>
-        private void refreshToogleButtons()
+        private void refreshToggleButtons()
         {
             switch (_appConfig.flowComputerID)
             {
