@@ -158,7 +158,7 @@ namespace Dynacom.Reports
             this._appConfig = appConfig;
         }
 
-        public int genarateFirstPartOfDay() //hours from 1-24
+        public int generateFirstPartOfDay() //hours from 1-24
         {
             for (int i = 1; i < 18; i++) //hours 1-17
             {

@@ -274,7 +274,7 @@ namespace Dynacom.Reports
                 if (readPacketData(Convert.ToUInt16(601), Convert.ToUInt16(startFrom + i), 1) == false)
                     return null;
                 dailyReport.setDateAndStartHour();
-                int secondPartPointer = dailyReport.genarateFirstPartOfDay();
+                int secondPartPointer = dailyReport.generateFirstPartOfDay();
                 delay();
                 if (_canceled == true)
                     return null;
