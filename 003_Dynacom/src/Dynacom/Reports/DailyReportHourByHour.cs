@@ -78,7 +78,7 @@ namespace Dynacom.Reports
 
                 //Temperature
                 row_2ms_c = (decimal)((row_2 & 0xffff0000) >> 16);
-                row_2ms_c = checkIsNegativ(row_2ms_c);
+                row_2ms_c = checkIsNegative(row_2ms_c);
 
                 row_3ms = (decimal)row_3; //DP_EXP
 
@@ -116,7 +116,7 @@ namespace Dynacom.Reports
             /// </summary>
             /// <param name="temperature">Raw Temperature from FC.</param>
             /// <returns>Corrected Temperature (fixed if is negative value.)</returns>
-            private decimal checkIsNegativ(decimal temperature)
+            private decimal checkIsNegative(decimal temperature)
             {
                 decimal FF0000 = -65536;
                 decimal temp = temperature;

@@ -475,7 +475,7 @@ namespace Dynacom.Reports
                 avgTemperature = (tempValue1 & 0x0FFF0000) >> 16;
                 // Temperature is a 12-bit two's complement value, so it has to be sign-extended
                 // before it is scaled.
-                avgTemperature = checkIsNegativ(avgTemperature);
+                avgTemperature = checkIsNegative(avgTemperature);
                
                 //fivth column
                 avgPrssue_Plus_Base = (tempValue1 & 0x0000FFF0) >> 4;
@@ -561,7 +561,7 @@ namespace Dynacom.Reports
             }
         }
 
-        private decimal checkIsNegativ(decimal temperature)
+        private decimal checkIsNegative(decimal temperature)
         {
             decimal value = -4096;
             decimal ret = temperature;
