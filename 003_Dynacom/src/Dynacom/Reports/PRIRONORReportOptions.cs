@@ -16,7 +16,7 @@ namespace Dynacom.API.Controller.Reports
     /// </summary>
     public static class PRIRONOR_REPORT_PERIOD
     {
-        public const int LAST_COMAPLETED_MONTH = 1;
+        public const int LAST_COMPLETED_MONTH = 1;
         public const int TWO_MONTH_PRIOR = 2;
     }
 }

@@ -379,7 +379,7 @@ namespace Dynacom.Reports
                             cacheYear = Convert.ToDateTime(dateString, new System.Globalization.CultureInfo("en-US")).Year;
                             switch (_appConfig.appParameters.historicalReports.PGASperiod)
                             {
-                                case API.Controller.Reports.PRIRONOR_REPORT_PERIOD.LAST_COMAPLETED_MONTH:
+                                case API.Controller.Reports.PRIRONOR_REPORT_PERIOD.LAST_COMPLETED_MONTH:
                                     yearFromPeriodPRIRONOR = systemDate.AddMonths(-1).Year;
                                     periodPRIRONOR = systemDate.AddMonths(-1).Month;
                                     break;
