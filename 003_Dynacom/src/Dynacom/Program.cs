@@ -278,7 +278,7 @@ namespace Dynacom
     namespace PID
     {
         ///<summary>
-        ///Toogle type for PID commands
+        ///Toggle type for PID commands
         ///</summary>
         public enum ToggleType { AUTO_MANUAL, FLOW_LOOP_IN_SERVICE, PRESSURE_LOOP_IN_SERVICE };
     }

@@ -169,7 +169,7 @@ namespace Dynacom.PID
 
 		private void enableButtons(bool enable)
 		{
-			buttonToogleAutoManual.IsEnabled = enable;
+			buttonToggleAutoManual.IsEnabled = enable;
 			buttonFlowLoopInServiceOnOff.IsEnabled = enable;
 			buttonPressureLoopInServiceOnOff.IsEnabled = enable;
 			buttonFlowLoopSetPointChange.IsEnabled = enable;
@@ -222,7 +222,7 @@ namespace Dynacom.PID
 		/// The IsBusy check drops a click made while a toggle is still running instead of queuing
 		/// it.
 		/// </summary>
-		private void buttonToogleAutoManual_Click(object sender, RoutedEventArgs e)
+		private void buttonToggleAutoManual_Click(object sender, RoutedEventArgs e)
 		{
 			if (_appConfig.modbusTableFunctions.modbus.isOnline)
 			{
