@@ -1538,7 +1538,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration
         //rate unit K-Factor(Pulse/CF)
         void setUnitFrequency()
         {
-            bool unitMetric = _appConfig.getUInt16(RegisterNamesFC.US_OR_METRIC) == (ushort)MeterDrawings.MeasurementSystem.US_CUSTOMARY;
+            bool unitUS = _appConfig.getUInt16(RegisterNamesFC.US_OR_METRIC) == (ushort)MeterDrawings.MeasurementSystem.US_CUSTOMARY;
             bool unitGas = _appConfig.getUInt16(RegisterNamesFC.GAS_OR_LIQUID) == 0;
             string unitConstTankUnit = "CF";
             // For gas, FLOW_UNITS code 4 gives barrels and every other code follows the US/metric
@@ -1552,7 +1552,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration
                     case 2:
                     case 3:
                     default:
-                        unitConstTankUnit = unitMetric ? "CF" : "M3";
+                        unitConstTankUnit = unitUS ? "CF" : "M3";
                         break;
                     case 4:
                         unitConstTankUnit = "BBL";
@@ -1562,7 +1562,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration
             }
             else
             {
-                unitConstTankUnit = unitMetric ? "BBL" : "M3";
+                unitConstTankUnit = unitUS ? "BBL" : "M3";
             }
             myLabelKFactor.Content = "K Factor (Pulses/" + unitConstTankUnit + ")";
         }
