@@ -1266,32 +1266,32 @@ namespace Dynacom.Chart
                 // Each CHART_nn register packs four one-byte samples for one hour, with the newest
                 // in the top byte. The top byte is shifted down 24 bits into the low byte. The cast
                 // to UInt32 keeps the shift from sign-extending when the top bit is set.
-                int trendNinethQuartil = (Int32)((UInt32)(fourPointsTrend & unchecked((Int32)0xFF000000)) >> 24);
-                int trendThirdQuartil = (fourPointsTrend & 0x00FF0000) >> 16;
-                int trendSecondQuartil = (fourPointsTrend & 0x0000FF00) >> 8;
-                int trendFirstQuartil = (fourPointsTrend & 0x000000FF);
+                int trendFourthQuarter = (Int32)((UInt32)(fourPointsTrend & unchecked((Int32)0xFF000000)) >> 24);
+                int trendThirdQuarter = (fourPointsTrend & 0x00FF0000) >> 16;
+                int trendSecondQuarter = (fourPointsTrend & 0x0000FF00) >> 8;
+                int trendFirstQuarter = (fourPointsTrend & 0x000000FF);
 
                 // A raw byte of 0 maps to level 0. Any other byte b becomes 63 - b, so 15 becomes
                 // 48 and 63 becomes 0.
-                trendNinethQuartil = 63 - (trendNinethQuartil == 0 ? 63 : trendNinethQuartil);
-                trendThirdQuartil = 63 - (trendThirdQuartil == 0 ? 63 : trendThirdQuartil);
-                trendSecondQuartil = 63 - (trendSecondQuartil == 0 ? 63 : trendSecondQuartil);
-                trendFirstQuartil = 63 - (trendFirstQuartil == 0 ? 63 : trendFirstQuartil);
+                trendFourthQuarter = 63 - (trendFourthQuarter == 0 ? 63 : trendFourthQuarter);
+                trendThirdQuarter = 63 - (trendThirdQuarter == 0 ? 63 : trendThirdQuarter);
+                trendSecondQuarter = 63 - (trendSecondQuarter == 0 ? 63 : trendSecondQuarter);
+                trendFirstQuarter = 63 - (trendFirstQuarter == 0 ? 63 : trendFirstQuarter);
 
                 // Integer scaling against the chart maximum. With trendMaximum 480, level 48 gives
                 // 480 and level 24 gives 240, and any remainder is truncated.
-                trendNinethQuartil = trendNinethQuartil * trendMaximum / 48;
-                trendThirdQuartil = trendThirdQuartil * trendMaximum / 48;
-                trendSecondQuartil = trendSecondQuartil * trendMaximum / 48;
-                trendFirstQuartil = trendFirstQuartil * trendMaximum / 48;
+                trendFourthQuarter = trendFourthQuarter * trendMaximum / 48;
+                trendThirdQuarter = trendThirdQuarter * trendMaximum / 48;
+                trendSecondQuarter = trendSecondQuarter * trendMaximum / 48;
+                trendFirstQuarter = trendFirstQuarter * trendMaximum / 48;
 
                 // Samples are stamped at startDate and at 15, 30 and 45 minutes before it.
                 // startDate then steps back one hour, so the list runs newest to oldest and 24
                 // registers give 96 points.
-                chartValuesList.Add(new KeyValuePair<DateTime, Double>(startDate, trendNinethQuartil));
-                chartValuesList.Add(new KeyValuePair<DateTime, Double>(startDate.AddMinutes(-15), trendThirdQuartil));
-                chartValuesList.Add(new KeyValuePair<DateTime, Double>(startDate.AddMinutes(-30), trendSecondQuartil));
-                chartValuesList.Add(new KeyValuePair<DateTime, Double>(startDate.AddMinutes(-45), trendFirstQuartil));
+                chartValuesList.Add(new KeyValuePair<DateTime, Double>(startDate, trendFourthQuarter));
+                chartValuesList.Add(new KeyValuePair<DateTime, Double>(startDate.AddMinutes(-15), trendThirdQuarter));
+                chartValuesList.Add(new KeyValuePair<DateTime, Double>(startDate.AddMinutes(-30), trendSecondQuarter));
+                chartValuesList.Add(new KeyValuePair<DateTime, Double>(startDate.AddMinutes(-45), trendFirstQuarter));
 
                 startDate = startDate.AddHours(-1);
             }
