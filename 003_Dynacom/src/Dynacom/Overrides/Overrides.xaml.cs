@@ -549,53 +549,53 @@ namespace Dynacom.Overrides
                 // the second write's result decides whether the dialog closes, so a failed first
                 // write is hidden if the second succeeds.
                 case OverrideType.TEMPERATURE:
-                    status = downladReset(RegisterNamesFC.OVERRIDE_2_TEMPERATURE);
-                    status = downladReset(RegisterNamesFC.OVERRIDE_1_MULTIVARIABLE_TEMPERATURE);
+                    status = downloadReset(RegisterNamesFC.OVERRIDE_2_TEMPERATURE);
+                    status = downloadReset(RegisterNamesFC.OVERRIDE_1_MULTIVARIABLE_TEMPERATURE);
                     break;
                 // Pressure works the same way as temperature: both registers are cleared and only
                 // the multivariable write's result is checked.
                 case OverrideType.PRESSURE:
-                    status = downladReset(RegisterNamesFC.OVERRIDE_2_PRESSURE);
-                    status = downladReset(RegisterNamesFC.OVERRIDE_1_MULTIVARIABLE_PRESSURE);
+                    status = downloadReset(RegisterNamesFC.OVERRIDE_2_PRESSURE);
+                    status = downloadReset(RegisterNamesFC.OVERRIDE_1_MULTIVARIABLE_PRESSURE);
                     break;
                 case OverrideType.MULTIVARIABLE_TEMPERATURE:
-                    status = downladReset(RegisterNamesFC.OVERRIDE_1_MULTIVARIABLE_TEMPERATURE);
+                    status = downloadReset(RegisterNamesFC.OVERRIDE_1_MULTIVARIABLE_TEMPERATURE);
                     break;
                 case OverrideType.MULTIVARIABLE_PRESSURE:
-                    status = downladReset(RegisterNamesFC.OVERRIDE_1_MULTIVARIABLE_PRESSURE);
+                    status = downloadReset(RegisterNamesFC.OVERRIDE_1_MULTIVARIABLE_PRESSURE);
                     break;
                 case OverrideType.BSW:
-                    status = downladReset(RegisterNamesFC.OVERRIDE_2_BSW);
+                    status = downloadReset(RegisterNamesFC.OVERRIDE_2_BSW);
                     break;
                 case OverrideType.M1_TEMPERATURE:
-                    status = downladReset(RegisterNamesFC.OVERRIDE_M1_TF);
+                    status = downloadReset(RegisterNamesFC.OVERRIDE_M1_TF);
                     break;
                 case OverrideType.M2_TEMPERATURE:
-                    status = downladReset(RegisterNamesFC.OVERRIDE_M2_TF);
+                    status = downloadReset(RegisterNamesFC.OVERRIDE_M2_TF);
                     break;
                 case OverrideType.M3_TEMPERATURE:
-                    status = downladReset(RegisterNamesFC.OVERRIDE_M3_TF);
+                    status = downloadReset(RegisterNamesFC.OVERRIDE_M3_TF);
                     break;
                 case OverrideType.M4_TEMPERATURE:
-                    status = downladReset(RegisterNamesFC.OVERRIDE_M4_TF);
+                    status = downloadReset(RegisterNamesFC.OVERRIDE_M4_TF);
                     break;
                 case OverrideType.M1_PRESSURE:
-                    status = downladReset(RegisterNamesFC.OVERRIDE_M1_PF);
+                    status = downloadReset(RegisterNamesFC.OVERRIDE_M1_PF);
                     break;
                 case OverrideType.M2_PRESSURE:
-                    status = downladReset(RegisterNamesFC.OVERRIDE_M2_PF);
+                    status = downloadReset(RegisterNamesFC.OVERRIDE_M2_PF);
                     break;
                 case OverrideType.M3_PRESSURE:
-                    status = downladReset(RegisterNamesFC.OVERRIDE_M3_PF);
+                    status = downloadReset(RegisterNamesFC.OVERRIDE_M3_PF);
                     break;
                 case OverrideType.M4_PRESSURE:
-                    status = downladReset(RegisterNamesFC.OVERRIDE_M4_PF);
+                    status = downloadReset(RegisterNamesFC.OVERRIDE_M4_PF);
                     break;
                 case OverrideType.M3_BSW:
-                    status = downladReset(_overrideRegister);
+                    status = downloadReset(_overrideRegister);
                     break;
                 case OverrideType.ANALOG_OUT_REMOTE_CONTROL:
-                    status = downladReset(RegisterNamesFC.AO_REMOTE_OVERRIDE);
+                    status = downloadReset(RegisterNamesFC.AO_REMOTE_OVERRIDE);
                     break;
                 case OverrideType.ROUGHNESS_FACTOR:
                     break;
@@ -620,7 +620,7 @@ namespace Dynacom.Overrides
         /// Sets the element to 0 before writing, because writeRegister sends the element's current
         /// value. A failure is logged and shown here.
         /// </summary>
-        private bool downladReset(RegisterNamesFC register)
+        private bool downloadReset(RegisterNamesFC register)
         {
             _appConfig.modbusTableFunctions.liveReading = false;
             _appConfig.modbusTableFunctions.setElementValue(register.ToString(), 0);
