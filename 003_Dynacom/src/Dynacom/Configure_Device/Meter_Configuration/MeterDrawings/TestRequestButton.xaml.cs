@@ -17,14 +17,14 @@ namespace Dynacom.Configure_Device.Meter_Configuration.MeterDrawings
 			// Any nonzero value takes the first branch; only zero shows the second state.
 			if (appConfig.getUInt16(RegisterNamesFC.TEST_REQUEST) != 0)
 			{
-				ellispseButton.Fill = (RadialGradientBrush)FindResource("testStartBrush");
+				ellipseButton.Fill = (RadialGradientBrush)FindResource("testStartBrush");
 				textBlockContent.Text = "STOP TEST";
 			}
 			else
 			{
 				// This matches the XAML defaults, so the button looks the same before and after a
 				// zero refresh.
-				ellispseButton.Fill = (RadialGradientBrush)FindResource("testStopBrush");
+				ellipseButton.Fill = (RadialGradientBrush)FindResource("testStopBrush");
 				textBlockContent.Text = "TEST REQUEST";
 			}
 		}
