@@ -17,10 +17,10 @@ namespace Dynacom.Configure_Device.Meter_Configuration
     public partial class MainMeterSettingsWindow : WindowBase
     {
         MainMeterType _meterValue;
-        UInt16 _orifficeSelectedValue;
+        UInt16 _orificeSelectedValue;
         bool _isEvent;
         bool _blockSelectionChanged;
-        int _orifficeSelectedOldIndex;
+        int _orificeSelectedOldIndex;
 
         public MainMeterSettingsWindow(ref AppConfig appConfig, Window owner) : base(ref appConfig, owner)
         {
@@ -48,7 +48,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration
             switch (_appConfig.flowComputerID)
             {
                 case FlowComputer.ELITE_EXP:
-                    setUploadDownloadFCOriffice();
+                    setUploadDownloadFCOrifice();
                     setUploadDownloadSmartCone();
                     setUploadDownloadAnnubar();
                     setUploadDownloadVerabar();
@@ -58,7 +58,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration
                     setUploadDownloadAccelabar();
                     break;
                 case FlowComputer.ECHART_PLUS:
-                    setUploadDownloadFCOriffice();
+                    setUploadDownloadFCOrifice();
                     addGroup(GroupsFC.CFG_3);
                     setUploadDownloadVenCone();
                     setUploadDownloadSmartCone();
@@ -72,12 +72,12 @@ namespace Dynacom.Configure_Device.Meter_Configuration
                     setUploadDownloadDigital();
                     break;
                 case FlowComputer.FLOW_PRO:
-                    setUploadDownloadFCOriffice();
+                    setUploadDownloadFCOrifice();
                     setUploadDownloadFrequency();
                     setUploadDownloadSmartCone();
                     break;
                 case FlowComputer.ECHART:
-                    setUploadDownloadFCOriffice();
+                    setUploadDownloadFCOrifice();
                     setUploadDownloadSmartCone();
                     setUploadDownloadSlotted();
                     setUploadDownloadAnnubar();
@@ -86,14 +86,14 @@ namespace Dynacom.Configure_Device.Meter_Configuration
                     setUploadDownloadFrequency();
                     break;
                 case FlowComputer.ELITE:
-                    setUploadDownloadFCOriffice();
+                    setUploadDownloadFCOrifice();
                     setUploadDownloadSmartCone();
                     setUploadDownloadAnnubar();
                     setUploadDownloadVerabar();
                     setUploadDownloadWedge();
                     break;
                 case FlowComputer.EPLUS_TS:
-                    setUploadDownloadFCOriffice();
+                    setUploadDownloadFCOrifice();
                     break;
                 default:
                     break;
@@ -139,7 +139,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration
                 case MainMeterType.API_14_3:
                 case MainMeterType.ISO5167_1991:
                 case MainMeterType.ISO5167_2003:
-                    setUploadDownloadFCOriffice();
+                    setUploadDownloadFCOrifice();
                     addGroup(GroupsFC.CFG_3);
                     break;
                 case MainMeterType.VEN_CONE:
@@ -186,7 +186,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration
             switch (_meterValue)
             {
                 case MainMeterType.API_14_3:
-                    setUploadDownloadFCOriffice();
+                    setUploadDownloadFCOrifice();
                     break;
                 case MainMeterType.SMART_CONE:
                     setUploadDownloadSmartCone();
@@ -214,7 +214,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration
                 case MainMeterType.API_14_3:
                 case MainMeterType.ISO5167_1991:
                 case MainMeterType.ISO5167_2003:
-                    setUploadDownloadFCOriffice();
+                    setUploadDownloadFCOrifice();
                     break;
                 case MainMeterType.SMART_CONE:
                     setUploadDownloadSmartCone();
@@ -253,7 +253,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration
             {
                 case MainMeterType.API_14_3:
                 case MainMeterType.ISO5167_1991:
-                    setUploadDownloadFCOriffice();
+                    setUploadDownloadFCOrifice();
                     break;
                 case MainMeterType.SMART_CONE:
                     setUploadDownloadSmartCone();
@@ -279,7 +279,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration
             {
                 case MainMeterType.API_14_3:
                 case MainMeterType.ISO5167_1991:
-                    setUploadDownloadFCOriffice();
+                    setUploadDownloadFCOrifice();
                     break;
                 case MainMeterType.SMART_CONE:
                     setUploadDownloadSmartCone();
@@ -402,7 +402,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration
                 // what the form shows.
                 if (!UnitSupport.checkUnitSupport(_appConfig, _meterValue, true))
                 {
-                    _orifficeSelectedValue = 0;
+                    _orificeSelectedValue = 0;
                     _meterValue = MainMeterType.API_14_3;
                     _appConfig.modbusTableFunctions.setElementValue(RegisterNamesFC.MAIN_METER_TYPE.ToString(), Convert.ToUInt16(_meterValue));
                     _appConfig.modbusTableFunctions.setElementValue(RegisterNamesFC.FLOW_EQ_TYPE.ToString(), 0);
@@ -584,7 +584,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration
         #region -> Orifice Related Functions <-
         
         //Upload and Download Group and Registers for Orifice
-        void setUploadDownloadFCOriffice()
+        void setUploadDownloadFCOrifice()
         {
             // ELITE and ELITE_EXP do not get the auxiliary orifice plates group.
             addGroup(GroupsFC.METER_DATA);
@@ -601,9 +601,9 @@ namespace Dynacom.Configure_Device.Meter_Configuration
         void initializeFormOrificeAPI_14_3(bool fill)
         {
             initializeOrificeCommon(fill);
-            // _orifficeSelectedValue is the equation-type key that setOrifficeSelectedIndex
+            // _orificeSelectedValue is the equation-type key that setOrificeSelectedIndex
             // selects in the Equation Type combo box.
-            _orifficeSelectedValue = 0x0000;
+            _orificeSelectedValue = 0x0000;
             if (fill)
             {
                 comboBoxYFactor.ItemsSource = ComboboxDataYFactor();
@@ -616,18 +616,18 @@ namespace Dynacom.Configure_Device.Meter_Configuration
             this.stackPanelTapType.Visibility = Visibility.Collapsed;
             this.stackPanelPlateAge.Visibility = Visibility.Collapsed;
             this.stackPanelPipeInternalRoug.Visibility = Visibility.Collapsed;
-            this.stackPanelOrifficeEdge.Visibility = Visibility.Collapsed;
+            this.stackPanelOrificeEdge.Visibility = Visibility.Collapsed;
             this.stackPanelUpstreamDistance.Visibility = Visibility.Collapsed;
             this.stackPanelDownStreamDistance.Visibility = Visibility.Collapsed;
             this.stackPanelCalibrationFactor.Visibility = Visibility.Collapsed;
             this.myButtonMoreThan1Plate.Visibility = Visibility.Visible;
-            setOrifficeSelectedIndex();
+            setOrificeSelectedIndex();
         }
         //orifice 1991
         void initializeFormOrificeISO5167_1991(bool fill)
         {
             initializeOrificeCommon(fill);
-            _orifficeSelectedValue = 0x0001;
+            _orificeSelectedValue = 0x0001;
             if (fill)
             {
                 comboBoxSelectTempandPressureLocation.ItemsSource = ComboboxDataLocation();
@@ -644,12 +644,12 @@ namespace Dynacom.Configure_Device.Meter_Configuration
             this.stackPanelTapType.Visibility = Visibility.Collapsed;
             this.stackPanelPlateAge.Visibility = Visibility.Collapsed;
             this.stackPanelPipeInternalRoug.Visibility = Visibility.Collapsed;
-            this.stackPanelOrifficeEdge.Visibility = Visibility.Collapsed;
+            this.stackPanelOrificeEdge.Visibility = Visibility.Collapsed;
             this.stackPanelUpstreamDistance.Visibility = Visibility.Visible;
             this.stackPanelDownStreamDistance.Visibility = Visibility.Visible;
             this.stackPanelCalibrationFactor.Visibility = Visibility.Collapsed;
             this.myButtonMoreThan1Plate.Visibility = Visibility.Hidden;
-            setOrifficeSelectedIndex();
+            setOrificeSelectedIndex();
         }
         //orifice 2003
         void initializeFormOrificeISO5167_2003(bool fill)
@@ -659,7 +659,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration
             // which is stored in A_CONSTANT. Every other model gets the full ISO 2003 field set.
             if (_appConfig.flowComputerID != FlowComputer.ECHART)
             {
-                _orifficeSelectedValue = 0x0008;
+                _orificeSelectedValue = 0x0008;
                 if (fill)
                 {
                     comboBoxSelectTempandPressureLocation.ItemsSource = ComboboxDataLocation();
@@ -681,7 +681,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration
                 this.stackPanelTapType.Visibility = Visibility.Visible;
                 this.stackPanelPlateAge.Visibility = Visibility.Visible;
                 this.stackPanelPipeInternalRoug.Visibility = Visibility.Visible;
-                this.stackPanelOrifficeEdge.Visibility = Visibility.Visible;
+                this.stackPanelOrificeEdge.Visibility = Visibility.Visible;
                 this.stackPanelUpstreamDistance.Visibility = Visibility.Visible;
                 this.stackPanelDownStreamDistance.Visibility = Visibility.Visible;
                 this.stackPanelCalibrationFactor.Visibility = Visibility.Collapsed;
@@ -689,7 +689,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration
             }
             else
             {
-                _orifficeSelectedValue = 0x0007;
+                _orificeSelectedValue = 0x0007;
                 setElement(textBoxCalibrationFactor, RegisterNamesFC.A_CONSTANT);
                 try
                 {
@@ -706,21 +706,21 @@ namespace Dynacom.Configure_Device.Meter_Configuration
                 this.stackPanelTapType.Visibility = Visibility.Collapsed;
                 this.stackPanelPlateAge.Visibility = Visibility.Collapsed;
                 this.stackPanelPipeInternalRoug.Visibility = Visibility.Collapsed;
-                this.stackPanelOrifficeEdge.Visibility = Visibility.Collapsed;
+                this.stackPanelOrificeEdge.Visibility = Visibility.Collapsed;
                 this.stackPanelUpstreamDistance.Visibility = Visibility.Collapsed;
                 this.stackPanelDownStreamDistance.Visibility = Visibility.Collapsed;
                 this.stackPanelCalibrationFactor.Visibility = Visibility.Visible;
                 this.myButtonMoreThan1Plate.Visibility = Visibility.Visible;
             }
-            setOrifficeSelectedIndex();
+            setOrificeSelectedIndex();
         }
         //orifice Index selection
-        void setOrifficeSelectedIndex()
+        void setOrificeSelectedIndex()
         {
             // The flag makes the SelectionChanged handler skip this programmatic assignment.
             // Without it, loading the form would call setMainMeter again.
             this._blockSelectionChanged = true;
-            this.myComboBoxOrrifceEquationType.SelectedValue = this._orifficeSelectedValue;
+            this.myComboBoxOrificeEquationType.SelectedValue = this._orificeSelectedValue;
         }
         //orifice common functions to avoid code duplicate
         void initializeOrificeCommon(bool fill)
@@ -729,7 +729,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration
             // the text boxes show the defaults for this meter type.
             clearElements();
             DefaultValues.setDefaultValues(_appConfig, _meterValue);
-            setUnitOriffice();           
+            setUnitOrifice();           
             if (_appConfig.flowComputerID == FlowComputer.FLOW_PRO)
             {
                 this.myButtonMoreThan1Plate.Visibility = Visibility.Hidden;
@@ -741,9 +741,9 @@ namespace Dynacom.Configure_Device.Meter_Configuration
             
             if (fill)
             {
-                myComboBoxOrrifceEquationType.ItemsSource = ComboboxDataOrrifceEquationType();
-                myComboBoxOrrifceEquationType.DisplayMemberPath = "MyText";
-                myComboBoxOrrifceEquationType.SelectedValuePath = "MyKey";
+                myComboBoxOrificeEquationType.ItemsSource = ComboboxDataOrificeEquationType();
+                myComboBoxOrificeEquationType.DisplayMemberPath = "MyText";
+                myComboBoxOrificeEquationType.SelectedValuePath = "MyKey";
             }
             setElement(textBoxFCPipeID, RegisterNamesFC.PIPE_ID);
             setElement(textBoxFCOrificeID, RegisterNamesFC.ORIFICE_ID);
@@ -754,29 +754,29 @@ namespace Dynacom.Configure_Device.Meter_Configuration
             setElement(textBoxPipeThermalExpansionCoeff, RegisterNamesFC.PIPE_THERM);
         }
         //orifice Combobox Selection Change
-        private void myComboBoxOrrifceEquationType_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        private void myComboBoxOrificeEquationType_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             // _blockSelectionChanged is raised just before the code sets SelectedValue, so a
             // programmatic change is not taken as a user pick. The flag is cleared after any run
             // of this handler.
-            if (!_blockSelectionChanged && myComboBoxOrrifceEquationType.SelectedValue != null)
+            if (!_blockSelectionChanged && myComboBoxOrificeEquationType.SelectedValue != null)
             {
                 // The selected key is an equation-type value, which EquationType maps back to a
                 // meter type for the current model. If setMainMeter rejects it, the combo box
                 // returns to the last accepted index.
-                if(!setMainMeter(EquationType.getMainMeter(Convert.ToUInt16(myComboBoxOrrifceEquationType.SelectedValue), _appConfig.flowComputerID),""))
+                if(!setMainMeter(EquationType.getMainMeter(Convert.ToUInt16(myComboBoxOrificeEquationType.SelectedValue), _appConfig.flowComputerID),""))
                 {
-                    (sender as ComboBox).SelectedIndex = _orifficeSelectedOldIndex;
+                    (sender as ComboBox).SelectedIndex = _orificeSelectedOldIndex;
                 }
                 else
                 {
-                    _orifficeSelectedOldIndex = (sender as ComboBox).SelectedIndex;
+                    _orificeSelectedOldIndex = (sender as ComboBox).SelectedIndex;
                 }
             }
             _blockSelectionChanged = false;
         }
         //orifice unit display
-        void setUnitOriffice()
+        void setUnitOrifice()
         {
             // Only API 14.3, and ISO 2003 on ECHART, follow the US/metric setting. The other
             // orifice equations always show millimeters.
@@ -2207,7 +2207,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration
             _list.Add(new ComboboxObject() { MyText = "2  - Downstream", MyKey = 2 });
             return _list;
         }
-        public List<ComboboxObject> ComboboxDataOrrifceEquationType()
+        public List<ComboboxObject> ComboboxDataOrificeEquationType()
         {
             List<ComboboxObject> _list = new List<ComboboxObject>();
             _list.Clear();
@@ -2362,7 +2362,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration
                 case MainMeterType.API_14_3:
                 case MainMeterType.ISO5167_1991:
                 case MainMeterType.ISO5167_2003:
-                    setUnitOriffice();
+                    setUnitOrifice();
                     break;
                 case MainMeterType.VEN_CONE:
                     setUnitVenCone();
@@ -2394,7 +2394,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration
         //Eventss
         #region -> Events <-
 
-        //Orifficeee Events
+        //Orifice Events
         private void orificeMeter1_MouseEnter(object sender, MouseEventArgs e)
         {
             (sender as UserControl).ToolTip = Convert.ToString((sender as UserControl).Tag).Remove(0, 2);
