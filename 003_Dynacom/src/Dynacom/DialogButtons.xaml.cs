@@ -26,10 +26,10 @@ namespace Dynacom
         private string _backgroundMessage;
         
         public delegate void DlgButtonEvent(object sender, EventArgs e);
-        public event DlgButtonEvent cancelButtonPresed;
-        public event DlgButtonEvent OKButtonPresed;
-        public event DlgButtonEvent UploadButtonPresed;
-        public event DlgButtonEvent DownloadButtonPresed;
+        public event DlgButtonEvent cancelButtonPressed;
+        public event DlgButtonEvent OKButtonPressed;
+        public event DlgButtonEvent UploadButtonPressed;
+        public event DlgButtonEvent DownloadButtonPressed;
         
         public event DlgButtonEvent downloadCompleted;
         
@@ -158,11 +158,11 @@ namespace Dynacom
                                             MessageBoxImage.Asterisk);
                         }
 
-                        // UploadButtonPresed is raised only after the upload finishes, whether it
+                        // UploadButtonPressed is raised only after the upload finishes, whether it
                         // succeeded or not, not when the button is clicked.
-                        if (UploadButtonPresed != null)
+                        if (UploadButtonPressed != null)
                         {
-                            UploadButtonPresed(sender, e);
+                            UploadButtonPressed(sender, e);
                         }
                     }
                     else //download
@@ -535,17 +535,17 @@ namespace Dynacom
 
         private void CancelButton_Click(object sender, EventArgs e)
         {
-            if (cancelButtonPresed != null)
+            if (cancelButtonPressed != null)
             {
-                cancelButtonPresed (sender, e);
+                cancelButtonPressed (sender, e);
             }
         }
 
         private void OKButton_Click(object sender, EventArgs e)
         {
-            if (OKButtonPresed != null)
+            if (OKButtonPressed != null)
             {
-                OKButtonPresed(sender, e);
+                OKButtonPressed(sender, e);
             }
         }
 
@@ -578,11 +578,11 @@ namespace Dynacom
 
         private void DownloadButtonClick(object sender, RoutedEventArgs e)
         {
-            // Clicking Download only raises DownloadButtonPresed. The owner decides whether to
+            // Clicking Download only raises DownloadButtonPressed. The owner decides whether to
             // call doDownload.
-            if (DownloadButtonPresed != null)
+            if (DownloadButtonPressed != null)
             {
-                DownloadButtonPresed(sender, e);
+                DownloadButtonPressed(sender, e);
             }
         }
 

@@ -238,10 +238,10 @@ namespace Dynacom.BasicClasses
         internal void setForm(Grid grid, bool showUploadDownloadButtons)
         {
             setVisalStyle(grid, showUploadDownloadButtons);
-            _dialogButtons.cancelButtonPresed += new DialogButtons.DlgButtonEvent(dialogButtons_cancelButtonPresed);
-            _dialogButtons.OKButtonPresed += new DialogButtons.DlgButtonEvent(dialogButtons_OKButtonPresed);
-            _dialogButtons.UploadButtonPresed += new DialogButtons.DlgButtonEvent(dialogButtons_UploadButtonPresed);
-            _dialogButtons.DownloadButtonPresed += new DialogButtons.DlgButtonEvent(dialogButtons_DownloadButtonPresed);
+            _dialogButtons.cancelButtonPressed += new DialogButtons.DlgButtonEvent(dialogButtons_cancelButtonPressed);
+            _dialogButtons.OKButtonPressed += new DialogButtons.DlgButtonEvent(dialogButtons_OKButtonPressed);
+            _dialogButtons.UploadButtonPressed += new DialogButtons.DlgButtonEvent(dialogButtons_UploadButtonPressed);
+            _dialogButtons.DownloadButtonPressed += new DialogButtons.DlgButtonEvent(dialogButtons_DownloadButtonPressed);
             _dialogButtons.downloadCompleted += new DialogButtons.DlgButtonEvent(dialogButtons_downloadCompleted);
             _dialogButtons.helpButtonPressed += new DialogButtons.DlgButtonEvent(dialogButtons_helpButtonPressed);
 
@@ -342,7 +342,7 @@ namespace Dynacom.BasicClasses
         }
 
         #region OK / Cancel / Upload / Download Press
-        void dialogButtons_OKButtonPresed(object sender, EventArgs e)
+        void dialogButtons_OKButtonPressed(object sender, EventArgs e)
         {
             OKButtonPressed();
         }
@@ -361,7 +361,7 @@ namespace Dynacom.BasicClasses
             }
         }
 
-        void dialogButtons_UploadButtonPresed(object sender, EventArgs e)
+        void dialogButtons_UploadButtonPressed(object sender, EventArgs e)
         {
             // Upload rebuilds the form. The lists are cleared first so initializeForm(false) can
             // register the controls again without duplicates.
@@ -370,7 +370,7 @@ namespace Dynacom.BasicClasses
             initializeForm(false);
         }
 
-        void dialogButtons_DownloadButtonPresed(object sender, EventArgs e)
+        void dialogButtons_DownloadButtonPressed(object sender, EventArgs e)
         {
             // Check if the configurations UnitID are as same as the FLow Computer's UnitID
             string message = "";
@@ -434,7 +434,7 @@ namespace Dynacom.BasicClasses
             _dialogButtons.setUploadDownloadGroupsAndRegisters(_groups, _registers);
         }
 
-        void dialogButtons_cancelButtonPresed(object sender, EventArgs e)
+        void dialogButtons_cancelButtonPressed(object sender, EventArgs e)
         {
             this.OKbuttonIsPressed = false;
             Logger.Logger.Info("Cancel button pressed", this.Title);
