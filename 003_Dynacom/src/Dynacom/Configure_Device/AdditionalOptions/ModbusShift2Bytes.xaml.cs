@@ -40,9 +40,9 @@ namespace Dynacom.Configure_Device.AdditionalOptions
 			// MODBUS_SHIFT_2BYTES_1 and textBoxFC39 to MODBUS_SHIFT_2BYTES_40.
 			for (int i = 0; i < 40; i++)
 			{
-				string xtreb = "textBoxFC" + i.ToString();
+				string textBoxName = "textBoxFC" + i.ToString();
 				string lookFor = "MODBUS_SHIFT_2BYTES_" + (i + 1).ToString();
-				TextBoxFC temp = (TextBoxFC)this.FindName(xtreb);
+				TextBoxFC temp = (TextBoxFC)this.FindName(textBoxName);
 				setElement(temp, lookFor);
 			}
 		}
@@ -186,8 +186,8 @@ namespace Dynacom.Configure_Device.AdditionalOptions
 		{
 			for (int i = 0; i < 40; i++)
 			{
-				string xtreb = "myLabel" + i.ToString();
-				Label temp = (Label)this.FindName(xtreb);
+				string labelName = "myLabel" + i.ToString();
+				Label temp = (Label)this.FindName(labelName);
 				// Labels number the slots from 3082 upward: box 0 is shown as 3082 and box 39 as
 				// 3121.
 				temp.Content = (3082 + i).ToString();
