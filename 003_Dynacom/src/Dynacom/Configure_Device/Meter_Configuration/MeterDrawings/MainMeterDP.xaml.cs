@@ -226,7 +226,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration.MeterDrawings
         /// </summary>
         private void refreshAnalogValue(double value, double low, double high)
         {
-            double frag = 30;
+            double angle = 30;
             _min = low;
             _max = high;
 
@@ -234,15 +234,15 @@ namespace Dynacom.Configure_Device.Meter_Configuration.MeterDrawings
             // whatever angle it had before, not 30.
             if (high != low)
             {
-                frag = ((value - low) / (high - low)) * 300 + 30;
+                angle = ((value - low) / (high - low)) * 300 + 30;
                 // Out-of-range readings pin the pointer at the marker for the nearer end instead
                 // of wrapping round the dial.
-                if (frag < 30)
-                    frag = 30;
-                if (frag > 330)
-                    frag = 330;
+                if (angle < 30)
+                    angle = 30;
+                if (angle > 330)
+                    angle = 330;
 
-                valueAngle.Angle = frag;
+                valueAngle.Angle = angle;
             }
 
         }
