@@ -281,8 +281,8 @@ namespace Dynacom.Configure_Device.Meter_Configuration.MeterDrawings
         /// </summary>
         private void checkAlarm()
         {
-            ushort res = _appConfig.getUInt16(RegisterNamesFC.DISABLE_ALARMS);
-            if ((res != 1) && (_appConfig.live))
+            ushort disableAlarm = _appConfig.getUInt16(RegisterNamesFC.DISABLE_ALARMS);
+            if ((disableAlarm != 1) && (_appConfig.live))
             {
                 if (_isAlarmActive)
                 {

@@ -29,9 +29,9 @@ namespace Dynacom.Configure_Device.Meter_Configuration.MeterDrawings
         private void checkAlarm(AppConfig appConfig)
         {
             Alarms alarms = new Alarms(appConfig);
-            ushort DisAlSta = appConfig.getUInt16(RegisterNamesFC.DISABLE_ALARMS);
+            ushort disableAlarm = appConfig.getUInt16(RegisterNamesFC.DISABLE_ALARMS);
             this._isAlarmActive = alarms.isAlarmActive(alarmType.SOLAR_VOLTAGE);
-            if (DisAlSta != 1 && appConfig.live == true)
+            if (disableAlarm != 1 && appConfig.live == true)
             {
                 if (this._isAlarmActive)
                 {
