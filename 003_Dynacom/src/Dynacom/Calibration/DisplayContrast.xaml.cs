@@ -71,7 +71,7 @@ namespace Dynacom.Calibration
             }
         }
 
-        private void myButtonCnacel_Click(object sender, RoutedEventArgs e)
+        private void myButtonCancel_Click(object sender, RoutedEventArgs e)
         {
             Close();
         }

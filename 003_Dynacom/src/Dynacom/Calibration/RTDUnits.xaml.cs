@@ -100,7 +100,7 @@ namespace Dynacom.Calibration
             this.Close();
         }
 
-        private void myButtonCnacel_Click(object sender, RoutedEventArgs e)
+        private void myButtonCancel_Click(object sender, RoutedEventArgs e)
         {
             this._isCanceled = true;
             this.Close();
