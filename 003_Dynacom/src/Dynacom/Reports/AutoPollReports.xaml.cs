@@ -199,7 +199,7 @@ namespace Dynacom.Reports
             textBoxSeconds.IsEnabled = false;
         }
 
-        private void buttonCanacel_Click(object sender, RoutedEventArgs e)
+        private void buttonCancel_Click(object sender, RoutedEventArgs e)
         {
             Close();
         }
