@@ -210,7 +210,7 @@ namespace Dynacom.Reports
             checkBoxPDF.IsChecked = _appConfig.appParameters.historicalReports.saveAsPDF;
 
            
-            CheckBoxAoutoPoll.IsChecked = _appConfig.appParameters.historicalReports.autoPoll;
+            CheckBoxAutoPoll.IsChecked = _appConfig.appParameters.historicalReports.autoPoll;
             if (_appConfig.appParameters.historicalReports.autoPoll == true)
             {
                 myGroupBoxAutoPoll.IsEnabled = true;
@@ -604,7 +604,7 @@ namespace Dynacom.Reports
             {
                 _appConfig.appParameters.historicalReports.reportName = textBoxReportName.Text;
             }
-            _appConfig.appParameters.historicalReports.autoPoll= CheckBoxAoutoPoll.IsChecked.Value;
+            _appConfig.appParameters.historicalReports.autoPoll= CheckBoxAutoPoll.IsChecked.Value;
             _appConfig.appParameters.historicalReports.PRIRONORFormat = myCheckBoxPRIRONOR.IsChecked.Value;
             _appConfig.appParameters.historicalReports.cfxFormat = checkBoxCFX.IsChecked.Value;
             _appConfig.appParameters.historicalReports.cfxV8Format = checkBoxCFXV8.IsChecked.Value;
@@ -797,13 +797,13 @@ namespace Dynacom.Reports
         /// <summary>
         /// The flag is written to settings immediately, not only when setParameters runs.
         /// </summary>
-        private void CheckBoxAoutoPoll_Checked(object sender, RoutedEventArgs e)
+        private void CheckBoxAutoPoll_Checked(object sender, RoutedEventArgs e)
         {
             myGroupBoxAutoPoll.IsEnabled = true;
             _appConfig.appParameters.historicalReports.autoPoll = true;
         }
 
-        private void CheckBoxAoutoPoll_Unchecked(object sender, RoutedEventArgs e)
+        private void CheckBoxAutoPoll_Unchecked(object sender, RoutedEventArgs e)
         {
             myGroupBoxAutoPoll.IsEnabled = false;
             _appConfig.appParameters.historicalReports.autoPoll = false;
@@ -830,7 +830,7 @@ namespace Dynacom.Reports
             // Only Yes proceeds; No and Cancel both leave auto poll unchanged.
             if (MessageBox.Show("Auto pool will set. Do you want to continue?", "INFORMATION", MessageBoxButton.YesNoCancel, MessageBoxImage.Information) == MessageBoxResult.Yes)
             {
-                _appConfig.appParameters.historicalReports.autoPoll = CheckBoxAoutoPoll.IsChecked.Value;
+                _appConfig.appParameters.historicalReports.autoPoll = CheckBoxAutoPoll.IsChecked.Value;
                 if (autoPoll != null)
                 {
                     autoPoll(sender, e);
