@@ -753,7 +753,7 @@ namespace Dynacom
 
         public void commandCommSettingsCanExecute(object sender, CanExecuteRoutedEventArgs e)
         {
-            if (menuItemCommSetings.IsEnabled)
+            if (menuItemCommSettings.IsEnabled)
             {
                 e.CanExecute = true;
             }
