@@ -38,7 +38,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration
                         secondaryMeter1.meterType = MeterType.TEMPERATURE;
                         myLabelAssignment.Content = "Assign Temperature to";
                         textBlockTitle.Text = "Temperature GAS";
-                        myLabel1SecondaryUits.Content = "Temperature Units";
+                        myLabel1SecondaryUnits.Content = "Temperature Units";
                         stackPanelSecondary.Visibility = Visibility.Hidden;
                         myLabel1SystemUnits.Visibility = Visibility.Hidden;
                         myComboBoxSystemUnits.Visibility = Visibility.Hidden;
@@ -51,7 +51,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration
                         secondaryMeter1.meterType = MeterType.TEMPERATURE;
                         myLabelAssignment.Content = "Assign Temperature to";
                         textBlockTitle.Text = "Temperature GAS 2";
-                        myLabel1SecondaryUits.Content = "Temperature Units";
+                        myLabel1SecondaryUnits.Content = "Temperature Units";
                         stackPanelSecondary.Visibility = Visibility.Hidden;
                         myLabel1SystemUnits.Visibility = Visibility.Hidden;
                         myComboBoxSystemUnits.Visibility = Visibility.Hidden;
@@ -64,7 +64,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration
                         secondaryMeter1.meterType = MeterType.TEMPERATURE;
                         myLabelAssignment.Content = "Assign Temperature to";
                         textBlockTitle.Text = "Temperature Oil";
-                        myLabel1SecondaryUits.Content = "Temperature Units";
+                        myLabel1SecondaryUnits.Content = "Temperature Units";
                         stackPanelSecondary.Visibility = Visibility.Hidden;
                         myLabel1SystemUnits.Visibility = Visibility.Hidden;
                         myComboBoxSystemUnits.Visibility = Visibility.Hidden;
@@ -77,7 +77,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration
                         secondaryMeter1.meterType = MeterType.TEMPERATURE;
                         myLabelAssignment.Content = "Assign Temperature to";
                         textBlockTitle.Text = "Temperature Water";
-                        myLabel1SecondaryUits.Content = "Temperature Units";
+                        myLabel1SecondaryUnits.Content = "Temperature Units";
                         stackPanelSecondary.Visibility = Visibility.Hidden;
                         myLabel1SystemUnits.Visibility = Visibility.Hidden;
                         myComboBoxSystemUnits.Visibility = Visibility.Hidden;
@@ -87,7 +87,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration
 
                 case MeterTypeForAssignment.TEMPERATURE:
                     {
-                        // The plain TEMPERATURE case does not set myLabel1SecondaryUits, so that
+                        // The plain TEMPERATURE case does not set myLabel1SecondaryUnits, so that
                         // label keeps whatever it held before. The secondary panel is hidden
                         // anyway, so the text is not seen.
                         secondaryMeter1.meterType = MeterType.TEMPERATURE;
@@ -103,7 +103,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration
                         secondaryMeter1.meterType = MeterType.PRESSURE;
                         myLabelAssignment.Content = "Assign Pressure to";
                         textBlockTitle.Text = "Pressure GAS";
-                        myLabel1SecondaryUits.Content = "Pressure Units";
+                        myLabel1SecondaryUnits.Content = "Pressure Units";
                         stackPanelSecondary.Visibility = Visibility.Hidden;
                         myLabel1SystemUnits.Visibility = Visibility.Hidden;
                         myComboBoxSystemUnits.Visibility = Visibility.Hidden;
@@ -116,7 +116,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration
                         secondaryMeter1.meterType = MeterType.PRESSURE;
                         myLabelAssignment.Content = "Assign Pressure to";
                         textBlockTitle.Text = "Pressure GAS 2";
-                        myLabel1SecondaryUits.Content = "Pressure Units";
+                        myLabel1SecondaryUnits.Content = "Pressure Units";
                         stackPanelSecondary.Visibility = Visibility.Hidden;
                         myLabel1SystemUnits.Visibility = Visibility.Hidden;
                         myComboBoxSystemUnits.Visibility = Visibility.Hidden;
@@ -129,7 +129,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration
                         secondaryMeter1.meterType = MeterType.PRESSURE;
                         myLabelAssignment.Content = "Assign Pressure to";
                         textBlockTitle.Text = "Pressure Oil";
-                        myLabel1SecondaryUits.Content = "Pressure Units";
+                        myLabel1SecondaryUnits.Content = "Pressure Units";
                         stackPanelSecondary.Visibility = Visibility.Hidden;
                         myLabel1SystemUnits.Visibility = Visibility.Hidden;
                         myComboBoxSystemUnits.Visibility = Visibility.Hidden;
@@ -142,7 +142,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration
                         secondaryMeter1.meterType = MeterType.PRESSURE;
                         myLabelAssignment.Content = "Assign Pressure to";
                         textBlockTitle.Text = "Pressure Water";
-                        myLabel1SecondaryUits.Content = "Pressure Units";
+                        myLabel1SecondaryUnits.Content = "Pressure Units";
                         stackPanelSecondary.Visibility = Visibility.Hidden;
                         myLabel1SystemUnits.Visibility = Visibility.Hidden;
                         myComboBoxSystemUnits.Visibility = Visibility.Hidden;
@@ -157,7 +157,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration
                         secondaryMeter1.meterType = MeterType.PRESSURE;
                         myLabelAssignment.Content = "Assign Pressure to";
                         textBlockTitle.Text = "Pressure";
-                        myLabel1SecondaryUits.Content = "Pressure Units";
+                        myLabel1SecondaryUnits.Content = "Pressure Units";
                         myLabelPSIA.Content = "[ PSIG ]";
                         _helpID = "Pressure Settings.htm";
                         break;
@@ -193,10 +193,10 @@ namespace Dynacom.Configure_Device.Meter_Configuration
                         // keeps its previous type. It keeps the secondary panel visible and sets
                         // the label explicitly to Visible, together with an InH20 hint.
                         myLabelAssignment.Content = "Assign DP to";
-                        myLabel1SecondaryUits.Content = "DP Units";
+                        myLabel1SecondaryUnits.Content = "DP Units";
                         textBlockTitle.Text = "Differential Pressure";
                         myLabelPSIA.Content = "[ InH20 ]";
-                        myLabel1SecondaryUits.Visibility = Visibility.Visible; 
+                        myLabel1SecondaryUnits.Visibility = Visibility.Visible; 
                         _helpID = "Differential Pressure Settings.htm";
                         break;
                     }
@@ -234,7 +234,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration
                         // shown.
                         myLabelAssignment.Content = "Frequency IO Position";
                         textBlockTitle.Text = "Frequency";
-                        myLabel1SecondaryUits.Visibility = Visibility.Hidden;
+                        myLabel1SecondaryUnits.Visibility = Visibility.Hidden;
                         myComboBoxSecondaryUnits.Visibility = Visibility.Hidden;
                         _helpID = "Frequency Meter Settings.htm";
                         break;
