@@ -46,7 +46,7 @@ namespace Dynacom.Calibration
             _calibrationType = calibrationType;
             _rtdUnits = rtdUnits;
             init();
-            initBackgrounWorker();
+            initBackgroundWorker();
             addHelp();
             this.KeyDown += new KeyEventHandler(Esc_KeyDown);
         }
@@ -139,7 +139,7 @@ namespace Dynacom.Calibration
             }
         }
 
-        private void initBackgrounWorker()
+        private void initBackgroundWorker()
         {
             _liveReadingBW.WorkerReportsProgress = true;
             _liveReadingBW.WorkerSupportsCancellation = true;
