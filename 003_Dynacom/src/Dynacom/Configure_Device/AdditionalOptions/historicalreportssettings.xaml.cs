@@ -17,7 +17,7 @@ namespace Dynacom.Configure_Device.AdditionalOptions
             this.Owner = owner;
             // Escape closes this window without opening anything.
             KeyDown += Esc_KeyDown;
-            selectAvalibleOptions();
+            selectAvailableOptions();
         }
 
         void Esc_KeyDown(object sender, System.Windows.Input.KeyEventArgs e)
@@ -88,7 +88,7 @@ namespace Dynacom.Configure_Device.AdditionalOptions
         /// Sets the caption to match the dialog the click opens. Unlisted flow computers keep the
         /// caption from the XAML.
         /// </summary>
-        private void selectAvalibleOptions()
+        private void selectAvailableOptions()
         {
             switch (this._appConfig.flowComputerID)
             {
