@@ -116,7 +116,7 @@ namespace Dynacom.Reports
 
                     // Records from another month or year are skipped entirely. They produce no
                     // row, add nothing to the totals and report no progress.
-                    if (checkIsValidMonthCurrenthMonth())
+                    if (checkIsValidMonthCurrentMonth())
                     {
                         returnString += "<tr>\n";
                         returnString += "<td width=\"66\"><div align=\"right\">" + date + "</div></td>\n";
@@ -262,7 +262,7 @@ namespace Dynacom.Reports
         /// and its 20YY year against SYSTEM_DATE. SYSTEM_DATE is expected to hold the matching two
         /// digits first and a four-digit year at offset 6. The record's day is not compared.
         /// </summary>
-        private bool checkIsValidMonthCurrenthMonth()
+        private bool checkIsValidMonthCurrentMonth()
         {            
             string readedMonth = _appConfig.modbusTableFunctions.getElement(RegisterNamesFC.CURR_MONTH_DATE.ToString()).valueStringLive;
             string systemDate = _appConfig.modbusTableFunctions.getElement(RegisterNamesFC.SYSTEM_DATE.ToString()).valueStringLive;
