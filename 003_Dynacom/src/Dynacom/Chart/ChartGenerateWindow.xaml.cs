@@ -731,7 +731,7 @@ namespace Dynacom.Chart
             _chartCenterViewModel.Line_04 = "                 " + Convert.ToDateTime(startDate, System.Globalization.CultureInfo.GetCultureInfo("en-US")).DayOfWeek.ToString();
             SetChartCenterValues();
             
-            chartValuesList = ReadDaylyChartDataRegisters(name, startDate);
+            chartValuesList = ReadDailyChartDataRegisters(name, startDate);
             DumpDayChartData(chartValuesList, name.ToString());
             Delay();
 
@@ -1249,7 +1249,7 @@ namespace Dynacom.Chart
         /// <param name="name">Name of the chart</param>
         /// <param name="startDate">First display date</param>
         /// <returns></returns>
-        private List<KeyValuePair<DateTime, Double>> ReadDaylyChartDataRegisters(ChartName name, DateTime startDate)
+        private List<KeyValuePair<DateTime, Double>> ReadDailyChartDataRegisters(ChartName name, DateTime startDate)
         {
             List<KeyValuePair<DateTime, Double>> chartValuesList = new List<KeyValuePair<DateTime, Double>>();
             Logger.Logger.Info("Adding " + name.ToString() + " chart values to list...", this.ToString());
