@@ -449,7 +449,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration
 
             // The drawings and the tab depend on the final _meterValue, so both are set only after
             // every fallback above has run.
-            selectMeterDrowing();
+            selectMeterDrawing();
             setMeterTab();
         }
         //Set tab related with meter
@@ -535,7 +535,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration
             this.myTextBlockMainTitle.Text = text + " Settings";
         }
         //Select Meter Drawing 
-        void selectMeterDrowing()
+        void selectMeterDrawing()
         {
             switch (_meterValue)
             {
