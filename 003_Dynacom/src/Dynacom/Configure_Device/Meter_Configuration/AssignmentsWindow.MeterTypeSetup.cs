@@ -18,7 +18,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration
         /// so a case that hides nothing keeps that baseline. A _meterType with no case gets just
         /// the baseline: no title, no assignment label and no help page.
         /// </summary>
-        private void setEnviromentForMeter()
+        private void setEnvironmentForMeter()
         {
             myLabel1SystemUnits.Visibility = Visibility.Visible; 
             myComboBoxSystemUnits.Visibility = Visibility.Visible;

@@ -34,7 +34,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration
         public AssignmentsWindow(ref AppConfig appConfig, MeterTypeForAssignment meterType, Window owner)
             : base(ref appConfig, owner)
         {
-            // Stored before setEnviromentForMeter runs, so the window can adapt its layout to this
+            // Stored before setEnvironmentForMeter runs, so the window can adapt its layout to this
             // meter type.
             _meterType = meterType;
             // InitializeComponent must run first, because windowGrid and the other XAML-named
@@ -42,7 +42,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration
             InitializeComponent();
 
             setForm(windowGrid);
-            setEnviromentForMeter();
+            setEnvironmentForMeter();
         }
     }
 }
