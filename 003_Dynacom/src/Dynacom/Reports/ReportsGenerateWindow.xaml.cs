@@ -112,7 +112,7 @@ namespace Dynacom.Reports
 
         #region Properties 
         public string reportsHTML { get { return _reportsHtml; } }
-        public bool isErorr { get { return _error; } }
+        public bool isError { get { return _error; } }
         #endregion
 
         #region Events
