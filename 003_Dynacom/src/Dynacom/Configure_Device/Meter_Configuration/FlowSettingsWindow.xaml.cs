@@ -56,7 +56,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration
             setElement(myCheckBoxDisableAlarms, RegisterNamesFC.DISABLE_ALARMS);
             // Runs after setElement so the forced liquid unit overrides the loaded FLOW_UNITS
             // value. Only then are the labels built.
-            checkLiquedOrGas();
+            checkLiquidOrGas();
 
             // Builds the labels from register values, because the combo boxes may not have a
             // selection yet.
@@ -196,7 +196,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration
         {
             if (comboBoxFlowUnit.SelectedIndex > -1)
             {
-                // For liquids the labels come from the registers, which checkLiquedOrGas has
+                // For liquids the labels come from the registers, which checkLiquidOrGas has
                 // already set. Gas reads both combo boxes directly.
                 if (_appConfig.getInt16(RegisterNamesFC.GAS_OR_LIQUID) == 1)
                 {
@@ -246,11 +246,11 @@ namespace Dynacom.Configure_Device.Meter_Configuration
             // force a unit then.
             if (myComboBoxSystemUnits.SelectedValue != null)
             {
-                checkLiquedOrGas();
+                checkLiquidOrGas();
             }
         }
 
-        private void checkLiquedOrGas()
+        private void checkLiquidOrGas()
         {
             if (_appConfig.getInt16(RegisterNamesFC.GAS_OR_LIQUID) == 1)
             {
