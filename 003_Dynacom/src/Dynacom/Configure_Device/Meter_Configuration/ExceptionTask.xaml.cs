@@ -90,7 +90,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration {
             // Repeated on save because setMaskToCheckBoxes copies the device mask without limiting
             // it. A register read with more than 7 bits set shows all of them ticked, and no click
             // has checked them.
-            if (checkNumerOfExceptions() > 7) {
+            if (checkNumberOfExceptions() > 7) {
                 MessageBox.Show("Maximum number of enabled exceptions is 7!", "ERROR", MessageBoxButton.OK, MessageBoxImage.Error);
                 return false;
             }
@@ -101,7 +101,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration {
 
         private void setMaskToCheckBoxes() {
             // Bit n of the mask belongs to the nth checkbox, 0x0001 through 0x2000. This order
-            // must match getMaskFromCheckBoxes and checkNumerOfExceptions, or a round trip moves
+            // must match getMaskFromCheckBoxes and checkNumberOfExceptions, or a round trip moves
             // alarms onto other inputs.
             _exceptionMask = _appConfig.getUInt16(RegisterNamesFC.EXCEPTION_BIT_MASK);
 
@@ -136,7 +136,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration {
             // written back cleared. For example, Digital Input ON plus Meter Down gives 0x2001.
             UInt16 mask=0x0000;
             // "== true" treats a null (indeterminate) IsChecked as unchecked. The same rule holds
-            // in checkNumerOfExceptions, so the count and the mask always agree.
+            // in checkNumberOfExceptions, so the count and the mask always agree.
             if (this.myCheckBoxDigitalInputON.IsChecked == true) mask |= 0x0001;
             if (this.myCheckBoxDigitalInputOFF.IsChecked== true) mask |= 0x0002;
             if (this.myCheckBoxMeterDPLow.IsChecked== true) mask |= 0x0004;
@@ -170,7 +170,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration {
         /// Counts the same 14 boxes that build the mask. A box added to one list and not the other
         /// lets the limit and the written mask disagree.
         /// </summary>
-        private UInt16 checkNumerOfExceptions() {
+        private UInt16 checkNumberOfExceptions() {
             UInt16 number = 0;
             if (this.myCheckBoxDigitalInputON.IsChecked==true)  {number++;}
             if (this.myCheckBoxDigitalInputOFF.IsChecked==true){number++;}
@@ -197,7 +197,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration {
             // The click fires after the box has toggled, so the count already includes the box
             // just ticked. Unchecking the sender brings the total back to 7. Unticking a box can
             // never push the count over the limit.
-            if (checkNumerOfExceptions() > 7) {
+            if (checkNumberOfExceptions() > 7) {
                 MessageBox.Show("Maximum number of enabled exceptions is 7!", "ERROR", MessageBoxButton.OK, MessageBoxImage.Error);
                 (sender as CheckBox).IsChecked = false;
                 (sender as CheckBox).Focus();
