@@ -377,13 +377,13 @@ namespace Dynacom.Reports
 
             if (_canceled) return null;
             int tabelWidth = 600;
-            int nuberOfVariables = Convert.ToInt32(_appConfig.modbusTableFunctions.getElement(RegisterNamesFC.CUSTOM_NUMBER_OF_VARIABLES.ToString()).valueStringLive);
+            int numberOfVariables = Convert.ToInt32(_appConfig.modbusTableFunctions.getElement(RegisterNamesFC.CUSTOM_NUMBER_OF_VARIABLES.ToString()).valueStringLive);
             int var1 = Convert.ToInt32(_appConfig.modbusTableFunctions.getElement(RegisterNamesFC.CUSTOM_VARIABLE_1.ToString()).valueStringLive);
             int var2 = Convert.ToInt32(_appConfig.modbusTableFunctions.getElement(RegisterNamesFC.CUSTOM_VARIABLE_2.ToString()).valueStringLive);
             int var3 = Convert.ToInt32(_appConfig.modbusTableFunctions.getElement(RegisterNamesFC.CUSTOM_VARIABLE_3.ToString()).valueStringLive);
             int var4 = Convert.ToInt32(_appConfig.modbusTableFunctions.getElement(RegisterNamesFC.CUSTOM_VARIABLE_4.ToString()).valueStringLive);
 
-            setTableHeaderCustom(ref constructString,tabelWidth, nuberOfVariables, var1, var2, var3, var4);
+            setTableHeaderCustom(ref constructString,tabelWidth, numberOfVariables, var1, var2, var3, var4);
 
             for (int i = 0; i < numberOfReports; i++)
             {
@@ -392,7 +392,7 @@ namespace Dynacom.Reports
 
                 if (_canceled) return null;
                 
-                addCustomToHTML(ref constructString,numberOfReports, tabelWidth, nuberOfVariables, var1, var2, var3, var4);
+                addCustomToHTML(ref constructString,numberOfReports, tabelWidth, numberOfVariables, var1, var2, var3, var4);
 
                 _backgroundWorker.ReportProgress(Convert.ToInt32(10), bwReportMessages.INCREASE);
             }
