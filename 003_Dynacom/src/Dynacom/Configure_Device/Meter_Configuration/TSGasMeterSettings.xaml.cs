@@ -364,21 +364,21 @@ namespace Dynacom.Configure_Device.Meter_Configuration
         //-------------------------------------------------------------------------
         public List<ComboboxObject> ComboboxDensityCalcType()
         {
-            List<ComboboxObject> comboboxObjecList = new List<ComboboxObject>();
-            comboboxObjecList.Clear();
-            comboboxObjecList.Add(new ComboboxObject() { MyText = "0 - AGA8 Gross 1", MyKey = 0 });
-            comboboxObjecList.Add(new ComboboxObject() { MyText = "1 - AGA8 Gross 2", MyKey = 1 });
-            comboboxObjecList.Add(new ComboboxObject() { MyText = "2 - AGA8 Detail", MyKey = 2 });
-            return comboboxObjecList;
+            List<ComboboxObject> comboboxObjectList = new List<ComboboxObject>();
+            comboboxObjectList.Clear();
+            comboboxObjectList.Add(new ComboboxObject() { MyText = "0 - AGA8 Gross 1", MyKey = 0 });
+            comboboxObjectList.Add(new ComboboxObject() { MyText = "1 - AGA8 Gross 2", MyKey = 1 });
+            comboboxObjectList.Add(new ComboboxObject() { MyText = "2 - AGA8 Detail", MyKey = 2 });
+            return comboboxObjectList;
         }
         public List<ComboboxObject> ComboboxMeterType()
         {
-            List<ComboboxObject> comboboxObjecList = new List<ComboboxObject>();
-            comboboxObjecList.Clear();
-            comboboxObjecList.Add(new ComboboxObject() { MyText = "0 - Orifice", MyKey = 0 });
-            comboboxObjecList.Add(new ComboboxObject() { MyText = "1 - Wedge", MyKey = 1 });
-            comboboxObjecList.Add(new ComboboxObject() { MyText = "2 - Smart Cone", MyKey = 2 });
-            return comboboxObjecList;
+            List<ComboboxObject> comboboxObjectList = new List<ComboboxObject>();
+            comboboxObjectList.Clear();
+            comboboxObjectList.Add(new ComboboxObject() { MyText = "0 - Orifice", MyKey = 0 });
+            comboboxObjectList.Add(new ComboboxObject() { MyText = "1 - Wedge", MyKey = 1 });
+            comboboxObjectList.Add(new ComboboxObject() { MyText = "2 - Smart Cone", MyKey = 2 });
+            return comboboxObjectList;
         }
         //-------------------------------------------------------------------------
     }
