@@ -28,7 +28,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration.DensityCalculationTypes
             // The total is computed right after setForm so the label reflects the values the form
             // starts with. This relies on setForm having filled the text boxes, and on every
             // non-empty box holding numeric text.
-            setTotalPercantage();
+            setTotalPercentage();
             _helpID = "Density Equations";
         }
 
@@ -39,7 +39,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration.DensityCalculationTypes
             //set Well Number
             _wellNumber = wellNumber;
             setForm(windowGrid);
-            setTotalPercantage();
+            setTotalPercentage();
             _helpID = "Density Equations";
         }
 
@@ -442,7 +442,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration.DensityCalculationTypes
 
         //Sets the total percentage of the Elements
         //calculating the sum of the percentages of each
-        private void setTotalPercantage()
+        private void setTotalPercentage()
         {
             double percentage = 0;
             foreach (Dynacom.BasicComponents.TextBoxFC loopTextbox in new System.Collections.ArrayList()
@@ -515,14 +515,14 @@ namespace Dynacom.Configure_Device.Meter_Configuration.DensityCalculationTypes
                         // The total is only recomputed for accepted input, and the accepted text
                         // becomes the new restore point. A later bad edit in the same box then
                         // rolls back to the last good value, not to the value it had on focus.
-                        setTotalPercantage();
+                        setTotalPercentage();
                         _textBoxBackupedText = (sender as TextBox).Text;
                     }
                 }
             }
             else
             {
-                setTotalPercantage();
+                setTotalPercentage();
                 (sender as TextBox).Text = "0";
                 _textBoxBackupedText = "0";
             }
