@@ -72,7 +72,7 @@ namespace Dynacom.TestTools
             element.registerAddress = Convert.ToInt32(elementOldsw[1].Trim());
             element.numberOfBytes = Convert.ToInt32(elementOldsw[2].Trim());
             element.valueType = elementOldsw[3].Trim();
-            element.premission = elementOldsw[4].Trim();
+            element.permission = elementOldsw[4].Trim();
             element.group = elementOldsw[5].Trim();
             // Inner tabs and spaces are removed from the variable, so "m_a [ 0 ]" becomes
             // "m_a[0]". This lets it match the names built as name + "[" + i + "]".
@@ -89,7 +89,7 @@ namespace Dynacom.TestTools
         public int registerAddress;
         public int numberOfBytes;
         public string valueType;
-        public string premission;
+        public string permission;
         public string group;
         public string variableName;
 
@@ -102,7 +102,7 @@ namespace Dynacom.TestTools
             registerAddress = regAddress;
             numberOfBytes = numOfBytes;
             valueType = type;
-            premission = readWrite;
+            permission = readWrite;
             group = regGroup;
             variableName=varName;
             isCFG = cfg;
