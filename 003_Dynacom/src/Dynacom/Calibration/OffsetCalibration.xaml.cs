@@ -445,7 +445,7 @@ namespace Dynacom.Calibration
         /// </summary>
         private String readFromRegister(RegisterNamesFC registerName)
         {
-            String LiveVaule = "0.0";
+            String LiveValue = "0.0";
             // The liveReading flag is set only for the duration of this read and is cleared again
             // on both the success and failure paths.
             _appConfig.modbusTableFunctions.liveReading = true;
@@ -461,11 +461,11 @@ namespace Dynacom.Calibration
             }
             else
             {
-                LiveVaule = _appConfig.modbusTableFunctions.getElement(registerName.ToString()).valueStringLive;
+                LiveValue = _appConfig.modbusTableFunctions.getElement(registerName.ToString()).valueStringLive;
                 _noReading = false;
             }
             _appConfig.modbusTableFunctions.liveReading = false;
-            return LiveVaule;
+            return LiveValue;
         }
 
         /// <summary>
