@@ -347,8 +347,8 @@ namespace Dynacom.Chart
                 Canvas.SetLeft(label, _canvasWidth / 2 + _canvasWidth * 0.99 / 2 * Math.Cos(ConvertToRad(i * 360 / segments - 98)));
                 Canvas.SetTop(label, _canvasHeight / 2 + _canvasWidth * 0.99 / 2 * Math.Sin(ConvertToRad(i * 360 / segments - 98)));
 
-                RotateTransform hourRotaion = new RotateTransform((i * 360 / segments - 7));
-                label.RenderTransform = hourRotaion;
+                RotateTransform hourRotation = new RotateTransform((i * 360 / segments - 7));
+                label.RenderTransform = hourRotation;
 
                 canvas.Children.Add(label);
             }
@@ -397,8 +397,8 @@ namespace Dynacom.Chart
                 Canvas.SetLeft(label, _canvasWidth / 2 + _canvasWidth / 2 * Math.Cos(ConvertToRad(i * 360 / segments - angleToRotateDownTime)));
                 Canvas.SetTop(label, _canvasHeight / 2 + _canvasHeight / 2 * Math.Sin(ConvertToRad(i * 360 / segments - angleToRotateDownTime)));
 
-                RotateTransform hourRotaion = new RotateTransform((i * 360 / segments + 9));
-                label.RenderTransform = hourRotaion;
+                RotateTransform hourRotation = new RotateTransform((i * 360 / segments + 9));
+                label.RenderTransform = hourRotation;
 
                 canvas.Children.Add(label);
             }
@@ -445,8 +445,8 @@ namespace Dynacom.Chart
                 Canvas.SetLeft(label, _canvasWidth / 2 + _canvasWidth * 0.99 / 2 * Math.Cos(ConvertToRad(i * 360 / segments - angleToRotate)));
                 Canvas.SetTop(label, _canvasHeight / 2 + _canvasWidth * 0.99 / 2 * Math.Sin(ConvertToRad(i * 360 / segments - angleToRotate)));
 
-                RotateTransform dayRotaion = new RotateTransform((i * 360 / segments - 7));
-                label.RenderTransform = dayRotaion;
+                RotateTransform dayRotation = new RotateTransform((i * 360 / segments - 7));
+                label.RenderTransform = dayRotation;
 
                 canvas.Children.Add(label);
             }
@@ -493,8 +493,8 @@ namespace Dynacom.Chart
 
                     double setLabel_value = _value_min + j * (_value_max - _value_min) / 10;
 
-                    RotateTransform labelRotaion = new RotateTransform(8);
-                    label.RenderTransform = labelRotaion;
+                    RotateTransform labelRotation = new RotateTransform(8);
+                    label.RenderTransform = labelRotation;
 
                     label.Text = (setLabel_value).ToString("0");
 
@@ -511,8 +511,8 @@ namespace Dynacom.Chart
                 Canvas.SetTop(canvasVerticallabel, _canvasHeight / 2);
 
 
-                RotateTransform labelsRotaion = new RotateTransform(angle + initialRotationAngle);
-                canvasVerticallabel.RenderTransform = labelsRotaion;
+                RotateTransform labelsRotation = new RotateTransform(angle + initialRotationAngle);
+                canvasVerticallabel.RenderTransform = labelsRotation;
 
                 canvas.Children.Add(canvasVerticallabel);
             }
@@ -551,8 +551,8 @@ namespace Dynacom.Chart
 
                     double setLabel_value = _value_min + j * (_value_max - _value_min) / 10;
 
-                    RotateTransform labelRotaion = new RotateTransform(8);
-                    label.RenderTransform = labelRotaion;
+                    RotateTransform labelRotation = new RotateTransform(8);
+                    label.RenderTransform = labelRotation;
 
                     label.Text = (setLabel_value).ToString("0");
 
@@ -566,8 +566,8 @@ namespace Dynacom.Chart
                 Canvas.SetTop(canvasVerticallabel, _canvasHeight / 2);
 
 
-                RotateTransform labelsRotaion = new RotateTransform(angle + initialRotationAngle);
-                canvasVerticallabel.RenderTransform = labelsRotaion;
+                RotateTransform labelsRotation = new RotateTransform(angle + initialRotationAngle);
+                canvasVerticallabel.RenderTransform = labelsRotation;
 
                 canvas.Children.Add(canvasVerticallabel);
             }
@@ -610,8 +610,8 @@ namespace Dynacom.Chart
 
                     double setLabel_value = _value_min + j * (_value_max - _value_min) / 10;
 
-                    RotateTransform labelRotaion = new RotateTransform(8);
-                    label.RenderTransform = labelRotaion;
+                    RotateTransform labelRotation = new RotateTransform(8);
+                    label.RenderTransform = labelRotation;
 
                     label.Text = (setLabel_value).ToString("0");
 
@@ -625,8 +625,8 @@ namespace Dynacom.Chart
                 Canvas.SetTop(canvasVerticallabel, _canvasHeight / 2);
 
 
-                RotateTransform labelsRotaion = new RotateTransform(angle + initialRotationAngle);
-                canvasVerticallabel.RenderTransform = labelsRotaion;
+                RotateTransform labelsRotation = new RotateTransform(angle + initialRotationAngle);
+                canvasVerticallabel.RenderTransform = labelsRotation;
 
                 canvas.Children.Add(canvasVerticallabel);
             }
