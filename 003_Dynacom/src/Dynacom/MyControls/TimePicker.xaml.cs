@@ -519,7 +519,7 @@ namespace Dynacom.MyControls
             }
         }
 
-        void checkTexBoxContent(TextBox textbox, int maxvalue)
+        void checkTextBoxContent(TextBox textbox, int maxvalue)
         {
             ushort value = 0;
 
@@ -578,15 +578,15 @@ namespace Dynacom.MyControls
         {
             if (_focusedField == 0)
             {
-                checkTexBoxContent(textBoxHoures, 23);
+                checkTextBoxContent(textBoxHoures, 23);
             }
             else if (_focusedField == 1)
             {
-                checkTexBoxContent(textBoxMinutes, 59);
+                checkTextBoxContent(textBoxMinutes, 59);
             }
             else if (_focusedField == 2)
             {
-                checkTexBoxContent(textBoxSeconds, 59);
+                checkTextBoxContent(textBoxSeconds, 59);
             }
         }
 

@@ -141,7 +141,7 @@ namespace Dynacom.Configure_Device.AdditionalOptions
 				_textBoxBackupedText = "";
 		}
 
-		private void checkTexBoxFCContent(object sender, RoutedEventArgs e)
+		private void checkTextBoxFCContent(object sender, RoutedEventArgs e)
 		{
 			if(e != null)
 			{	
@@ -170,7 +170,7 @@ namespace Dynacom.Configure_Device.AdditionalOptions
 
 		private void Grid_TextChanged(object sender, RoutedEventArgs e)
 		{
-			checkTexBoxFCContent(sender, e);
+			checkTextBoxFCContent(sender, e);
 		}
 
 		private void Grid_GotFocus(object sender, RoutedEventArgs e)

@@ -81,7 +81,7 @@ namespace Dynacom.Configure_Device.AdditionalOptions
                 if (tb.myText != string.Empty)
                 {
                     Boolean odd = false;
-                    // Throws on text that is not a UInt16, so this relies on checkTexBoxFCContent
+                    // Throws on text that is not a UInt16, so this relies on checkTextBoxFCContent
                     // having already restored the last valid text on every edit.
                     UInt16 value = Convert.ToUInt16(tb.myText);
 
@@ -153,7 +153,7 @@ namespace Dynacom.Configure_Device.AdditionalOptions
             }
         }
 
-        private void checkTexBoxFCContent(object sender, RoutedEventArgs e)
+        private void checkTextBoxFCContent(object sender, RoutedEventArgs e)
         {
             if (e != null)
             {
@@ -184,7 +184,7 @@ namespace Dynacom.Configure_Device.AdditionalOptions
 
         private void Grid_TextChanged(object sender, RoutedEventArgs e)
         {
-            checkTexBoxFCContent(sender, e);
+            checkTextBoxFCContent(sender, e);
         }
 
         private void Grid_GotFocus(object sender, RoutedEventArgs e)

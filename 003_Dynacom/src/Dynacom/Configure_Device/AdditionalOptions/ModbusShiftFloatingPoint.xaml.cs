@@ -135,7 +135,7 @@ namespace Dynacom.Configure_Device.AdditionalOptions
             }
             else { _textBoxBackupedText = ""; }
         }
-        private void checkTexBoxFCContent(object sender, RoutedEventArgs e)
+        private void checkTextBoxFCContent(object sender, RoutedEventArgs e)
         {
             if (e != null)
             {
@@ -154,7 +154,7 @@ namespace Dynacom.Configure_Device.AdditionalOptions
         }
         private void Grid_TextChanged(object sender, RoutedEventArgs e)
         {
-            checkTexBoxFCContent(sender, e);
+            checkTextBoxFCContent(sender, e);
         }
         private void Grid_GotFocus(object sender, RoutedEventArgs e)
         {
