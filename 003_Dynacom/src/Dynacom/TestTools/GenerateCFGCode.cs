@@ -89,7 +89,7 @@ namespace Dynacom.TestTools
 
 
        //dodat flag koji odredjuje koje modbus table redosled da se koristi 
-        public void generateCFGMethod(ArrayList modbusTablePair, ArrayList CFGFileElemets,string[] CFGSequence, FlowComputer flowComputerID)
+        public void generateCFGMethod(ArrayList modbusTablePair, ArrayList CFGFileElements,string[] CFGSequence, FlowComputer flowComputerID)
         {
             // _port starts at -1 so that the first FC_PORTS_VARS sequence raises it to 0.
             _port = -1;
@@ -107,7 +107,7 @@ namespace Dynacom.TestTools
                     // Elements are written in the order given by CFGSequence, then in file order
                     // within each macro. The generated reads depend on this order matching the
                     // binary layout.
-                    foreach (CFGFileParser.CfgElement cfgElement in CFGFileElemets)
+                    foreach (CFGFileParser.CfgElement cfgElement in CFGFileElements)
                     {
                         if (sequenceName != null && (cfgElement.macroName == sequenceName))
                         {
