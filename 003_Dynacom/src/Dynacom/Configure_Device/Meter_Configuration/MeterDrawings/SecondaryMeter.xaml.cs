@@ -319,7 +319,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration.MeterDrawings
                     textBlockMeterAssign.Text = "Analog 1";
                     textBlockMeterTag.Text = _appConfig.getString(RegisterNamesFC.ANALOG_IN1_TAG);
                     // Always mA on this model; the analog input mode register is not read.
-                    setUnitAnloagIN(1);
+                    setUnitAnalogIn(1);
                     triangleLive.ToolTip = "Live: " + _appConfig.getString(RegisterNamesFC.ANALOG_IN1_LIVE);
                     TextBlockValue4_20.Text = _appConfig.getString(RegisterNamesFC.ANALOG_IN1_MA);
                     refreshAnalogValue(_appConfig.getFloat(RegisterNamesFC.ANALOG_IN1_LIVE),
@@ -330,7 +330,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration.MeterDrawings
                 case 2:
                     textBlockMeterAssign.Text = "Analog 2";
                     textBlockMeterTag.Text = _appConfig.getString(RegisterNamesFC.ANALOG_IN2_TAG);
-                    setUnitAnloagIN(1);
+                    setUnitAnalogIn(1);
                     triangleLive.ToolTip = "Live: " + _appConfig.getString(RegisterNamesFC.ANALOG_IN2_LIVE);
                     TextBlockValue4_20.Text = _appConfig.getString(RegisterNamesFC.ANALOG_IN2_MA);
                     refreshAnalogValue(_appConfig.getFloat(RegisterNamesFC.ANALOG_IN2_LIVE),
@@ -341,7 +341,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration.MeterDrawings
                 case 3:
                     textBlockMeterAssign.Text = "Analog 3";
                     textBlockMeterTag.Text = _appConfig.getString(RegisterNamesFC.ANALOG_IN3_TAG);
-                    setUnitAnloagIN(1);
+                    setUnitAnalogIn(1);
                     triangleLive.ToolTip = "Live: " + _appConfig.getString(RegisterNamesFC.ANALOG_IN3_LIVE);
                     TextBlockValue4_20.Text = _appConfig.getString(RegisterNamesFC.ANALOG_IN3_MA);
                     refreshAnalogValue(_appConfig.getFloat(RegisterNamesFC.ANALOG_IN3_LIVE),
@@ -451,11 +451,11 @@ namespace Dynacom.Configure_Device.Meter_Configuration.MeterDrawings
                     // register chooses between V (0) and mA.
                     if (_appConfig.flowComputerID == FlowComputer.ELITE_EXP)
                     {
-                        setUnitAnloagIN(1);
+                        setUnitAnalogIn(1);
                     }
                     else
                     {
-                        setUnitAnloagIN(_appConfig.getUInt16(RegisterNamesFC.ANALOG_IN1_MODE));
+                        setUnitAnalogIn(_appConfig.getUInt16(RegisterNamesFC.ANALOG_IN1_MODE));
                     }
                     triangleLive.ToolTip = "Live: " + _appConfig.getString(RegisterNamesFC.ANALOG_IN1_LIVE);
                     TextBlockValue4_20.Text = _appConfig.getString(RegisterNamesFC.ANALOG_IN1_MA);
@@ -474,11 +474,11 @@ namespace Dynacom.Configure_Device.Meter_Configuration.MeterDrawings
                     textBlockMeterTag.Text = _appConfig.getString(RegisterNamesFC.ANALOG_IN2_TAG);
                     if (_appConfig.flowComputerID == FlowComputer.ELITE_EXP)
                     {
-                        setUnitAnloagIN(1);
+                        setUnitAnalogIn(1);
                     }
                     else
                     {
-                        setUnitAnloagIN(_appConfig.getUInt16(RegisterNamesFC.ANALOG_IN2_MODE));
+                        setUnitAnalogIn(_appConfig.getUInt16(RegisterNamesFC.ANALOG_IN2_MODE));
                     }
                     triangleLive.ToolTip = "Live: " + _appConfig.getString(RegisterNamesFC.ANALOG_IN2_LIVE);
                     TextBlockValue4_20.Text = _appConfig.getString(RegisterNamesFC.ANALOG_IN2_MA);
@@ -495,7 +495,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration.MeterDrawings
                         TextBlockLiveValue.Text = _appConfig.getString(RegisterNamesFC.ANALOG_IN3_NUM);
                     }
                     textBlockMeterTag.Text = _appConfig.getString(RegisterNamesFC.ANALOG_IN3_TAG);
-                    setUnitAnloagIN(_appConfig.getUInt16(RegisterNamesFC.ANALOG_IN3_MODE));
+                    setUnitAnalogIn(_appConfig.getUInt16(RegisterNamesFC.ANALOG_IN3_MODE));
                     triangleLive.ToolTip = "Live: " + _appConfig.getString(RegisterNamesFC.ANALOG_IN3_LIVE);
                     TextBlockValue4_20.Text = _appConfig.getString(RegisterNamesFC.ANALOG_IN3_MA);
                     refreshAnalogValue(_appConfig.getFloat(RegisterNamesFC.ANALOG_IN3_LIVE),
@@ -515,7 +515,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration.MeterDrawings
                             TextBlockLiveValue.Text = _appConfig.getString(RegisterNamesFC.ANALOG_IN4_NUM);
                         }
                         textBlockMeterTag.Text = _appConfig.getString(RegisterNamesFC.ANALOG_IN4_TAG);
-                        setUnitAnloagIN(_appConfig.getUInt16(RegisterNamesFC.ANALOG_IN4_MODE));
+                        setUnitAnalogIn(_appConfig.getUInt16(RegisterNamesFC.ANALOG_IN4_MODE));
                         triangleLive.ToolTip = "Live: " + _appConfig.getString(RegisterNamesFC.ANALOG_IN4_LIVE);
                         TextBlockValue4_20.Text = _appConfig.getString(RegisterNamesFC.ANALOG_IN4_MA);
                         refreshAnalogValue(_appConfig.getFloat(RegisterNamesFC.ANALOG_IN4_LIVE),
@@ -555,7 +555,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration.MeterDrawings
                             TextBlockLiveValue.Text = _appConfig.getString(RegisterNamesFC.ANALOG_IN4_NUM);
                         }
                         textBlockMeterTag.Text = _appConfig.getString(RegisterNamesFC.ANALOG_IN4_TAG);
-                        setUnitAnloagIN(0);
+                        setUnitAnalogIn(0);
                         triangleLive.ToolTip = "Live: " + _appConfig.getString(RegisterNamesFC.ANALOG_IN4_LIVE);
                         TextBlockValue4_20.Text = _appConfig.getString(RegisterNamesFC.ANALOG_IN4_MA);
                         refreshAnalogValue(_appConfig.getFloat(RegisterNamesFC.ANALOG_IN4_LIVE),
@@ -572,7 +572,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration.MeterDrawings
                             TextBlockLiveValue.Text = _appConfig.getString(RegisterNamesFC.ANALOG_IN5_NUM);
                         }
                         textBlockMeterTag.Text = _appConfig.getString(RegisterNamesFC.ANALOG_IN5_TAG);                        
-                        setUnitAnloagIN(0);
+                        setUnitAnalogIn(0);
                         triangleLive.ToolTip = "Live: " + _appConfig.getString(RegisterNamesFC.ANALOG_IN5_LIVE);                        
                         TextBlockValue4_20.Text = _appConfig.getString(RegisterNamesFC.ANALOG_IN5_MA);
                         refreshAnalogValue(_appConfig.getFloat(RegisterNamesFC.ANALOG_IN5_LIVE),
@@ -593,7 +593,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration.MeterDrawings
                             TextBlockLiveValue.Text = _appConfig.getString(RegisterNamesFC.ANALOG_IN6_NUM);
                         }
                         textBlockMeterTag.Text = _appConfig.getString(RegisterNamesFC.ANALOG_IN6_TAG);                        
-                        setUnitAnloagIN(0);
+                        setUnitAnalogIn(0);
                         triangleLive.ToolTip = "Live: " + _appConfig.getString(RegisterNamesFC.ANALOG_IN6_LIVE);                        
                         TextBlockValue4_20.Text = _appConfig.getString(RegisterNamesFC.ANALOG_IN6_MA);
                         refreshAnalogValue(_appConfig.getFloat(RegisterNamesFC.ANALOG_IN6_LIVE),
@@ -827,7 +827,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration.MeterDrawings
                     }
                     textBlockMeterTag.Text = _appConfig.getString(RegisterNamesFC.ANALOG_IN1_TAG);
                     // Always mA on this model.
-                    setUnitAnloagIN(1);
+                    setUnitAnalogIn(1);
                     triangleLive.ToolTip = "Live: " + _appConfig.getString(RegisterNamesFC.ANALOG_IN1_LIVE);
                     TextBlockValue4_20.Text = _appConfig.getString(RegisterNamesFC.ANALOG_IN1_MA);
                     refreshAnalogValue(_appConfig.getFloat(RegisterNamesFC.ANALOG_IN1_LIVE),
@@ -926,7 +926,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration.MeterDrawings
         /// <summary>
         /// Mode 0 means volts; any other mode value is shown as mA.
         /// </summary>
-        private void setUnitAnloagIN(ushort analogUnit)
+        private void setUnitAnalogIn(ushort analogUnit)
         {            
             if (analogUnit == 0)
             {
