@@ -255,7 +255,7 @@ namespace Dynacom.Calibration
                         _liveReadingBW.ReportProgress(1);
                         break;
                     case LiveReadingBWOffsetCalibrationState.CALIBRATION:
-                        calibreteOffsett();
+                        calibrateOffset();
                         break;
                     default:
                         break;
@@ -264,22 +264,22 @@ namespace Dynacom.Calibration
             }
         }
 
-        private void calibreteOffsett()
+        private void calibrateOffset()
         {
             // Only EPLUS_TS has its own register layout; every other flow computer uses the family
             // path.
             switch (_appConfig.flowComputerID)
             {
                 case FlowComputer.EPLUS_TS:
-                    calibreteOffsettEChartPlusTS();
+                    calibrateOffsetEChartPlusTS();
                     break;
                 default:
-                    calibreteOffsettEChartFamily();
+                    calibrateOffsetEChartFamily();
                     break;
             }
         }
 
-        private void calibreteOffsettEChartFamily()
+        private void calibrateOffsetEChartFamily()
         {
             Boolean state = true;
 
@@ -387,7 +387,7 @@ namespace Dynacom.Calibration
         /// uses index code 1. Analog inputs 4–6 and RTD have no case here, so for them nothing is
         /// written yet success is still reported.
         /// </summary>
-        private void calibreteOffsettEChartPlusTS()
+        private void calibrateOffsetEChartPlusTS()
         {
             Boolean state = true;
 
