@@ -376,14 +376,14 @@ namespace Dynacom.Reports
                 return null;
 
             if (_canceled) return null;
-            int tabelWidth = 600;
+            int tableWidth = 600;
             int numberOfVariables = Convert.ToInt32(_appConfig.modbusTableFunctions.getElement(RegisterNamesFC.CUSTOM_NUMBER_OF_VARIABLES.ToString()).valueStringLive);
             int var1 = Convert.ToInt32(_appConfig.modbusTableFunctions.getElement(RegisterNamesFC.CUSTOM_VARIABLE_1.ToString()).valueStringLive);
             int var2 = Convert.ToInt32(_appConfig.modbusTableFunctions.getElement(RegisterNamesFC.CUSTOM_VARIABLE_2.ToString()).valueStringLive);
             int var3 = Convert.ToInt32(_appConfig.modbusTableFunctions.getElement(RegisterNamesFC.CUSTOM_VARIABLE_3.ToString()).valueStringLive);
             int var4 = Convert.ToInt32(_appConfig.modbusTableFunctions.getElement(RegisterNamesFC.CUSTOM_VARIABLE_4.ToString()).valueStringLive);
 
-            setTableHeaderCustom(ref constructString,tabelWidth, numberOfVariables, var1, var2, var3, var4);
+            setTableHeaderCustom(ref constructString,tableWidth, numberOfVariables, var1, var2, var3, var4);
 
             for (int i = 0; i < numberOfReports; i++)
             {
@@ -392,7 +392,7 @@ namespace Dynacom.Reports
 
                 if (_canceled) return null;
                 
-                addCustomToHTML(ref constructString,numberOfReports, tabelWidth, numberOfVariables, var1, var2, var3, var4);
+                addCustomToHTML(ref constructString,numberOfReports, tableWidth, numberOfVariables, var1, var2, var3, var4);
 
                 _backgroundWorker.ReportProgress(Convert.ToInt32(10), bwReportMessages.INCREASE);
             }
@@ -403,7 +403,7 @@ namespace Dynacom.Reports
         /// Each packet holds rows of numberOfVariable + 2 consecutive registers: date, time, then
         /// one register per variable. Example: with 4 variables, 120 / 6 gives 20 rows per packet.
         /// </summary>
-        private void addCustomToHTML(ref StringBuilder str, int numberOfReports, int tableWitdh, int numberOfVariable,int var1,int var2,int var3,int var4)
+        private void addCustomToHTML(ref StringBuilder str, int numberOfReports, int tableWidth, int numberOfVariable,int var1,int var2,int var3,int var4)
         {
             String tHTML = String.Empty;
             Decimal value = 0;
@@ -428,32 +428,32 @@ namespace Dynacom.Reports
                         tHTML += "<tr>\n";
                         // Example: 315 is padded to "0315" and shown as "03-15". The time column
                         // below is shown as "09:30" for "0930".
-                        tHTML += "<td width=\"" + tableWitdh / (numberOfVariable+2) + "\"><div align=\"center\">" + Convert.ToString(buffer).PadLeft(4, '0').Insert(2, "-") + "</div></td>\n";
+                        tHTML += "<td width=\"" + tableWidth / (numberOfVariable+2) + "\"><div align=\"center\">" + Convert.ToString(buffer).PadLeft(4, '0').Insert(2, "-") + "</div></td>\n";
                         variableIndex++;
 
-                        tHTML += "<td width=\"" + tableWitdh / (numberOfVariable+2) + "\"><div align=\"center\">" + _appConfig.modbusTableFunctions.getElement(cutReg + variableIndex.ToString().PadLeft(3, '0')).valueStringLive.PadLeft(4, '0').Insert(2, ":") + "</div></td>\n";
+                        tHTML += "<td width=\"" + tableWidth / (numberOfVariable+2) + "\"><div align=\"center\">" + _appConfig.modbusTableFunctions.getElement(cutReg + variableIndex.ToString().PadLeft(3, '0')).valueStringLive.PadLeft(4, '0').Insert(2, ":") + "</div></td>\n";
                         variableIndex++;
 
                         value = Convert.ToDecimal(_appConfig.modbusTableFunctions.getElement(cutReg + variableIndex.ToString().PadLeft(3, '0')).valueLive);
-                        tHTML += "<td width=\"" + tableWitdh / (numberOfVariable+2) + "\"><div align=\"center\">" + CustomReportData.getVariableInferredValue(value, var1) + "</div></td>\n";
+                        tHTML += "<td width=\"" + tableWidth / (numberOfVariable+2) + "\"><div align=\"center\">" + CustomReportData.getVariableInferredValue(value, var1) + "</div></td>\n";
                         variableIndex++;
 
                         if (numberOfVariable >= 2)
                         {
                             value = Convert.ToDecimal(_appConfig.modbusTableFunctions.getElement(cutReg + variableIndex.ToString().PadLeft(3, '0')).valueLive);
-                            tHTML += "<td width=\"" + tableWitdh / (numberOfVariable+2) + "\"><div align=\"center\">" + CustomReportData.getVariableInferredValue(value, var2) + "</div></td>\n";
+                            tHTML += "<td width=\"" + tableWidth / (numberOfVariable+2) + "\"><div align=\"center\">" + CustomReportData.getVariableInferredValue(value, var2) + "</div></td>\n";
                             variableIndex++;
                         }
                         if (numberOfVariable >= 3)
                         {
                             value = Convert.ToDecimal(_appConfig.modbusTableFunctions.getElement(cutReg + variableIndex.ToString().PadLeft(3, '0')).valueLive);
-                            tHTML += "<td width=\"" + tableWitdh / (numberOfVariable+2) + "\"><div align=\"center\">" + CustomReportData.getVariableInferredValue(value, var3) + "</div></td>\n";
+                            tHTML += "<td width=\"" + tableWidth / (numberOfVariable+2) + "\"><div align=\"center\">" + CustomReportData.getVariableInferredValue(value, var3) + "</div></td>\n";
                             variableIndex++;
                         }
                         if (numberOfVariable >= 4)
                         {
                             value = Convert.ToDecimal(_appConfig.modbusTableFunctions.getElement(cutReg + variableIndex.ToString().PadLeft(3, '0')).valueLive);
-                            tHTML += "<td width=\"" + tableWitdh / (numberOfVariable+2) + "\"><div align=\"center\">" + CustomReportData.getVariableInferredValue(value,var4) + "</div></td>\n";
+                            tHTML += "<td width=\"" + tableWidth / (numberOfVariable+2) + "\"><div align=\"center\">" + CustomReportData.getVariableInferredValue(value,var4) + "</div></td>\n";
                             variableIndex++;
                         }
 
@@ -486,30 +486,30 @@ namespace Dynacom.Reports
         /// Column width is the table width split evenly. Example: 600 / (4 + 2) gives 100 per
         /// column.
         /// </summary>
-        private void setTableHeaderCustom(ref StringBuilder str, int tableWitdh, int numberOfVariable, int var1, int var2, int var3, int var4)
+        private void setTableHeaderCustom(ref StringBuilder str, int tableWidth, int numberOfVariable, int var1, int var2, int var3, int var4)
         {
             String tHTML = String.Empty;
 
-            tHTML += "<table id=\"Detail\" width=\"" + tableWitdh + "\" border=\"0\" cellspacing=\"1\" cellpadding=\"1\">";
+            tHTML += "<table id=\"Detail\" width=\"" + tableWidth + "\" border=\"0\" cellspacing=\"1\" cellpadding=\"1\">";
             tHTML += "<tr bgcolor=\"#336699\">" +
-                            "<td width=\"" + tableWitdh / (numberOfVariable+2) + "\" >" +
+                            "<td width=\"" + tableWidth / (numberOfVariable+2) + "\" >" +
                                 "<div align=\"center\">" +
                                     "<b>Date</b>" +
                                 "</div>" +
                             "</td>" +
-                            "<td width=\"" + tableWitdh / (numberOfVariable+2) + "\" >" +
+                            "<td width=\"" + tableWidth / (numberOfVariable+2) + "\" >" +
                                 "<div align=\"center\">" +
                                     "<b>Time</b>" +
                                 "</div>" +
                             "</td>" +
-                            "<td width=\"" + tableWitdh / (numberOfVariable+2) + "\" >" +
+                            "<td width=\"" + tableWidth / (numberOfVariable+2) + "\" >" +
                                 "<div align=\"center\">" +
                                     "<b>" + CustomReportData.getVariableName(var1) + "</b>" +
                                 "</div>" +
                             "</td>";
                 if (numberOfVariable >= 2)
                 {
-                    tHTML += "<td width=\"" + tableWitdh / (numberOfVariable+2) + "\" >" +
+                    tHTML += "<td width=\"" + tableWidth / (numberOfVariable+2) + "\" >" +
                                 "<div align=\"center\">" +
                                         "<b>" + CustomReportData.getVariableName(var2) + "</b>" +
                                     "</div>" +
@@ -517,7 +517,7 @@ namespace Dynacom.Reports
                 }
                 if (numberOfVariable >= 3)
                 {
-                    tHTML += "<td width=\"" + tableWitdh / (numberOfVariable+2) + "\" >" +
+                    tHTML += "<td width=\"" + tableWidth / (numberOfVariable+2) + "\" >" +
                                 "<div align=\"center\">" +
                                         "<b>" + CustomReportData.getVariableName(var3) + "</b>" +
                                     "</div>" +
@@ -525,7 +525,7 @@ namespace Dynacom.Reports
                 }
                 if (numberOfVariable >= 4)
                 {
-                    tHTML += "<td width=\"" + tableWitdh / (numberOfVariable+2) + "\" >" +
+                    tHTML += "<td width=\"" + tableWidth / (numberOfVariable+2) + "\" >" +
                                 "<div align=\"center\">" +
                                         "<b>" + CustomReportData.getVariableName(var4) + "</b>" +
                                     "</div>" +
