@@ -86,7 +86,7 @@ namespace Dynacom.TestTools
 
             macroSplit = macro.Split(',');
             element.macroName = _macroName;
-            element.varibaleName = macroSplit[2].Replace('\t', ' ').Trim();
+            element.variableName = macroSplit[2].Replace('\t', ' ').Trim();
 
             setType(macroSplit[1], element);
             _cfgElements.Add(element);
@@ -205,7 +205,7 @@ namespace Dynacom.TestTools
         {
             public string macroName;
             public Type type;
-            public string varibaleName;
+            public string variableName;
             public int length;
             public int arrayMax;
         }

@@ -176,7 +176,7 @@ namespace Dynacom.TestTools
 
             for (int i = 0; i < max; i++)
             {
-                name = cfgElement.varibaleName + "[" + i + "]";
+                name = cfgElement.variableName + "[" + i + "]";
                 element = ModbusTableTestTools.getElement(name, modbusTablePair);
 
                 // Runs of indices missing from the table are collapsed into one skip loop. For
@@ -223,7 +223,7 @@ namespace Dynacom.TestTools
 
         private void setNoChar(CFGFileParser.CfgElement cfgElement, ArrayList modbusTablePair)
         {
-            ModbusTableElementPair element = ModbusTableTestTools.getElement(cfgElement.varibaleName, modbusTablePair);
+            ModbusTableElementPair element = ModbusTableTestTools.getElement(cfgElement.variableName, modbusTablePair);
             
             //Ovaj uslov missing in Old Booth
             if (element == null)
@@ -249,7 +249,7 @@ namespace Dynacom.TestTools
 
         private void setCharArray(CFGFileParser.CfgElement cfgElement, ArrayList modbusTablePair)
         {
-            ModbusTableElementPair element = ModbusTableTestTools.getElement(cfgElement.varibaleName, modbusTablePair);
+            ModbusTableElementPair element = ModbusTableTestTools.getElement(cfgElement.variableName, modbusTablePair);
 
             if (element == null)
             {
@@ -302,7 +302,7 @@ namespace Dynacom.TestTools
             if (cfgElement.type == CFGFileParser.Type.CSTRING)
             {
                 // CString fields are read but not added to the stream.
-                _sb.AppendLine("\t\t\t\t" + getType(cfgElement) + ";  // CString - " + cfgElement.varibaleName);
+                _sb.AppendLine("\t\t\t\t" + getType(cfgElement) + ";  // CString - " + cfgElement.variableName);
             } else
             {
                 _sb.AppendLine("\t\t\t\t_stream.Add(new StreamElement(RegisterNamesFC." + elementPair.elementNew.registerName + ", " + getType(cfgElement) + "));    //" + elementPair.elementOld.variableName);
@@ -335,11 +335,11 @@ namespace Dynacom.TestTools
 
             if (cfgElement.type == CFGFileParser.Type.CHAR)
             {
-                _sb.AppendLine("\t\t\t\t\tb.ReadBytes(" + cfgElement.length + "); //" + cfgElement.varibaleName + comment);
+                _sb.AppendLine("\t\t\t\t\tb.ReadBytes(" + cfgElement.length + "); //" + cfgElement.variableName + comment);
             }
             else
             {
-                _sb.AppendLine("\t\t\t\t" + getType(cfgElement) + ";  //" + cfgElement.varibaleName + comment);
+                _sb.AppendLine("\t\t\t\t" + getType(cfgElement) + ";  //" + cfgElement.variableName + comment);
             }
             //Novi deo koda
             if (cfgElement.macroName != "CFG_VARS1")
@@ -348,11 +348,11 @@ namespace Dynacom.TestTools
                 {
                     // There is no table element here, so the address is 0 and the register names
                     // are empty.
-                    _result.Add(new TestElement(0, "", "", cfgElement.varibaleName, comment, type));
+                    _result.Add(new TestElement(0, "", "", cfgElement.variableName, comment, type));
                 }
                 else
                 {
-                    _result.Add(new TestElement(elementPair.address, elementPair.elementOld.registerName, elementPair.elementNew.registerName, cfgElement.varibaleName, comment, type));
+                    _result.Add(new TestElement(elementPair.address, elementPair.elementOld.registerName, elementPair.elementNew.registerName, cfgElement.variableName, comment, type));
                 }
                 
             }
@@ -475,7 +475,7 @@ namespace Dynacom.TestTools
                     //Dodaje se m_fc_port u zavisnosti od porta
                     if (_port == 0)
                     {
-                        cfgElement.varibaleName = "m_fc_ports[0]." + cfgElement.varibaleName;
+                        cfgElement.variableName = "m_fc_ports[0]." + cfgElement.variableName;
                     }
                     else
                     {
@@ -483,7 +483,7 @@ namespace Dynacom.TestTools
                         // This works because the CfgElement objects are reused and already carry
                         // the previous prefix. For example, m_fc_ports[0].x becomes
                         // m_fc_ports[1].x.
-                        cfgElement.varibaleName = cfgElement.varibaleName.Replace("[" + (_port - 1) + "]", "[" + _port + "]");
+                        cfgElement.variableName = cfgElement.variableName.Replace("[" + (_port - 1) + "]", "[" + _port + "]");
                     }
                 }
                 //Ako se javi 0 port se nedira
@@ -493,11 +493,11 @@ namespace Dynacom.TestTools
                     // PFVars in the name that already has the prefix.
                     if (_TForPF == 1)
                     {
-                        cfgElement.varibaleName = "m_MeterIO.m_TFVars." + cfgElement.varibaleName;
+                        cfgElement.variableName = "m_MeterIO.m_TFVars." + cfgElement.variableName;
                     }
                     else
                     {
-                        cfgElement.varibaleName = cfgElement.varibaleName.Replace("TFVars", "PFVars");
+                        cfgElement.variableName = cfgElement.variableName.Replace("TFVars", "PFVars");
                     }
 
                 }
