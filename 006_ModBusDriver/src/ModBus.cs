@@ -164,7 +164,7 @@ namespace ModBusDriver
             {
                 if (!_serialModBus.openPort())
                 {
-                    _errorMessage = _serialModBus.modBussError;
+                    _errorMessage = _serialModBus.modBusError;
                     return false;
                 }
                 return true;
@@ -187,7 +187,7 @@ namespace ModBusDriver
             {
                 if (!_serialModBus.closePort())
                 {
-                    _errorMessage = _serialModBus.modBussError;
+                    _errorMessage = _serialModBus.modBusError;
                     return false;
                 }
                 return true;
@@ -569,7 +569,7 @@ namespace ModBusDriver
                         // next call starts uncancelled.
                         if (!(retValue = _serialModBus.sendRTUMessage(data)))
                         {
-                            _errorMessage = _serialModBus.modBussError;
+                            _errorMessage = _serialModBus.modBusError;
                             if (_cancel)
                              {
                                 _errorMessage = "Aborted by user!";
@@ -606,7 +606,7 @@ namespace ModBusDriver
                         _serialModBus.cancel = _cancel;
                         if (!_serialModBus.sendASCIIMessage(data))
                         {
-                            _errorMessage = _serialModBus.modBussError;
+                            _errorMessage = _serialModBus.modBusError;
                             if (_cancel)
                             {
                                 _errorMessage = "Aborted by user!";
@@ -705,7 +705,7 @@ namespace ModBusDriver
                          if (!_serialModBus.sendRTUMessage(buffer))
                          {
                              _canceled = false;
-                             _errorMessage = _serialModBus.modBussError;
+                             _errorMessage = _serialModBus.modBusError;
                              if (_cancel)
                              {
                                  _errorMessage = "Aborted by user!";
@@ -741,7 +741,7 @@ namespace ModBusDriver
                         if (!_serialModBus.sendASCIIMessage(buffer))
                         {
                             _canceled = false;
-                            _errorMessage = _serialModBus.modBussError;
+                            _errorMessage = _serialModBus.modBusError;
                             if (_cancel)
                             {
                                 _errorMessage = "Aborted by user!";
@@ -813,7 +813,7 @@ namespace ModBusDriver
                 _serialModBus.expectedSize = 5;
 			    if(!_serialModBus.sendRTUMessage(data))
 			    {
-				    _errorMessage = _serialModBus.modBussError;
+				    _errorMessage = _serialModBus.modBusError;
 				    return 0;
 			    }
 			    _receivedMessage = _serialModBus.receivedMessage;
@@ -836,7 +836,7 @@ namespace ModBusDriver
                 _serialModBus.expectedSize = 11;
                 if (!_serialModBus.sendASCIIMessage(data))
                 {
-                    _errorMessage = _serialModBus.modBussError;
+                    _errorMessage = _serialModBus.modBusError;
                     return 0;
                 }
                 _receivedMessage = _serialModBus.receivedMessage;

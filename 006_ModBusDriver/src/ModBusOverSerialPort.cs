@@ -51,7 +51,7 @@ namespace ModBusDriver
             _timerElapsed = true;
         }
       
-        public string modBussError { get { return _modbusError; } }
+        public string modBusError { get { return _modbusError; } }
         public bool isSerialPortOpen { get { return _serialPort.IsOpen; } }
         public byte[] transmittedMessage { get { return _transmittedMessage; } }
         public int transmittedMessageLength { get { return _transmittedMessageLength; } }

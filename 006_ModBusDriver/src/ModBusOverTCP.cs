@@ -180,7 +180,7 @@ namespace ModBusDriver
                 }
                 else
                 {
-                    errorMessage = _modbusSerial.modBussError;
+                    errorMessage = _modbusSerial.modBusError;
                     _parameters.statistic.BadMessages++;
                     return false;
                 }
