@@ -23,7 +23,7 @@ namespace ModBusDriver
 
         private System.Timers.Timer _timer;
         private SerialPort _serialPort;
-        private ModBusParameter _moBusParameter;
+        private ModBusParameter _modBusParameter;
         private string _modbusError;
 
         private ushort _delay = 10;
@@ -38,7 +38,7 @@ namespace ModBusDriver
         {
             _timer = new System.Timers.Timer();
             _serialPort = new SerialPort();
-            _moBusParameter = modBusParameter;
+            _modBusParameter = modBusParameter;
             _timer.Elapsed += new ElapsedEventHandler(timer_Elapsed);
             DelayBeforeSend = 0;
             DelayBetweenSendAndReceive = 0;
@@ -66,8 +66,8 @@ namespace ModBusDriver
     
         public ModBusParameter protocolParameter
         {
-            get { return _moBusParameter; }
-            set { _moBusParameter = value; }
+            get { return _modBusParameter; }
+            set { _modBusParameter = value; }
         }
 
         public bool autodetect 
@@ -88,13 +88,13 @@ namespace ModBusDriver
         {
             try
             {
-                _serialPort.PortName = _moBusParameter.comPortName;
+                _serialPort.PortName = _modBusParameter.comPortName;
                 // This converts the enum's underlying value; BaudRate members must therefore have
                 // numeric values equal to the real rate.
-                _serialPort.BaudRate = Convert.ToInt32(_moBusParameter.baudRate);
-                _serialPort.DataBits = _moBusParameter.dataBits;
-                _serialPort.Parity = _moBusParameter.parity;
-                _serialPort.StopBits = _moBusParameter.stopBits;
+                _serialPort.BaudRate = Convert.ToInt32(_modBusParameter.baudRate);
+                _serialPort.DataBits = _modBusParameter.dataBits;
+                _serialPort.Parity = _modBusParameter.parity;
+                _serialPort.StopBits = _modBusParameter.stopBits;
                 _serialPort.ReadTimeout = 1000;
                 _serialPort.WriteTimeout = 1000;
                 _serialPort.ReadBufferSize = maxBuffer;
@@ -104,17 +104,17 @@ namespace ModBusDriver
                 if (!_autodetect)
                 {
                     //Do not change this values, they are specific for different devices
-                    if(_moBusParameter.baudRate == BaudRate.BDR_1200 || 
-                       _moBusParameter.baudRate == BaudRate.BDR_2400)
+                    if(_modBusParameter.baudRate == BaudRate.BDR_1200 || 
+                       _modBusParameter.baudRate == BaudRate.BDR_2400)
                     {
                         //Patch for old radio modems
-                        if (_moBusParameter.timeout < 3000)
-                            _moBusParameter.timeout = 3000;
+                        if (_modBusParameter.timeout < 3000)
+                            _modBusParameter.timeout = 3000;
                         _serialPort.WriteTimeout = 3000;
                         _serialPort.ReadTimeout = 3000;
                         _delay = 0;
                     }
-                    else if (_moBusParameter.baudRate == BaudRate.BDR_38400)
+                    else if (_modBusParameter.baudRate == BaudRate.BDR_38400)
                     {
                         _serialPort.WriteTimeout = 1000;
                         _serialPort.ReadTimeout = 1000;
@@ -122,12 +122,12 @@ namespace ModBusDriver
                     }
                     else
                     {
-                        if (_moBusParameter.baudRate == BaudRate.BDR_19200)
+                        if (_modBusParameter.baudRate == BaudRate.BDR_19200)
                         {
                             _delay = 0;
                             // This also permanently changes the shared retry count. The _delay set
                             // just before it is overwritten by the next statement.
-                            _moBusParameter.numberOfRetry = 2;
+                            _modBusParameter.numberOfRetry = 2;
                         }      
                         _serialPort.WriteTimeout = 1000;
                         _serialPort.ReadTimeout = 1000;
@@ -209,14 +209,14 @@ namespace ModBusDriver
             // RTU responses are limited to 256 bytes. ASCII uses two characters per byte plus
             // framing, so it is allowed the full 512-byte buffer.
             int maxReceivedBufferSize = 256;
-            if (_moBusParameter.protocol == Protocol.SerialASCII)
+            if (_modBusParameter.protocol == Protocol.SerialASCII)
                 maxReceivedBufferSize = maxBuffer;
             _timerElapsed = false;
-            _timer.Interval = _moBusParameter.timeout;
+            _timer.Interval = _modBusParameter.timeout;
             _timer.Start();
             // A request is counted before any failure path, so every outcome below adds to exactly
             // one other counter.
-            _moBusParameter.statistic.RequestSent++;
+            _modBusParameter.statistic.RequestSent++;
       
             try
             {
@@ -230,7 +230,7 @@ namespace ModBusDriver
             {
                 _timerElapsed = true;
                 _modbusError = (ex.Message);
-                _moBusParameter.statistic.TimeOuts++;
+                _modBusParameter.statistic.TimeOuts++;
                 return false;
             }
             _timer.Stop();
@@ -239,7 +239,7 @@ namespace ModBusDriver
             {
                 // After a timeout, an exception reply is still accepted: 5 bytes in RTU, 11
                 // characters in ASCII.
-                if (!_timerElapsed || _serialPort.BytesToRead == ((_moBusParameter.protocol == Protocol.SerialASCII) ? 11 : 5))
+                if (!_timerElapsed || _serialPort.BytesToRead == ((_modBusParameter.protocol == Protocol.SerialASCII) ? 11 : 5))
                 {
                     if (!_cancel)
                     {
@@ -251,47 +251,47 @@ namespace ModBusDriver
                                 _receivedMessage[i] = (byte)_serialPort.ReadByte();
                                 // In RTU mode the raw bytes are already binary; ASCII fills the
                                 // binary buffer later, during decoding.
-                                if (_moBusParameter.protocol == Protocol.SerialRTU)
+                                if (_modBusParameter.protocol == Protocol.SerialRTU)
                                     _receivedMessageBinary[i] = _receivedMessage[i];
                                 i++;
                             }
                             _receivedMessageLength = i;
 
-                            if (_moBusParameter.protocol == Protocol.SerialRTU)
+                            if (_modBusParameter.protocol == Protocol.SerialRTU)
                             {
                                 _receivedMessageBinaryLength = i;
                                 if (checkReceivedMessageRTU() == false)
                                 {
-                                    _moBusParameter.statistic.BadMessages++;
+                                    _modBusParameter.statistic.BadMessages++;
                                     return false;
                                 }
                             }
-                            if (_moBusParameter.protocol == Protocol.SerialASCII)
+                            if (_modBusParameter.protocol == Protocol.SerialASCII)
                                 if (checkReceivedMessageASCII() == false)
                                 {
-                                    _moBusParameter.statistic.BadMessages++;
+                                    _modBusParameter.statistic.BadMessages++;
                                     return false;
                                 }
                         }
                         else
                         {
-                            _moBusParameter.statistic.BadMessages++;
+                            _modBusParameter.statistic.BadMessages++;
                             _modbusError = "Recived buffer is overloaded";
                             return false;
                         } 
-                        _moBusParameter.statistic.ResponseRecived++;              
+                        _modBusParameter.statistic.ResponseRecived++;              
                         return true;
                     }
                 }
                 if (_timerElapsed)
-                    _moBusParameter.statistic.TimeOuts++;
+                    _modBusParameter.statistic.TimeOuts++;
                 else
-                    _moBusParameter.statistic.BadMessages++;
+                    _modBusParameter.statistic.BadMessages++;
                 return false;
             }
             catch (Exception ex)
             {
-                _moBusParameter.statistic.BadMessages++;
+                _modBusParameter.statistic.BadMessages++;
                 _modbusError = (ex.Message);
             }
             return false;
@@ -325,12 +325,12 @@ namespace ModBusDriver
             byte[] b = new byte[2];
             // The LRC is the two's complement of the byte sum of the unit ID and the PDU, so
             // summing all bytes including the LRC gives 0.
-            byte LRC = (byte)_moBusParameter.unitID;
+            byte LRC = (byte)_modBusParameter.unitID;
             for (int i = 0; i < message.Length; i++)
                 LRC = (byte)(LRC + message[i]);
             LRC = (byte)(-LRC);
             messageASCII[0] = (byte)':';
-            b = binaryToASCII((byte)_moBusParameter.unitID);
+            b = binaryToASCII((byte)_modBusParameter.unitID);
             messageASCII[1] = b[0];
             messageASCII[2] = b[1];
             for (int j = 0; j < message.Length; j++)
@@ -499,7 +499,7 @@ namespace ModBusDriver
 
         private bool createRTUMessage(byte[] message, ref byte[] messageRTU)
         {
-            messageRTU[0] = (byte)(_moBusParameter.unitID);
+            messageRTU[0] = (byte)(_modBusParameter.unitID);
             int i;
             for (i = 0; i < message.Length; i++)
                 messageRTU[i + 1] = message[i];
