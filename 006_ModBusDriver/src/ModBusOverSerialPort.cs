@@ -175,7 +175,7 @@ namespace ModBusDriver
             return true;
         }
 
-        private Boolean writteToPort(byte[] message, int length)
+        private Boolean writeToPort(byte[] message, int length)
         {
             try
             {
@@ -312,7 +312,7 @@ namespace ModBusDriver
             createASCIIMessage(messagePDU, ref messageASCII);
             _transmittedMessage = messageASCII;
             _transmittedMessageLength = messageASCII.Length;
-            if (!writteToPort(messageASCII, messageASCII.Length))
+            if (!writeToPort(messageASCII, messageASCII.Length))
                 return false;
             if (!receiveMessage())
                 return false;
@@ -477,7 +477,7 @@ namespace ModBusDriver
 
             if(DelayBeforeSend > 0)
                 Thread.Sleep(DelayBeforeSend);
-            if (!writteToPort(messageRTU, messageRTU.Length))
+            if (!writeToPort(messageRTU, messageRTU.Length))
                 return false;
 
             if(DelayBetweenSendAndReceive > 0)
