@@ -646,11 +646,11 @@ namespace ModBusDriver
                         {
                             retValue = true;
                             _receivedMessageBinary = _TCPModbus.receivedBuffer;
-                            _receivedMessageBinaryLength = _TCPModbus.receivedBufferLenght;
+                            _receivedMessageBinaryLength = _TCPModbus.receivedBufferLength;
                             _transmittedMessage = _TCPModbus.transmittedBufferToShow ;
-                            _transmittedMessageLength = _TCPModbus.transmittedBufferLenghttoShow ;
+                            _transmittedMessageLength = _TCPModbus.transmittedBufferLengthToShow ;
                             _receivedMessage = _TCPModbus.receivedBufferToShow ;
-                            _receivedMessageLength = _TCPModbus.receivedBufferLenghtToShow ;                          
+                            _receivedMessageLength = _TCPModbus.receivedBufferLengthToShow ;                          
                             if (!modBusExceptions(_receivedMessageBinary))
                             {
                                 retValue = false;
@@ -780,11 +780,11 @@ namespace ModBusDriver
                         else
                         {
                             _receivedMessageBinary = _TCPModbus.receivedBuffer;
-                            _receivedMessageBinaryLength = _TCPModbus.receivedBufferLenght;
+                            _receivedMessageBinaryLength = _TCPModbus.receivedBufferLength;
                             _transmittedMessage = _TCPModbus.transmittedBufferToShow;
-                            _transmittedMessageLength = _TCPModbus.transmittedBufferLenghttoShow;
+                            _transmittedMessageLength = _TCPModbus.transmittedBufferLengthToShow;
                             _receivedMessage = _TCPModbus.receivedBufferToShow;
-                            _receivedMessageLength = _TCPModbus.receivedBufferLenghtToShow;
+                            _receivedMessageLength = _TCPModbus.receivedBufferLengthToShow;
                             if (!modBusExceptions(_receivedMessageBinary))
                             {
                                 return false;

@@ -18,17 +18,17 @@ namespace ModBusDriver
                                       //Unit ID for serial lines
         private ModBusOverSerialPort _modbusSerial;
         public byte[] transmittedBuffer = new byte[256];   //This is transmitted message
-        public int receivedBufferLenght;
-        public int transmittedBufferLenght;
+        public int receivedBufferLength;
+        public int transmittedBufferLength;
         public byte[] receivedBuffer = new byte[256];          //This is received message
         private byte[] transactionID =  { 0xFF, 0xFF };  //Id is ignored by the device, does need to be verified
         private byte[] protocolID = { 0x00, 0x00};    //Must be zero for Modbus
         private Socket _server;     //TCP/IP socket connection
         private int _expectedSize = 5;
         public byte[] transmittedBufferToShow = new byte[513];
-        public int transmittedBufferLenghttoShow;
+        public int transmittedBufferLengthToShow;
         public byte[] receivedBufferToShow = new byte[513];
-        public int receivedBufferLenghtToShow;
+        public int receivedBufferLengthToShow;
 
         public bool txSignal, rxSignal;
 
@@ -91,7 +91,7 @@ namespace ModBusDriver
             }
 
             transmittedBufferToShow = TCPMessage;
-            transmittedBufferLenghttoShow = TCPMessage.Length;
+            transmittedBufferLengthToShow = TCPMessage.Length;
 
             txSignal = true;
             _parameters.statistic.RequestSent++;
@@ -169,10 +169,10 @@ namespace ModBusDriver
                     return false;
                 }
                 receivedBuffer = message;
-                receivedBufferLenght = length;
+                receivedBufferLength = length;
                 if (_modbusSerial.checkRTUMessage(message, length))
                 {
-                    receivedBufferLenghtToShow = _modbusSerial.receivedMessageLength;
+                    receivedBufferLengthToShow = _modbusSerial.receivedMessageLength;
 
                     receivedBufferToShow = _modbusSerial.receivedMessage;
                     _parameters.statistic.ResponseRecived++;
@@ -250,12 +250,12 @@ namespace ModBusDriver
             // The CRC is computed over the first length bytes and written into the last 2 slots.
             // Callers can then treat TCP responses exactly like RTU responses.
             b = _modbusSerial.getRTUCRC(receivedBuffer, length + 2);
-            receivedBufferLenght = length + 2;
-            receivedBuffer[receivedBufferLenght - 2] = b[0];
-            receivedBuffer[receivedBufferLenght - 1] = b[1];
+            receivedBufferLength = length + 2;
+            receivedBuffer[receivedBufferLength - 2] = b[0];
+            receivedBuffer[receivedBufferLength - 1] = b[1];
 
             receivedBufferToShow = message;
-            receivedBufferLenghtToShow = length + 6;
+            receivedBufferLengthToShow = length + 6;
             return true;
         }
  
@@ -274,7 +274,7 @@ namespace ModBusDriver
             for (int i = 0; i < messagePDU.Length; i++)
                 TCPMessage[i + 7] = messagePDU[i];
             transmittedBuffer = TCPMessage;
-            transmittedBufferLenght = TCPMessage.Length;
+            transmittedBufferLength = TCPMessage.Length;
             return true;
         }
 
