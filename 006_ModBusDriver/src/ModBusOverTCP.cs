@@ -187,7 +187,7 @@ namespace ModBusDriver
             }
             else
             {
-                if (checkreceviedMessage(message))
+                if (checkReceivedMessage(message))
                 {
                     _parameters.statistic.ResponseRecived++;
                     return true;
@@ -197,7 +197,7 @@ namespace ModBusDriver
             }
         }
 
-        private bool checkreceviedMessage(byte[] message)
+        private bool checkReceivedMessage(byte[] message)
         {
             Int16 length = 0;
             byte[] b = new byte[2];
