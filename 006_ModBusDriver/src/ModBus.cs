@@ -88,7 +88,7 @@ namespace ModBusDriver
             get { return _receivedMessageBinary; }
         }
 
-        public int receivedMessageBinaySize
+        public int receivedMessageBinarySize
         {
             get { return _receivedMessageBinaryLength; }
         }
