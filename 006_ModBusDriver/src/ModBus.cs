@@ -126,7 +126,7 @@ namespace ModBusDriver
             set { _serialModBus.autodetect = value; }
         }
 
-        public int DelayBeforerSend
+        public int DelayBeforeSend
         {
           get{return _serialModBus.DelayBeforeSend;}
           set {_serialModBus.DelayBeforeSend = value;}

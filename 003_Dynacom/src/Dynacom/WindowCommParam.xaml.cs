@@ -22,7 +22,7 @@ namespace Dynacom
             Owner = owner;
 
             ModBus modbus = _appConfig.modbusTableFunctions.modbus;
-            textBoxDelayBeforeSend.Text = modbus.DelayBeforerSend.ToString();
+            textBoxDelayBeforeSend.Text = modbus.DelayBeforeSend.ToString();
             textBoxDelayBetweenSendAndReceive.Text = modbus.DelayBetweenSendAndReceive.ToString();
             textBoxDelayAfterReceive.Text = modbus.DelayAfterReceive.ToString();
         }
@@ -40,7 +40,7 @@ namespace Dynacom
             }
 
             ModBus modbus = _appConfig.modbusTableFunctions.modbus;
-            modbus.DelayBeforerSend = before;
+            modbus.DelayBeforeSend = before;
             modbus.DelayBetweenSendAndReceive = between;
             modbus.DelayAfterReceive = after;
 
