@@ -20,7 +20,7 @@ namespace ModBusDriver
         private const Byte DIAGNOSTICSFUNCTION    = 0x08;
 
         private const Byte ILLEGALFUNCTION    = 0x01;
-        private const Byte ILLEGALDATAADRESS  = 0x02;
+        private const Byte ILLEGALDATAADDRESS  = 0x02;
         private const Byte ILLEGALDATAVALUE   = 0x03;
         private const Byte SLAVEDEVICEFAILURE = 0x04;
         private const Byte ACKNOWLEDGE        = 0x05;
@@ -875,7 +875,7 @@ namespace ModBusDriver
 				    case ILLEGALFUNCTION:
 					    _errorMessage += "Illegal function";
 					    return false;
-				    case ILLEGALDATAADRESS:
+				    case ILLEGALDATAADDRESS:
 					    _errorMessage += "Illegal data address";
 					    return false;
 				    case ILLEGALDATAVALUE:
