@@ -408,7 +408,7 @@ namespace ModBusDriver
         /// a fixed block size whatever count was asked; all other registers use address + function
         /// + byte count + data + CRC.
         /// </summary>
-        private UInt16 setExpectedSize(UInt16 startRegister, UInt16 numberOfRegisters)
+        private UInt16 getExpectedSize(UInt16 startRegister, UInt16 numberOfRegisters)
         {
             if ((_modBusParameter.protocol == Protocol.SerialRTU) || (_modBusParameter.protocol == Protocol.TCP_RTU) || (_modBusParameter.protocol == Protocol.TCP))
             {
@@ -541,7 +541,7 @@ namespace ModBusDriver
             {
                 // With four-byte registers the caller's count is halved before it goes on the
                 // wire, so a request for 2 sends a count of 1 and a request for 1 sends 0.
-                // setExpectedSize below receives the halved count.
+                // getExpectedSize below receives the halved count.
                 numberOfRegisters = (UInt16)(numberOfRegisters / 2);
             }
             data[0] = READHOLDINGREGISTER;
@@ -552,7 +552,7 @@ namespace ModBusDriver
             switch (_modBusParameter.protocol)
             {
                 case Protocol.SerialRTU:
-                    _serialModBus.expectedSize = setExpectedSize(StartRegister, numberOfRegisters); ;
+                    _serialModBus.expectedSize = getExpectedSize(StartRegister, numberOfRegisters); ;
                     // A retry count below 1 is raised to 1 only on the RTU path; the ASCII and TCP
                     // paths use the value as stored.
                     if (_modBusParameter.numberOfRetry < 1)
@@ -599,7 +599,7 @@ namespace ModBusDriver
                     }
                     return retValue;
                 case Protocol.SerialASCII:
-                    _serialModBus.expectedSize = setExpectedSize(StartRegister, numberOfRegisters);
+                    _serialModBus.expectedSize = getExpectedSize(StartRegister, numberOfRegisters);
                     for (int intent = 0; intent <= _modBusParameter.numberOfRetry; intent++) //+ 1 para qque el reintento sea otro mensaje
                     {
                         _canceled = false;
@@ -636,7 +636,7 @@ namespace ModBusDriver
                 case Protocol.TCP_RTU:
                     for (int intent = 0; intent <= _modBusParameter.numberOfRetry; intent++) //+ 1 para qque el reintento sea otro mensaje
                     {
-                        _TCPModbus.expectedSize = setExpectedSize(StartRegister, numberOfRegisters);
+                        _TCPModbus.expectedSize = getExpectedSize(StartRegister, numberOfRegisters);
                         if (!_TCPModbus.sendMessage(data))
                         {
                             _errorMessage = _TCPModbus.errorMessage;
