@@ -56,7 +56,7 @@ namespace ModBusDriver
                         _responseRecived = value;
                         // Recomputed after the field is stored so the percentage uses the new
                         // count.
-                        Failures = getFailor();
+                        Failures = getFailures();
                     }
                     OnPropertyChanged("ResponseRecived");
                 }
@@ -70,7 +70,7 @@ namespace ModBusDriver
                     if (!_reseting)
                     {
                         _timeOuts = value;
-                        Failures = getFailor();
+                        Failures = getFailures();
                     }
                     OnPropertyChanged("TimeOuts");
                 }
@@ -84,7 +84,7 @@ namespace ModBusDriver
                     if (!_reseting)
                     {
                         _badMessages = value;
-                        Failures = getFailor();
+                        Failures = getFailures();
                     }
                     OnPropertyChanged("BadMessages");
                 }
@@ -127,7 +127,7 @@ namespace ModBusDriver
         /// <summary>
         /// Calculate failors on the communication
         /// </summary>
-        private string getFailor()
+        private string getFailures()
         {
             decimal _returnVal = 0;
             // With no requests the result stays 0, which avoids dividing by zero.
@@ -152,7 +152,7 @@ namespace ModBusDriver
             _responseRecived = 0;
             _timeOuts = 0;
             _badMessages = 0;
-            // Same text getFailor produces for zero requests, unlike the "0" the default
+            // Same text getFailures produces for zero requests, unlike the "0" the default
             // constructor sets.
             _failures = "0.00%";
             // Notifications are raised only after every field is zeroed, so any handler reading
