@@ -9,12 +9,12 @@ namespace ModBusDriver
         private uint _timeOuts;
         private uint _badMessages;
         private string _failures = "0";
-        private bool _reseting;
+        private bool _resetting;
 
  
         public ModBusCommunicationStatistics()
         {
-            _reseting = false;
+            _resetting = false;
             _requestSent = 0;
             _responseRecived = 0;
             _timeOuts = 0;
@@ -39,7 +39,7 @@ namespace ModBusDriver
                     _requestSent = value;
                     // Clears the reset hold so later counter writes are stored again; this setter
                     // never recomputes Failures itself.
-                    _reseting = false;
+                    _resetting = false;
                     OnPropertyChanged("RequestSent");
                 }
         }
@@ -51,7 +51,7 @@ namespace ModBusDriver
                 {
                     // Skipped while a reset is pending, but bindings are still told to reread the
                     // zeroed value.
-                    if (!_reseting)
+                    if (!_resetting)
                     {
                         _responseRecived = value;
                         // Recomputed after the field is stored so the percentage uses the new
@@ -67,7 +67,7 @@ namespace ModBusDriver
             get { return _timeOuts; }
             set
                 {
-                    if (!_reseting)
+                    if (!_resetting)
                     {
                         _timeOuts = value;
                         Failures = getFailures();
@@ -81,7 +81,7 @@ namespace ModBusDriver
             get { return _badMessages; }
             set
                 {
-                    if (!_reseting)
+                    if (!_resetting)
                     {
                         _badMessages = value;
                         Failures = getFailures();
@@ -95,7 +95,7 @@ namespace ModBusDriver
             get { return _failures; }
             set
                 {
-                    if (!_reseting)
+                    if (!_resetting)
                     {
                         _failures = value;
                     }
@@ -147,7 +147,7 @@ namespace ModBusDriver
             // While this flag is set, writes to ResponseRecived, TimeOuts, BadMessages and
             // Failures are dropped but still raise notifications; only a write to RequestSent
             // clears it.
-            _reseting = true;
+            _resetting = true;
             _requestSent = 0;
             _responseRecived = 0;
             _timeOuts = 0;
