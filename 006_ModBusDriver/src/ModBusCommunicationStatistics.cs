@@ -22,10 +22,10 @@ namespace ModBusDriver
             _failures = "0";
         }
 
-        public ModBusCommunicationStatistics(uint requestSent, uint respondRecived, uint timeOuts, uint badMessages, string failures)
+        public ModBusCommunicationStatistics(uint requestSent, uint responseReceived, uint timeOuts, uint badMessages, string failures)
         {
             _requestSent = requestSent;
-            _responseRecived = respondRecived;
+            _responseRecived = responseReceived;
             _timeOuts = timeOuts;
             _badMessages = badMessages;
             _failures = failures;
