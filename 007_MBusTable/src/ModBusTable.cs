@@ -169,7 +169,7 @@ namespace MBusTable
         /// </summary>
         /// <param name="registerAddr">Modbus table element register address.</param>
         /// <param name="value">A value that needs to be set.</param>
-        public void setElemntValue(ushort registerAddr, Object value)
+        public void setElementValue(ushort registerAddr, Object value)
         {
             ModBusTableElement element = new ModBusTableElement();
             element = getElement(registerAddr);
@@ -185,7 +185,7 @@ namespace MBusTable
         }
 
 
-        public void setElemntValue(ModBusTableElement element, Object value)
+        public void setElementValue(ModBusTableElement element, Object value)
         {
             // The element must already be in the table. IndexOf gives -1 otherwise and RemoveAt
             // then throws.
@@ -433,7 +433,7 @@ namespace MBusTable
                     toSet[j] = recBuffer[i];
                     j++;
                 }
-                setElemntValue(element, toSet);
+                setElementValue(element, toSet);
 
                 if(element.valueType == ModbusValueType.FLOAT)
                 {

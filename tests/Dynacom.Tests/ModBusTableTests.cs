@@ -28,8 +28,8 @@ namespace Dynacom.Tests
             // Register bytes, high byte first, as a read hands them over.
             table.setElementValue("FIXED", new byte[] { 0xFB, 0x2E });
             table.setElementValue("FACTOR", new byte[] { 0x00, 0x00, 0x40, 0x50 }); // CDAB
-            table.setElemntValue((ushort)3003, new byte[] { 0x00, 0x00, 0x7F, 0x0C }); // MMDDYY, as the program writes SYSTEM_DATE
-            table.setElemntValue((ushort)3005, new byte[] { 0x00, 0x01, 0xE2, 0x40 });
+            table.setElementValue((ushort)3003, new byte[] { 0x00, 0x00, 0x7F, 0x0C }); // MMDDYY, as the program writes SYSTEM_DATE
+            table.setElementValue((ushort)3005, new byte[] { 0x00, 0x01, 0xE2, 0x40 });
             table.setElementValue("NAME", new byte[] { 0x41, 0x42, 0, 0, 0, 0, 0, 0 });
             Assert.Equal(-12.34m, table.getElementValue("FIXED"));
             Assert.Equal("3.2500", table.getElement("FACTOR").valueStringCFG);

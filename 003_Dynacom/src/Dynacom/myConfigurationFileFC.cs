@@ -58,7 +58,7 @@ namespace Dynacom
             foreach (ConfigurationFileElement el in _configureFileModbusTable)
             {
                 appConfig.modbusTableFunctions.liveReading = false;
-                appConfig.modbusTableFunctions.setElemntValue(el.address, el.value);
+                appConfig.modbusTableFunctions.setElementValue(el.address, el.value);
             }
         }
         public bool areEquals()
