@@ -1557,10 +1557,10 @@ namespace MBusTable
                 temp.valueStringLive = "";
                 temp.floatInferred = floatInferred;
 
-                // Both min and max must be given, or the type's default range from setMiMax is
+                // Both min and max must be given, or the type's default range from setMinMax is
                 // used and any single given bound is ignored.
                 if (min == null || max == null)
-                    setMiMax(ref temp);
+                    setMinMax(ref temp);
                 else
                 {
                     temp.valueMin = min;
@@ -1581,7 +1581,7 @@ namespace MBusTable
                 _modBusTableArray.Add(temp);
             }
 
-            private void setMiMax(ref ModBusTableElement element)
+            private void setMinMax(ref ModBusTableElement element)
             {
                 switch (element.valueType)
                 { 
