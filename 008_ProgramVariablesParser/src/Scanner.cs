@@ -148,7 +148,7 @@ namespace ProgramVariablesParser {
                                 break;
                             }
                         default: {
-                                list.Add(new TokenValuePair(Tokens.UNSUPORTEDCHAR, c.ToString()));
+                                list.Add(new TokenValuePair(Tokens.UNSUPPORTEDCHAR, c.ToString()));
                                 hasInvalidCharacter = true;
                                 isLineError = true;
                                 break;
@@ -181,7 +181,7 @@ namespace ProgramVariablesParser {
                 // The reported characters follow their order in the line and repeats are kept, so
                 // "a1a" lists "aa".
                 foreach (TokenValuePair tokenValue in list) {
-                    if (tokenValue.Token == Tokens.UNSUPORTEDCHAR) {
+                    if (tokenValue.Token == Tokens.UNSUPPORTEDCHAR) {
                         invalidCharacters += tokenValue.Value;
                     }
                 }
@@ -313,7 +313,7 @@ namespace ProgramVariablesParser {
                                 break;
                             }
                         default: {
-                                list.Add(new TokenValuePair(Tokens.UNSUPORTEDCHAR, c.ToString()));
+                                list.Add(new TokenValuePair(Tokens.UNSUPPORTEDCHAR, c.ToString()));
                                 hasInvalidCharacter = true;
                                 isLineError = true;
                                 break;
@@ -343,7 +343,7 @@ namespace ProgramVariablesParser {
             if (hasInvalidCharacter) {
                 string invalidCharacters = string.Empty;
                 foreach (TokenValuePair tokenValue in list) {
-                    if (tokenValue.Token == Tokens.UNSUPORTEDCHAR) {
+                    if (tokenValue.Token == Tokens.UNSUPPORTEDCHAR) {
                         invalidCharacters += tokenValue.Value;
                     }
                 }

@@ -30,7 +30,7 @@ namespace ProgramVariablesParser
         LOG,
 
         NUMBER,
-        UNSUPORTEDCHAR,
+        UNSUPPORTEDCHAR,
         SPACE,          // ' ' Spaces
         
 //=== BOOLEAN STATEMENT START ===================================
