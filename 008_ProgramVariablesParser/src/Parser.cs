@@ -53,7 +53,7 @@ namespace ProgramVariablesParser
             // messages.
             return !(isBooleanStatement 
                        ? ValidateBooleanStatementSyntax(tokenizedProgLines, out messages) 
-                       : ValidateProgramVariableStatementSyntax(tokenizedProgLines, out messages));
+                       : HasProgramVariableStatementSyntaxErrors(tokenizedProgLines, out messages));
         }
 
         /// <summary>
@@ -430,7 +430,7 @@ namespace ProgramVariablesParser
         /// CONSTANT at the start is rejected because it has no left-hand register. The method
         /// returns true when any error was found.
         /// </summary>
-        private static bool ValidateProgramVariableStatementSyntax(List<TokenizedProgramLine> tokenizedProgLines, out List<ProgramVariablesMessage> messages)
+        private static bool HasProgramVariableStatementSyntaxErrors(List<TokenizedProgramLine> tokenizedProgLines, out List<ProgramVariablesMessage> messages)
         {
             messages = new List<ProgramVariablesMessage>();
             var error = false;
