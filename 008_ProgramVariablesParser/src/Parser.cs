@@ -52,7 +52,7 @@ namespace ProgramVariablesParser
             // The chosen validator assigns a new messages list, which then holds only syntax
             // messages.
             return !(isBooleanStatement 
-                       ? ValidateBooleanStatementSyntax(tokenizedProgLines, out messages) 
+                       ? HasBooleanStatementSyntaxErrors(tokenizedProgLines, out messages) 
                        : HasProgramVariableStatementSyntaxErrors(tokenizedProgLines, out messages));
         }
 
@@ -555,7 +555,7 @@ namespace ProgramVariablesParser
         /// AND/OR/EXOR [NOT] read register. A read register standing alone is also accepted.
         /// Nothing may follow the last register. The method returns true when any error was found.
         /// </summary>
-        private static bool ValidateBooleanStatementSyntax(List<TokenizedProgramLine> tokenizedProgLines, out List<ProgramVariablesMessage> messages)
+        private static bool HasBooleanStatementSyntaxErrors(List<TokenizedProgramLine> tokenizedProgLines, out List<ProgramVariablesMessage> messages)
         {
             messages = new List<ProgramVariablesMessage>();
             var error = false;
