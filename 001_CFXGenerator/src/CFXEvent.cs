@@ -102,7 +102,7 @@ namespace CFXGenerator
     /// Numeric record: 4-byte time, 2-byte table, 2-byte offset, 1 type byte, then two 8-byte
     /// doubles, 25 bytes in all.
     /// </summary>
-    public void AddNumercEvent(int sec, short table, short offset, double oldValue, double newValue)
+    public void AddNumericEvent(int sec, short table, short offset, double oldValue, double newValue)
     {
       this.eventStream.Write(BitConverter.GetBytes(sec), 0, 4);
       this.eventStream.Write(BitConverter.GetBytes(table), 0, 2);

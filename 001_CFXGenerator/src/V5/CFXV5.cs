@@ -94,7 +94,7 @@ namespace CFXGenerator.V5
                     dOldValue = -32000;
                     dNewValue = -32000;
                 }
-                Event.AddNumercEvent(when, table, offset, dOldValue, dNewValue);
+                Event.AddNumericEvent(when, table, offset, dOldValue, dNewValue);
                 // A numeric event is always 25 bytes long.
                 Terminator.alarmStart += 25;
                 Terminator.historyStart += 25;

@@ -256,7 +256,7 @@ namespace CFXGenerator.V8
 
         }
 
-        this.Event.AddNumercEvent(timeSecsFrom1970, table, offset, oldValNum, newValNum);
+        this.Event.AddNumericEvent(timeSecsFrom1970, table, offset, oldValNum, newValNum);
       }
 
       this.Terminator.MeterEventCount++;
