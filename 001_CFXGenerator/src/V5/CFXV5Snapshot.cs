@@ -458,7 +458,7 @@ namespace CFXGenerator.V5
         /// <summary>          
         /// Chart or EFM indicator      
         /// </summary>  
-        public ChartOrEFMIndicator charOrEFMIndicatir { set { addElement(CFXHelper.GetEnumCode(value), 502, 1); } }
+        public ChartOrEFMIndicator chartOrEFMIndicator { set { addElement(CFXHelper.GetEnumCode(value), 502, 1); } }
 
         /// <summary>          
         /// Units used      

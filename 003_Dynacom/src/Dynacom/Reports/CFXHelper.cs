@@ -161,7 +161,7 @@ namespace Dynacom.Reports
             // Fixed V5 fields with no device source.
             snapshot.extensionUsed = 99;
             snapshot.rotation = 0;
-            snapshot.charOrEFMIndicatir = ChartOrEFMIndicator.Both_B;
+            snapshot.chartOrEFMIndicator = ChartOrEFMIndicator.Both_B;
         }
 
         /// <summary>
