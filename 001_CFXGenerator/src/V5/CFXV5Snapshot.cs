@@ -288,7 +288,7 @@ namespace CFXGenerator.V5
         /// <summary>
         /// Meter access date/time
         /// </summary>
-        public int meterAccesDateTime { set { addElement(value, 343, 4); } }
+        public int meterAccessDateTime { set { addElement(value, 343, 4); } }
 
         /// <summary>
         /// Ratio of the specific heats

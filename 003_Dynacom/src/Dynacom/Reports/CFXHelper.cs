@@ -122,7 +122,7 @@ namespace Dynacom.Reports
             snapshot.fixedFactor = -32000;
             // Zero marks the access, cold start and warm start times as not provided. The V8
             // record uses 1970-01-01 for the same fields.
-            snapshot.meterAccesDateTime = 0;
+            snapshot.meterAccessDateTime = 0;
             snapshot.coldStartDateTime = 0;
             snapshot.warmStartDateTime = 0;
             // The device time is converted to the V5 date encoding. It falls back to the PC clock
