@@ -138,7 +138,7 @@ namespace CFXGenerator.V5
         /// <summary>
         /// Default temperaure for hourly archive
         /// </summary>
-        public float defaultTemprature { set { addElement(value, 140, 4); } }
+        public float defaultTemperature { set { addElement(value, 140, 4); } }
 
         /// <summary>
         /// Contract hour

@@ -39,7 +39,7 @@ namespace Dynacom.Reports
             // every such field in both records.
             snapshot.latitude = -32000;
             snapshot.altitude = -32000;
-            snapshot.defaultTemprature = -32000;
+            snapshot.defaultTemperature = -32000;
             snapshot.contractDay = 1;
             snapshot.temperatureBase = Convert.ToSingle(appConfig.modbusTableFunctions.getElement(RegisterNamesFC.MH_BTEMP.ToString()).valueLive);
             // Convert.ToInt16 throws if the day start hour register holds a value outside the
