@@ -188,7 +188,7 @@ namespace CFXGenerator.V5
         /// <summary>
         /// DP calibration range high
         /// </summary>
-        public float dpCalRageHi { set { addElement(value, 167, 4); } }
+        public float dpCalRangeHi { set { addElement(value, 167, 4); } }
 
         /// <summary>
         /// Low flow cutoff

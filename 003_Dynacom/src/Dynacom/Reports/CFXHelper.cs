@@ -103,7 +103,7 @@ namespace Dynacom.Reports
             snapshot.meterTaps = MeterTaps.Flange_F;
             snapshot.staticPressureTap = StaticPressureTap.Upstream_U;
             snapshot.staticPressureType = StaticPressureType.Absolute_A;
-            snapshot.dpCalRageHi = -32000;
+            snapshot.dpCalRangeHi = -32000;
             snapshot.dpTransRangeHI = -32000;
             snapshot.spCalibHi = -32000;
             snapshot.spCalibLo = -32000;
