@@ -815,7 +815,7 @@ namespace Tools_WPF
                 }
 
                 // Answer OK
-                if (_error == 2)
+                if (_error == (short)OperationMode.EDOP_OK)
                 {
                     break;
                 }
