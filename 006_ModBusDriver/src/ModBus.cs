@@ -502,19 +502,19 @@ namespace ModBusDriver
                 }
                 else if (startRegister == 703)//Formulas
                 {
-                    return (UInt16)99;
+                    return 99;
                 }
                 else if ((startRegister == 411) || (startRegister == 421))//Kz gain
                 {
-                    return (UInt16)187;
+                    return 187;
                 }
                 else if ((startRegister >= 412 && startRegister <= 414) || (startRegister >= 422 && startRegister <= 424))//Kt Matrix
                 {
-                    return (UInt16)467;
+                    return 467;
                 }
                 else if ((startRegister == 415) || (startRegister == 425))//Kt gain
                 {
-                    return (UInt16)411;
+                    return 411;
                 }
                 else
                 {
@@ -552,7 +552,7 @@ namespace ModBusDriver
             switch (_modBusParameter.protocol)
             {
                 case Protocol.SerialRTU:
-                    _serialModBus.expectedSize = getExpectedSize(StartRegister, numberOfRegisters); ;
+                    _serialModBus.expectedSize = getExpectedSize(StartRegister, numberOfRegisters);
                     // A retry count below 1 is raised to 1 only on the RTU path; the ASCII and TCP
                     // paths use the value as stored.
                     if (_modBusParameter.numberOfRetry < 1)
@@ -686,7 +686,7 @@ namespace ModBusDriver
             buffer[2] = (Byte)StartRegister;
             buffer[3] = (Byte)(numberOfRegisters >> 8);
             buffer[4] = (Byte)numberOfRegisters;
-            buffer[5] = (Byte)nBytesPrepared;
+            buffer[5] = nBytesPrepared;
             for (int i = 0; i < nBytesPrepared; i++)
             {
                 buffer[6 + i] = data[i];
@@ -850,7 +850,7 @@ namespace ModBusDriver
             }
             // Returns the first byte of the reply; 0 means the request failed or an exception came
             // back. Other protocols return whatever the last reply left in the buffer.
-            return Convert.ToInt32(_receivedMessageBinary[0]);
+            return _receivedMessageBinary[0];
 		}
 		#endregion
 
