@@ -1188,27 +1188,27 @@ namespace MBusTable
                             ModBusTableElement tempElement = getInt32(element, value, false);
 
                             // The device holds MMDDYY (the program writes SYSTEM_DATE so): the text keeps
-                            // that order, month first, and its readers parse it so, whatever "day" says.
+                            // that order, month first, and its readers parse it so.
                             if (liveReading)
                             {
                                 if (tempElement.valueLive == null)
                                     return element;
 
                                 element.valueStringLive = String.Format("{0:000000}", element.valueLive);
-                                day = element.valueStringLive.Substring(0, 2);
-                                month = element.valueStringLive.Substring(2, 2);
+                                month = element.valueStringLive.Substring(0, 2);
+                                day = element.valueStringLive.Substring(2, 2);
                                 year = "20" + element.valueStringLive.Substring(4, 2);
-                                element.valueStringLive = day + "/" + month + "/" + year;
+                                element.valueStringLive = month + "/" + day + "/" + year;
                             }
                             else
                             {
                                 if (tempElement.valueCFG == null)
                                     return element;
                                 element.valueStringCFG = String.Format("{0:000000}", element.valueCFG);
-                                day = element.valueStringCFG.Substring(0, 2);
-                                month = element.valueStringCFG.Substring(2, 2);
+                                month = element.valueStringCFG.Substring(0, 2);
+                                day = element.valueStringCFG.Substring(2, 2);
                                 year = "20" + element.valueStringCFG.Substring(4, 2);
-                                element.valueStringCFG = day + "/" + month + "/" + year;
+                                element.valueStringCFG = month + "/" + day + "/" + year;
                             }
                         }
                         else
@@ -1800,7 +1800,7 @@ case ModbusValueType.STRING4:
 
                     case ModbusValueType.TIME:
                         // For TIME and DATE the max is the length of the display string: 8 for
-                        // "hh:mm:ss" and 10 for "dd/mm/yyyy".
+                        // "hh:mm:ss" and 10 for "mm/dd/yyyy".
                         element.valueMin = 0;
                         element.valueMax = 8;
                         break;
