@@ -206,7 +206,7 @@ namespace Dynacom
         {
             decimal major = Convert.ToDecimal(modbusTableFunctions.getElement(RegisterNamesFC.VERS_MAJOR.ToString()).valueLive);
             decimal version = Convert.ToDecimal(modbusTableFunctions.getElement(RegisterNamesFC.VERS_MINOR.ToString()).valueLive);
-            _firmwareVersion = ((int)(major / 100)).ToString() + "." + (major % 100).ToString("00") + "." + version.ToString("00"); ;
+            _firmwareVersion = ((int)(major / 100)).ToString() + "." + (major % 100).ToString("00") + "." + version.ToString("00");
             return true;
         }
         /// <summary>
@@ -298,7 +298,7 @@ namespace Dynacom
                     }
                     break;
                 default:
-                    return true; ;
+                    return true;
             }
             return true;
         }

@@ -340,7 +340,7 @@ namespace Dynacom
             }
 
             Microsoft.Win32.OpenFileDialog openFileDialog = new Microsoft.Win32.OpenFileDialog();
-            openFileDialog.DefaultExt = "sfc"; ;
+            openFileDialog.DefaultExt = "sfc";
             openFileDialog.InitialDirectory = _appConfig.appParameters.reportTemplates.defaultDirForConfiguration;
             openFileDialog.Filter = "Configuration file (*.sfc)|*.sfc|All Files (*.*)|*.*";
             openFileDialog.AddExtension = true;

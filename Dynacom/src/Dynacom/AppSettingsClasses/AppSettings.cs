@@ -1435,7 +1435,7 @@ namespace Dynacom.AppSettingsClasses
         /// </summary>
         private void defaultValues()
         {
-            currentSkin = "Default"; ;
+            currentSkin = "Default";
             skinPath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\" + Information.getCompanyName() + "\\" + Information.getProductName() + "\\Skins";
 
         }

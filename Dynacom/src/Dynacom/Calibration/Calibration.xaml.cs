@@ -370,7 +370,7 @@ namespace Dynacom.Calibration
             appConfig.modbusTableFunctions.liveReading = false;
             // noError starts true, so a device type without a case here reads no groups and logs
             // no error.
-            bool noError = true; ;
+            bool noError = true;
             switch (appConfig.flowComputerID)
             {
                 case FlowComputer.ECHART_PLUS:

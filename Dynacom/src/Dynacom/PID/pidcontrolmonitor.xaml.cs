@@ -352,7 +352,7 @@ namespace Dynacom.PID
 					if (!_appConfig.modbusTableFunctions.modbus.writeRegInt16(2948, 1))
 					{
 						_errorMessage = _appConfig.modbusTableFunctions.modbus.errorMessage;
-						return false; ;
+						return false;
 					}
 				}
 				else

@@ -245,7 +245,7 @@ namespace Dynacom.Plunger
               hour      = Convert.ToInt32(time)/60;
               minute    = Convert.ToInt32(time)%60;
             }
-            return hour.ToString("00") +":"+ minute.ToString("00") +":00"; ;
+            return hour.ToString("00") +":"+ minute.ToString("00") +":00";
            
         }
 
