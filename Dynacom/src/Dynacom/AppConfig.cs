@@ -146,19 +146,19 @@ namespace Dynacom
         //Set Flow Computer Attributres
         private void setFlowComputerAttributes()
         {
-            _flowComputerAttributes.Add(new FlowComputerAtribute(FlowComputer.FLOW_PRO, "FloPro", "cfg"));
-            _flowComputerAttributes.Add(new FlowComputerAtribute(FlowComputer.ECHART_PLUS, "E-Plus", "cfg"));
-            _flowComputerAttributes.Add(new FlowComputerAtribute(FlowComputer.ECHART, "EChart", "cfg"));
-            _flowComputerAttributes.Add(new FlowComputerAtribute(FlowComputer.ELITE, "E-Lite", "cfg"));
-            _flowComputerAttributes.Add(new FlowComputerAtribute(FlowComputer.ELITE_EXP, "E-Lite EXP", "cfg"));
-            _flowComputerAttributes.Add(new FlowComputerAtribute(FlowComputer.EPLUS_TS, "E-Plus TS", "cfg"));
+            _flowComputerAttributes.Add(new FlowComputerAttribute(FlowComputer.FLOW_PRO, "FloPro", "cfg"));
+            _flowComputerAttributes.Add(new FlowComputerAttribute(FlowComputer.ECHART_PLUS, "E-Plus", "cfg"));
+            _flowComputerAttributes.Add(new FlowComputerAttribute(FlowComputer.ECHART, "EChart", "cfg"));
+            _flowComputerAttributes.Add(new FlowComputerAttribute(FlowComputer.ELITE, "E-Lite", "cfg"));
+            _flowComputerAttributes.Add(new FlowComputerAttribute(FlowComputer.ELITE_EXP, "E-Lite EXP", "cfg"));
+            _flowComputerAttributes.Add(new FlowComputerAttribute(FlowComputer.EPLUS_TS, "E-Plus TS", "cfg"));
         }
         // Get flow computer name
         private string getName(FlowComputer flowComputer)
         {
             // This is a linear search that returns the first match, so if a model were added twice
             // the earlier entry would win.
-            foreach (FlowComputerAtribute obj in _flowComputerAttributes)
+            foreach (FlowComputerAttribute obj in _flowComputerAttributes)
             {
                 if (obj.flowComputerID == flowComputer)
                 {
@@ -170,7 +170,7 @@ namespace Dynacom
         // Get flow computer extension
         private string getExtension(FlowComputer flowComputer)
         {
-            foreach (FlowComputerAtribute obj in _flowComputerAttributes)
+            foreach (FlowComputerAttribute obj in _flowComputerAttributes)
             {
                 if (obj.flowComputerID == flowComputer)
                 {
@@ -582,9 +582,9 @@ namespace Dynacom
     /// An immutable row in the model table that maps a model to its display name and file
     /// extension.
     /// </summary>
-    public class FlowComputerAtribute
+    public class FlowComputerAttribute
     {
-        public FlowComputerAtribute(FlowComputer ID, string name, string fileExtension)
+        public FlowComputerAttribute(FlowComputer ID, string name, string fileExtension)
         {
             _flowComputerID = ID;
             _flowComputerName = name;
