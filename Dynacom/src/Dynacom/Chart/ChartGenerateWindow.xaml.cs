@@ -49,7 +49,7 @@ namespace Dynacom.Chart
         /// Last record time used for gap detection. The week and month readers move it back one
         /// hour per padded slot.
         /// </summary>
-        DateTime _lastReadedDate;
+        DateTime _lastReadDate;
         DateTime _lastValidMonthDate;
         DateTime _firstValidMonthDate;
         DateTime _lastValidWeekDate;
@@ -1358,7 +1358,7 @@ namespace Dynacom.Chart
                         {
                             // The first parsed record anchors gap detection. _lastDateSetted is
                             // never reset, so later calls continue from the last record read.
-                            _lastReadedDate = dateTimeTime;
+                            _lastReadDate = dateTimeTime;
                             _lastDateSetted = true;
                         }
 
@@ -1367,7 +1367,7 @@ namespace Dynacom.Chart
                         Logger.Logger.Info("Current date : " + currentDate.ToString(), this.ToString());
 
                         // Check if date is gappy
-                        TimeSpan gap = _lastReadedDate - currentDate;
+                        TimeSpan gap = _lastReadDate - currentDate;
 
                         // Because of reading order WEEK data is added from last day to first
                         // IT is similar to WELL test
@@ -1407,7 +1407,7 @@ namespace Dynacom.Chart
                         // Add values to chart data values lists
                         AddWeekMonthDataToMultiMap(listDataMember);
 
-                        _lastReadedDate = currentDate;
+                        _lastReadDate = currentDate;
                     }                    
                     else if (!_noMoreData)
                     {
@@ -1419,17 +1419,17 @@ namespace Dynacom.Chart
 
                         // An unset DateTime has ToBinary() == 0. That leaves it as it is, and
                         // AddHours(-1) on DateTime.MinValue would throw.
-                        _lastReadedDate = _lastReadedDate.ToBinary() > 1 ? _lastReadedDate.AddHours(-1) : _lastReadedDate;
+                        _lastReadDate = _lastReadDate.ToBinary() > 1 ? _lastReadDate.AddHours(-1) : _lastReadDate;
 
-                        FillChartWithEmptyData(_lastReadedDate, 4);
+                        FillChartWithEmptyData(_lastReadDate, 4);
                     }
                 }
                 else
                 {
                     // After the end of the data, each remaining register slot still adds one gap
                     // hour. This keeps the timeline running back one hour per slot.
-                    _lastReadedDate = _lastReadedDate.ToBinary() > 1 ? _lastReadedDate.AddHours(-1) : _lastReadedDate;
-                    FillChartWithEmptyData(_lastReadedDate, 4);
+                    _lastReadDate = _lastReadDate.ToBinary() > 1 ? _lastReadDate.AddHours(-1) : _lastReadDate;
+                    FillChartWithEmptyData(_lastReadDate, 4);
                 }
             }
         }
