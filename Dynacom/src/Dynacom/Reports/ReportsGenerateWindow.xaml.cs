@@ -40,8 +40,8 @@ namespace Dynacom.Reports
         bool _canceled;
         bool _error;
         string _reportsHtml;
-        List<string> _readedGroups;
-        List<RegisterNamesFC> _readedRegisters;
+        List<string> _alreadyReadGroups;
+        List<RegisterNamesFC> _alreadyReadRegisters;
         string _reportName;
         ushort alarmsPerPacket = 10;
         ushort auditPerPacket = 10;
@@ -77,8 +77,8 @@ namespace Dynacom.Reports
             _cancancel = false;
             _error = false;
             _reportsHtml = "";
-            _readedGroups = new List<string>();
-            _readedRegisters = new List<RegisterNamesFC>();
+            _alreadyReadGroups = new List<string>();
+            _alreadyReadRegisters = new List<RegisterNamesFC>();
             _reportName = "";
             // The CFX and PRIRONOR builders exist only when their format is enabled. The save code in
             // saveReports uses them under the same flags, so those flags must not change between
@@ -965,13 +965,13 @@ namespace Dynacom.Reports
             List<string> _localGroups = groups.ToList();
             foreach(string group in _localGroups)
             {
-                if (_readedGroups.Contains(group))
+                if (_alreadyReadGroups.Contains(group))
                 {
                     groups.Remove(group);
                 }
                 else
                 {
-                    _readedGroups.Add(group);
+                    _alreadyReadGroups.Add(group);
                 }
             }
         }
@@ -985,13 +985,13 @@ namespace Dynacom.Reports
             List<RegisterNamesFC> _localRegisters = registers.ToList();
             foreach(RegisterNamesFC register in _localRegisters)
             {
-                if (_readedRegisters.Contains(register))
+                if (_alreadyReadRegisters.Contains(register))
                 {
                     registers.Remove(register);
                 }
                 else
                 {
-                    _readedRegisters.Add(register);
+                    _alreadyReadRegisters.Add(register);
                 }
             }
         }
