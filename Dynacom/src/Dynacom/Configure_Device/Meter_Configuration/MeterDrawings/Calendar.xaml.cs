@@ -37,17 +37,17 @@ namespace Dynacom.Configure_Device.Meter_Configuration.MeterDrawings
 
                     // Splits each number into single digits, e.g. month 12 gives 1 and 2, and year
                     // 2024 gives 2, 0, 2, 4.
-                    seventSegmentControlMM1.segmentValue = Convert.ToInt16(date[0]) / 10;
-                    seventSegmentControlMM2.segmentValue = Convert.ToInt16(date[0]) % 10;
-                    seventSegmentControlDD1.segmentValue = Convert.ToInt16(date[1]) / 10;
-                    seventSegmentControlDD2.segmentValue = Convert.ToInt16(date[1]) % 10;
+                    sevenSegmentControlMM1.segmentValue = Convert.ToInt16(date[0]) / 10;
+                    sevenSegmentControlMM2.segmentValue = Convert.ToInt16(date[0]) % 10;
+                    sevenSegmentControlDD1.segmentValue = Convert.ToInt16(date[1]) / 10;
+                    sevenSegmentControlDD2.segmentValue = Convert.ToInt16(date[1]) % 10;
 
                     // Convert.ToInt16 caps the year at 32767; a larger or non-numeric part, or
                     // fewer than three parts, throws and lands in the catch below.
-                    seventSegmentControlYY1.segmentValue = Convert.ToInt16(date[2]) / 1000;
-                    seventSegmentControlYY2.segmentValue = (Convert.ToInt16(date[2]) % 1000) / 100;
-                    seventSegmentControlYY3.segmentValue = (Convert.ToInt16(date[2]) % 100) / 10;
-                    seventSegmentControlYY4.segmentValue = Convert.ToInt16(date[2]) % 10;
+                    sevenSegmentControlYY1.segmentValue = Convert.ToInt16(date[2]) / 1000;
+                    sevenSegmentControlYY2.segmentValue = (Convert.ToInt16(date[2]) % 1000) / 100;
+                    sevenSegmentControlYY3.segmentValue = (Convert.ToInt16(date[2]) % 100) / 10;
+                    sevenSegmentControlYY4.segmentValue = Convert.ToInt16(date[2]) % 10;
                 }
             }
             catch (Exception)

@@ -29,12 +29,12 @@ namespace Dynacom.Configure_Device.Meter_Configuration.MeterDrawings
             {
                 return;
             }
-            seventSegmentControlHH1.segmentValue = hours / 10;
-            seventSegmentControlHH2.segmentValue = hours % 10;
-            seventSegmentControlMM1.segmentValue = minutes / 10;
-            seventSegmentControlMM2.segmentValue = minutes % 10;
-            seventSegmentControlSS1.segmentValue = seconds / 10;
-            seventSegmentControlSS2.segmentValue = seconds % 10;
+            sevenSegmentControlHH1.segmentValue = hours / 10;
+            sevenSegmentControlHH2.segmentValue = hours % 10;
+            sevenSegmentControlMM1.segmentValue = minutes / 10;
+            sevenSegmentControlMM2.segmentValue = minutes % 10;
+            sevenSegmentControlSS1.segmentValue = seconds / 10;
+            sevenSegmentControlSS2.segmentValue = seconds % 10;
         }
     }
 }
