@@ -26,7 +26,7 @@ namespace Dynacom.Reports
             Logger.Logger.Info("Generate Hourly Report:  Start from: " + report.startFrom + "   Reports: " + report.numberOfReports, "Generate Reports");
             programVariableIndex = 0;
             string template = string.Empty;
-            string auditHTML = string.Empty;
+            string hourlyHtml = string.Empty;
             // fromHistory is the number of hourly records to print, and startFrom is the 1-based
             // position of the first one in history.
             ushort fromHistory = report.numberOfReports;
@@ -123,13 +123,13 @@ namespace Dynacom.Reports
                 return null;
             }
 
-            setTableHeaderHourly(ref auditHTML);
+            setTableHeaderHourly(ref hourlyHtml);
 
             // The header is built first so its unit placeholders, such as ^0101, can be replaced
             // with the values already read; the lists are then cleared so the template can refill
             // them.
-            _htmlParse.findRegisters(auditHTML, ref groups2read, ref registers2offset);
-            auditHTML = _htmlParse.replaceRegWithValues(auditHTML, registers2offset);
+            _htmlParse.findRegisters(hourlyHtml, ref groups2read, ref registers2offset);
+            hourlyHtml = _htmlParse.replaceRegWithValues(hourlyHtml, registers2offset);
             registers2offset.Clear();
             groups2read.Clear();
 
@@ -191,7 +191,7 @@ namespace Dynacom.Reports
                     {
                         // When the range spans several packets, the first packet is read from its
                         // start offset through to its end.
-                        if (!addHourlyToHTML(ref auditHTML, hourlyPerPacket, modulusFirstPacket, increaseOffset))
+                        if (!addHourlyToHTML(ref hourlyHtml, hourlyPerPacket, modulusFirstPacket, increaseOffset))
                         {
                             return null;
                         }
@@ -201,7 +201,7 @@ namespace Dynacom.Reports
                         // When the whole range fits in one packet, it ends at offset
                         // modulusFirstPacket + fromHistory - 1. Example: offset 6 with 10 reports
                         // covers offsets 6 to 15.
-                        if (!addHourlyToHTML(ref auditHTML, fromHistory + modulusFirstPacket - 1, modulusFirstPacket, increaseOffset))
+                        if (!addHourlyToHTML(ref hourlyHtml, fromHistory + modulusFirstPacket - 1, modulusFirstPacket, increaseOffset))
                         {
                             return null;
                         }
@@ -211,14 +211,14 @@ namespace Dynacom.Reports
                 {
                     // The last packet of a multi-packet range runs from its first record up to
                     // modulusLastPacket.
-                    if (!addHourlyToHTML(ref auditHTML, modulusLastPacket, 1, increaseOffset))
+                    if (!addHourlyToHTML(ref hourlyHtml, modulusLastPacket, 1, increaseOffset))
                     {
                         return null;
                     }
                 }
                 else
                 {
-                    if (!addHourlyToHTML(ref auditHTML, hourlyPerPacket, 1, increaseOffset))
+                    if (!addHourlyToHTML(ref hourlyHtml, hourlyPerPacket, 1, increaseOffset))
                     {
                         return null;
                     }
@@ -232,7 +232,7 @@ namespace Dynacom.Reports
             _backgroundWorker.ReportProgress(increase, bwReportMessages.INCREASE);
 
             //End HTML
-            return _htmlParse.replaceRegWithValues(template, registers2offset).Replace("<pre id=\"hourly\"></pre>", auditHTML + "</table>");
+            return _htmlParse.replaceRegWithValues(template, registers2offset).Replace("<pre id=\"hourly\"></pre>", hourlyHtml + "</table>");
         }
 
         /// <summary>
@@ -241,7 +241,7 @@ namespace Dynacom.Reports
         /// emitted. This returns false only when a program-variable read fails or a PRIRONOR record is
         /// older than the target month.
         /// </summary>
-        private bool addHourlyToHTML(ref string auditHTML, int numberOfHistory, int startFrom, int increase)
+        private bool addHourlyToHTML(ref string hourlyHtml, int numberOfHistory, int startFrom, int increase)
         {
             string registerData = RegisterNamesFC.PK1_DATE_00.ToString();
             string registerTime = RegisterNamesFC.PK1_TIME_00.ToString();
@@ -293,28 +293,28 @@ namespace Dynacom.Reports
                     DateTimeMultiRegister = (Convert.ToUInt32(_appConfig.modbusTableFunctions.getElement(registerTime + index.ToString()).valueLive) & 4294901760) >> 16;
                     hour = (Convert.ToUInt32(_appConfig.modbusTableFunctions.getElement(registerTime + index.ToString()).valueLive) & 65535);
 
-                    auditHTML += "<tr>\n";
+                    hourlyHtml += "<tr>\n";
 
-                    auditHTML = auditHTML + "<td width=\"50\"><div align=\"left\">" + (dateString = _appConfig.modbusTableFunctions.getElement(registerData + index.ToString()).valueStringLive) + "</div></td>\n";
-                    auditHTML = auditHTML + "<td width=\"50\"><div align=\"center\">" + hour.ToString() + "</div></td>\n";
-                    auditHTML = auditHTML + "<td width=\"50\"><div align=\"center\">" + (flowString = _appConfig.modbusTableFunctions.getElement(registerFlow + index.ToString()).valueStringLive) + "</div></td>\n";
-                    auditHTML = auditHTML + "<td width=\"50\"><div align=\"center\">" + (netString = _appConfig.modbusTableFunctions.getElement(registerNet + index.ToString()).valueStringLive) + "</div></td>\n";
+                    hourlyHtml = hourlyHtml + "<td width=\"50\"><div align=\"left\">" + (dateString = _appConfig.modbusTableFunctions.getElement(registerData + index.ToString()).valueStringLive) + "</div></td>\n";
+                    hourlyHtml = hourlyHtml + "<td width=\"50\"><div align=\"center\">" + hour.ToString() + "</div></td>\n";
+                    hourlyHtml = hourlyHtml + "<td width=\"50\"><div align=\"center\">" + (flowString = _appConfig.modbusTableFunctions.getElement(registerFlow + index.ToString()).valueStringLive) + "</div></td>\n";
+                    hourlyHtml = hourlyHtml + "<td width=\"50\"><div align=\"center\">" + (netString = _appConfig.modbusTableFunctions.getElement(registerNet + index.ToString()).valueStringLive) + "</div></td>\n";
                     if (_appConfig.appParameters.historicalReports.grossHourlyReport)
                     {
-                        auditHTML = auditHTML + "<td width=\"50\"><div align=\"center\">" + (grossOrMaxRegStr = _appConfig.modbusTableFunctions.getElement(registerGross + index.ToString()).valueStringLive) + "</div></td>\n";
+                        hourlyHtml = hourlyHtml + "<td width=\"50\"><div align=\"center\">" + (grossOrMaxRegStr = _appConfig.modbusTableFunctions.getElement(registerGross + index.ToString()).valueStringLive) + "</div></td>\n";
                     }
                     else
                     {
-                        auditHTML = auditHTML + "<td width=\"50\"><div align=\"center\">" + (grossOrMaxRegStr = _appConfig.modbusTableFunctions.getElement(registerMax + index.ToString()).valueStringLive) + "</div></td>\n";
+                        hourlyHtml = hourlyHtml + "<td width=\"50\"><div align=\"center\">" + (grossOrMaxRegStr = _appConfig.modbusTableFunctions.getElement(registerMax + index.ToString()).valueStringLive) + "</div></td>\n";
                     }
-                    auditHTML = auditHTML + "<td width=\"50\"><div align=\"center\">" + (energyString = _appConfig.modbusTableFunctions.getElement(registerEnergy + index.ToString()).valueStringLive) + "</div></td>\n";
-                    auditHTML = auditHTML + "<td width=\"50\"><div align=\"center\">" + (t_factorString = _appConfig.modbusTableFunctions.getElement(registerTF + index.ToString()).valueStringLive) + "</div></td>\n";
-                    auditHTML = auditHTML + "<td width=\"50\"><div align=\"center\">" + (p_factorString = _appConfig.modbusTableFunctions.getElement(registerPF + index.ToString()).valueStringLive) + "</div></td>\n";
-                    auditHTML = auditHTML + "<td width=\"70\"><div align=\"center\">" + (dpString = _appConfig.modbusTableFunctions.getElement(registerDP + index.ToString()).valueStringLive) + "</div></td>\n";
-                    auditHTML = auditHTML + "<td width=\"50\"><div align=\"center\">" + (dpExtString = _appConfig.modbusTableFunctions.getElement(registerDPExt + index.ToString()).valueStringLive) + "</div></td>\n";
-                    auditHTML = auditHTML + "<td width=\"70\"><div align=\"center\">" + (gravityString = _appConfig.modbusTableFunctions.getElement(registerSG + index.ToString()).valueStringLive) + "</div></td>\n";
+                    hourlyHtml = hourlyHtml + "<td width=\"50\"><div align=\"center\">" + (energyString = _appConfig.modbusTableFunctions.getElement(registerEnergy + index.ToString()).valueStringLive) + "</div></td>\n";
+                    hourlyHtml = hourlyHtml + "<td width=\"50\"><div align=\"center\">" + (t_factorString = _appConfig.modbusTableFunctions.getElement(registerTF + index.ToString()).valueStringLive) + "</div></td>\n";
+                    hourlyHtml = hourlyHtml + "<td width=\"50\"><div align=\"center\">" + (p_factorString = _appConfig.modbusTableFunctions.getElement(registerPF + index.ToString()).valueStringLive) + "</div></td>\n";
+                    hourlyHtml = hourlyHtml + "<td width=\"70\"><div align=\"center\">" + (dpString = _appConfig.modbusTableFunctions.getElement(registerDP + index.ToString()).valueStringLive) + "</div></td>\n";
+                    hourlyHtml = hourlyHtml + "<td width=\"50\"><div align=\"center\">" + (dpExtString = _appConfig.modbusTableFunctions.getElement(registerDPExt + index.ToString()).valueStringLive) + "</div></td>\n";
+                    hourlyHtml = hourlyHtml + "<td width=\"70\"><div align=\"center\">" + (gravityString = _appConfig.modbusTableFunctions.getElement(registerSG + index.ToString()).valueStringLive) + "</div></td>\n";
                     // PadLeft pads to 8 digits at the least; wider values are shown in full.
-                    auditHTML = auditHTML + "<td width=\"70\"><div align=\"center\">" + Convert.ToString(DateTimeMultiRegister, 2).PadLeft(8, '0') + "</div></td>\n";
+                    hourlyHtml = hourlyHtml + "<td width=\"70\"><div align=\"center\">" + Convert.ToString(DateTimeMultiRegister, 2).PadLeft(8, '0') + "</div></td>\n";
                     //read program variable
                     if (_appConfig.appParameters.historicalReports.programVariable)
                     {
@@ -324,13 +324,13 @@ namespace Dynacom.Reports
                         {
                             return false;
                         }
-                        auditHTML = auditHTML + "<td width=\"70\"><div align=\"center\">" + _appConfig.modbusTableFunctions.getElement(RegisterNamesFC.HR_PROG_VAR_01.ToString()).valueStringLive + "</div></td>\n";
-                        auditHTML = auditHTML + "<td width=\"70\"><div align=\"center\">" + _appConfig.modbusTableFunctions.getElement(RegisterNamesFC.HR_PROG_VAR_02.ToString()).valueStringLive + "</div></td>\n";
-                        auditHTML = auditHTML + "<td width=\"70\"><div align=\"center\">" + _appConfig.modbusTableFunctions.getElement(RegisterNamesFC.HR_PROG_VAR_03.ToString()).valueStringLive + "</div></td>\n";
-                        auditHTML = auditHTML + "<td width=\"70\"><div align=\"center\">" + _appConfig.modbusTableFunctions.getElement(RegisterNamesFC.HR_PROG_VAR_04.ToString()).valueStringLive + "</div></td>\n";
-                        auditHTML = auditHTML + "<td width=\"70\"><div align=\"center\">" + _appConfig.modbusTableFunctions.getElement(RegisterNamesFC.HR_PROG_VAR_05.ToString()).valueStringLive + "</div></td>\n";
+                        hourlyHtml = hourlyHtml + "<td width=\"70\"><div align=\"center\">" + _appConfig.modbusTableFunctions.getElement(RegisterNamesFC.HR_PROG_VAR_01.ToString()).valueStringLive + "</div></td>\n";
+                        hourlyHtml = hourlyHtml + "<td width=\"70\"><div align=\"center\">" + _appConfig.modbusTableFunctions.getElement(RegisterNamesFC.HR_PROG_VAR_02.ToString()).valueStringLive + "</div></td>\n";
+                        hourlyHtml = hourlyHtml + "<td width=\"70\"><div align=\"center\">" + _appConfig.modbusTableFunctions.getElement(RegisterNamesFC.HR_PROG_VAR_03.ToString()).valueStringLive + "</div></td>\n";
+                        hourlyHtml = hourlyHtml + "<td width=\"70\"><div align=\"center\">" + _appConfig.modbusTableFunctions.getElement(RegisterNamesFC.HR_PROG_VAR_04.ToString()).valueStringLive + "</div></td>\n";
+                        hourlyHtml = hourlyHtml + "<td width=\"70\"><div align=\"center\">" + _appConfig.modbusTableFunctions.getElement(RegisterNamesFC.HR_PROG_VAR_05.ToString()).valueStringLive + "</div></td>\n";
                     }
-                    auditHTML += "</tr>\n";
+                    hourlyHtml += "</tr>\n";
 
                     if (_appConfig.appParameters.historicalReports.cfxFormat)
                     {
@@ -552,7 +552,7 @@ namespace Dynacom.Reports
             Logger.Logger.Info("Generate Hourly Total Report EPlusTS:  Start from: " + report.startFrom + "   Reports: " + report.numberOfReports, "Generate Reports");
 
             string template = string.Empty;
-            string auditHTML = string.Empty;
+            string hourlyHtml = string.Empty;
             ushort fromHistory = report.numberOfReports;
             ushort startFrom = report.startFrom;
 
@@ -604,11 +604,11 @@ namespace Dynacom.Reports
                 {
                     return null;
                 }
-                auditHTML += _htmlParse.replaceRegWithValues(template, registers2offset);
+                hourlyHtml += _htmlParse.replaceRegWithValues(template, registers2offset);
                 _backgroundWorker.ReportProgress(1, bwReportMessages.INCREASE);
 
             }
-            return auditHTML;
+            return hourlyHtml;
         }
 
         private string generateCalibrationReport(Report report)
