@@ -616,7 +616,7 @@ namespace Dynacom.Reports
             Logger.Logger.Info("Generate Calibration Report:  Reports: " + report.numberOfReports, "Generate Reports");
 
             string template = string.Empty;
-            string auditHTML = string.Empty;
+            string calibrationHtml = string.Empty;
             ushort fromHistory = report.numberOfReports;
             // Calibration history is always read from record 1, no matter where the report is
             // asked to start.
@@ -708,21 +708,21 @@ namespace Dynacom.Reports
                 {
                     // The last partial packet is given modulus + 1 slots, so it reads one slot
                     // past the remainder. Empty slots are skipped by the date check.
-                    addCalibrationToHTML(ref auditHTML, modulus + 1, increaseOffset);
+                    addCalibrationToHTML(ref calibrationHtml, modulus + 1, increaseOffset);
                 }
                 else
                 {
-                    addCalibrationToHTML(ref auditHTML, calibrationsPerPacket, increaseOffset);
+                    addCalibrationToHTML(ref calibrationHtml, calibrationsPerPacket, increaseOffset);
                 }
             }
             //
             _backgroundWorker.ReportProgress(increase, bwReportMessages.INCREASE);
 
             //End HTML
-            return _htmlParse.replaceRegWithValues(template, registers2offset).Replace("<tr id=\"calibration\"></tr>", auditHTML + "</table>");
+            return _htmlParse.replaceRegWithValues(template, registers2offset).Replace("<tr id=\"calibration\"></tr>", calibrationHtml + "</table>");
         }
 
-        private void addCalibrationToHTML(ref string auditHTML, int numberOfCalibration, int increase)
+        private void addCalibrationToHTML(ref string calibrationHtml, int numberOfCalibration, int increase)
         {
             string registerDate = RegisterNamesFC.VERF_DATE_0.ToString();
             string registerTime = RegisterNamesFC.VERF_TIME_0.ToString();
@@ -763,35 +763,35 @@ namespace Dynacom.Reports
                     // are the ones shown.
                     setInferredToOldNewValues(ref registerOldString, ref registerNewString, codeValue);
                     //
-                    auditHTML += "<tr>\n";
-                    auditHTML = auditHTML + "<td width=\"85\"><div align=\"left\">" + _appConfig.modbusTableFunctions.getElement(registerDate + index.ToString()).valueStringLive + "</div></td>\n";
-                    auditHTML = auditHTML + "<td width=\"75\"><div align=\"left\">" + _appConfig.modbusTableFunctions.getElement(registerTime + index.ToString()).valueStringLive + "</div></td>\n";
-                    auditHTML = auditHTML + "<td width=\"200\"><div align=\"left\">" + convertCalibrationFlagToString(codeValue, ref isTPorTC, _appConfig.flowComputerID) + "</div></td>\n";
-                    auditHTML = auditHTML + "<td width=\"100\"><div align=\"center\">" + changedType + "</div></td>\n";
+                    calibrationHtml += "<tr>\n";
+                    calibrationHtml = calibrationHtml + "<td width=\"85\"><div align=\"left\">" + _appConfig.modbusTableFunctions.getElement(registerDate + index.ToString()).valueStringLive + "</div></td>\n";
+                    calibrationHtml = calibrationHtml + "<td width=\"75\"><div align=\"left\">" + _appConfig.modbusTableFunctions.getElement(registerTime + index.ToString()).valueStringLive + "</div></td>\n";
+                    calibrationHtml = calibrationHtml + "<td width=\"200\"><div align=\"left\">" + convertCalibrationFlagToString(codeValue, ref isTPorTC, _appConfig.flowComputerID) + "</div></td>\n";
+                    calibrationHtml = calibrationHtml + "<td width=\"100\"><div align=\"center\">" + changedType + "</div></td>\n";
                     // figure out if was metric do c to k to convert
                     if (isTPorTC)
                     {
                         if (Convert.ToUInt16(_appConfig.modbusTableFunctions.getElement(RegisterNamesFC.US_OR_METRIC.ToString()).valueLive) == (ushort)Configure_Device.Meter_Configuration.MeterDrawings.MeasurementSystem.US_CUSTOMARY )
                         {
                             // F Units
-                            auditHTML += "<td width=\"150\"><div align=\"right\">" + registerOldString + " (" + Converter.OhmsToDegrees(registerOldString, 1).ToString("0.00") + " &deg;F)</div></td>\n";
-                            auditHTML += "<td width=\"150\"><div align=\"right\">" + registerNewString + " (" + Converter.OhmsToDegrees(registerNewString, 1).ToString("0.00") + " &deg;F)</div></td>\n";
+                            calibrationHtml += "<td width=\"150\"><div align=\"right\">" + registerOldString + " (" + Converter.OhmsToDegrees(registerOldString, 1).ToString("0.00") + " &deg;F)</div></td>\n";
+                            calibrationHtml += "<td width=\"150\"><div align=\"right\">" + registerNewString + " (" + Converter.OhmsToDegrees(registerNewString, 1).ToString("0.00") + " &deg;F)</div></td>\n";
                         }
                         else
                         {
                             // Celsius Units
-                            auditHTML += "<td width=\"150\"><div align=\"right\">" + registerOldString + " (" + Converter.OhmsToDegrees(registerOldString, 0).ToString("0.00") + " &deg;C)</div></td>\n";
-                            auditHTML += "<td width=\"150\"><div align=\"right\">" + registerNewString + " (" + Converter.OhmsToDegrees(registerNewString, 0).ToString("0.00") + " &deg;C)</div></td>\n";
+                            calibrationHtml += "<td width=\"150\"><div align=\"right\">" + registerOldString + " (" + Converter.OhmsToDegrees(registerOldString, 0).ToString("0.00") + " &deg;C)</div></td>\n";
+                            calibrationHtml += "<td width=\"150\"><div align=\"right\">" + registerNewString + " (" + Converter.OhmsToDegrees(registerNewString, 0).ToString("0.00") + " &deg;C)</div></td>\n";
                         }
                     }
                     else
                     {
                         // for all other types normal printing
-                        auditHTML = auditHTML + "<td width=\"150\"><div align=\"right\">" + registerOldString + "</div></td>\n";
-                        auditHTML = auditHTML + "<td width=\"150\"><div align=\"right\">" + registerNewString + "</div></td>\n";
+                        calibrationHtml = calibrationHtml + "<td width=\"150\"><div align=\"right\">" + registerOldString + "</div></td>\n";
+                        calibrationHtml = calibrationHtml + "<td width=\"150\"><div align=\"right\">" + registerNewString + "</div></td>\n";
                     }
                     //
-                    auditHTML += "</tr>\n";
+                    calibrationHtml += "</tr>\n";
                 }
                 _backgroundWorker.ReportProgress(increase, bwReportMessages.INCREASE);
             }
