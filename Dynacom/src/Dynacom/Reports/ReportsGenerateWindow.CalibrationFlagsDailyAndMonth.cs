@@ -185,7 +185,7 @@ namespace Dynacom.Reports
         {
             Logger.Logger.Info("Generate Daily (Hour by Hour) Report for FloPro:  Start from: " + report.startFrom + "   Reports: " + report.numberOfReports, "Generate Reports");
 
-            string auditHTML = string.Empty; string htmlContent = string.Empty;
+            string dailyHourTemplate = string.Empty; string htmlContent = string.Empty;
             ushort numberOfReports = report.numberOfReports; ushort startFrom = report.startFrom;
             List<string> param = new List<string>();
             List<ushort> byteStart = new List<ushort>();
@@ -197,7 +197,7 @@ namespace Dynacom.Reports
             //get daily by hour html template
             try
             {
-                auditHTML = File.ReadAllText(_appConfig.appParameters.reportTemplates.getDailyHour(_appConfig.flowComputerID));
+                dailyHourTemplate = File.ReadAllText(_appConfig.appParameters.reportTemplates.getDailyHour(_appConfig.flowComputerID));
             }
             catch (Exception ex)
             {
@@ -215,9 +215,9 @@ namespace Dynacom.Reports
             // register is neither requested nor filled. This runs before findRegisters, which is
             // what keeps the register out of the request list.
             if (Convert.ToUInt16(_appConfig.modbusTableFunctions.getElement(RegisterNamesFC.FLOW_EQ_TYPE.ToString()).valueLive) != 2)
-                auditHTML = auditHTML.Replace("^0112", "");
+                dailyHourTemplate = dailyHourTemplate.Replace("^0112", "");
 
-            _htmlParse.findRegisters(auditHTML, ref param, ref byteStart);
+            _htmlParse.findRegisters(dailyHourTemplate, ref param, ref byteStart);
             if (_appConfig.appParameters.historicalReports.getNotCollected)
             {
                 regs.Clear();
@@ -295,7 +295,7 @@ namespace Dynacom.Reports
             _backgroundWorker.ReportProgress(increaseP, bwReportMessages.INCREASE);
             // The per-day rows are placed into the empty "DailyHour" row of the template, so the
             // template has to contain that exact markup.
-            return _htmlParse.replaceRegWithValues(auditHTML, byteStart).Replace("<tr id=\"DailyHour\"></tr>", htmlContent);
+            return _htmlParse.replaceRegWithValues(dailyHourTemplate, byteStart).Replace("<tr id=\"DailyHour\"></tr>", htmlContent);
         }
 
 
@@ -307,7 +307,7 @@ namespace Dynacom.Reports
         {
             Logger.Logger.Info("Generate Daily (Hour by Hour) Report:  Start from: " + report.startFrom + "   Reports: " + report.numberOfReports, "Generate Reports");
 
-            string auditHTML = string.Empty; string htmlContent = string.Empty;
+            string dailyHourTemplate = string.Empty; string htmlContent = string.Empty;
             ushort numberOfReports = report.numberOfReports; ushort startFrom = report.startFrom;
             List<string> param = new List<string>();
             List<ushort> byteStart = new List<ushort>();
@@ -319,7 +319,7 @@ namespace Dynacom.Reports
             //get daily by hour html template
             try
             {
-                auditHTML = File.ReadAllText(_appConfig.appParameters.reportTemplates.EChartPlus.dailyByHourReporthPath);
+                dailyHourTemplate = File.ReadAllText(_appConfig.appParameters.reportTemplates.EChartPlus.dailyByHourReporthPath);
             }
             catch (Exception ex)
             {
@@ -336,9 +336,9 @@ namespace Dynacom.Reports
 
             ushort flowEQType = 0;
             if ((flowEQType = Convert.ToUInt16(_appConfig.modbusTableFunctions.getElement(RegisterNamesFC.FLOW_EQ_TYPE.ToString()).valueLive)) != 2)
-                auditHTML = auditHTML.Replace("^0112", "");
+                dailyHourTemplate = dailyHourTemplate.Replace("^0112", "");
            
-            _htmlParse.findRegisters(auditHTML, ref param, ref byteStart);
+            _htmlParse.findRegisters(dailyHourTemplate, ref param, ref byteStart);
 
             if (_appConfig.appParameters.historicalReports.getNotCollected)
             {
@@ -403,11 +403,11 @@ namespace Dynacom.Reports
 
             // add end of report to background
             _backgroundWorker.ReportProgress(increaseP, bwReportMessages.INCREASE);
-            return _htmlParse.replaceRegWithValues(auditHTML, byteStart).Replace("<tr id=\"DailyHour\"></tr>", htmlContent);
+            return _htmlParse.replaceRegWithValues(dailyHourTemplate, byteStart).Replace("<tr id=\"DailyHour\"></tr>", htmlContent);
         }
         #endregion
 
-        private void addDailyHourToHTML(ref string auditHTML, ushort eqType,int increase)
+        private void addDailyHourToHTML(ref string dailyHourHtml, ushort eqType,int increase)
         {
             ushort hour = 23;
             string date = string.Empty;
@@ -485,21 +485,21 @@ namespace Dynacom.Reports
                 avgExtension = Convert.ToInt32(avgExtension) | tempValue2;
 
 
-                auditHTML += "<tr>\n";
-                auditHTML += "<td width=\"50\"><div align=\"center\">" + dateForCFX + "</div></td>\n";
-                auditHTML += "<td width=\"50\"><div align=\"center\">" + startHour.ToString("00")  + "</div></td>\n";
-                auditHTML += "<td width=\"50\"><div align=\"right\">" + (avgFlow / 100).ToString("0.00") + "</div></td>\n";
-                auditHTML += "<td width=\"50\"><div align=\"right\">" + (dayAndHourlyTotal / 10).ToString("0.0") + "</div></td>\n";
-                auditHTML += "<td width=\"50\"><div align=\"right\">" + (avgDif / 10).ToString("0.0000") + "</div></td>\n";
-                auditHTML += "<td width=\"50\"><div align=\"right\">" + (avgTemperature / 10).ToString("0.0") + "</div></td>\n";
-                auditHTML += "<td width=\"50\"><div align=\"right\">" + avgPrssue_Plus_Base.ToString("0.0") + "</div></td>\n";
+                dailyHourHtml += "<tr>\n";
+                dailyHourHtml += "<td width=\"50\"><div align=\"center\">" + dateForCFX + "</div></td>\n";
+                dailyHourHtml += "<td width=\"50\"><div align=\"center\">" + startHour.ToString("00")  + "</div></td>\n";
+                dailyHourHtml += "<td width=\"50\"><div align=\"right\">" + (avgFlow / 100).ToString("0.00") + "</div></td>\n";
+                dailyHourHtml += "<td width=\"50\"><div align=\"right\">" + (dayAndHourlyTotal / 10).ToString("0.0") + "</div></td>\n";
+                dailyHourHtml += "<td width=\"50\"><div align=\"right\">" + (avgDif / 10).ToString("0.0000") + "</div></td>\n";
+                dailyHourHtml += "<td width=\"50\"><div align=\"right\">" + (avgTemperature / 10).ToString("0.0") + "</div></td>\n";
+                dailyHourHtml += "<td width=\"50\"><div align=\"right\">" + avgPrssue_Plus_Base.ToString("0.0") + "</div></td>\n";
                 // The extension scale depends on the flow equation type: type 2 is divided by 10,
                 // and every other type is divided by 100. The CFX records always use 100.
                 if (eqType == 2)
-                auditHTML += "<td width=\"50\"><div align=\"right\">" + (avgExtension / 10).ToString("0.0000") + "</div></td>\n";
+                dailyHourHtml += "<td width=\"50\"><div align=\"right\">" + (avgExtension / 10).ToString("0.0000") + "</div></td>\n";
                 else
-                 auditHTML += "<td width=\"50\"><div align=\"right\">" + (avgExtension / 100).ToString("0.0000") + "</div></td>\n";
-                auditHTML += "</tr>\n";
+                 dailyHourHtml += "<td width=\"50\"><div align=\"right\">" + (avgExtension / 100).ToString("0.0000") + "</div></td>\n";
+                dailyHourHtml += "</tr>\n";
 
 
               
@@ -605,7 +605,7 @@ namespace Dynacom.Reports
           
                 Logger.Logger.Info("Generate Daily Total Report EPlusTS:  Start from: " + report.startFrom + "   Reports: " + report.numberOfReports, "Generate Reports");
 
-                string auditHTML = string.Empty; string htmlContent = string.Empty;
+                string dailyTemplate = string.Empty; string htmlContent = string.Empty;
                 ushort numberOfReports = report.numberOfReports; ushort startFrom = report.startFrom;
                 List<string> param = new List<string>();
                 List<ushort> byteStart = new List<ushort>();
@@ -617,7 +617,7 @@ namespace Dynacom.Reports
                 //get daily total html template
                 try
                 {
-                    auditHTML = File.ReadAllText(_appConfig.appParameters.reportTemplates.getDailyTotal(_appConfig.flowComputerID));
+                    dailyTemplate = File.ReadAllText(_appConfig.appParameters.reportTemplates.getDailyTotal(_appConfig.flowComputerID));
                 }
                 catch (Exception ex)
                 {
@@ -630,7 +630,7 @@ namespace Dynacom.Reports
 
                
                 param.Clear();
-                _htmlParse.findRegisters(auditHTML, ref param, ref byteStart);
+                _htmlParse.findRegisters(dailyTemplate, ref param, ref byteStart);
 
                 if (_canceled == true)
                     return null;
@@ -652,7 +652,7 @@ namespace Dynacom.Reports
 
                     if (_canceled == true)
                         return null;
-                    htmlContent += _htmlParse.replaceRegWithValues(auditHTML, byteStart);
+                    htmlContent += _htmlParse.replaceRegWithValues(dailyTemplate, byteStart);
                     _backgroundWorker.ReportProgress(oneP, bwReportMessages.INCREASE);
 
                 }
@@ -668,7 +668,7 @@ namespace Dynacom.Reports
            
            Logger.Logger.Info("Generate Daly Total Report:  Start from: " + report.startFrom + "   Reports: " + report.numberOfReports, "Generate Reports");
 
-            string auditHTML = string.Empty; string htmlContent = string.Empty;
+            string dailyTemplate = string.Empty; string htmlContent = string.Empty;
             ushort numberOfReports = report.numberOfReports; ushort startFrom = report.startFrom;
             List<string> param = new List<string>();
             List<ushort> byteStart = new List<ushort>();
@@ -680,7 +680,7 @@ namespace Dynacom.Reports
             //get daily total html template
             try
             {
-                auditHTML = File.ReadAllText(_appConfig.appParameters.reportTemplates.getDailyTotal(_appConfig.flowComputerID));
+                dailyTemplate = File.ReadAllText(_appConfig.appParameters.reportTemplates.getDailyTotal(_appConfig.flowComputerID));
             }
             catch (Exception ex)
             {
@@ -690,7 +690,7 @@ namespace Dynacom.Reports
                 return sr.ReadToEnd().Replace("^Report", "Daily");
             }
 
-            _htmlParse.findRegisters(auditHTML, ref param, ref byteStart);
+            _htmlParse.findRegisters(dailyTemplate, ref param, ref byteStart);
 
             if (_appConfig.appParameters.historicalReports.getNotCollected)
             {
@@ -757,7 +757,7 @@ namespace Dynacom.Reports
 
                 if (_canceled == true)
                     return null;
-                htmlContent += _htmlParse.replaceRegWithValues(auditHTML, byteStart);
+                htmlContent += _htmlParse.replaceRegWithValues(dailyTemplate, byteStart);
                 _backgroundWorker.ReportProgress(oneP, bwReportMessages.INCREASE);
             }
             
@@ -775,7 +775,7 @@ namespace Dynacom.Reports
 
             Logger.Logger.Info("Generate Month Total Report:  Start from: " + report.startFrom + "   Reports: " + report.numberOfReports, "Generate Reports");
 
-            string auditHTML = string.Empty; string htmlContent = string.Empty;
+            string monthTemplate = string.Empty; string htmlContent = string.Empty;
             ushort numberOfReports = report.numberOfReports; ushort startFrom = report.startFrom;
            
             List<string> param = new List<string>();
@@ -783,7 +783,7 @@ namespace Dynacom.Reports
             List<RegisterNamesFC> regs = new List<RegisterNamesFC>();
 
             _backgroundMessage = "Generating";
-            // In PRIRONOR format no template is loaded, auditHTML stays empty and the rows are built
+            // In PRIRONOR format no template is loaded, monthTemplate stays empty and the rows are built
             // by createPRIRONORMonthTotalReport, so the value returned here is only the text gathered
             // in htmlContent.
             if (_appConfig.appParameters.historicalReports.PRIRONORFormat)
@@ -799,7 +799,7 @@ namespace Dynacom.Reports
             {
                 try
                 {
-                    auditHTML = File.ReadAllText(_appConfig.appParameters.reportTemplates.getMonthTotal(_appConfig.flowComputerID));
+                    monthTemplate = File.ReadAllText(_appConfig.appParameters.reportTemplates.getMonthTotal(_appConfig.flowComputerID));
                 }
                 catch (Exception ex)
                 {
@@ -836,7 +836,7 @@ namespace Dynacom.Reports
             
             
             // read start for report
-            _htmlParse.findRegisters(auditHTML, ref param, ref byteStart);
+            _htmlParse.findRegisters(monthTemplate, ref param, ref byteStart);
 
             param.Add(GroupsFC.UNITS_R.ToString());
             param.Add(GroupsFC.DATE_TIME.ToString());
@@ -879,7 +879,7 @@ namespace Dynacom.Reports
                 if (_appConfig.appParameters.historicalReports.PRIRONORFormat)
                     createPRIRONORMonthTotalReport(startFrom);
                 else
-                    htmlContent += _htmlParse.replaceRegWithValues(auditHTML, byteStart);
+                    htmlContent += _htmlParse.replaceRegWithValues(monthTemplate, byteStart);
                 _backgroundWorker.ReportProgress(oneP, bwReportMessages.INCREASE);
             }
 
