@@ -38,14 +38,14 @@ namespace Dynacom.Reports
                 int row_3 = 0;
                 short row_4 = 0;
 
-                decimal row_4ms = 0;
-                decimal row_1ms = 0;
-                decimal row_2ms = 0;
-                decimal row_2ms_c = 0;
-                decimal row_3ms = 0;
-                decimal raw_2lsw = 0;
-                decimal row_4ls = 0;
-                decimal row_3ls = 0;
+                decimal flowTimeRaw = 0;
+                decimal dpRaw = 0;
+                decimal netRaw = 0;
+                decimal temperatureRaw = 0;
+                decimal dpExtensionRaw = 0;
+                decimal pressureRaw = 0;
+                decimal hourRaw = 0;
+                decimal grossRaw = 0;
                 bool flowEqType = false;
 
                 if (Convert.ToUInt16(appConfig.modbusTableFunctions.getElement(RegisterNamesFC.FLOW_EQ_TYPE.ToString()).valueLive) == 2)
@@ -60,54 +60,54 @@ namespace Dynacom.Reports
 
                 if (flowEqType == true)
                 {
-                    row_1ms = 0;
-                    row_2ms = 0;
-                    row_3ls = (decimal)((row_3 & 0x0000ffff) >> 0);
+                    dpRaw = 0;
+                    netRaw = 0;
+                    grossRaw = (decimal)((row_3 & 0x0000ffff) >> 0);
                 }
                 else
                 {
-                    row_1ms = (decimal)((row_1 & 0x0000ffff) >> 0);
-                    row_3ls = 0;
+                    dpRaw = (decimal)((row_1 & 0x0000ffff) >> 0);
+                    grossRaw = 0;
                 }
 
                 //Net
-                row_2ms = (decimal)((row_1 & 0xffff0000) >> 16);
+                netRaw = (decimal)((row_1 & 0xffff0000) >> 16);
 
                 //Pressure
-                raw_2lsw = (decimal)((row_2 & 0x0000ffff) >> 0);
+                pressureRaw = (decimal)((row_2 & 0x0000ffff) >> 0);
 
                 //Temperature
-                row_2ms_c = (decimal)((row_2 & 0xffff0000) >> 16);
-                row_2ms_c = checkIsNegative(row_2ms_c);
+                temperatureRaw = (decimal)((row_2 & 0xffff0000) >> 16);
+                temperatureRaw = checkIsNegative(temperatureRaw);
 
-                row_3ms = (decimal)row_3; //DP_EXP
+                dpExtensionRaw = (decimal)row_3; //DP_EXP
 
-                row_4ms = (decimal)((row_4 & 0xff00) >> 8);
-                row_4ls = (decimal)((row_4 & 0x00ff) >> 0);
+                flowTimeRaw = (decimal)((row_4 & 0xff00) >> 8);
+                hourRaw = (decimal)((row_4 & 0x00ff) >> 0);
 
-                this.netTotal = (row_2ms / 10).ToString();
-                this.DP = (row_1ms / 10).ToString();
-                this.temperature = (row_2ms_c / 10).ToString();
+                this.netTotal = (netRaw / 10).ToString();
+                this.DP = (dpRaw / 10).ToString();
+                this.temperature = (temperatureRaw / 10).ToString();
                 if (Convert.ToUInt16(appConfig.modbusTableFunctions.getElement(RegisterNamesFC.US_OR_METRIC.ToString()).valueLive) == 0)
                 {
-                    this.pressure = (raw_2lsw / 10).ToString();
+                    this.pressure = (pressureRaw / 10).ToString();
                 }
                 else
                 {
                     ushort pressureUnits = Convert.ToUInt16(appConfig.modbusTableFunctions.getElement(RegisterNamesFC.PRESSURE_UNITS.ToString()).valueLive);
                     if (pressureUnits == 2)
                     {
-                        this.pressure = raw_2lsw.ToString();
+                        this.pressure = pressureRaw.ToString();
                     }
                     else
                     {
-                        this.pressure = (raw_2lsw / 100).ToString();
+                        this.pressure = (pressureRaw / 100).ToString();
                     }
                 }
-                this.DP_EXP = (row_3ms / 10000).ToString();
-                this.grossTotal = (row_3ls / 10).ToString();
-                this.flowTime = (row_4ms / 100).ToString();
-                this.hourIndication = row_4ls.ToString().PadLeft(2, '0');
+                this.DP_EXP = (dpExtensionRaw / 10000).ToString();
+                this.grossTotal = (grossRaw / 10).ToString();
+                this.flowTime = (flowTimeRaw / 100).ToString();
+                this.hourIndication = hourRaw.ToString().PadLeft(2, '0');
             }
 
             /// <summary>
