@@ -118,12 +118,12 @@ namespace Dynacom.Reports
             /// <returns>Corrected Temperature (fixed if is negative value.)</returns>
             private decimal checkIsNegative(decimal temperature)
             {
-                decimal FF0000 = -65536;
+                decimal upperWordSignMask = -65536;
                 decimal temp = temperature;
 
                 if ((Convert.ToInt32(temperature) & 32768) == 32768)
                 {
-                    temp = Convert.ToInt32(FF0000) | Convert.ToInt32(temperature);
+                    temp = Convert.ToInt32(upperWordSignMask) | Convert.ToInt32(temperature);
                 }
                 return temp;
             }
