@@ -1252,7 +1252,7 @@ namespace Dynacom
             Logger.Logger.Info("Set events...", Title);
 
             configurationScreen.mainEvent += new stopThreadEvent(configurationScreen_mainEvent);
-            configurationScreen.changeStateEvent += new changeStateEvent(configurationScreen_changeStateEvent);
+            configurationScreen.changeStateEvent += new ChangeStateEventHandler(configurationScreen_changeStateEvent);
             rawData.stopThread += new stopThreadEvent(configurationScreen_mainEvent);
             historicalReportsForm.autoPoll += new startAutoPollReports(historicalReportsForm_autoPoll);
             historicalReportsForm.generateReportsEvent += new generateReportsEvent(historicalReportsForm_generReports);

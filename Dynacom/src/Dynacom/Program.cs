@@ -121,7 +121,7 @@ namespace Dynacom
 
     ///  generate Charts \RawData screen 
     public delegate void generateChartsEvent(object sender, EventArgs e);
-    public delegate void changeStateEvent(object sender, EventArgs e);
+    public delegate void ChangeStateEventHandler(object sender, EventArgs e);
     ///  generate Reports \RawData screen 
     public delegate void generateReportsEvent(object sender, EventArgs e);
     /// stop thread from MainWindow

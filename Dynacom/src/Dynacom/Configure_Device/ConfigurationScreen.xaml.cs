@@ -319,7 +319,7 @@ namespace Dynacom.Configure_Device
             }
         }
 
-        public event changeStateEvent changeStateEvent
+        public event ChangeStateEventHandler changeStateEvent
         {
             add
             {

@@ -20,7 +20,7 @@ namespace Dynacom.Configure_Device
         #region variables
 
         public event stopThreadEvent mainEvent;
-        public event changeStateEvent changeState;
+        public event ChangeStateEventHandler changeState;
         private bool _firstRead = true;
         private EventType _eventType;
         private activeScreen _screenMode = activeScreen.CONFIGURATION;
