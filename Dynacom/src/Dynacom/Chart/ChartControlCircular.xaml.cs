@@ -692,7 +692,7 @@ namespace Dynacom.Chart
             addHorizontalPoliLine(_value_max_static + 1, true);
         }
 
-        private void plottDayNightShadow()
+        private void plotDayNightShadow()
         {
             for (int n = -6; n < 6; n++)
             {
