@@ -314,15 +314,15 @@ namespace Dynacom.Chart
                 case ChartPeriod.DAY:
                     // Spoke counts are twice the label count (24 hours, 28 week slots, 31 days),
                     // because every second spoke is drawn as major.
-                    PlottGrid(48);
+                    PlotGrid(48);
                     setDayLabels();
                     break;
                 case ChartPeriod.WEEK:       //  WEEK CHART
-                    PlottGrid(56);
+                    PlotGrid(56);
                     setWeekLabels();
                     break;
                 case ChartPeriod.MONTH:       //  MONTH CHART
-                    PlottGrid(62);
+                    PlotGrid(62);
                     setMonthLabels();
                     break;
             }
@@ -655,7 +655,7 @@ namespace Dynacom.Chart
         /// Must run before anything else is drawn, because it clears every canvas child, including
         /// series, labels and the centre panel.
         /// </summary>
-        public void PlottGrid(int verticalMajorNumber)
+        public void PlotGrid(int verticalMajorNumber)
         {
 
             canvas.Children.Clear();
