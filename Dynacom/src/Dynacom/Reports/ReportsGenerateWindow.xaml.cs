@@ -382,15 +382,15 @@ namespace Dynacom.Reports
                     doc.write(new object[] { reports });
                     doc.bgColor = "#FFFFFF";
 
-                    string htmlconver = doc.body.innerHTML;
+                    string htmlConverter = doc.body.innerHTML;
                     // The degree and cubed characters are swapped for HTML entities before
                     // conversion.
-                    htmlconver = htmlconver.Replace("°", "&deg;");
-                    htmlconver = htmlconver.Replace("³", "&sup3;");
+                    htmlConverter = htmlConverter.Replace("°", "&deg;");
+                    htmlConverter = htmlConverter.Replace("³", "&sup3;");
 
                     HtmlToPdfConverter htmlToPdfConverter = new HtmlToPdfConverter();
                     htmlToPdfConverter.Size = NReco.PdfGenerator.PageSize.A4;
-                    var pdfBytes = htmlToPdfConverter.GeneratePdf(htmlconver);
+                    var pdfBytes = htmlToPdfConverter.GeneratePdf(htmlConverter);
                     string filePath = _appConfig.appParameters.reportTemplates.defaultDirForReports + "\\" + _reportName + ".pdf";
 
                     bool setOK = true;
