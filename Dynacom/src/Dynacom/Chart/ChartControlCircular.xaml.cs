@@ -371,13 +371,13 @@ namespace Dynacom.Chart
 
                 // Four slots per day: remainders 1 and 3 show the date with 6AM/6PM, 2 shows the
                 // weekday name, and 0 stays blank.
-                int remaindeMod4 = i % 4;
+                int remainderMod4 = i % 4;
 
-                if (remaindeMod4 == 0)
+                if (remainderMod4 == 0)
                 {
                     label.Text = "";
                 }
-                else if (remaindeMod4 == 2)
+                else if (remainderMod4 == 2)
                 {
                     // Gives MONDAY for i = 2, TUESDAY for i = 6, and so on. The names follow slot
                     // position, not the weekday of _lastDate.
@@ -391,7 +391,7 @@ namespace Dynacom.Chart
                     // Slot i falls i * 6 hours after the date seven days before _lastDate. The
                     // date is always formatted as en-US month/day/year.
                     label.Text = startDate.AddHours(i * 6).ToString("MM/dd/yyyy", CultureInfo.GetCultureInfo("en-US"))
-                               + "  6" + (remaindeMod4 == 1 ? "AM" : "PM");
+                               + "  6" + (remainderMod4 == 1 ? "AM" : "PM");
                 }
 
                 Canvas.SetLeft(label, _canvasWidth / 2 + _canvasWidth / 2 * Math.Cos(ConvertToRad(i * 360 / segments - angleToRotateDownTime)));
