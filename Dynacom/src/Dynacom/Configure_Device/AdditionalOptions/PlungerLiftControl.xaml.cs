@@ -90,7 +90,7 @@ namespace Dynacom.Configure_Device.AdditionalOptions
             // Runs after every setElement so each group box follows the loaded checkbox states,
             // not the designer defaults.
             EnablePlungerController();
-            UseWellSinchronisation();
+            UseWellSynchronisation();
             UseEarlyArrivalProtection();
             UseAutoONOFFTimer();
         }
@@ -108,7 +108,7 @@ namespace Dynacom.Configure_Device.AdditionalOptions
             }
         }
 
-        private void UseWellSinchronisation()
+        private void UseWellSynchronisation()
         {
             if (myCheckBoxUseWellSynchronization.IsChecked.HasValue && myCheckBoxUseWellSynchronization.IsChecked.Value)
             {
@@ -167,7 +167,7 @@ namespace Dynacom.Configure_Device.AdditionalOptions
 
         private void myCheckBoxUseWellSynchronization_Click(object sender, RoutedEventArgs e)
         {
-            UseWellSinchronisation();
+            UseWellSynchronisation();
         }
 
         private void myCheckBoxUseAutoONOFFTimer_Click(object sender, RoutedEventArgs e)
