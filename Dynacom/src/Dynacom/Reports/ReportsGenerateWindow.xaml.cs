@@ -1008,17 +1008,17 @@ namespace Dynacom.Reports
         /// <summary>
         /// Calculate offset for progress bar
         /// </summary>
-        int calculateProgresBarIncreaseOffset(int maxReport, int numberOfReports, ref int endIcrease)
+        int calculateProgresBarIncreaseOffset(int maxReport, int numberOfReports, ref int endIncrease)
         {
             int offset = 0;
             if (numberOfReports > 0)
             {
                 offset = maxReport / numberOfReports;
-                endIcrease = maxReport - (numberOfReports * offset);
+                endIncrease = maxReport - (numberOfReports * offset);
             }
             else
             {
-                endIcrease = maxReport;
+                endIncrease = maxReport;
             }
             return offset;
         }
