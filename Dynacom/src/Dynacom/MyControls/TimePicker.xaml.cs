@@ -561,7 +561,7 @@ namespace Dynacom.MyControls
         {
             // Validation runs on every keystroke and again when focus leaves, so an out-of-range
             // value never reaches the fields.
-            CheckTextBoxs();
+            CheckTextBoxes();
         }
 
         private void Grid_GotFocus(object sender, RoutedEventArgs e)
@@ -571,10 +571,10 @@ namespace Dynacom.MyControls
 
         private void Grid_LostFocus(object sender, RoutedEventArgs e)
         {
-            CheckTextBoxs();
+            CheckTextBoxes();
         }
 
-        void CheckTextBoxs()
+        void CheckTextBoxes()
         {
             if (_focusedField == 0)
             {
