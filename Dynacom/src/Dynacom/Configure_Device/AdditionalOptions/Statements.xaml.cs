@@ -208,7 +208,7 @@ namespace Dynacom.Configure_Device.AdditionalOptions
 
         internal override bool checkUserDefined()
         {
-            if (!CheckSyntaxis())
+            if (!CheckSyntax())
                 return false;
             return base.checkUserDefined();
         }
@@ -349,7 +349,7 @@ namespace Dynacom.Configure_Device.AdditionalOptions
             return tempFirst;
         }
 
-        public bool CheckSyntaxis()
+        public bool CheckSyntax()
         {
             var lines = new List<string>();
             for (var i = 0; i < textBoxCode.LineCount; i++)
@@ -417,7 +417,7 @@ namespace Dynacom.Configure_Device.AdditionalOptions
         
         private void myButtonCheck_Click(object sender, RoutedEventArgs e)
         {
-            if (CheckSyntaxis())
+            if (CheckSyntax())
                 MessageBox.Show("Syntax Check Successful!\nNo Errors Found.", "INFORMATION", MessageBoxButton.OK, MessageBoxImage.Information);
         }
 
