@@ -237,7 +237,7 @@ namespace Dynacom.BasicClasses
 
         internal void setForm(Grid grid, bool showUploadDownloadButtons)
         {
-            setVisalStyle(grid, showUploadDownloadButtons);
+            setVisualStyle(grid, showUploadDownloadButtons);
             _dialogButtons.cancelButtonPressed += new DialogButtons.DlgButtonEvent(dialogButtons_cancelButtonPressed);
             _dialogButtons.OKButtonPressed += new DialogButtons.DlgButtonEvent(dialogButtons_OKButtonPressed);
             _dialogButtons.UploadButtonPressed += new DialogButtons.DlgButtonEvent(dialogButtons_UploadButtonPressed);
@@ -274,7 +274,7 @@ namespace Dynacom.BasicClasses
             }
         }
 
-        void setVisalStyle(Grid grid, bool showUploadDownloadButtons)
+        void setVisualStyle(Grid grid, bool showUploadDownloadButtons)
         {
             this.WindowStartupLocation = WindowStartupLocation.CenterScreen;
             this.Style = (Style)this.FindResource("DialogWindowBase");
