@@ -189,7 +189,7 @@ namespace Dynacom
         }
         #endregion
         // Get App Icon
-        public BitmapFrame getIkon()
+        public BitmapFrame getIcon()
         {
             return BitmapFrame.Create(System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("Dynacom.Icons.Dynacom.ico"));
         }

@@ -1618,7 +1618,7 @@ namespace Dynacom
 
             initializeWebBrowser();
 
-            Icon = (ImageSource)_appConfig.getIkon();
+            Icon = (ImageSource)_appConfig.getIcon();
 
             currentData.showRegisters = false;
             rawData.showRegisters = false;
