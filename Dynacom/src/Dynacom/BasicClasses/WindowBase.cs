@@ -769,7 +769,7 @@ namespace Dynacom.BasicClasses
         {
             string valueString = string.Empty;
             string registerNameString = string.Empty;
-            string controllNameString = string.Empty;
+            string controlNameString = string.Empty;
 
             // The switch uses the exact runtime type name, so a subclass of these controls falls
             // to default and logs empty value and name fields.
@@ -778,7 +778,7 @@ namespace Dynacom.BasicClasses
                 case "TextBoxFC":
                     valueString = "Value:  " + ((TextBoxFC)control).myText;
                     registerNameString = "  Register name:  " + register;
-                    controllNameString = "  TextBoxFC:  " + ((TextBoxFC)control).Name;
+                    controlNameString = "  TextBoxFC:  " + ((TextBoxFC)control).Name;
                     break;
 
                 case "MyComboBox":
@@ -793,31 +793,31 @@ namespace Dynacom.BasicClasses
                         valueString = "Value:  NULL";
                     }
                     registerNameString = "  Register name:  " + register;
-                    controllNameString = "  MyComboBox:  " + ((MyComboBox)control).Name;
+                    controlNameString = "  MyComboBox:  " + ((MyComboBox)control).Name;
                     break;
 
                 case "MyCheckBox":
                     valueString = "Value:  " + ((MyCheckBox)control).IsChecked.ToString();
                     registerNameString = "  Register name:  " + register;
-                    controllNameString = "  MyCheckBox:  " + ((MyCheckBox)control).Name;
+                    controlNameString = "  MyCheckBox:  " + ((MyCheckBox)control).Name;
                     break;
 
                 case "MyRadioButton":
                     valueString = "Value:  " + ((MyRadioButton)control).IsChecked.ToString();
                     registerNameString = "  Register name:  " + register;
-                    controllNameString = "  MyRadioButton:  " + ((MyRadioButton)control).Name;
+                    controlNameString = "  MyRadioButton:  " + ((MyRadioButton)control).Name;
                     break;
 
                 case "TimePicker":
                     valueString = "Value:  " + ((TimePicker)control).GetTimeValue();
                     registerNameString = "  Register name:  " + register;
-                    controllNameString = "  TimePicker:  " + ((TimePicker)control).Name;
+                    controlNameString = "  TimePicker:  " + ((TimePicker)control).Name;
                     break;
 
                 case "elementOnTab":
                     valueString = "Value:  " + ((elementOnTab)control).textBox.myText;
                     registerNameString = "  Register name:  " + register;
-                    controllNameString = "  elementOnTab:  " + ((elementOnTab)control).textBox.Name;
+                    controlNameString = "  elementOnTab:  " + ((elementOnTab)control).textBox.Name;
                     break;
 
                 default:
@@ -826,7 +826,7 @@ namespace Dynacom.BasicClasses
 
             // The padding lines up the log columns. For example, "Value:  12" becomes 25
             // characters and the register part 40, and longer text is not cut.
-            Logger.Logger.Info(valueString.PadRight(25) + registerNameString.PadRight(40) + controllNameString, this.Title);
+            Logger.Logger.Info(valueString.PadRight(25) + registerNameString.PadRight(40) + controlNameString, this.Title);
         }
 
     }
