@@ -156,7 +156,7 @@ namespace Dynacom.Reports
             string monthDayHtml = string.Empty;
             ushort monthDayPtr = report.startFrom;
             List<string> registerWhitGroups = new List<string>();
-            List<ushort> registerAdressess = new List<ushort>();
+            List<ushort> registerAddresses = new List<ushort>();
             List<RegisterNamesFC> registerFxId = new List<RegisterNamesFC>();
             Stream resourceStream;
             StreamReader resourceStreamReader;
@@ -231,7 +231,7 @@ namespace Dynacom.Reports
 
             #region currentMonth
 
-            _htmlParse.findRegisters(html, ref registerWhitGroups, ref registerAdressess);
+            _htmlParse.findRegisters(html, ref registerWhitGroups, ref registerAddresses);
             #endregion
 
             #region Collect data
@@ -284,7 +284,7 @@ namespace Dynacom.Reports
             // reads.
             if (report.startFrom == 3)
             {
-                return _htmlParse.replaceRegWithValues(html, registerAdressess).
+                return _htmlParse.replaceRegWithValues(html, registerAddresses).
                     Replace("<tr id=\"MonthDay\"></tr>", currentMonth(eqType));
             }
 
@@ -323,7 +323,7 @@ namespace Dynacom.Reports
 
             monthDayHtml += mdPTotal;
 
-            return _htmlParse.replaceRegWithValues(html, registerAdressess).
+            return _htmlParse.replaceRegWithValues(html, registerAddresses).
                 Replace("<tr id=\"MonthDay\"></tr>", monthDayHtml);
 
             #endregion
