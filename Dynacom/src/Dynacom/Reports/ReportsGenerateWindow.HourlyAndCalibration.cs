@@ -170,9 +170,9 @@ namespace Dynacom.Reports
             int lastPacket = Math.DivRem(fromHistory + startFrom - 1, hourlyPerPacket, out modulusLastPacket);
             if (modulusLastPacket == 0) { modulusLastPacket = hourlyPerPacket; } else { lastPacket++; }
 
-            int numerOfPacketsToRead = lastPacket - firstPacket + 1;
+            int numberOfPacketsToRead = lastPacket - firstPacket + 1;
             ushort packetIndex;
-            for (packetIndex = 0; packetIndex < numerOfPacketsToRead; packetIndex++)
+            for (packetIndex = 0; packetIndex < numberOfPacketsToRead; packetIndex++)
             {
                 // Hourly history packets are read as packet number 100 plus the 1-based packet
                 // index.
@@ -207,7 +207,7 @@ namespace Dynacom.Reports
                         }
                     }
                 }
-                else if (packetIndex == numerOfPacketsToRead - 1 && packetIndex != 0)
+                else if (packetIndex == numberOfPacketsToRead - 1 && packetIndex != 0)
                 {
                     // The last packet of a multi-packet range runs from its first record up to
                     // modulusLastPacket.
