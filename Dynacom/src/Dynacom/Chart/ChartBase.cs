@@ -109,12 +109,12 @@ namespace Dynacom.Chart
         }
 
         #region save charts
-        public void SaveChartToFile(string forderPath, ChartCategory chartCategory)
+        public void SaveChartToFile(string folderPath, ChartCategory chartCategory)
         {
             // A missing folder is ignored silently, and nothing is written.
-            if (Directory.Exists(forderPath))
+            if (Directory.Exists(folderPath))
             {
-                string fileName = forderPath + "\\" + getChartFileName(chartCategory);
+                string fileName = folderPath + "\\" + getChartFileName(chartCategory);
                 saveChart(fileName);
 
 
