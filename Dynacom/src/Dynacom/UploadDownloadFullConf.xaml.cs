@@ -24,13 +24,13 @@ namespace Dynacom
         private bool _upload = true;
         private bool _canCancel;
 
-        public UploadDownloadFullConf(ref AppConfig appConf, bool uplaod)
+        public UploadDownloadFullConf(ref AppConfig appConf, bool upload)
         {
             _appConfig = appConf;
             // Live reading is switched off before the worker starts, so polling does not share the
             // Modbus link with the transfer.
             _appConfig.modbusTableFunctions.liveReading = false;
-            _upload = uplaod;
+            _upload = upload;
 
             _backgroundWorker = new BackgroundWorker();
             _backgroundWorker.WorkerReportsProgress = true;
