@@ -293,8 +293,8 @@ namespace Dynacom.Configure_Device.Meter_Configuration.MeterDrawings
             // the lamps that exist.
             if (_inputNumber >= statusNumber)
             {
-                Ellipse elipse = (Ellipse) stackPanelElipses.Children[statusNumber - 1];
-                elipse.Style = (Style) this.FindResource("elipseStatusON");
+                Ellipse ellipse = (Ellipse) stackPanelElipses.Children[statusNumber - 1];
+                ellipse.Style = (Style) this.FindResource("elipseStatusON");
             }
         }
 
@@ -303,8 +303,8 @@ namespace Dynacom.Configure_Device.Meter_Configuration.MeterDrawings
         {
             if (_inputNumber >= statusNumber)
             {
-                Ellipse elipse = (Ellipse) stackPanelElipses.Children[statusNumber - 1];
-                elipse.Style = (Style) this.FindResource("elipseStatusOFF");
+                Ellipse ellipse = (Ellipse) stackPanelElipses.Children[statusNumber - 1];
+                ellipse.Style = (Style) this.FindResource("elipseStatusOFF");
             }
         }
 
