@@ -194,10 +194,10 @@ namespace Dynacom.PID
 					setAutoManualToggle();
 					break;
 				case ToggleType.FLOW_LOOP_IN_SERVICE:
-					setFlowLoopOnServiceOnOff();
+					setFlowLoopInServiceOnOff();
 					break;
 				case ToggleType.PRESSURE_LOOP_IN_SERVICE:
-					setPressureLoopOnServiceOnOff();
+					setPressureLoopInServiceOnOff();
 					break;
 				default:
 					break;
@@ -342,7 +342,7 @@ namespace Dynacom.PID
 		/// Same read-then-flip as the auto/manual toggle on register 2948. The read and write are
 		/// separate requests, so a change made between them is overwritten.
 		/// </summary>
-		public bool setFlowLoopOnServiceOnOff()
+		public bool setFlowLoopInServiceOnOff()
 		{
 			short value = 0;
 			if (_appConfig.modbusTableFunctions.modbus.readRegInt16(2948, ref value))
@@ -376,7 +376,7 @@ namespace Dynacom.PID
 		/// <summary>
 		/// Same read-then-flip on register 2949 for the pressure loop.
 		/// </summary>
-		public bool setPressureLoopOnServiceOnOff()
+		public bool setPressureLoopInServiceOnOff()
 		{
 			short value = 0;
 			if (_appConfig.modbusTableFunctions.modbus.readRegInt16(2949, ref value))
