@@ -533,13 +533,13 @@ namespace Dynacom.Reports
         {
             days = 0;
             ushort month, year, tmpDay;
-            string systeDate = _appConfig.modbusTableFunctions.getElement(RegisterNamesFC.SYSTEM_DATE.ToString()).valueStringLive;
+            string systemDate = _appConfig.modbusTableFunctions.getElement(RegisterNamesFC.SYSTEM_DATE.ToString()).valueStringLive;
 
             try
             {
-                month = Convert.ToUInt16(systeDate.Substring(0, 2));
-                tmpDay = Convert.ToUInt16(systeDate.Substring(3, 2));
-                year = Convert.ToUInt16(systeDate.Substring(6, 4));
+                month = Convert.ToUInt16(systemDate.Substring(0, 2));
+                tmpDay = Convert.ToUInt16(systemDate.Substring(3, 2));
+                year = Convert.ToUInt16(systemDate.Substring(6, 4));
             }
             catch (Exception)
             {
