@@ -304,7 +304,7 @@ namespace Dynacom.Reports
 
             // The day count is taken from the month stored in the packet, which overrides the
             // count from daysOfMonth.
-            days = daysOfMonth2();
+            days = daysInPacketMonth();
             addMonthDayToHTML(ref monthDayHtml, true, date, ref days, eqType);
 
             // Reads packets 414, 413 and 412 (424 to 422 for the month before last) in that order,
@@ -623,7 +623,7 @@ namespace Dynacom.Reports
         /// Returns the day count of the month held in PK2_MONTH/PK2_YEAR. It falls back to 30 when
         /// either value cannot be parsed or the month is outside 1 to 12.
         /// </summary>
-        private ushort daysOfMonth2()
+        private ushort daysInPacketMonth()
         {
             int month = 0;
             int year = 0;
