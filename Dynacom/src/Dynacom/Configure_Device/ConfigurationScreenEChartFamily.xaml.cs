@@ -1317,7 +1317,7 @@ namespace Dynacom.Configure_Device
                         }
                     case EventType.RESET_PLUNGER_EARLY_ARRIVAL:
                         {
-                            resetResetEarlyArrShutDown();
+                            resetEarlyArrShutdown();
                             break;
                         }
                     case EventType.RESET_PLUNGER_OPEN_VALVE_TIME:
@@ -2333,7 +2333,7 @@ namespace Dynacom.Configure_Device
             return false;
         }
 
-        private Boolean resetResetEarlyArrShutDown()
+        private Boolean resetEarlyArrShutdown()
         {
             if (writeToRegister(RegisterNamesFC.PLUNGER_EARLY_ARRIVAL_RESET, 1) == true)
             {

@@ -288,7 +288,7 @@ namespace Dynacom.Plunger
         /// <summary>
         /// Unlike the other resets, this writes 1 to the register instead of 0.
         /// </summary>
-        public bool resetResetEarlyArrShutDown()
+        public bool resetEarlyArrShutdown()
         {
             return writeToRegister(RegisterNamesFC.PLUNGER_EARLY_ARRIVAL_RESET, 1);
         }
