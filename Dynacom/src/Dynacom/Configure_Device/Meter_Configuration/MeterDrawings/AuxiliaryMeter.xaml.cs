@@ -161,7 +161,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration.MeterDrawings
 				}
 				else if (_mode == AuxiliaryMeterMode.FLOW)
 				{
-					rfreshFlow();
+					refreshFlow();
 				}
 			}
 		}
@@ -192,7 +192,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration.MeterDrawings
 			}
 		}
 
-		private void rfreshFlow()
+		private void refreshFlow()
 		{
 			if (_auxiliaryMeterType == AuxiliaryMeterType.FREQUENCY_1)
 			{
