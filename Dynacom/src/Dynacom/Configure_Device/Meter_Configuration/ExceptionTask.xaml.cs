@@ -113,7 +113,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration {
             this.myCheckBoxMeterPressureHigh.IsChecked = Convert.ToBoolean((_exceptionMask & 0x0020));
             this.myCheckBoxMeterTemperatureLow.IsChecked = Convert.ToBoolean((_exceptionMask & 0x0040));
             this.myCheckBoxMeterTemperatureHigh.IsChecked = Convert.ToBoolean((_exceptionMask & 0x0080));
-            this.myCheckBoxBateryVoltageLow.IsChecked = Convert.ToBoolean((_exceptionMask & 0x0100));
+            this.myCheckBoxBatteryVoltageLow.IsChecked = Convert.ToBoolean((_exceptionMask & 0x0100));
             this.myCheckBoxSpareInput1Low.IsChecked = Convert.ToBoolean((_exceptionMask & 0x0200));
             this.myCheckBoxSpareInput1High.IsChecked = Convert.ToBoolean((_exceptionMask & 0x0400));
             this.myCheckBoxSpareInput2Low.IsChecked = Convert.ToBoolean((_exceptionMask & 0x0800));
@@ -145,7 +145,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration {
             if (this.myCheckBoxMeterPressureHigh.IsChecked== true) mask |= 0x0020;
             if (this.myCheckBoxMeterTemperatureLow.IsChecked== true) mask |= 0x0040;
             if (this.myCheckBoxMeterTemperatureHigh.IsChecked== true) mask |= 0x0080;
-            if (this.myCheckBoxBateryVoltageLow.IsChecked== true) mask |= 0x0100;
+            if (this.myCheckBoxBatteryVoltageLow.IsChecked== true) mask |= 0x0100;
             if (this.myCheckBoxSpareInput1Low.IsChecked== true) mask |= 0x0200;
             if (this.myCheckBoxSpareInput1High.IsChecked== true) mask |= 0x0400;
             if (this.myCheckBoxSpareInput2Low.IsChecked== true) mask |= 0x0800;
@@ -180,7 +180,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration {
             if (this.myCheckBoxMeterPressureHigh.IsChecked==true){number++;}
             if (this.myCheckBoxMeterTemperatureLow.IsChecked==true){number++;}
             if (this.myCheckBoxMeterTemperatureHigh.IsChecked==true){number++;}
-            if (this.myCheckBoxBateryVoltageLow.IsChecked==true){number++;}
+            if (this.myCheckBoxBatteryVoltageLow.IsChecked==true){number++;}
             if (this.myCheckBoxSpareInput1Low.IsChecked==true){number++;}
             if (this.myCheckBoxSpareInput1High.IsChecked==true){number++;}
             if (this.myCheckBoxSpareInput2Low.IsChecked==true){number++;}
