@@ -13,7 +13,7 @@ namespace Dynacom.Configure_Device.Meter_Configuration.MeterDrawings
 		}
 		public void refresh(AppConfig appConfig)
 		{
-			textBlockAverange.Text = appConfig.getLongTimeString(RegisterNamesFC.PLUNGER_1_AVG_TR_TIME);
+			textBlockAverage.Text = appConfig.getLongTimeString(RegisterNamesFC.PLUNGER_1_AVG_TR_TIME);
 			// Runs i = 1..20 to match textBlockLast1..textBlockLast20 in the XAML; register names
 			// are zero-padded, so i = 7 reads "PLUNGER_1_TR_TIME_07".
 			for (int i = 1; i < 21; i++)
