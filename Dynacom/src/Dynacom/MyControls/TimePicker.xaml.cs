@@ -242,9 +242,9 @@ namespace Dynacom.MyControls
         {
             // The boxes may still be null if this runs before the XAML elements exist, so each one
             // is checked.
-            if (textBoxHoures != null)
+            if (textBoxHours != null)
             {
-                textBoxHoures.Text = _hours.ToString("00");
+                textBoxHours.Text = _hours.ToString("00");
             }
             if (textBoxMinutes != null)
             {
@@ -278,9 +278,9 @@ namespace Dynacom.MyControls
             // field to 0.
             if (_focusedField == 0)
             {
-                if (textBoxHoures != null)
+                if (textBoxHours != null)
                 {
-                    ushort.TryParse(textBoxHoures.Text, out _hours);
+                    ushort.TryParse(textBoxHours.Text, out _hours);
                 }
             }
             else if (_focusedField == 1)
@@ -482,7 +482,7 @@ namespace Dynacom.MyControls
             }
         }
 
-        private void textBoxHoures_GotFocus(object sender, RoutedEventArgs e)
+        private void textBoxHours_GotFocus(object sender, RoutedEventArgs e)
         {
             _focusedField = 0;
         }
@@ -503,9 +503,9 @@ namespace Dynacom.MyControls
         {
             if (_focusedField == 0)
             {
-                _textBoxBackupedText = textBoxHoures.Text;
+                _textBoxBackupedText = textBoxHours.Text;
                 // Selecting all lets the next keystroke replace the whole entry.
-                textBoxHoures.SelectAll();
+                textBoxHours.SelectAll();
             }
             else if (_focusedField == 1)
             {
@@ -578,7 +578,7 @@ namespace Dynacom.MyControls
         {
             if (_focusedField == 0)
             {
-                checkTextBoxContent(textBoxHoures, 23);
+                checkTextBoxContent(textBoxHours, 23);
             }
             else if (_focusedField == 1)
             {
