@@ -38,12 +38,12 @@ namespace Dynacom.Configure_Device.Meter_Configuration.MeterDrawings
             if (_animate)
             {
                 path.Visibility = Visibility.Visible;
-                canvasStaticUltraWawes.Visibility = Visibility.Hidden;
+                canvasStaticUltraWaves.Visibility = Visibility.Hidden;
             }
             else
             {
                 path.Visibility = Visibility.Hidden;
-                canvasStaticUltraWawes.Visibility = Visibility.Visible;
+                canvasStaticUltraWaves.Visibility = Visibility.Visible;
             }
         }
     }
