@@ -33,7 +33,7 @@ namespace Dynacom.Configure_Device.AdditionalOptions
                     {
                         // ECHART hides the setpoint input and pressure base selectors. Their
                         // registers are not bound for that model in initializeForm either.
-                        stackPanelSetPiont.Visibility = System.Windows.Visibility.Collapsed;
+                        stackPanelSetPoint.Visibility = System.Windows.Visibility.Collapsed;
                         stackPanelPIDBasePressure.Visibility = System.Windows.Visibility.Collapsed;
                     } break;
             }
