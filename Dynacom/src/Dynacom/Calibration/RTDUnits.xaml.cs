@@ -68,7 +68,7 @@ namespace Dynacom.Calibration
             // If no button is checked, the last stored value is kept.
             if ((myRadioButtonOhms.IsChecked == true)&&(myRadioButtonOhms.IsChecked!=null))
                 _selectedValue = 0;
-            else if ((myRadioButtonDegreeFarenheit.IsChecked == true) && (myRadioButtonDegreeFarenheit.IsChecked != null))
+            else if ((myRadioButtonDegreeFahrenheit.IsChecked == true) && (myRadioButtonDegreeFahrenheit.IsChecked != null))
                 _selectedValue = 1;
             else if ((myRadioButtonDegreeCelsius.IsChecked == true) && (myRadioButtonDegreeCelsius.IsChecked != null))
                 _selectedValue = 2;
@@ -82,8 +82,8 @@ namespace Dynacom.Calibration
                     myRadioButtonOhms.Focus();
                     break;
                 case 1:
-                    myRadioButtonDegreeFarenheit.IsChecked = true;
-                    myRadioButtonDegreeFarenheit.Focus();
+                    myRadioButtonDegreeFahrenheit.IsChecked = true;
+                    myRadioButtonDegreeFahrenheit.Focus();
                     break;
                 case 2:
                     myRadioButtonDegreeCelsius.IsChecked = true;
