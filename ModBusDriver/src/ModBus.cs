@@ -858,17 +858,17 @@ namespace ModBusDriver
         //Search modbus protocol exceptions
         private bool modBusExceptions(Byte[] message)
 	    {
-		    const Byte expectedErrorFunction = 0x80;	//0x80 indicate a error function code 
-		    Byte expectedFunction;
+		    const Byte exceptionFlag = 0x80;	//0x80 indicate a error function code 
+		    Byte functionCode;
 		    // message[0] is taken as the slave address and message[1] as the function code; this
 		    // only holds for a buffer that has been reduced to an RTU-style frame, which the TCP
 		    // path relies on receivedBuffer providing.
-		    expectedFunction =message[1];
+		    functionCode =message[1];
 		    _errorMessage = "ModBus exception:  ";
 		    // A set high bit marks an exception reply, whose next byte is the exception code.
 		    // Every branch also leaves _errorMessage set to the prefix, so on success it still
 		    // reads "ModBus exception:  ".
-		    if((expectedFunction & expectedErrorFunction) == expectedErrorFunction){
+		    if((functionCode & exceptionFlag) == exceptionFlag){
 
 			    switch(message[2])
 			    {
