@@ -23,7 +23,7 @@ namespace ModBusDriver
         public byte[] receivedBuffer = new byte[256];          //This is received message
         private byte[] transactionID =  { 0xFF, 0xFF };  //Id is ignored by the device, does need to be verified
         private byte[] protocolID = { 0x00, 0x00};    //Must be zero for Modbus
-        private Socket _server;     //TCP/IP socket connection
+        private Socket _socket;     //TCP/IP socket connection
         private int _expectedSize = 5;
         public byte[] transmittedBufferToShow = new byte[513];
         public int transmittedBufferLengthToShow;
@@ -51,8 +51,8 @@ namespace ModBusDriver
         {
             get
             {
-                if (_server != null)
-                    return _server.Connected;
+                if (_socket != null)
+                    return _socket.Connected;
                 else
                     return false;
             }
@@ -100,7 +100,7 @@ namespace ModBusDriver
             {
                 // The request is sent once; a send failure only reconnects and the code still goes
                 // on to wait for a response on the new socket.
-                _server.Send(TCPMessage, 0, TCPMessage.Length, SocketFlags.None);
+                _socket.Send(TCPMessage, 0, TCPMessage.Length, SocketFlags.None);
             }
             catch (Exception ex)
             {
@@ -120,16 +120,16 @@ namespace ModBusDriver
             // A Modbus exception reply is 9 bytes over TCP, 5 over TCP_RTU, and its function code
             // (byte 7 or 1) has bit 7 set.
             int exceptionSize = (_parameters.protocol == Protocol.TCP) ? 9 : 5;
-            int functionCode = (_parameters.protocol == Protocol.TCP) ? 7 : 1;
+            int functionCodeIndex = (_parameters.protocol == Protocol.TCP) ? 7 : 1;
             rxSignal = true;
             try
             {
                 // Receive is accumulated until exactly _expectedSize bytes have arrived, or an
                 // exception reply is in. The socket ReceiveTimeout can also end the wait by
                 // throwing, which is handled as a timeout below.
-                while ((index = index + _server.Receive(message, index, _expectedSize - index, SocketFlags.None)) != _expectedSize)
+                while ((index = index + _socket.Receive(message, index, _expectedSize - index, SocketFlags.None)) != _expectedSize)
                 {
-                    if (_timerElapsed || (index == exceptionSize && (message[functionCode] & 0x80) != 0))
+                    if (_timerElapsed || (index == exceptionSize && (message[functionCodeIndex] & 0x80) != 0))
                         break;
                     Thread.Sleep(10);
                 }
@@ -293,19 +293,19 @@ namespace ModBusDriver
         public Boolean connect(IPAddress ip, int port)
         {
             //Closing the connection if the socket was creted
-            if (_server != null)
-                _server.Dispose();
+            if (_socket != null)
+                _socket.Dispose();
 
-            _server = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
-            IPEndPoint LocalEndPoint = new IPEndPoint(ip, port);      //Creating the end point
+            _socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+            IPEndPoint remoteEndPoint = new IPEndPoint(ip, port);      //Creating the end point
 
             try
             {
-                _server.Connect(LocalEndPoint);         //Opening the TCP/IP connection
+                _socket.Connect(remoteEndPoint);         //Opening the TCP/IP connection
                 // The timeouts are set after Connect, so the connect call itself uses the
                 // operating system's default timeout.
-                _server.ReceiveTimeout = _parameters.timeout;
-                _server.SendTimeout = _parameters.timeout;
+                _socket.ReceiveTimeout = _parameters.timeout;
+                _socket.SendTimeout = _parameters.timeout;
             }
             catch (Exception ex)
             {
@@ -322,11 +322,11 @@ namespace ModBusDriver
         public Boolean disconnect()
         {
             // A socket that is not connected is not closed here; connect disposes it later.
-            if ((_server != null) && (_server.Connected == true))
+            if ((_socket != null) && (_socket.Connected == true))
             {
-                _server.Shutdown(SocketShutdown.Both);
-                _server.Close();
-                _server.Dispose();
+                _socket.Shutdown(SocketShutdown.Both);
+                _socket.Close();
+                _socket.Dispose();
             }
             return true;
         }
