@@ -347,21 +347,21 @@ namespace ModBusDriver
             return true;
         }
 
-        private byte[] binaryToASCII(byte binarry)
+        private byte[] binaryToASCII(byte value)
         {
             byte[] ascii = new byte[2];
             
             // Writes the high nibble first, using uppercase hex.
-            byte ByteLow = (byte)((binarry >> 4) & 0x0F);
-            ByteLow = (byte)(ByteLow + (byte)0x30);
-            if (ByteLow > 0x39)
-                ByteLow = (byte)(ByteLow + 0x07);
-            ascii[0] = ByteLow;
-            ByteLow = (byte)(binarry & 0x0F);
-            ByteLow = (byte)(ByteLow + 0x30);
-            if (ByteLow > 0x39)
-                ByteLow = (byte)(ByteLow + 0x07);
-            ascii[1] = ByteLow;
+            byte hexDigit = (byte)((value >> 4) & 0x0F);
+            hexDigit = (byte)(hexDigit + (byte)0x30);
+            if (hexDigit > 0x39)
+                hexDigit = (byte)(hexDigit + 0x07);
+            ascii[0] = hexDigit;
+            hexDigit = (byte)(value & 0x0F);
+            hexDigit = (byte)(hexDigit + 0x30);
+            if (hexDigit > 0x39)
+                hexDigit = (byte)(hexDigit + 0x07);
+            ascii[1] = hexDigit;
             return ascii;
         }
 
@@ -403,7 +403,7 @@ namespace ModBusDriver
         private bool checkReceivedMessageASCII()
         {
             byte[] CHAR = new byte[2];
-            byte asciiChar = 0x00;
+            byte binaryByte = 0x00;
             int remainder;
             int offset = 0;
             byte LRC = 0;
@@ -431,13 +431,13 @@ namespace ModBusDriver
                 {
                     CHAR[0] = _receivedMessage[(i*2) + 1 + offset];
                     CHAR[1] = _receivedMessage[(i*2) + 2 + offset];
-                    if (ASCIIToBinary(CHAR, ref asciiChar) == false)
+                    if (ASCIIToBinary(CHAR, ref binaryByte) == false)
                     {
                         _modbusError = "Wrong data received";
                         return false;
                     }
-                    _receivedMessageBinary[i] = asciiChar;
-                    LRC += asciiChar;
+                    _receivedMessageBinary[i] = binaryByte;
+                    LRC += binaryByte;
                 }
                 _receivedMessageBinaryLength = i;
                 //The bytes and their LRC sum to zero
