@@ -129,17 +129,17 @@ namespace ModBusDriver
         /// </summary>
         private string getFailures()
         {
-            decimal _returnVal = 0;
+            decimal failurePercent = 0;
             // With no requests the result stays 0, which avoids dividing by zero.
             if (_requestSent > 0) 
             {
                 // Share of requests with no response, e.g. 200 sent and 150 received gives 50 *
                 // 100 / 200 = 25.00%.
-                _returnVal = (_requestSent - _responseRecived) * 100;
-                _returnVal = _returnVal / _requestSent;
+                failurePercent = (_requestSent - _responseRecived) * 100;
+                failurePercent = failurePercent / _requestSent;
             }
 
-            return string.Format(@"{0:0.00}%", _returnVal);
+            return string.Format(@"{0:0.00}%", failurePercent);
         }
 
         public void resetCounters()
