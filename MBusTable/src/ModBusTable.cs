@@ -947,100 +947,100 @@ namespace MBusTable
             switch (element.valueType)
             {
                 case ModbusValueType.INT16:
-                    return getInt16(element, value, true);
+                    return setInt16(element, value, true);
 
                 case ModbusValueType.INT16_FIXED1:
-                    return getFixed(element, value, 1, true, true);
+                    return setFixed(element, value, 1, true, true);
 
                 case ModbusValueType.INT16_FIXED2:
-                    return getFixed(element, value, 2, true, true);
+                    return setFixed(element, value, 2, true, true);
 
                 case ModbusValueType.INT16_FIXED3:
-                    return getFixed(element, value, 3, true, true);
+                    return setFixed(element, value, 3, true, true);
 
                 case ModbusValueType.INT16_FIXED4:
-                    return getFixed(element, value, 4, true, true);
+                    return setFixed(element, value, 4, true, true);
 
                 case ModbusValueType.INT16_FIXED5:
-                    return getFixed(element, value, 5, true, true);
+                    return setFixed(element, value, 5, true, true);
 
                 case ModbusValueType.UINT16:
-                    return getInt16(element, value, false);
+                    return setInt16(element, value, false);
 
                 case ModbusValueType.UINT16_FIXED1:
-                    return getFixed(element, value, 1, false, true);
+                    return setFixed(element, value, 1, false, true);
 
                 case ModbusValueType.UINT16_FIXED2:
-                    return getFixed(element, value, 2, false, true);
+                    return setFixed(element, value, 2, false, true);
 
                 case ModbusValueType.UINT16_FIXED3:
-                    return getFixed(element, value, 3, false, true);
+                    return setFixed(element, value, 3, false, true);
 
                 case ModbusValueType.UINT16_FIXED4:
-                    return getFixed(element, value, 4, false, true);
+                    return setFixed(element, value, 4, false, true);
 
                 case ModbusValueType.UINT16_FIXED5:
-                    return getFixed(element, value, 5, false, true);
+                    return setFixed(element, value, 5, false, true);
 
                 case ModbusValueType.INT32:
-                    return getInt32(element, value, true);
+                    return setInt32(element, value, true);
 
                 case ModbusValueType.INT32_FIXED1:
-                    return getFixed(element, value, 1, true, false);
+                    return setFixed(element, value, 1, true, false);
 
                 case ModbusValueType.INT32_FIXED2:
-                    return getFixed(element, value, 2, true, false);
+                    return setFixed(element, value, 2, true, false);
 
                 case ModbusValueType.INT32_FIXED3:
-                    return getFixed(element, value, 3, true, false);
+                    return setFixed(element, value, 3, true, false);
 
                 case ModbusValueType.INT32_FIXED4:
-                    return getFixed(element, value, 4, true, false);
+                    return setFixed(element, value, 4, true, false);
 
                 case ModbusValueType.INT32_FIXED5:
-                    return getFixed(element, value, 5, true, false);
+                    return setFixed(element, value, 5, true, false);
 
                 case ModbusValueType.INT32_FIXED6:
-                    return getFixed(element, value, 6, true, false);
+                    return setFixed(element, value, 6, true, false);
 
                 case ModbusValueType.INT32_FIXED7:
-                    return getFixed(element, value, 7, true, false);
+                    return setFixed(element, value, 7, true, false);
 
                 case ModbusValueType.INT32_FIXED8:
-                    return getFixed(element, value, 8, true, false);
+                    return setFixed(element, value, 8, true, false);
 
                 case ModbusValueType.INT32_FIXED9:
-                    return getFixed(element, value, 9, true, false);
+                    return setFixed(element, value, 9, true, false);
 
                 case ModbusValueType.UINT32:
-                    return getInt32(element, value, false);
+                    return setInt32(element, value, false);
 
                 case ModbusValueType.UINT32_FIXED1:
-                    return getFixed(element, value, 1, false, false);
+                    return setFixed(element, value, 1, false, false);
 
                 case ModbusValueType.UINT32_FIXED2:
-                    return getFixed(element, value, 2, false, false);
+                    return setFixed(element, value, 2, false, false);
 
                 case ModbusValueType.UINT32_FIXED3:
-                    return getFixed(element, value, 3, false, false);
+                    return setFixed(element, value, 3, false, false);
 
                 case ModbusValueType.UINT32_FIXED4:
-                    return getFixed(element, value, 4, false, false);
+                    return setFixed(element, value, 4, false, false);
 
                 case ModbusValueType.UINT32_FIXED5:
-                    return getFixed(element, value, 5, false, false);
+                    return setFixed(element, value, 5, false, false);
 
                 case ModbusValueType.UINT32_FIXED6:
-                    return getFixed(element, value, 6, false, false);
+                    return setFixed(element, value, 6, false, false);
 
                 case ModbusValueType.UINT32_FIXED7:
-                    return getFixed(element, value, 7, false, false);
+                    return setFixed(element, value, 7, false, false);
 
                 case ModbusValueType.UINT32_FIXED8:
-                    return getFixed(element, value, 8, false, false);
+                    return setFixed(element, value, 8, false, false);
 
                 case ModbusValueType.UINT32_FIXED9:
-                    return getFixed(element, value, 9, false, false);
+                    return setFixed(element, value, 9, false, false);
 
                 case ModbusValueType.STRING4:
                 case ModbusValueType.STRING8:
@@ -1113,16 +1113,16 @@ namespace MBusTable
                             }
 
                             value = BitConverter.ToSingle(conversion, 0);
-                            // floatInferred rounds the decoded float to that many decimals.
+                            // floatDecimals rounds the decoded float to that many decimals.
                             // addElement gives FLOAT elements 4 by default, so 1.234567 is stored
                             // as 1.2346.
-                            if(element.floatInferred != 0)
-                                value = Convert.ToSingle(Math.Round(Convert.ToSingle(value), element.floatInferred));
+                            if(element.floatDecimals != 0)
+                                value = Convert.ToSingle(Math.Round(Convert.ToSingle(value), element.floatDecimals));
                         }
                         else
                         {
-                            if (element.floatInferred != 0)
-                                value = Convert.ToSingle(Math.Round(Convert.ToSingle(value), element.floatInferred));
+                            if (element.floatDecimals != 0)
+                                value = Convert.ToSingle(Math.Round(Convert.ToSingle(value), element.floatDecimals));
                             else
                                 value = Convert.ToSingle(value);
                         }
@@ -1151,14 +1151,14 @@ namespace MBusTable
                         element.valueCFG = value;
                     }
 
-                    // The display format keeps exactly floatInferred decimals: with 2 it is
+                    // The display format keeps exactly floatDecimals decimals: with 2 it is
                     // "{0:0.00}" and 3.1 shows as "3.10". With 0 it shows up to eight decimals and
                     // drops trailing zeros.
                     string format = "{0:0.";
 
-                    if (element.floatInferred != 0)
+                    if (element.floatDecimals != 0)
                     {
-                        for (int i = 0; i < element.floatInferred; i++)
+                        for (int i = 0; i < element.floatDecimals; i++)
                         {
                             format += '0';
                         }
@@ -1185,7 +1185,7 @@ namespace MBusTable
                     {
                         if(value is byte[])
                         {
-                            ModBusTableElement tempElement = getInt32(element, value, false);
+                            ModBusTableElement tempElement = setInt32(element, value, false);
 
                             // The device holds MMDDYY (the program writes SYSTEM_DATE so): the text keeps
                             // that order, month first, and its readers parse it so.
@@ -1251,7 +1251,7 @@ namespace MBusTable
                     {
                         if (value is byte[])
                         {
-                            ModBusTableElement tempElement = getInt32(element, value, false);
+                            ModBusTableElement tempElement = setInt32(element, value, false);
 
                             if (liveReading)
                             {
@@ -1313,7 +1313,7 @@ namespace MBusTable
             }
         }
 
-        private ModBusTableElement getFixed(ModBusTableElement element, Object value, ushort inferred, bool isSigned, bool is2Bytes)
+        private ModBusTableElement setFixed(ModBusTableElement element, Object value, ushort decimals, bool isSigned, bool is2Bytes)
         {
             ModBusTableElement temp;
             try
@@ -1322,24 +1322,24 @@ namespace MBusTable
                 if (value is byte[])
                 {
                     if (is2Bytes)
-                        temp = getInt16(element, value, isSigned);
+                        temp = setInt16(element, value, isSigned);
                     else
-                        temp = getInt32(element, value, isSigned);
+                        temp = setInt32(element, value, isSigned);
 
                     if (liveReading)
                     {
                         if (temp.valueLive == null)
                             return element;
-                        // Raw register counts are divided by 10^inferred: a raw 1234 with inferred
+                        // Raw register counts are divided by 10^decimals: a raw 1234 with decimals
                         // 2 becomes 12.34m. A failed raw decode leaves the element unchanged apart
-                        // from the null set by getInt16/getInt32.
-                        value = Convert.ToDecimal(temp.valueLive) / (decimal)Math.Pow(10, inferred);
+                        // from the null set by setInt16/setInt32.
+                        value = Convert.ToDecimal(temp.valueLive) / (decimal)Math.Pow(10, decimals);
                     }
                     else
                     {
                         if (temp.valueCFG == null)
                             return element;
-                        value = Convert.ToDecimal(temp.valueCFG) / (decimal)Math.Pow(10, inferred);
+                        value = Convert.ToDecimal(temp.valueCFG) / (decimal)Math.Pow(10, decimals);
                     }
                 }
             }
@@ -1379,11 +1379,11 @@ namespace MBusTable
             {
                 element.valueCFG = toDisplay;
             }
-            // Fixed-point values always show exactly inferred decimals, e.g. "{0:0.000}" for
-            // inferred 3, so 1.2m shows as "1.200".
+            // Fixed-point values always show exactly that many decimals, e.g. "{0:0.000}" for
+            // decimals 3, so 1.2m shows as "1.200".
             string format = "{0:0.";
             
-            for (int i = 0; i < inferred; i++)
+            for (int i = 0; i < decimals; i++)
             {
                 format += '0';
             }
@@ -1400,7 +1400,7 @@ namespace MBusTable
             return element;
         }
 
-        private ModBusTableElement getInt16(ModBusTableElement element, Object value, bool isSigned)
+        private ModBusTableElement setInt16(ModBusTableElement element, Object value, bool isSigned)
         {
             try
             {
@@ -1456,7 +1456,7 @@ namespace MBusTable
             return element;
         }
 
-        private ModBusTableElement getInt32(ModBusTableElement element, Object value, bool isSigned)
+        private ModBusTableElement setInt32(ModBusTableElement element, Object value, bool isSigned)
         {
             try
             {
@@ -1517,68 +1517,68 @@ namespace MBusTable
         //********************************** add methods
             public void addElement(string registerName, ushort address, ushort numberOfBytes, ModbusValueType valueType, Permission permission, string group, Object value,  bool isCFG)
             {
-                ushort temp = 0;
+                ushort defaultDecimals = 0;
 
-                // FLOAT elements added without an explicit floatInferred get 4 decimals. Every
+                // FLOAT elements added without an explicit floatDecimals get 4 decimals. Every
                 // other type gets 0.
                 if (valueType == ModbusValueType.FLOAT)
-                    temp = 4;
+                    defaultDecimals = 4;
 
-                addElement(registerName, address, numberOfBytes, valueType, permission, group, value, isCFG, null, null, temp);
+                addElement(registerName, address, numberOfBytes, valueType, permission, group, value, isCFG, null, null, defaultDecimals);
             }
 
-            public void addElement(string registerName, ushort address, ushort numberOfBytes, ModbusValueType valueType, Permission permission, string group, Object value, bool isCFG, ushort floatInferred)
+            public void addElement(string registerName, ushort address, ushort numberOfBytes, ModbusValueType valueType, Permission permission, string group, Object value, bool isCFG, ushort floatDecimals)
             {
-                addElement(registerName, address, numberOfBytes, valueType, permission, group, value, isCFG, null, null, floatInferred);
+                addElement(registerName, address, numberOfBytes, valueType, permission, group, value, isCFG, null, null, floatDecimals);
             }
 
             public void addElement(string registerName, ushort address, ushort numberOfBytes, ModbusValueType valueType, Permission permission, string group, Object value, bool isCFG, Object min, Object max)
             {
-                ushort temp = 0;
+                ushort defaultDecimals = 0;
 
                 if (valueType == ModbusValueType.FLOAT)
-                    temp = 4;
+                    defaultDecimals = 4;
 
-                addElement(registerName, address, numberOfBytes, valueType, permission, group, value, isCFG, min, max, temp);
+                addElement(registerName, address, numberOfBytes, valueType, permission, group, value, isCFG, min, max, defaultDecimals);
             }
 
-            public void addElement(string registerName, ushort address, ushort numberOfBytes, ModbusValueType valueType, Permission permission, string group, Object value, bool isCFG, Object min, Object max, ushort floatInferred)
+            public void addElement(string registerName, ushort address, ushort numberOfBytes, ModbusValueType valueType, Permission permission, string group, Object value, bool isCFG, Object min, Object max, ushort floatDecimals)
             {
-                ModBusTableElement temp = new ModBusTableElement();
-                temp.registerName = registerName;
-                temp.address = address;
-                temp.numberOfBytes = numberOfBytes;
-                temp.permission = permission;
-                temp.group = group;
-                temp.valueCFG = value;
-                temp.valueLive = value;
-                temp.valueType = valueType;
-                temp.valueStringCFG = "";
-                temp.valueStringLive = "";
-                temp.floatInferred = floatInferred;
+                ModBusTableElement element = new ModBusTableElement();
+                element.registerName = registerName;
+                element.address = address;
+                element.numberOfBytes = numberOfBytes;
+                element.permission = permission;
+                element.group = group;
+                element.valueCFG = value;
+                element.valueLive = value;
+                element.valueType = valueType;
+                element.valueStringCFG = "";
+                element.valueStringLive = "";
+                element.floatDecimals = floatDecimals;
 
                 // Both min and max must be given, or the type's default range from setMinMax is
                 // used and any single given bound is ignored.
                 if (min == null || max == null)
-                    setMinMax(ref temp);
+                    setMinMax(ref element);
                 else
                 {
-                    temp.valueMin = min;
-                    temp.valueMax = max;
+                    element.valueMin = min;
+                    element.valueMax = max;
                 }
 
-                temp.isCFG = isCFG;
+                element.isCFG = isCFG;
 
                 // The initial value is run through setValue twice, once with liveReading true and
                 // once with it false, so that valueLive and valueCFG both get a typed value and
                 // display string. liveReading is always left false afterwards, whatever it was
                 // before the call.
                 liveReading = true;
-                temp = setValue(temp, value);
+                element = setValue(element, value);
                 liveReading = false;
-                temp = setValue(temp, value);
+                element = setValue(element, value);
                
-                _modBusTableArray.Add(temp);
+                _modBusTableArray.Add(element);
             }
 
             private void setMinMax(ref ModBusTableElement element)

@@ -102,7 +102,7 @@ namespace MBusTable
         /// <summary>
         /// Held as a 16-bit unsigned value.
         /// </summary>
-        public UInt16 floatInferred;
+        public UInt16 floatDecimals;
 
     }
 }

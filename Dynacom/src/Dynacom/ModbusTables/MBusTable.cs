@@ -41,9 +41,9 @@ namespace Dynacom.ModbusTables
         }
 
         internal void addElement(RegisterNamesFC name, ushort address, ushort bytes, global::MBusTable.ModbusValueType type,
-            global::MBusTable.Permission permission, GroupsFC group, object value, bool isCFG, ushort floatInferred) {
+            global::MBusTable.Permission permission, GroupsFC group, object value, bool isCFG, ushort floatDecimals) {
             _mbusTable.addElement(name.ToString(), address, bytes, type, permission, group.ToString(), value, isCFG,
-                floatInferred);
+                floatDecimals);
         }
 
         internal void addElement(RegisterNamesFC name, ushort address, ushort bytes, global::MBusTable.ModbusValueType type,
@@ -54,9 +54,9 @@ namespace Dynacom.ModbusTables
 
         internal void addElement(RegisterNamesFC name, ushort address, ushort bytes, global::MBusTable.ModbusValueType type,
             global::MBusTable.Permission permission, GroupsFC group, object value, bool isCFG, object min, object max,
-            ushort floatInferred) {
+            ushort floatDecimals) {
             _mbusTable.addElement(name.ToString(), address, bytes, type, permission, group.ToString(), value, isCFG,
-                min, max, floatInferred);
+                min, max, floatDecimals);
         }
 
         /// <summary>
