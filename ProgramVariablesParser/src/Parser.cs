@@ -483,7 +483,7 @@ namespace ProgramVariablesParser
                             // The first number is kept as text because its role depends on the
                             // next token. Before "=" it must be a valid write register. Before
                             // ">", "%" or IF it must be a valid read register.
-                            var readRegister = tokEnum.Current.Value;
+                            var firstRegister = tokEnum.Current.Value;
                             if (tokEnum.MoveNext())
                             {
                                 if (tokEnum.Current.Token == Tokens.EQUALS)
@@ -491,20 +491,20 @@ namespace ProgramVariablesParser
                                     // Only the register on the left of "=" is checked against the
                                     // write ranges. Everything to the right is checked as read
                                     // operands by BinaryStatement.
-                                    if (IsValidReadWriteRegisterFormat(readRegister) && IsValidProgramVariableWriteAddress(readRegister))
+                                    if (IsValidReadWriteRegisterFormat(firstRegister) && IsValidProgramVariableWriteAddress(firstRegister))
                                     {
                                         BinaryStatement(ref tokEnum, ref error, ref messages, tpl.LineNumber, tokenizedProgLines[0].LineNumber + 68);
                                     }
                                     else
                                     {
                                         error = true;
-                                        messages.Add(new ProgramVariablesMessage(tpl.LineNumber, readRegister + Resources.ProgramVariablesParser_IS_NOT_VALID_WRITE_REGISTER));
+                                        messages.Add(new ProgramVariablesMessage(tpl.LineNumber, firstRegister + Resources.ProgramVariablesParser_IS_NOT_VALID_WRITE_REGISTER));
                                     }
                                 }
                                 else if (tokEnum.Current.Token == Tokens.GREATEREQUAL || tokEnum.Current.Token == Tokens.COMPARE
                                     || tokEnum.Current.Token == Tokens.IF)
                                 {
-                                    if (IsValidReadWriteRegisterFormat(readRegister) && IsValidProgramVariableStatementsReadAddress(readRegister))
+                                    if (IsValidReadWriteRegisterFormat(firstRegister) && IsValidProgramVariableStatementsReadAddress(firstRegister))
                                     {
                                         // The comparison operator itself is still the current
                                         // token, so BinaryStatement can tell it was ">" or "%" and
@@ -518,7 +518,7 @@ namespace ProgramVariablesParser
                                     else
                                     {
                                         error = true;
-                                        messages.Add(new ProgramVariablesMessage(tpl.LineNumber, readRegister + Resources.ProgramVariablesParser_IS_NOT_VALID_READ_REGISTER));
+                                        messages.Add(new ProgramVariablesMessage(tpl.LineNumber, firstRegister + Resources.ProgramVariablesParser_IS_NOT_VALID_READ_REGISTER));
                                     }
                                 }
                                 else
