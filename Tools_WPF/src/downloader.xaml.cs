@@ -42,7 +42,7 @@ namespace Tools_WPF
         /// Size limit that splits the two loaders. A v2 loader takes images up to 460800 bytes (450
         /// KB), and a v7 loader takes only larger ones.
         /// </summary>
-        private int _fileSizeDownloader7 = 460800;
+        private int _maxImageSizeLoader2 = 460800;
         /// <summary>
         /// First register of the block buffer. Every block of a sector is written from here
         /// upwards.
@@ -370,7 +370,7 @@ namespace Tools_WPF
                 case status.END_TIME:
                     try
                     {
-                        labelEndTime.Content = minDate.Add(DateTime.Now - (DateTime)_startTime).ToString("HH:mm:ss");
+                        labelElapsedTime.Content = minDate.Add(DateTime.Now - (DateTime)_startTime).ToString("HH:mm:ss");
                     }
                     catch (Exception)
                     {
@@ -439,8 +439,8 @@ namespace Tools_WPF
         private void _backgroundWorker_DoWork(object sender, DoWorkEventArgs e)
         {
 
-            short _downloadModeValue = 0;
-            short _downloaderVersion = 0;
+            short downloadModeValue = 0;
+            short downloaderVersion = 0;
 
             // set parameterss
             _parameters = setModbusParameters(_startParameters);
@@ -472,7 +472,7 @@ namespace Tools_WPF
             _message = Tools_WPF.Properties.Resources.TOOLS_WPF_SETTING_COMPUTER_IN_DOWNLOAD_MODE;
             _backgroundWorker.ReportProgress(0, status.MESSAGE);
 
-            if (!goToDownloadMode(ref _downloadModeValue))
+            if (!goToDownloadMode(ref downloadModeValue))
             {
                 if (_fileStream != null) { _fileStream.Close(); }
                 _message = Tools_WPF.Properties.Resources.TOOLS_WPF_UNABLE_TO_DOWNLOAD_FIRMWARE_UNABLE_TO;
@@ -492,13 +492,13 @@ namespace Tools_WPF
             _modbus.modbusParameter.stopBits = System.IO.Ports.StopBits.Two;
 
             // check downloader version and set image file size
-            if (!checkDownloaderVersion(_downloadModeValue, ref _downloaderVersion))
+            if (!checkDownloaderVersion(downloadModeValue, ref downloaderVersion))
             {
                 // These versions did answer, but the image size does not fit the loader, or v1 is
                 // not served at all.
-                if ((_downloaderVersion == 1) || (_downloaderVersion == 2) || (_downloaderVersion == 7))
+                if ((downloaderVersion == 1) || (downloaderVersion == 2) || (downloaderVersion == 7))
                 {
-                    _message = "Unable to download firmware. Downloader version " + _downloaderVersion + " (" + (_fileStream.Length / 1024) + " KB) is not supported." +
+                    _message = "Unable to download firmware. Downloader version " + downloaderVersion + " (" + (_fileStream.Length / 1024) + " KB) is not supported." +
                     "Please contact technical support to download firmware on this device.";
                 }
                 else
@@ -530,14 +530,14 @@ namespace Tools_WPF
         /// </summary>
         private bool checkSecurity()
         {
-            ushort _tagID = 0;
-            ushort _tagIDRegister = 0;
-            ushort _securityRegister = 0;
-            int _securityMaster = 0;
-            int _securityClient = 0;
-            ushort _unlockState = 0;
+            ushort tagID = 0;
+            ushort tagIDRegister = 0;
+            ushort securityRegister = 0;
+            int securityMaster = 0;
+            int downloadCode = 0;
+            ushort unlockState = 0;
 
-            if (!_modbus.readRegUInt16(DOWNLOAD_MODE, ref _unlockState))
+            if (!_modbus.readRegUInt16(DOWNLOAD_MODE, ref unlockState))
             {
                 _message = Tools_WPF.Properties.Resources.TOOLS_WPF_COMMUNICATION_ERROR + _modbus.errorMessage;
                 _modbus.closeModBusCommunication();
@@ -545,10 +545,10 @@ namespace Tools_WPF
                 return false;
             }
 
-            if (_unlockState == 0x0000)
+            if (unlockState == 0x0000)
             {
                 // ***********Reading TagAddress and TagID from Flow Computer**************************
-                if (!readTagID(ref _tagID, ref _tagIDRegister))
+                if (!readTagID(ref tagID, ref tagIDRegister))
                 {
                     _message = Tools_WPF.Properties.Resources.TOOLS_WPF_FLOW_COMPUTER_IS_NOT_RECOGNIZED;
                     _modbus.closeModBusCommunication();
@@ -558,9 +558,9 @@ namespace Tools_WPF
 
                 // A register address of 0 means no security register is known for this tag, so the
                 // client code stays 0 and no code is asked for.
-                if ((_securityRegister = _security.getSecurityDownloaderRegisterAddress(_tagID, _tagIDRegister)) != 0)
+                if ((securityRegister = _security.getSecurityDownloaderRegisterAddress(tagID, tagIDRegister)) != 0)
                 {
-                    if (!_modbus.readRegInt32(_securityRegister, ref _securityClient))
+                    if (!_modbus.readRegInt32(securityRegister, ref downloadCode))
                     {
                         _message = Tools_WPF.Properties.Resources.TOOLS_WPF_COMMUNICATION_ERROR + _modbus.errorMessage;
                         _modbus.closeModBusCommunication();
@@ -569,12 +569,12 @@ namespace Tools_WPF
                     }
                 }
 
-                if (_securityClient != 0)
+                if (downloadCode != 0)
                 {
                     // get masterSecurity and securityCode
-                    if ((_securityRegister = _security.getSecurityMasterRegisterAddress(_tagID, _tagIDRegister)) != 0)
+                    if ((securityRegister = _security.getSecurityMasterRegisterAddress(tagID, tagIDRegister)) != 0)
                     {
-                        if (!_modbus.readRegInt32(_securityRegister, ref _securityMaster))
+                        if (!_modbus.readRegInt32(securityRegister, ref securityMaster))
                         {
                             _message = Tools_WPF.Properties.Resources.TOOLS_WPF_COMMUNICATION_ERROR + _modbus.errorMessage;
                             _modbus.closeModBusCommunication();
@@ -583,8 +583,8 @@ namespace Tools_WPF
                         }
                     }
 
-                    _downloadCode = _securityClient;
-                    _masterCode = _securityMaster;
+                    _downloadCode = downloadCode;
+                    _masterCode = securityMaster;
                     _securityExit = false;
                     _isSecurityOK = false;
 
@@ -608,7 +608,7 @@ namespace Tools_WPF
             }
             // Copies the local value into the field. It stays 0 when the unit was already
             // unlocked.
-            this._tagID = _tagID;
+            this._tagID = tagID;
 
             return true;
         }
@@ -713,7 +713,7 @@ namespace Tools_WPF
                     _loader = "Loader v.2 (Image Size = " + (_fileStream.Length / 1024) + " KB)";
                     version = 2;
                     // v2 takes at most 460800 bytes.
-                    if (_fileStream.Length > _fileSizeDownloader7)
+                    if (_fileStream.Length > _maxImageSizeLoader2)
                     {
                         return false;
                     }
@@ -723,7 +723,7 @@ namespace Tools_WPF
                     _loader = "Loader v.7 (Image Size = " + (_fileStream.Length / 1024) + " KB)";
                     version = 7;
                     // v7 takes only images larger than 460800 bytes.
-                    if (_fileStream.Length <= _fileSizeDownloader7)
+                    if (_fileStream.Length <= _maxImageSizeLoader2)
                     {
                         return false;
                     }
@@ -758,7 +758,7 @@ namespace Tools_WPF
         /// 112, 112 and 64 registers. Returns false when a register write fails or the unit does
         /// not answer 2 (EDOP_OK) within 100 polls. A cancel stops the block loop early.
         /// </summary>
-        private bool downloadSector(int sector, ref int index, Sector mySector)
+        private bool downloadSector(int sector, ref int index, Sector sectorData)
         {
             int blockSize = downloadBlockSize; // 224 bytes
             ushort address = startAddress; // 20000
@@ -780,7 +780,7 @@ namespace Tools_WPF
                 }
 
                 // Write data from block i + 1. Number of regitres to write is convert(blockSize / 2)
-                if (!_modbus.writeMultipleRegisters(address, Convert.ToUInt16(blockSize / 2), mySector.readBlock(i + 1)))
+                if (!_modbus.writeMultipleRegisters(address, Convert.ToUInt16(blockSize / 2), sectorData.readBlock(i + 1)))
                 {
                     Logger.Logger.Error("Unable to download firmware. Block: " + index + " Sector: " + sector + "    " + _modbus.errorMessage, "Downloader");
                     return false;
@@ -796,7 +796,7 @@ namespace Tools_WPF
             } // sent 5 writes
 
             // default answer for register (no answer)
-            short _error = 1;
+            short operationModeAnswer = 1;
 
             // write operation mode
             if (!_modbus.writeRegInt32(OPERATION_MODE, 0x0001 << 16 | sector))
@@ -809,20 +809,20 @@ namespace Tools_WPF
             for (int i = 0; i < 100; i++)
             {
                 // read register
-                if (!_modbus.readRegInt16(OPERATION_MODE, ref _error))
+                if (!_modbus.readRegInt16(OPERATION_MODE, ref operationModeAnswer))
                 {
                     Logger.Logger.Error("Operation mode response problem: Sector: " + sector + "    " + _modbus.errorMessage, "Downloader");
                 }
 
                 // Answer OK
-                if (_error == (short)OperationMode.EDOP_OK)
+                if (operationModeAnswer == (short)OperationMode.EDOP_OK)
                 {
                     break;
                 }
-                Logger.Logger.Warning("Operation mode response is not EDOP_OK. It is: " + _error + "    Sector: " + sector + "    Retry: " + i, "Downloader");
+                Logger.Logger.Warning("Operation mode response is not EDOP_OK. It is: " + operationModeAnswer + "    Sector: " + sector + "    Retry: " + i, "Downloader");
             }
 
-            return _error == (short)OperationMode.EDOP_OK;
+            return operationModeAnswer == (short)OperationMode.EDOP_OK;
         }
 
         /// <summary>
@@ -836,7 +836,7 @@ namespace Tools_WPF
             int numberOfSectors = (int)(_fileStream.Length / sectorSize);
             int index = 0;
             int repeat = 3;
-            bool trying = false;
+            bool sectorFailed = false;
 
             Logger.Logger.Info("Start downloading...", "Downloader");
             Logger.Logger.connectedToFc(_modbus.modbusParameter, "Downloader");
@@ -854,27 +854,27 @@ namespace Tools_WPF
                 // read sectorSize from FileStream
                 _fileStream.Read(sectorBytes, 0, sectorSize);
                 // create sector by data received from FileStream
-                Sector MySector = new Sector(sectorBytes);
+                Sector sectorData = new Sector(sectorBytes);
 
                 while (repeat != 0)
                 {
-                    if (!downloadSector(i, ref index, MySector))
+                    if (!downloadSector(i, ref index, sectorData))
                     {
                         Logger.Logger.Error("Sector " + i + " is retried: retry: " + repeat, "Downloader");
 
                         // try to re-sent sector
                         repeat--;
-                        trying = true;
+                        sectorFailed = true;
                     }
                     else
                     {
                         repeat = 0;
-                        trying = false;
+                        sectorFailed = false;
                     }
                 }
 
                 // error, break cycle and print error
-                if (trying)
+                if (sectorFailed)
                 {
                     return false;
                 }
