@@ -89,17 +89,17 @@ namespace Tools_WPF
             // Counts only the combinations that are actually probed: one per baud rate for ASCII
             // (parity None) and two per baud rate for RTU (Even and Odd). With 3 parities this is
             // 1 + 2 = 3 passes per rate, so 4 rates would give 12.
-            int numberOfDetect = ((ModBusParameter.baudRates.Length * (parity.Length - 2)) + (ModBusParameter.baudRates.Length * (parity.Length - 1)));
+            int numberOfProbes = ((ModBusParameter.baudRates.Length * (parity.Length - 2)) + (ModBusParameter.baudRates.Length * (parity.Length - 1)));
             int passCount = 0;
 
-            for (int k = 0; k < 2; k++)
+            for (int protocolIndex = 0; protocolIndex < 2; protocolIndex++)
             {
-                for (int i = 0; i < ModBusParameter.baudRates.Length; i++)
+                for (int baudRateIndex = 0; baudRateIndex < ModBusParameter.baudRates.Length; baudRateIndex++)
                 {
-                    for (int j = 0; j < this.parity.Length; j++)
+                    for (int parityIndex = 0; parityIndex < this.parity.Length; parityIndex++)
                     {
                         //set dataBits per protocol
-                        if (k == 0)
+                        if (protocolIndex == 0)
                         {
                             _tempModbusParameter.protocol = Protocol.SerialASCII;
                             _tempModbusParameter.dataBits = 7;
@@ -110,17 +110,17 @@ namespace Tools_WPF
                             _tempModbusParameter.dataBits = 8;
                         }
                         // set baudRate
-                        _tempModbusParameter.baudRate = (BaudRate)Convert.ToInt32(ModBusParameter.baudRates[i]);
+                        _tempModbusParameter.baudRate = (BaudRate)Convert.ToInt32(ModBusParameter.baudRates[baudRateIndex]);
                         // set stopBit and parity
-                        if (this.parity[j] == Parity.Even)
+                        if (this.parity[parityIndex] == Parity.Even)
                         {
                             _tempModbusParameter.parity = Parity.Even;
                             _tempModbusParameter.stopBits = StopBits.One;
                         }
-                        if (this.parity[j] == Parity.None)
+                        if (this.parity[parityIndex] == Parity.None)
                         {
                             _tempModbusParameter.parity = Parity.None;
-                            if (k == 0)
+                            if (protocolIndex == 0)
                             {
                                 _tempModbusParameter.stopBits = StopBits.One;
                             }
@@ -129,7 +129,7 @@ namespace Tools_WPF
                                 _tempModbusParameter.stopBits = StopBits.Two;
                             }
                         }
-                        if (this.parity[j] == Parity.Odd)
+                        if (this.parity[parityIndex] == Parity.Odd)
                         {
                             _tempModbusParameter.parity = Parity.Odd;
                             _tempModbusParameter.stopBits = StopBits.One;
@@ -151,7 +151,7 @@ namespace Tools_WPF
                             // Only ASCII with no parity and RTU with even or odd parity reach the
                             // device. The other combinations set above are skipped and do not
                             // count toward progress.
-                            if (read())
+                            if (probeUnitID())
                             {
                                 _found = true;
                                 // Returning here leaves _tempModbusParameter holding the working
@@ -160,7 +160,7 @@ namespace Tools_WPF
                             }
                             // Progress is computed before passCount is incremented, so the last
                             // probed combination reports exactly 100.
-                            _backgroundWorker.ReportProgress(((passCount + 1) * 100) / numberOfDetect);
+                            _backgroundWorker.ReportProgress(((passCount + 1) * 100) / numberOfProbes);
                             passCount++;
                         }
                     }
@@ -168,7 +168,7 @@ namespace Tools_WPF
             }
         }
 
-        private bool read()
+        private bool probeUnitID()
         {
             ModBus modbus = new ModBus(_tempModbusParameter);
             modbus.autodetect = true;

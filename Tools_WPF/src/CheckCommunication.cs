@@ -99,8 +99,8 @@ namespace Tools_WPF
             tempModbusParameter.comPortName = modbus.modbusParameter.comPortName;
 
             tempModbusParameter.numberOfRetry = 1;
-            // unitID 0 is the starting value. It is overwritten with whatever read returns, so 0
-            // again means no answer.
+            // unitID 0 is the starting value. It is overwritten with whatever readUnitID returns,
+            // so 0 again means no answer.
             tempModbusParameter.unitID = 0;
 
             // Do a loop until we didn't find the good one.
@@ -158,7 +158,7 @@ namespace Tools_WPF
                             tempModbusParameter.protocol == Protocol.SerialASCII && tempModbusParameter.parity == Parity.Odd))
                         {
                             // Si la communication repond..., je sauvegare les parametres
-                            if ((tempModbusParameter.unitID = read(tempModbusParameter)) > 0)
+                            if ((tempModbusParameter.unitID = readUnitID(tempModbusParameter)) > 0)
                             {
                                 // The settings are copied onto the caller's parameters only after
                                 // closing the port. The final checkCurrentCommunication then
@@ -186,7 +186,7 @@ namespace Tools_WPF
         /// </summary>
         /// <param name="_tempModbusParameter">Modbus parameter.</param>
         /// <returns>> 0: UnitId, sinon no response</returns>
-        private static int read(ModBusParameter _tempModbusParameter)
+        private static int readUnitID(ModBusParameter _tempModbusParameter)
         {
             int unitId = 0;
 
