@@ -43,12 +43,12 @@ namespace Tools_WPF
             textBoxTo16.Text = mfp.to16.ToString();
             textBoxFrom32.Text = mfp.from32.ToString();
             textBoxTo32.Text = mfp.to32.ToString();
-            textBoxFromFloat.Text = mfp.fromfloat.ToString();
+            textBoxFromFloat.Text = mfp.fromFloat.ToString();
             textBoxToFloat.Text = mfp.toFloat.ToString();
-            radioButtonAuto.IsChecked = mfp.registerType == registerTyp.AUTO;
-            radioButton16.IsChecked = mfp.registerType == registerTyp.INT16;
-            radioButton32.IsChecked = mfp.registerType == registerTyp.INT32;
-            radioButtonFloat.IsChecked = mfp.registerType == registerTyp.FLOAT;
+            radioButtonAuto.IsChecked = mfp.registerType == RegisterType.AUTO;
+            radioButton16.IsChecked = mfp.registerType == RegisterType.INT16;
+            radioButton32.IsChecked = mfp.registerType == RegisterType.INT32;
+            radioButtonFloat.IsChecked = mfp.registerType == RegisterType.FLOAT;
             showMessages();
         }
 
@@ -69,17 +69,17 @@ namespace Tools_WPF
             _mfp.to16 = to16;
             _mfp.from32 = from32;
             _mfp.to32 = to32;
-            _mfp.fromfloat = fromFloat;
+            _mfp.fromFloat = fromFloat;
             _mfp.toFloat = toFloat;
             _mfp.registerType = selectedType();
             return true;
         }
 
-        private registerTyp selectedType()
+        private RegisterType selectedType()
         {
-            return radioButton16.IsChecked == true ? registerTyp.INT16 :
-                   radioButton32.IsChecked == true ? registerTyp.INT32 :
-                   radioButtonFloat.IsChecked == true ? registerTyp.FLOAT : registerTyp.AUTO;
+            return radioButton16.IsChecked == true ? RegisterType.INT16 :
+                   radioButton32.IsChecked == true ? RegisterType.INT32 :
+                   radioButtonFloat.IsChecked == true ? RegisterType.FLOAT : RegisterType.AUTO;
         }
 
         private static bool readRegister(TextBox textBox, out ushort register)
@@ -105,10 +105,10 @@ namespace Tools_WPF
         /// <summary>
         /// The type of the register, or false with a message when AUTO finds no range for it.
         /// </summary>
-        private bool typeOf(ushort register, TextBox textBox, out registerTyp type)
+        private bool typeOf(ushort register, TextBox textBox, out RegisterType type)
         {
             type = _mfp.typeOf(register);
-            return type != registerTyp.AUTO || wrongValue(textBox, Properties.Resources.TOOLS_WPF_WRONG_REGISTER_ADDRESS);
+            return type != RegisterType.AUTO || wrongValue(textBox, Properties.Resources.TOOLS_WPF_WRONG_REGISTER_ADDRESS);
         }
 
         /// <summary>
@@ -130,17 +130,17 @@ namespace Tools_WPF
             return false;
         }
 
-        private bool readValue(ushort register, registerTyp type, out string value)
+        private bool readValue(ushort register, RegisterType type, out string value)
         {
             bool read;
             switch (type)
             {
-                case registerTyp.INT32:
+                case RegisterType.INT32:
                     int valueInt32 = 0;
                     read = _modbus.readRegInt32(register, ref valueInt32);
                     value = valueInt32.ToString();
                     break;
-                case registerTyp.FLOAT:
+                case RegisterType.FLOAT:
                     float valueFloat = 0;
                     read = _modbus.readFloat(register, ref valueFloat);
                     value = valueFloat.ToString();
@@ -158,9 +158,9 @@ namespace Tools_WPF
         /// Registers a value of the type takes: two for 32-bit values, one for a float in a
         /// four-byte register.
         /// </summary>
-        private int registersOf(registerTyp type)
+        private int registersOf(RegisterType type)
         {
-            if (type == registerTyp.INT16 || (type == registerTyp.FLOAT && _parameter.floatFourByteRegister))
+            if (type == RegisterType.INT16 || (type == RegisterType.FLOAT && _parameter.floatFourByteRegister))
             {
                 return 1;
             }
@@ -196,7 +196,7 @@ namespace Tools_WPF
         private void buttonReadSingle_Click(object sender, RoutedEventArgs e)
         {
             ushort register;
-            registerTyp type;
+            RegisterType type;
             string value;
             if (!readRegisterTypes() || !readRegister(textBoxSingleRegister, out register) ||
                 !typeOf(register, textBoxSingleRegister, out type) || !connect())
@@ -215,7 +215,7 @@ namespace Tools_WPF
         private void buttonWriteSingle_Click(object sender, RoutedEventArgs e)
         {
             ushort register;
-            registerTyp type;
+            RegisterType type;
             if (!readRegisterTypes() || !readRegister(textBoxSingleRegister, out register) ||
                 !typeOf(register, textBoxSingleRegister, out type))
             {
@@ -225,8 +225,8 @@ namespace Tools_WPF
             int valueInt32 = 0;
             float valueFloat = 0;
             string data = textBoxSingleData.Text.Trim();
-            bool valid = type == registerTyp.INT32 ? int.TryParse(data, out valueInt32) :
-                         type == registerTyp.FLOAT ? float.TryParse(data, out valueFloat) :
+            bool valid = type == RegisterType.INT32 ? int.TryParse(data, out valueInt32) :
+                         type == RegisterType.FLOAT ? float.TryParse(data, out valueFloat) :
                          short.TryParse(data, out valueInt16);
             if (!valid)
             {
@@ -237,8 +237,8 @@ namespace Tools_WPF
             {
                 return;
             }
-            bool written = type == registerTyp.INT32 ? _modbus.writeRegInt32(register, valueInt32) :
-                           type == registerTyp.FLOAT ? _modbus.writeFloat(register, valueFloat) :
+            bool written = type == RegisterType.INT32 ? _modbus.writeRegInt32(register, valueInt32) :
+                           type == RegisterType.FLOAT ? _modbus.writeFloat(register, valueFloat) :
                            _modbus.writeRegInt16(register, valueInt16);
             if (!written)
             {
@@ -277,7 +277,7 @@ namespace Tools_WPF
             int register = start;
             for (int i = 0; i < quantity && register <= ushort.MaxValue; i++)
             {
-                registerTyp type;
+                RegisterType type;
                 string value;
                 if (!typeOf((ushort)register, textBoxStartRegister, out type))
                 {
@@ -315,7 +315,7 @@ namespace Tools_WPF
             keepValue(textBoxTo16, ref _mfp.to16);
             keepValue(textBoxFrom32, ref _mfp.from32);
             keepValue(textBoxTo32, ref _mfp.to32);
-            keepValue(textBoxFromFloat, ref _mfp.fromfloat);
+            keepValue(textBoxFromFloat, ref _mfp.fromFloat);
             keepValue(textBoxToFloat, ref _mfp.toFloat);
             _mfp.registerType = selectedType();
             if (_modbus.isOnline)

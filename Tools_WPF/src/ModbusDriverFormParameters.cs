@@ -3,7 +3,7 @@ namespace Tools_WPF
     /// <summary>
     /// How the Modbus driver window reads a register: by address range (AUTO) or as the chosen type.
     /// </summary>
-    public enum registerTyp
+    public enum RegisterType
     {
         AUTO,
         INT16,
@@ -22,12 +22,12 @@ namespace Tools_WPF
         public ushort startRegister;
         public string singleData;
         public ushort quantity;
-        public registerTyp registerType;
+        public RegisterType registerType;
         public ushort from16;
         public ushort to16;
         public ushort from32;
         public ushort to32;
-        public ushort fromfloat;
+        public ushort fromFloat;
         public ushort toFloat;
 
         /// <summary>
@@ -35,25 +35,25 @@ namespace Tools_WPF
         /// that holds the address; AUTO again when no range holds it. The float range is looked
         /// up first because the default one lies inside the 32-bit range.
         /// </summary>
-        public registerTyp typeOf(ushort register)
+        public RegisterType typeOf(ushort register)
         {
-            if (registerType != registerTyp.AUTO)
+            if (registerType != RegisterType.AUTO)
             {
                 return registerType;
             }
-            if (register >= fromfloat && register <= toFloat)
+            if (register >= fromFloat && register <= toFloat)
             {
-                return registerTyp.FLOAT;
+                return RegisterType.FLOAT;
             }
             if (register >= from16 && register <= to16)
             {
-                return registerTyp.INT16;
+                return RegisterType.INT16;
             }
             if (register >= from32 && register <= to32)
             {
-                return registerTyp.INT32;
+                return RegisterType.INT32;
             }
-            return registerTyp.AUTO;
+            return RegisterType.AUTO;
         }
     }
 }

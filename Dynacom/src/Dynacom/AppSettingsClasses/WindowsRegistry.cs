@@ -318,13 +318,13 @@ namespace Dynacom.AppSettingsClasses
             _appParameters.modbusDriverFormParameters.startRegister = Convert.ToUInt16((int)_regKeySub.GetValue("StartRegister", 3023));
             _appParameters.modbusDriverFormParameters.singleData = (string)_regKeySub.GetValue("SingleData", "");
             _appParameters.modbusDriverFormParameters.quantity = Convert.ToUInt16((int)_regKeySub.GetValue("Quantity", 1));
-            // The stored integer is cast to Tools_WPF.registerTyp without a range check.
-            _appParameters.modbusDriverFormParameters.registerType = (Tools_WPF.registerTyp)(int)_regKeySub.GetValue("RegisterType", 0);
+            // The stored integer is cast to Tools_WPF.RegisterType without a range check.
+            _appParameters.modbusDriverFormParameters.registerType = (Tools_WPF.RegisterType)(int)_regKeySub.GetValue("RegisterType", 0);
             _appParameters.modbusDriverFormParameters.from16 = Convert.ToUInt16((int)_regKeySub.GetValue("From16Bit", 0));
             _appParameters.modbusDriverFormParameters.to16 = Convert.ToUInt16((int)_regKeySub.GetValue("To16Bit", 3130));
             _appParameters.modbusDriverFormParameters.from32 = Convert.ToUInt16((int)_regKeySub.GetValue("From32Bit", 3131));
             _appParameters.modbusDriverFormParameters.to32 = Convert.ToUInt16((int)_regKeySub.GetValue("To32Bit", 15000));
-            _appParameters.modbusDriverFormParameters.fromfloat = Convert.ToUInt16((int)_regKeySub.GetValue("FromFloat", 7000));
+            _appParameters.modbusDriverFormParameters.fromFloat = Convert.ToUInt16((int)_regKeySub.GetValue("FromFloat", 7000));
             _appParameters.modbusDriverFormParameters.toFloat = Convert.ToUInt16((int)_regKeySub.GetValue("ToFloat", 7999));
 
             _regKeySub = _regKey.CreateSubKey("HistoricalReports");
@@ -774,7 +774,7 @@ namespace Dynacom.AppSettingsClasses
             _regKeySub.SetValue("To16Bit", _appParameters.modbusDriverFormParameters.to16, RegistryValueKind.DWord);
             _regKeySub.SetValue("From32Bit", _appParameters.modbusDriverFormParameters.from32, RegistryValueKind.DWord);
             _regKeySub.SetValue("To32Bit", _appParameters.modbusDriverFormParameters.to32, RegistryValueKind.DWord);
-            _regKeySub.SetValue("FromFloat", _appParameters.modbusDriverFormParameters.fromfloat, RegistryValueKind.DWord);
+            _regKeySub.SetValue("FromFloat", _appParameters.modbusDriverFormParameters.fromFloat, RegistryValueKind.DWord);
             _regKeySub.SetValue("ToFloat", _appParameters.modbusDriverFormParameters.toFloat, RegistryValueKind.DWord);
 
             _regKeySub = _regKey.CreateSubKey("HistoricalReports");
