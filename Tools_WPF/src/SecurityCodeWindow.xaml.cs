@@ -30,7 +30,7 @@ namespace Tools_WPF
             masterCode = master;
             downloaderCode = downloader;
             // Focus is set in the constructor so the user can type the code straight away.
-            this.textBoxSecurityCode.Focus();
+            this.passwordBoxSecurityCode.Focus();
         }
 
         /// <summary>
@@ -46,7 +46,7 @@ namespace Tools_WPF
             int value = 0;
 
             // Vérifie que l'on peut convertir ma valeur en INT.
-            if (int.TryParse(this.textBoxSecurityCode.Password, out value))
+            if (int.TryParse(this.passwordBoxSecurityCode.Password, out value))
             {
                 // Le code correspond à MASTER ou DOWNLOADER.
                 if (value == downloader || value == master)
@@ -89,15 +89,15 @@ namespace Tools_WPF
 
                 // After a wrong code the box is cleared and refocused, so the next try starts from
                 // empty input.
-                this.textBoxSecurityCode.Clear();
-                this.textBoxSecurityCode.Focus();
+                this.passwordBoxSecurityCode.Clear();
+                this.passwordBoxSecurityCode.Focus();
             }
         }
 
         /// <summary>
         /// Execute le check des codes.
         /// </summary>
-        private void textBoxSecurityCode_KeyDown(object sender, KeyEventArgs e)
+        private void passwordBoxSecurityCode_KeyDown(object sender, KeyEventArgs e)
         {
             // Pressing Return runs the same path as the OK button.
             if (e.Key == Key.Return)
