@@ -64,7 +64,7 @@ namespace PRIVORA.Dynacom.LanguageManager
             {
                 // Falls back to LeftToRight when no menu line is checked or no element in the file
                 // is selected.
-                var lang = GetCurrentCulture();
+                var lang = GetSelectedLanguage();
                 if (lang != null)
                 {
                     return lang.LanguageFlowDirection;
@@ -120,7 +120,7 @@ namespace PRIVORA.Dynacom.LanguageManager
         /// </returns>
         public static string GetCurrentCultureLanguageCode()
         {
-            var lang = GetCurrentCulture();
+            var lang = GetSelectedLanguage();
             if (lang != null)
             {
                 return lang.LanguageCode;
@@ -135,7 +135,7 @@ namespace PRIVORA.Dynacom.LanguageManager
         /// <param name="languageDelegate">
         /// LanguageChangedDelegate.
         /// </param>
-        public static void SetlanguageChangedDelegate(LanguageChangedDelegate languageDelegate)
+        public static void SetLanguageChangedDelegate(LanguageChangedDelegate languageDelegate)
         {
             languageChangedDelegate = languageDelegate;
         }
@@ -204,12 +204,12 @@ namespace PRIVORA.Dynacom.LanguageManager
         }
 
         /// <summary>
-        /// Gets the current culture.
+        /// Gets the selected language.
         /// </summary>
         /// <returns>
         /// Language Element.
         /// </returns>
-        private static LanguageElement GetCurrentCulture()
+        private static LanguageElement GetSelectedLanguage()
         {
             // The answer comes from the file on disk, not from the menu. The menu state only
             // decides whether to look at all.

@@ -102,9 +102,9 @@ namespace PRIVORA.Dynacom.LanguageManager
     public class LanguageInfoSection : ConfigurationSection
     {
         /// <summary>
-        /// Property UserInfo.
+        /// Property Languages.
         /// </summary>
-        private static readonly ConfigurationProperty PropUserInfo =
+        private static readonly ConfigurationProperty PropLanguages =
                     new ConfigurationProperty(
                     null,
                     typeof(LanguageElementCollection),
@@ -123,7 +123,7 @@ namespace PRIVORA.Dynacom.LanguageManager
         static LanguageInfoSection()
         {
             // Property Initialization
-            properties.Add(PropUserInfo);
+            properties.Add(PropLanguages);
         }
 
         /// <summary>
@@ -138,7 +138,7 @@ namespace PRIVORA.Dynacom.LanguageManager
             {
                 // Reads through the unnamed default collection, so language elements sit directly
                 // inside the languageInfo section with no wrapper element.
-                return (LanguageElementCollection)base[PropUserInfo];
+                return (LanguageElementCollection)base[PropLanguages];
             }
         }
     }
