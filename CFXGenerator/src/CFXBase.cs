@@ -37,7 +37,7 @@ namespace CFXGenerator
         /// </summary>
         protected virtual void GenerateFile(ref System.IO.Stream cfxFileStream)
         {
-            Header.GetHeader(ref cfxFileStream);
+            Header.WriteHeader(ref cfxFileStream);
         }
 
         public bool SaveCFXFile(string fileName)

@@ -61,7 +61,7 @@ namespace CFXGenerator
         /// </summary>
         /// <param name="cfxFile">Output stream</param>
         /// <returns>true if write went well</returns>
-        public bool GetHeader(ref Stream cfxFile)
+        public bool WriteHeader(ref Stream cfxFile)
         {
             // The descriptive text fills the first 77 bytes of the header, padded with zero bytes
             // after it.

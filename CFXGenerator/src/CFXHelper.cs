@@ -27,20 +27,20 @@ namespace CFXGenerator
 
     public static int ConvertToCFXDate(DateTime date)
     {
-      DateTime _convertedDate = new DateTime(1970, 1, 1, 0, 0, 0);
+      DateTime unixEpoch = new DateTime(1970, 1, 1, 0, 0, 0);
       // For example, 1970-01-01 00:00 becomes 0 + 25200 = 25200.
-      return (int)((date - _convertedDate).TotalSeconds - _timeZoneDelay);
+      return (int)((date - unixEpoch).TotalSeconds - _timeZoneDelay);
     }
 
     public static int ConvertToCFXDate(string date, string time)
     {
-      DateTime _convertedDate;
+      DateTime unixEpoch;
       try
       {
-        _convertedDate = new DateTime(1970, 1, 1, 0, 0, 0);
+        unixEpoch = new DateTime(1970, 1, 1, 0, 0, 0);
         // Parsed with US culture so the result does not depend on the machine's settings.
         DateTime result = System.Convert.ToDateTime(date + " " + time, System.Globalization.CultureInfo.GetCultureInfo("en-US"));
-        return (int)((result - _convertedDate).TotalSeconds - _timeZoneDelay);
+        return (int)((result - unixEpoch).TotalSeconds - _timeZoneDelay);
       }
       catch (Exception)
       {

@@ -198,7 +198,7 @@ namespace CFXGenerator.V5
             cfxFileStream.Write(History.GetHistoryStream, 0, History.GetHistoryStream.Length);
 
             //Terminator
-            Terminator.getTerminator(ref cfxFileStream);
+            Terminator.WriteTerminator(ref cfxFileStream);
         }
     }
 }

@@ -103,7 +103,7 @@ namespace CFXGenerator.V5
         /// Writes Terminator to the end of the stream
         /// </summary>
         /// <param name="cfxFile">Output stream</param>
-        public void getTerminator(ref Stream cfxFile)
+        public void WriteTerminator(ref Stream cfxFile)
         {
             // The fields are written in a fixed order with no padding. Numeric values use
             // BitConverter byte order.
