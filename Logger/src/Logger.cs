@@ -189,7 +189,7 @@ namespace Logger
         /// <summary>
         /// Move log file to temporary file if file size is > 1 MB
         /// </summary>
-        public static void clearLogFile()
+        public static void rotateLogFile()
         {
             try
             {

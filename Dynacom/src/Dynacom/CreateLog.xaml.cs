@@ -55,7 +55,7 @@ namespace Dynacom
                 // its temporary file, which is collected as well.
                 Logger.Logger.setEnvironment(Information.getVersion());
                 Logger.Logger.closeLog();
-                Logger.Logger.clearLogFile();
+                Logger.Logger.rotateLogFile();
                 foreach (string logFile in new string[] { Logger.Logger.filePath, Logger.Logger.filePathTmp })
                 {
                     if (File.Exists(logFile))
