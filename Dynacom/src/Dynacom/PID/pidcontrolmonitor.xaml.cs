@@ -102,7 +102,7 @@ namespace Dynacom.PID
 
 			textBlockOutput.Text = _appConfig.modbusTableFunctions.getElement(RegisterNamesFC.PID_CURRENT_VALUES_OUTPUT.ToString()).valueStringLive;
 			textBlockFlowOutput.Text = _appConfig.modbusTableFunctions.getElement(RegisterNamesFC.PID_CURRNET_VALUES_FLOW_OUTPUT.ToString()).valueStringLive;
-			textBlockPressureOutput.Text = _appConfig.modbusTableFunctions.getElement(RegisterNamesFC.PID_CURRENT_VALUES_FLOW.ToString()).valueStringLive;
+			textBlockPressureOutput.Text = _appConfig.modbusTableFunctions.getElement(RegisterNamesFC.PID_CURRNET_VALUES_PRESSURE_OUTPUT.ToString()).valueStringLive;
 
 			textBlockFlowLoopSetPoint.Text = _appConfig.modbusTableFunctions.getElement(RegisterNamesFC.CFG_7_PID_FLOW_SET_POINT.ToString()).valueStringLive;
 			textBlockPressureLoopSetPoint.Text = _appConfig.modbusTableFunctions.getElement(RegisterNamesFC.CFG_7_PID_PRESSURE_SET_POINT.ToString()).valueStringLive;
