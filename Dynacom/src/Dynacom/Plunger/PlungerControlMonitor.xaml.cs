@@ -144,7 +144,7 @@ namespace Dynacom.Plunger
             {
                 textBlockArrivalSensor.Text = "Enable";
             }
-            if(_appConfig.modbusTableFunctions.getElement(RegisterNamesFC.PLUNGER_2_AUTO_TIME_ENBL.ToString()).valueStringLive =="0")
+            if(_appConfig.modbusTableFunctions.getElement(RegisterNamesFC.PLUNGER_2_EARLY_PROTECT.ToString()).valueStringLive =="0")
             {
                 textBlockEarlyArrProtect.Text = "Disable";
             }
