@@ -463,7 +463,7 @@ namespace Dynacom
                 case 6:
                     if (_appConf.flowComputerID == FlowComputer.ELITE_EXP)
                     {
-                        activeText = _appConf.getStringLive(RegisterNamesFC.ANALOG_IN5_TAG);
+                        activeText = _appConf.getStringLive(RegisterNamesFC.ANALOG_IN6_TAG);
                     }
                     break;
                 case 7:
