@@ -149,7 +149,7 @@ namespace CFXGenerator
       this.eventStream.Write(BitConverter.GetBytes(offset), 0, 2);
       this.eventStream.Write(BitConverter.GetBytes('A'), 0, 1);
       
-      // A null or empty value writes no bytes at all, so the record length changes with the input.
+      // A null or empty value writes an 8-byte field of zeros, so every record has 25 bytes.
       if (! string.IsNullOrEmpty(oldValue))
       {
         if (oldValue.Length > 9)
@@ -163,6 +163,10 @@ namespace CFXGenerator
         CFXHelper.WriteData(oldBytes, oldValue, 0, 8);
         this.eventStream.Write(oldBytes, 0, 8);
       }
+      else
+      {
+        this.eventStream.Write(new byte[8], 0, 8);
+      }
 
       if (! string.IsNullOrEmpty(newValue))
       {
@@ -174,6 +178,10 @@ namespace CFXGenerator
         byte[] newBytes = new byte[8];
         CFXHelper.WriteData(newBytes, newValue, 0, 8);
         this.eventStream.Write(newBytes, 0, 8);
+      }
+      else
+      {
+        this.eventStream.Write(new byte[8], 0, 8);
       }
     }
   }

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Text;
+using CFXGenerator;
 using CFXGenerator.V5;
 using Xunit;
 
@@ -72,6 +73,18 @@ namespace Dynacom.Tests
 
             Assert.Equal(79 + 646 + 68, f.Length);
             Assert.Equal(new byte[] { (byte)'N', 26, 5 }, f[76..79]);
+        }
+
+        [Fact]
+        public void AddAlphaEvent_EmptyValueKeepsItsZeroFilledField()
+        {
+            var events = new CFXEvent();
+            events.AddAlphaEvent(When, 0, 10, "", "NEW");
+
+            var stream = events.GetEventStream;
+
+            Assert.Equal(25, stream.Length);
+            Assert.Equal("A\0\0\0\0\0\0\0\0NEW\0\0\0\0\0", Encoding.ASCII.GetString(stream, 8, 17));
         }
 
         [Fact]
