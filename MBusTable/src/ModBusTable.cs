@@ -268,6 +268,11 @@ namespace MBusTable
                 return false;
 
             byte[] toWrite= getValueBytes(element); 
+            if (toWrite == null)
+            {
+                _errorMessage = "Cannot convert the value of " + name + " for writing.";
+                return false;
+            }
 
             if (element.valueType == ModbusValueType.FLOAT)
             {
@@ -551,6 +556,11 @@ namespace MBusTable
                             startRegister = element.address;
 
                             byte[] regValueBytes = getValueBytes(element);
+                            if (regValueBytes == null)
+                            {
+                                _errorMessage = "Cannot convert the value of " + element.registerName + " for writing.";
+                                return false;
+                            }
                             // The first element's bytes are copied at offset 0. The type-specific
                             // branch below then only sets the count, so the first element is not
                             // copied twice.
@@ -574,6 +584,11 @@ namespace MBusTable
 
                                 //dodati selektovani element u buffer koji se salje, i to odma po paketu koji je vec stavljen
                                 byte[] regValueBytes = getValueBytes(element);
+                                if (regValueBytes == null)
+                                {
+                                    _errorMessage = "Cannot convert the value of " + element.registerName + " for writing.";
+                                    return false;
+                                }
                                 Buffer.BlockCopy(regValueBytes, 0, buffer, position, element.numberOfBytes);
                                
 
@@ -590,6 +605,11 @@ namespace MBusTable
 
                                 //dodati selektovani element u buffer koji se salje, i to odma po paketu koji je vec stavljen
                                 byte[] regValueBytes = getValueBytes(element);
+                                if (regValueBytes == null)
+                                {
+                                    _errorMessage = "Cannot convert the value of " + element.registerName + " for writing.";
+                                    return false;
+                                }
                                 Buffer.BlockCopy(regValueBytes, 0, buffer, position, element.numberOfBytes);
                               
 
@@ -653,6 +673,10 @@ namespace MBusTable
             else
                 value = element.valueCFG;
 
+            // setValue holds a value that failed its conversion as null; it is not sent as 0.
+            if (value == null)
+                return null;
+
             switch (element.valueType)
             {
                 case ModbusValueType.INT16:
@@ -661,7 +685,7 @@ namespace MBusTable
                 case ModbusValueType.INT16_FIXED1:
                     // The scaled decimal is handed to Convert.ToInt16, which rounds to the nearest
                     // integer, so 12.345 at FIXED2 becomes 1235 (1234.5 rounds to even 1234). A
-                    // value out of range encodes as 0.
+                    // value out of range gives null, and the write fails.
                     return valueBytesInt16(Convert.ToDecimal(value) * 10);
 
                 case ModbusValueType.INT16_FIXED2:
@@ -864,15 +888,14 @@ namespace MBusTable
             try
             {
                    // Register order is high byte first. A value that cannot be converted,
-                   // including one out of range, is sent as 0 without any error.
+                   // including one out of range, gives null, and the write fails.
                    conv= BitConverter.GetBytes(Convert.ToUInt16(value));
                    toSet[0] = conv[1];
                    toSet[1] = conv[0];
             }
             catch(Exception e)
             {
-                toSet[0] = 0;
-                toSet[1] = 0;
+                return null;
             }
             return toSet;
         }
@@ -889,8 +912,7 @@ namespace MBusTable
             }
             catch (Exception e)
             {
-                toSet[0] = 0;
-                toSet[1] = 0;
+                return null;
             }
             return toSet;
         }
@@ -909,10 +931,7 @@ namespace MBusTable
             }
             catch (Exception e)
             {
-                toSet[0] = 0;
-                toSet[1] = 0;
-                toSet[2] = 0;
-                toSet[3] = 0;
+                return null;
             }
             return toSet;
  
@@ -933,10 +952,7 @@ namespace MBusTable
             }
             catch (Exception e)
             {
-                toSet[0] = 0;
-                toSet[1] = 0;
-                toSet[2] = 0;
-                toSet[3] = 0;
+                return null;
             }
             return toSet;
         }
@@ -1055,7 +1071,21 @@ namespace MBusTable
                     try
                     {
                         if (value is byte[])
-                            value = System.Text.Encoding.UTF8.GetString((byte[])value).Split(new char[1] { '\0' }) [0];
+                        {
+                            byte[] received = (byte[])value;
+                            // The swapped types come back with each byte pair exchanged, as
+                            // valueBytesString writes them, so the pairs are exchanged back.
+                            if (element.valueType == ModbusValueType.STRING8S || element.valueType == ModbusValueType.STRING16S || element.valueType == ModbusValueType.STRING20S)
+                            {
+                                received = new byte[received.Length];
+                                for (int i = 0; i < received.Length; i += 2)
+                                {
+                                    received[i] = ((byte[])value)[i + 1];
+                                    received[i + 1] = ((byte[])value)[i];
+                                }
+                            }
+                            value = System.Text.Encoding.UTF8.GetString(received).Split(new char[1] { '\0' }) [0];
+                        }
                         else
                             value = Convert.ToString(value);
                     }

@@ -49,6 +49,7 @@ namespace Dynacom.Tests
             table.addElement("COUNT", 3401, 4, ModbusValueType.INT32, Permission.READ_WRITE, "G", -5, true);
             table.addElement("FACTOR", 3500, 4, ModbusValueType.FLOAT, Permission.READ_WRITE, "GF", 2.5f, true);
             table.addElement("LEVEL", 3402, 2, ModbusValueType.INT16, Permission.READ_WRITE, "GI", (short)-7, true);
+            table.addElement("SWAPPED", 3410, 8, ModbusValueType.STRING8S, Permission.READ_WRITE, "GS", "ABC", true);
             // Packet records as the reports read them: 601 type 1 at 47000, 411 at 45023.
             for (int i = 0; i < 122; i++)
                 table.addElement("A" + i, (ushort)(47000 + i), 2, ModbusValueType.INT16, Permission.READ, "P601", 0, false);
@@ -85,6 +86,18 @@ namespace Dynacom.Tests
             Assert.Equal(2.5f, table.getElementValue("FACTOR"));
             Assert.True(table.readPacketData(411), table.errorMessage);
             Assert.Equal((short)411, table.getElementValue("K0"));
+
+            Assert.True(table.writeRegister("SWAPPED"), table.errorMessage);
+            table.setElementValue("SWAPPED", "");
+            Assert.True(table.readRegister("SWAPPED"), table.errorMessage);
+            Assert.Equal("ABC", table.getElementValue("SWAPPED"));
+            // A value that doesn't fit its register fails the write instead of sending 0 or crashing.
+            table.setElementValue("TEMP", 5000m);
+            Assert.False(table.writeRegister("TEMP"));
+            table.setElementValue("LEVEL", 70000);
+            Assert.False(table.writeGroup("GI"));
+            table.setElementValue("SWAPPED", "ABCDEFGHIJ");
+            Assert.False(table.writeGroup("GS"));
             table.modbus.closeModBusCommunication();
         }
     }
